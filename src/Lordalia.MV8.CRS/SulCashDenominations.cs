@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SdlBase;
 using System.Diagnostics;
+using LordaliaWCF = SdlBase.SemperWCF;
 
 namespace WelroVex
 {
@@ -17,7 +18,7 @@ namespace WelroVex
 		private CheckBox IsActiveCheckBox;
 		private System.ComponentModel.IContainer components = null;
 
-		private SdlBase.LordaliaWCF.SdlCashDenominations mCashDemonination = null;
+		private SdlBase.SemperWCF.SdlCashDenominations mCashDemonination = null;
 		private int mDenominationID = -1;
 
 		public SulCashDenominations(int pID, int pDenominationID)

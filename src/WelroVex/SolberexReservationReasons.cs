@@ -37,7 +37,7 @@ namespace WelroVex
 		{
 			mResReason = null;			
 			if (SdlCache.ReservationReasons == null)
-				mResReasons	= SdlDB.DBServer.LoadReservationReasons();
+				SdlCache.ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
 
 			//
 			// Required for Windows Form Designer support

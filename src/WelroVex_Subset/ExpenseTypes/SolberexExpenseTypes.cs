@@ -5,9 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {

@@ -1,0 +1,26 @@
+// The maker's base library SdlBase: the user-interface strings of the Semper programs, by key.
+using System.Collections.Generic;
+
+namespace SdlBase
+{
+	public static class SdlResources
+	{
+		private static readonly Dictionary<string, string> mStrings = new Dictionary<string, string>
+		{
+			{ "strMayNotEmpty", "The name may not be empty." },
+			{ "strDescNotEmpty", "The description may not be empty." },
+			{ "strAddNameLevy", "Please add a Name for the Levy..." },
+			{ "strResTypes", "Reservation Types" },
+			{ "strResReasons", "Reservation Reasons" },
+			{ "strHExpType", "Expense Types" },
+			{ "strPayType", "Payment Types" },
+			{ "strLevy", "Levies" },
+		};
+
+		public static string getValue(string pKey)
+		{
+			string value;
+			return mStrings.TryGetValue(pKey, out value) ? value : pKey;
+		}
+	}
+}

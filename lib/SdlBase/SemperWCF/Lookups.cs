@@ -1,0 +1,57 @@
+// Data types of the Semper server (SdlBase.SemperWCF): the look-up records. The forms data-bind
+// to their properties; the server loads and saves them by property name = column name.
+using System.Collections.Generic;
+
+namespace SdlBase.SemperWCF
+{
+	public class SdlReservationType
+	{
+		public int ReservationTypeID { get; set; }
+		public string Code { get; set; } = "";
+		public string Description { get; set; } = "";
+		public bool IsActive { get; set; } = true;
+		public bool IsComplimentary { get; set; }
+	}
+
+	public class SdlReservationReason
+	{
+		public int ReservationReasonID { get; set; }
+		public string Description { get; set; } = "";
+		public bool IsActive { get; set; } = true;
+	}
+
+	public class SdlReservationReasons : List<SdlReservationReason>
+	{
+	}
+
+	public class SdlExpenseType
+	{
+		public int ExpenseTypeID { get; set; }
+		public string Name { get; set; } = "";
+		public string Description { get; set; } = "";
+		public bool IsCredit { get; set; }
+		public bool IsActive { get; set; } = true;
+		public bool RepByEffDate { get; set; }
+		public bool ShowAsRefund { get; set; }
+		public bool IsTaxable { get; set; }
+		public int TaxID { get; set; } = -1;
+	}
+
+	public class SdlPaymentType
+	{
+		public int PaymentTypeID { get; set; }
+		public string Name { get; set; } = "";
+		public string Description { get; set; } = "";
+		public bool IsActive { get; set; } = true;
+		public bool DispSelection { get; set; } = true;
+		public bool PosSelectable { get; set; } = true;
+	}
+
+	public class SdlCashDenominations
+	{
+		public int CashDenominationID { get; set; }
+		public int CashDenominationType { get; set; }
+		public decimal Value { get; set; }
+		public bool IsActive { get; set; } = true;
+	}
+}

@@ -1,0 +1,35 @@
+// Value types of the Semper server (SdlBase.SemperWCF.Structs). Their members keep the server's
+// m-prefixed names; they are properties so that lists and combo boxes can bind to them.
+using System.Data;
+
+namespace SdlBase.SemperWCF.Structs
+{
+	using SdlBase.SemperWCF.Enums;
+
+	public struct TaxInfo
+	{
+		public int mTaxID { get; set; }
+		public string mName { get; set; }
+		public double mPercentage { get; set; }
+		public bool mIsActive { get; set; }
+	}
+
+	public struct LevyInfo
+	{
+		public int mLevyID { get; set; }
+		public string mName { get; set; }
+		public string mDescription { get; set; }
+		public double mAmount { get; set; }
+		public LevyAmountTypes mAmountType { get; set; }
+		public bool mIsActive { get; set; }
+		public bool mAccomOnly { get; set; }
+	}
+
+	// A named parameter of GetDataSet2 / SetDataSet2.
+	public struct DBParam
+	{
+		public string Name { get; set; }
+		public DbType DBType { get; set; }
+		public object Value { get; set; }
+	}
+}

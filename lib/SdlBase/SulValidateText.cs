@@ -1,0 +1,29 @@
+// The maker's base library SdlBase: keeps a text box to its column's length and to a character set.
+// The set lists the characters that may be typed, comma-separated, with ranges such as "a-z";
+// an empty item (as in ",,,") is the comma itself.
+using System.Windows.Forms;
+
+namespace SdlBase
+{
+	public static class SulValidateText
+	{
+		public static void initialise(TextBox pTextBox, int pLength, string pCharacters, bool pSelectAllOnEnter)
+		{
+			if (pLength > 0)
+				pTextBox.MaxLength = pLength;
+			pTextBox.KeyPress += (s, e) => e.Handled = !char.IsControl(e.KeyChar) && !isAllowed(e.KeyChar, pCharacters);
+			if (pSelectAllOnEnter)
+				pTextBox.Enter += (s, e) => pTextBox.SelectAll();
+		}
+
+		private static bool isAllowed(char pChar, string pCharacters)
+		{
+			foreach (string item in pCharacters.Split(','))
+			{
+				if (item.Length == 0 ? pChar == ',' : item.Length == 3 && item[1] == '-' ? pChar >= item[0] && pChar <= item[2] : item.IndexOf(pChar) >= 0)
+					return true;
+			}
+			return false;
+		}
+	}
+}

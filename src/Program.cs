@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SdlBase;
+
+namespace WelroVex
+{
+	// The start of WelroVex: opens the database of the setting "Database" (made from Schema.sql when
+	// it is missing), signs in its super user and shows the main window, one entry a top-level form.
+	// "WelroVex.exe <FormClass> [number]" opens that one form at once and ends when it closes.
+	public static class Program
+	{
+		// The top-level forms, each opened as the main program opens it: given a record number
+		// it edits that record, given none (-1) it adds one.
+		public static readonly SortedDictionary<string, Func<int, Form>> Entries = new SortedDictionary<string, Func<int, Form>>
+		{
+			{ "SolberexReservationTypes", n => n < 0 ? new SolberexReservationTypes() : new SolberexReservationTypes(0, n) },
+			{ "SolberexReservationReasons", n => n < 0 ? new SolberexReservationReasons() : new SolberexReservationReasons(0, n) },
+			{ "SolberexExpenseTypes", n => new SolberexExpenseTypes(0, n) },
+			{ "SolberexPaymentTypes", n => n < 0 ? new SolberexPaymentTypes() : new SolberexPaymentTypes(0, n) },
+			{ "SulCashDenominations", n => new SulCashDenominations(0, n) },
+			{ "SolberexLeviesSetup", n => n < 0 ? new SolberexLeviesSetup() : new SolberexLeviesSetup(0, n) },
+		};
+
+		[STAThread]
+		public static void Main(string[] args)
+		{
+			Application.EnableVisualStyles();
+			signIn(ConfigurationManager.AppSettings["Database"] ?? "WelroVex.db");
+			if (args.Length > 0)
+				Application.Run(Entries[args[0]](args.Length > 1 ? int.Parse(args[1]) : -1));
+			else
+				Application.Run(new MainWindow());
+		}
+
+		// Opens the database (a relative path is taken beside the exe) and signs in its super user.
+		public static void signIn(string pDatabase)
+		{
+			SdlDB.initialise(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pDatabase));
+			DataTable users = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT TOP 1 UserID FROM SdUsers WHERE IsSuperUser = 1"));
+			SdlCache.initialise(Convert.ToInt32(users.Rows[0]["UserID"]));
+		}
+	}
+
+	// The main window: the top-level forms, each opened with the record number typed below.
+	public class MainWindow : FormTemplate
+	{
+		private ListBox EntriesListBox;
+		private TextBox NumberTextBox;
+		private Button OpenButton;
+
+		public MainWindow()
+		{
+			EntriesListBox = new ListBox { Name = "EntriesListBox", Dock = DockStyle.Fill, IntegralHeight = false };
+			NumberTextBox = new TextBox { Name = "NumberTextBox", Dock = DockStyle.Right, Width = 80 };
+			OpenButton = new Button { Name = "OpenButton", Text = "Open", Dock = DockStyle.Right, Width = 80 };
+			Panel bottomPanel = new Panel { Dock = DockStyle.Bottom, Height = 25 };
+			bottomPanel.Controls.Add(new Label { Text = "Record number :", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleRight });
+			bottomPanel.Controls.Add(NumberTextBox);
+			bottomPanel.Controls.Add(OpenButton);
+			Controls.Add(EntriesListBox);
+			Controls.Add(bottomPanel);
+			ClientSize = new Size(360, 400);
+			Text = "Semper - Utilities";
+			AcceptButton = OpenButton;
+
+			EntriesListBox.Items.AddRange(Program.Entries.Keys.ToArray());
+			EntriesListBox.DoubleClick += (s, e) => openEntry();
+			OpenButton.Click += (s, e) => openEntry();
+			SulValidateText.initialise(NumberTextBox, 9, "0-9", true);
+		}
+
+		private void openEntry()
+		{
+			if (EntriesListBox.SelectedItem == null)
+				return;
+			using (Form form = Program.Entries[(string)EntriesListBox.SelectedItem](NumberTextBox.Text.Length > 0 ? int.Parse(NumberTextBox.Text) : -1))
+				form.ShowDialog(this);
+		}
+	}
+}

@@ -1,0 +1,181 @@
+// Stand-in for the Semper WCF server and the SQL Server behind it: the type of SdlDB.DBServer.
+// One in-process class that does the server's work on a SQLite database through Mono's own
+// Mono.Data.Sqlite. The database is made from Schema.sql (beside the exe) when its file is missing.
+// The forms' raw SQL is T-SQL: TSql.toSQLite turns it into SQLite before it runs. The data types
+// are loaded and saved by one generic mapper: a property is the column of the same name.
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
+
+namespace SdlBase.SemperWCF
+{
+	public partial class SemperServer
+	{
+		// Records that users add are numbered from here; those below it are the system's own.
+		private const int FirstUserRecordID = 1000;
+
+		private readonly SqliteConnection mConnection;
+
+		static SemperServer()
+		{
+			TSql.registerFunctions();
+		}
+
+		public SemperServer(string pDatabase)
+		{
+			bool isNew = !File.Exists(pDatabase);
+			mConnection = new SqliteConnection("Data Source=" + pDatabase);
+			mConnection.Open();
+			if (isNew)
+				SetDataSet1(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql")));
+		}
+
+		#region Raw SQL
+
+		public DataSet GetDataSet1(string pSQL)
+		{
+			return GetDataSet2(pSQL, null);
+		}
+
+		public DataSet GetDataSet2(string pSQL, List<DBParam> pParams)
+		{
+			DataSet ds = new DataSet();
+			using (SqliteCommand cmd = command(pSQL, pParams))
+			using (SqliteDataAdapter da = new SqliteDataAdapter(cmd))
+				da.Fill(ds);
+			return ds;
+		}
+
+		public bool SetDataSet1(string pSQL)
+		{
+			return SetDataSet2(pSQL, null);
+		}
+
+		public bool SetDataSet2(string pSQL, List<DBParam> pParams)
+		{
+			using (SqliteCommand cmd = command(pSQL, pParams))
+				cmd.ExecuteNonQuery();
+			return true;
+		}
+
+		public int CountRows(string pTable, string pWhere)
+		{
+			return Convert.ToInt32(GetDataSet1("SELECT COUNT(*) FROM " + pTable + " " + pWhere).Tables[0].Rows[0][0]);
+		}
+
+		private SqliteCommand command(string pSQL, List<DBParam> pParams)
+		{
+			SqliteCommand cmd = new SqliteCommand(TSql.toSQLite(pSQL), mConnection);
+			if (pParams != null)
+				foreach (DBParam p in pParams)
+					cmd.Parameters.AddWithValue(p.Name, dbValue(p.Value));
+			return cmd;
+		}
+
+		#endregion
+
+		public bool AddActivity(string pDescription, ActivityCategory pCategory, int pRefID = -1, int pUserID = -1)
+		{
+			return SetDataSet2("INSERT INTO SdActivities (Description, Category, RefID, UserID, ActionDate) VALUES (@Description, @Category, @RefID, @UserID, GETDATE())",
+				new List<DBParam>
+				{
+					new DBParam { Name = "@Description", Value = pDescription },
+					new DBParam { Name = "@Category", Value = pCategory },
+					new DBParam { Name = "@RefID", Value = pRefID },
+					new DBParam { Name = "@UserID", Value = pUserID },
+				});
+		}
+
+		// The declared length of a text column ("VARCHAR(50)" is 50); 0 where it has none.
+		public int UIColumnLength(string pTable, string pColumn)
+		{
+			foreach (DataRow row in tableInfo(pTable))
+				if (string.Equals((string)row["name"], pColumn, StringComparison.OrdinalIgnoreCase))
+				{
+					Match m = Regex.Match((string)row["type"], @"\((\d+)");
+					return m.Success ? int.Parse(m.Groups[1].Value) : 0;
+				}
+			return 0;
+		}
+
+		private DataRowCollection tableInfo(string pTable)
+		{
+			return GetDataSet1("PRAGMA table_info(" + pTable + ")").Tables[0].Rows;
+		}
+
+		#region The generic mapper
+
+		// The column of a property: its own name, or without the "m" of a struct member ("mTaxID" is "TaxID").
+		private static string column(PropertyInfo pProperty)
+		{
+			string name = pProperty.Name;
+			return name.Length > 1 && name[0] == 'm' && char.IsUpper(name[1]) ? name.Substring(1) : name;
+		}
+
+		private List<T> select<T>(string pTable, string pWhere) where T : new()
+		{
+			List<T> list = new List<T>();
+			foreach (DataRow row in GetDataSet1("SELECT * FROM " + pTable + " " + pWhere).Tables[0].Rows)
+			{
+				object item = new T();
+				foreach (PropertyInfo p in typeof(T).GetProperties())
+					if (row.Table.Columns.Contains(column(p)) && row[column(p)] != DBNull.Value)
+						p.SetValue(item, fromDB(row[column(p)], p.PropertyType));
+				list.Add((T)item);
+			}
+			return list;
+		}
+
+		// Inserts the item when its key is not set yet (giving it the next number), else updates its row.
+		private bool store<T>(string pTable, string pKey, ref T pItem)
+		{
+			object item = pItem;
+			List<string> columns = tableInfo(pTable).Cast<DataRow>().Select(r => (string)r["name"]).ToList();
+			List<PropertyInfo> properties = typeof(T).GetProperties().Where(p => columns.Contains(column(p))).ToList();
+			PropertyInfo key = properties.First(p => column(p) == pKey);
+			int id = Convert.ToInt32(key.GetValue(item));
+			bool isNew = id <= 0;
+			if (isNew)
+			{
+				id = Math.Max(FirstUserRecordID, Convert.ToInt32(GetDataSet1("SELECT IFNULL(MAX(" + pKey + "), 0) + 1 FROM " + pTable).Tables[0].Rows[0][0]));
+				key.SetValue(item, id);
+			}
+			List<DBParam> values = properties.Select(p => new DBParam { Name = "@" + column(p), Value = p.GetValue(item) }).ToList();
+			string sql = isNew
+				? "INSERT INTO " + pTable + " (" + string.Join(", ", properties.Select(column)) + ") VALUES (" + string.Join(", ", values.Select(v => v.Name)) + ")"
+				: "UPDATE " + pTable + " SET " + string.Join(", ", properties.Select(p => column(p) + " = @" + column(p))) + " WHERE " + pKey + " = " + id;
+			SetDataSet2(sql, values);
+			pItem = (T)item;
+			return true;
+		}
+
+		private static object fromDB(object pValue, Type pType)
+		{
+			Type type = Nullable.GetUnderlyingType(pType) ?? pType;
+			if (type.IsEnum)
+				return Enum.ToObject(type, Convert.ToInt32(pValue));
+			return Convert.ChangeType(pValue, type, CultureInfo.InvariantCulture);
+		}
+
+		private static object dbValue(object pValue)
+		{
+			if (pValue == null)
+				return DBNull.Value;
+			if (pValue is Enum)
+				return Convert.ToInt32(pValue);
+			if (pValue is decimal)
+				return Convert.ToDouble(pValue);
+			return pValue;
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,137 @@
+// Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
+// TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
+// to ||, and DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted).
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace SdlBase.SemperWCF
+{
+	internal static class TSql
+	{
+		private const string DateFormat = "yyyy-MM-dd HH:mm:ss";
+
+		public static string toSQLite(string pSQL)
+		{
+			// Even parts are SQL, odd parts string literals.
+			string[] parts = Regex.Split(pSQL, "('(?:[^']|'')*')");
+			string limit = "";
+			for (int i = 0; i < parts.Length; i += 2)
+			{
+				string s = parts[i];
+				s = Regex.Replace(s, @"\bTOP\s*\(?\s*(\d+)\s*\)?", m => { limit = " LIMIT " + m.Groups[1].Value; return ""; }, RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"(\bWITH\s*)?\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(\w+(?:\s*\(\s*\d+(?:\s*,\s*\d+)?\s*\))?)\s*,", "CONVERT('$1',", RegexOptions.IgnoreCase);
+				if (i > 0)
+					s = Regex.Replace(s, @"^\s*\+", " ||");
+				if (i < parts.Length - 1)
+					s = Regex.Replace(s, @"\+\s*$", "|| ");
+				parts[i] = s;
+			}
+			string sql = string.Concat(parts).TrimEnd();
+			return limit.Length == 0 ? sql : sql.TrimEnd(';') + limit;
+		}
+
+		public static void registerFunctions()
+		{
+			SqliteFunction.RegisterFunction(typeof(DateAdd));
+			SqliteFunction.RegisterFunction(typeof(DateDiff));
+			SqliteFunction.RegisterFunction(typeof(ConvertTo));
+		}
+
+		private static DateTime date(object pValue)
+		{
+			return pValue is DateTime ? (DateTime)pValue : DateTime.Parse(Convert.ToString(pValue, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		}
+
+		// The T-SQL date part's unit in ticks, for the parts shorter than a month.
+		private static long ticks(string pPart)
+		{
+			switch (pPart.ToLowerInvariant())
+			{
+				case "week": case "wk": case "ww": return TimeSpan.TicksPerDay * 7;
+				case "day": case "dd": case "d": case "dayofyear": case "dy": case "y": return TimeSpan.TicksPerDay;
+				case "hour": case "hh": return TimeSpan.TicksPerHour;
+				case "minute": case "mi": case "n": return TimeSpan.TicksPerMinute;
+				case "second": case "ss": case "s": return TimeSpan.TicksPerSecond;
+				default: throw new ArgumentException("Unknown date part " + pPart);
+			}
+		}
+
+		private static bool isYear(string pPart) { return Regex.IsMatch(pPart, "^(year|yy|yyyy)$", RegexOptions.IgnoreCase); }
+
+		private static bool isMonth(string pPart) { return Regex.IsMatch(pPart, "^(month|mm|m)$", RegexOptions.IgnoreCase); }
+
+		[SqliteFunction(Name = "DATEADD", Arguments = 3, FuncType = FunctionType.Scalar)]
+		private class DateAdd : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				string part = (string)args[0];
+				int n = Convert.ToInt32(args[1]);
+				DateTime d = date(args[2]);
+				d = isYear(part) ? d.AddYears(n) : isMonth(part) ? d.AddMonths(n) : d.AddTicks(n * ticks(part));
+				return d.ToString(DateFormat, CultureInfo.InvariantCulture);
+			}
+		}
+
+		// As in T-SQL, the number of date-part boundaries crossed from the start to the end.
+		[SqliteFunction(Name = "DATEDIFF", Arguments = 3, FuncType = FunctionType.Scalar)]
+		private class DateDiff : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				string part = (string)args[0];
+				DateTime start = date(args[1]), end = date(args[2]);
+				if (isYear(part))
+					return (long)(end.Year - start.Year);
+				if (isMonth(part))
+					return (long)((end.Year - start.Year) * 12 + end.Month - start.Month);
+				return end.Ticks / ticks(part) - start.Ticks / ticks(part);
+			}
+		}
+
+		// CONVERT(type, value[, style]): to a number, a date, or text (a date in the T-SQL style's format).
+		[SqliteFunction(Name = "CONVERT", Arguments = -1, FuncType = FunctionType.Scalar)]
+		private class ConvertTo : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				string type = ((string)args[0]).ToLowerInvariant();
+				object value = args[1];
+				if (value == null || value is DBNull)
+					return null;
+				if (Regex.IsMatch(type, "^(int|bigint|smallint|tinyint|bit)"))
+					return Convert.ToInt64(value, CultureInfo.InvariantCulture);
+				if (Regex.IsMatch(type, "^(decimal|numeric|money|float|real)"))
+					return Convert.ToDouble(value, CultureInfo.InvariantCulture);
+				if (type == "date")
+					return date(value).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+				if (type.StartsWith("datetime") || type.StartsWith("smalldatetime"))
+					return date(value).ToString(DateFormat, CultureInfo.InvariantCulture);
+				string text = args.Length > 2 ? date(value).ToString(style(Convert.ToInt32(args[2])), CultureInfo.InvariantCulture) : Convert.ToString(value, CultureInfo.InvariantCulture);
+				Match size = Regex.Match(type, @"\((\d+)\)");
+				return size.Success && text.Length > int.Parse(size.Groups[1].Value) ? text.Substring(0, int.Parse(size.Groups[1].Value)) : text;
+			}
+
+			private static string style(int pStyle)
+			{
+				switch (pStyle)
+				{
+					case 101: return "MM/dd/yyyy";
+					case 103: return "dd/MM/yyyy";
+					case 104: return "dd.MM.yyyy";
+					case 106: return "dd MMM yyyy";
+					case 108: return "HH:mm:ss";
+					case 112: return "yyyyMMdd";
+					case 23: return "yyyy-MM-dd";
+					default: return DateFormat;
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using SdlBase;
+using WelroVex;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace WelroVex.Tests
+{
+	// What the tests share: a fresh database made by the program's own start, the forms opened as
+	// the main window opens them, and their controls found by name.
+	public static class Semper
+	{
+		public static void NewDatabase()
+		{
+			Program.signIn(Path.Combine(Path.GetTempPath(), "WelroVexTest-" + Guid.NewGuid().ToString("N") + ".db"));
+		}
+
+		// Closes the forms that a test left open.
+		public static void CloseAll()
+		{
+			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+				form.Dispose();
+		}
+
+		public static Form Open(string pEntry, int pNumber = -1)
+		{
+			Form form = Program.Entries[pEntry](pNumber);
+			form.Show();
+			Application.DoEvents();
+			return form;
+		}
+
+		public static T Find<T>(Form pForm, string pName) where T : Control
+		{
+			return (T)pForm.Controls.Find(pName, true).Single();
+		}
+
+		// Changes a control as a user does: it is entered, changed and left.
+		public static void Edit<T>(Form pForm, string pName, Action<T> pChange) where T : Control
+		{
+			T control = Find<T>(pForm, pName);
+			control.Focus();
+			pChange(control);
+			pForm.SelectNextControl(control, true, true, true, true);
+			Application.DoEvents();
+		}
+
+		public static void Type(Form pForm, string pName, string pText)
+		{
+			Edit<TextBox>(pForm, pName, b => b.Text = pText);
+		}
+
+		public static Button OK(Form pForm)
+		{
+			return Find<SulOkCancel>(pForm, "SulOkCancel").OKButton;
+		}
+
+		// Clicks the button; a message box that it shows is closed, and its caption returned.
+		public static string Click(Button pButton)
+		{
+			string caption = null;
+			Click(pButton, "MessageBoxForm", f => caption = f.Text);
+			return caption;
+		}
+
+		// Clicks the button; a form of that type that it opens is handed to pSeen, then closed.
+		public static void Click(Button pButton, string pFormType, Action<Form> pSeen)
+		{
+			Timer timer = new Timer { Interval = 200 };
+			timer.Tick += (s, e) =>
+			{
+				Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pFormType);
+				if (opened != null)
+				{
+					pSeen(opened);
+					opened.Close();
+				}
+			};
+			timer.Start();
+			pButton.PerformClick();
+			timer.Dispose();
+			Application.DoEvents();
+		}
+	}
+}
