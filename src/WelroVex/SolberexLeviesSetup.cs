@@ -339,9 +339,9 @@ namespace WelroVex
 
 			if (SdlDB.DBServer.SaveLevies(ref mLevy))
 			{
+				SdlCache.Levies = SdlDB.DBServer.LoadAllLevies(); 
                 if (SdlDB.DBServer.PutLeviesTaxes(mLevy.mLevyID, this.SulTaxes.getChecked()))
                     SdlDB.DBServer.AddActivity("User added a new levy type: " + SdlCache.GetLevyName(mLevy.mLevyID), ActivityCategory.SystemNote, -1, SdlCache.ActiveUserID);
-				SdlCache.Levies = SdlDB.DBServer.LoadAllLevies(); 
 			}
 			Close();
 		}

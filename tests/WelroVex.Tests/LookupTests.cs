@@ -137,6 +137,7 @@ namespace WelroVex.Tests
 			Assert.Equal(1.5, added.mAmount);
 			Assert.Equal(LevyAmountTypes.Percentage, added.mAmountType);
 			Assert.Equal(new[] { 1 }, SdlDB.DBServer.GetLevyTaxIDs(added.mLevyID));
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SdActivities", "WHERE Description = 'User added a new levy type: Tourism'"));
 
 			form = Semper.Open("SolberexLeviesSetup", added.mLevyID);
 			Assert.Equal("1.50", Semper.Find<TextBox>(form, "AmountTextBox").Text);
