@@ -20,7 +20,17 @@ namespace SdlBase
 		{
 			foreach (string item in pCharacters.Split(','))
 			{
-				if (item.Length == 0 ? pChar == ',' : item.Length == 3 && item[1] == '-' ? pChar >= item[0] && pChar <= item[2] : item.IndexOf(pChar) >= 0)
+				if (item.Length == 0)
+				{
+					if (pChar == ',')
+						return true;
+				}
+				else if (item.Length == 3 && item[1] == '-')
+				{
+					if (pChar >= item[0] && pChar <= item[2])
+						return true;
+				}
+				else if (item.IndexOf(pChar) >= 0)
 					return true;
 			}
 			return false;

@@ -66,6 +66,18 @@ namespace WelroVex.Tests
 		}
 
 		[Fact]
+		public void TextBoxesTakeOnlyTheirCharacters()
+		{
+			Form form = Semper.Open("SolberexLeviesSetup");
+			Assert.False(Semper.Press(form, "AmountTextBox", 'a'));
+			Assert.True(Semper.Press(form, "AmountTextBox", '7'));
+			Assert.True(Semper.Press(form, "AmountTextBox", '.'));
+			Assert.True(Semper.Press(form, "DescTextBox", ','));
+			Assert.False(Semper.Press(form, "NameTextBox", ','));
+			Assert.Equal(50, Semper.Find<TextBox>(form, "DescTextBox").MaxLength);
+		}
+
+		[Fact]
 		public void CashDenominationNeedsAValueAndMayNotStandTwice()
 		{
 			Form form = Semper.Open("SulCashDenominations");

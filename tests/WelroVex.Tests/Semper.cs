@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using SdlBase;
 using WelroVex;
@@ -52,6 +53,14 @@ namespace WelroVex.Tests
 		public static void Type(Form pForm, string pName, string pText)
 		{
 			Edit<TextBox>(pForm, pName, b => b.Text = pText);
+		}
+
+		// Presses a key in a text box: whether the box takes it.
+		public static bool Press(Form pForm, string pName, char pKey)
+		{
+			KeyPressEventArgs e = new KeyPressEventArgs(pKey);
+			typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Find<TextBox>(pForm, pName), new object[] { e });
+			return !e.Handled;
 		}
 
 		public static Button OK(Form pForm)
