@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using System.Windows.Forms;
 using SdlBase;
@@ -8,18 +7,8 @@ using Xunit;
 namespace WelroVex.Tests
 {
 	// The look-up forms: each adds a record, then edits it when opened with its number.
-	public class LookupTests : IDisposable
+	public class LookupTests : SemperTest
 	{
-		public LookupTests()
-		{
-			Semper.NewDatabase();
-		}
-
-		public void Dispose()
-		{
-			Semper.CloseAll();
-		}
-
 		[Fact]
 		public void ReservationTypeIsAddedThenEdited()
 		{

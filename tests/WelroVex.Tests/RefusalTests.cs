@@ -1,4 +1,3 @@
-using System;
 using System.Windows.Forms;
 using SdlBase;
 using Xunit;
@@ -6,18 +5,8 @@ using Xunit;
 namespace WelroVex.Tests
 {
 	// What the look-up forms refuse: the form says why, stays open and saves nothing.
-	public class RefusalTests : IDisposable
+	public class RefusalTests : SemperTest
 	{
-		public RefusalTests()
-		{
-			Semper.NewDatabase();
-		}
-
-		public void Dispose()
-		{
-			Semper.CloseAll();
-		}
-
 		private static void assertRefused(Form pForm, Button pButton, string pCaption, string pTable)
 		{
 			Assert.Equal(pCaption, Semper.Click(pButton));

@@ -11,22 +11,25 @@ using Xunit;
 
 namespace WelroVex.Tests
 {
-	// What the tests share: a fresh database made by the program's own start, the forms opened as
-	// the main window opens them, and their controls found by name.
-	public static class Semper
+	// The base of every test class: each test starts from a fresh database made by the program's
+	// own start, and the forms that it leaves open are closed after it.
+	public abstract class SemperTest : IDisposable
 	{
-		public static void NewDatabase()
+		protected SemperTest()
 		{
 			Program.signIn(Path.Combine(Path.GetTempPath(), "WelroVexTest-" + Guid.NewGuid().ToString("N") + ".db"));
 		}
 
-		// Closes the forms that a test left open.
-		public static void CloseAll()
+		public void Dispose()
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				form.Dispose();
 		}
+	}
 
+	// What the tests share: the forms opened as the main window opens them, and their controls found by name.
+	public static class Semper
+	{
 		public static Form Open(string pEntry, int pNumber = -1)
 		{
 			Form form = Program.Entries[pEntry](pNumber);

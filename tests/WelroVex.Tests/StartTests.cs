@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Windows.Forms;
 using SdlBase;
@@ -7,18 +6,8 @@ using Xunit;
 namespace WelroVex.Tests
 {
 	// The start and what every form rests on: the main window, and the server's T-SQL.
-	public class StartTests : IDisposable
+	public class StartTests : SemperTest
 	{
-		public StartTests()
-		{
-			Semper.NewDatabase();
-		}
-
-		public void Dispose()
-		{
-			Semper.CloseAll();
-		}
-
 		[Fact]
 		public void MainWindowOpensTheEntryWithTheNumberTyped()
 		{
