@@ -25,6 +25,16 @@ namespace WelroVex
 			{ "SolberexPaymentTypes", n => n < 0 ? new SolberexPaymentTypes() : new SolberexPaymentTypes(0, n) },
 			{ "SulCashDenominations", n => new SulCashDenominations(0, n) },
 			{ "SolberexLeviesSetup", n => n < 0 ? new SolberexLeviesSetup() : new SolberexLeviesSetup(0, n) },
+			{ "TerminalSetup", n => new TerminalSetup(0, n) },
+			{ "SellingOptionsSetup", n => new SellingOptionsSetup(0, n) },
+			// A set-up option of the function sheets is a quantity (type 2) or, from the second entry, a time (type 1).
+			{ "SolberexConferenceSetup", n => new SolberexConferenceSetup(n > 0 ? SdlDB.DBServer.LoadConferenceSetup(n).ConferenceSetupTypeID : 2, n) },
+			{ "SolberexConferenceSetup/Time", n => new SolberexConferenceSetup(1, n) },
+			{ "SolberexConferenceType", n => n < 0 ? new SolberexConferenceType() : new SolberexConferenceType(0, n) },
+			{ "SulAttractions", openAttraction },
+			// A POS revenue centre (its number), allocated to accommodation or conferences, or (POS) renamed and allocated to POS.
+			{ "AllocatedAccomRevenue", n => new AllocatedAccomRevenue(1, n) },
+			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
 		};
 
 		[STAThread]
@@ -36,6 +46,19 @@ namespace WelroVex
 				Application.Run(Entries[args[0]](args.Length > 1 ? int.Parse(args[1]) : -1));
 			else
 				Application.Run(new MainWindow());
+		}
+
+		// The attraction of the active venue that has the number (a new one without), saved when the form is left with OK.
+		private static Form openAttraction(int pAttractionID)
+		{
+			SulAttractions form = new SulAttractions(SdlCache.ActiveVenueID, SdlDB.DBServer.LoadAttractions(SdlCache.ActiveVenueID).FirstOrDefault(a => a.AttractionID == pAttractionID));
+			form.FormClosed += (s, e) =>
+			{
+				SdlBase.SemperWCF.SdlAttractions attraction = form.Attraction;
+				if (form.DialogResult == DialogResult.OK)
+					SdlDB.DBServer.SaveAttraction(ref attraction);
+			};
+			return form;
 		}
 
 		// Opens the database (a relative path is taken beside the exe) and signs in its super user.

@@ -1,7 +1,10 @@
 // The maker's base library SdlBase: the signed-in user and the look-up lists that the forms read,
 // loaded from the server when the user signs in.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
 
 namespace SdlBase
@@ -21,21 +24,72 @@ namespace SdlBase
 		}
 
 		public static int ActiveUserID = -1;
+		public static int ActiveVenueID = -1;
 		public static List<SdlReservationType> ResTypes;
 		public static SdlReservationReasons ReservationReasons;
 		public static List<SdlExpenseType> ExpenseTypes;
 		public static List<SdlPaymentType> Payments;
 		public static List<TaxInfo> Taxes;
 		public static List<LevyInfo> Levies;
+		public static List<SdhTerminal> Terminals;
+		public static List<StorageArea> StorageAreas;
+		public static List<SdhProductType> ProductTypes;
+		public static List<SdhProduct> Products;
+		public static List<SellingOptions> SellingOptions;
 
 		// Signs the user in: the lists are loaded afresh.
 		public static void initialise(int pUserID)
 		{
 			ActiveUserID = pUserID;
+			ActiveVenueID = Convert.ToInt32(SdlDB.DBServer.GetDataSet1("SELECT VenueID FROM SdUsers WHERE UserID = " + pUserID).Tables[0].Rows[0][0]);
 			ResTypes = SdlDB.DBServer.LoadAllResTypes();
 			ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
 			Taxes = SdlDB.DBServer.LoadAllTaxes();
 			Levies = SdlDB.DBServer.LoadAllLevies();
+			Terminals = SdlDB.DBServer.LoadAllTerminals();
+			StorageAreas = SdlDB.DBServer.LoadAllStorageAreas();
+			ProductTypes = SdlDB.DBServer.LoadAllProductTypes1();
+			Products = SdlDB.DBServer.LoadAllProducts();
+			SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
+		}
+
+		// The Semper server runs on this PC when its database is a file of this PC, not of a network share.
+		public static bool IsServerPC()
+		{
+			return !SdlDB.DBServer.DatabasePath.StartsWith(@"\\") && !SdlDB.DBServer.DatabasePath.StartsWith("//");
+		}
+
+		public static SdhProductType GetProductType(int pProductTypeID)
+		{
+			return ProductTypes.FirstOrDefault(t => t.ProductTypeID == pProductTypeID);
+		}
+
+		public static SdhProduct GetProduct(int pProductID)
+		{
+			return Products.FirstOrDefault(p => p.ProductID == pProductID);
+		}
+
+		private static ProductTypeTypes? productTypeType(int pProductID)
+		{
+			SdhProduct product = GetProduct(pProductID);
+			SdhProductType type = product == null ? null : GetProductType(product.ProductTypeID);
+			return type == null ? (ProductTypeTypes?)null : type.ProductTypeType;
+		}
+
+		public static bool IsAccommodation(int pProductID)
+		{
+			return productTypeType(pProductID) == ProductTypeTypes.Accommodation;
+		}
+
+		public static bool IsConference(int pProductID)
+		{
+			return productTypeType(pProductID) == ProductTypeTypes.Conference;
+		}
+
+		// A product that is neither a room nor a conference venue.
+		public static bool IsNonAccommodation(int pProductID)
+		{
+			return productTypeType(pProductID) != null && !IsAccommodation(pProductID) && !IsConference(pProductID);
 		}
 
 		public static int UIColumnLength(string pTable, string pColumn)

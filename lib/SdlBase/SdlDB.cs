@@ -1,6 +1,8 @@
 // The maker's base library SdlBase: the connection to the Semper server (DBServer) and its helpers.
 using System;
+using System.Configuration;
 using System.Data;
+using System.Globalization;
 using System.IO;
 using SdlBase.SemperWCF;
 
@@ -10,7 +12,8 @@ namespace SdlBase
 	{
 		public enum LogType
 		{
-			Error,
+			Error, ERROR = Error, LOG_EXCEPTION = Error, Critical = Error,
+			Warning, Security, Debug, Always, Causeless, DataLogic, ViewPanel, ACCOUNTING, LordaliaSulutionsLog,
 		}
 
 		public static bool Active;
@@ -23,16 +26,90 @@ namespace SdlBase
 			Active = true;
 		}
 
+		// The first table of the data set; null where the statements returned none (an UPDATE, ...).
 		public static DataTable GetDataSetTable(DataSet pDataSet)
 		{
-			return pDataSet.Tables[0];
+			return pDataSet.Tables.Count > 0 ? pDataSet.Tables[0] : null;
 		}
 
 		// Adds the error to WelroVex.log beside the exe.
 		public static void WriteLog(Exception pException, LogType pLogType)
 		{
-			File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelroVex.log"),
-				DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + pLogType + ": " + pException + Environment.NewLine);
+			WriteLog(pException.ToString(), pLogType);
 		}
+
+		public static void WriteLog(string pMessage, LogType pLogType)
+		{
+			File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelroVex.log"),
+				DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + pLogType + ": " + pMessage + Environment.NewLine);
+		}
+
+		// The support password of the setting "SemperPassword"; with none set there is none (null), which no input matches.
+		public static string getSemperPassword()
+		{
+			string password = ConfigurationManager.AppSettings["SemperPassword"];
+			return string.IsNullOrEmpty(password) ? null : password;
+		}
+
+		#region SQL values
+
+		public static string SQLBoolean(bool pValue)
+		{
+			return pValue ? "1" : "0";
+		}
+
+		// The text as a quoted SQL literal; NULL for an empty text when pNullIfEmpty.
+		public static string SQLString(string pValue, bool pNullIfEmpty = false)
+		{
+			if (string.IsNullOrEmpty(pValue))
+				return pNullIfEmpty ? "NULL" : "''";
+			return "'" + pValue.Replace("'", "''") + "'";
+		}
+
+		// An ID as SQL: NULL where it is not set.
+		public static string SQLSetIdStr(int pID)
+		{
+			return pID > 0 ? pID.ToString() : "NULL";
+		}
+
+		// An ID as a parameter value: DBNull where it is not set.
+		public static object SQLSetIdParm(int pID)
+		{
+			return pID > 0 ? (object)pID : DBNull.Value;
+		}
+
+		public static int SQLGetId(object pValue)
+		{
+			return pValue == null || pValue == DBNull.Value ? -1 : Convert.ToInt32(pValue);
+		}
+
+		public static string SQLGetString(object pValue)
+		{
+			return pValue == null || pValue == DBNull.Value ? "" : Convert.ToString(pValue, CultureInfo.InvariantCulture);
+		}
+
+		public static bool SQLGetBoolean(object pValue)
+		{
+			return pValue != null && pValue != DBNull.Value && Convert.ToBoolean(pValue);
+		}
+
+		public static decimal SQLGetDecimal(object pValue)
+		{
+			return pValue == null || pValue == DBNull.Value ? 0 : Convert.ToDecimal(pValue, CultureInfo.InvariantCulture);
+		}
+
+		public static double SQLGetDouble(object pValue)
+		{
+			return pValue == null || pValue == DBNull.Value ? 0 : Convert.ToDouble(pValue, CultureInfo.InvariantCulture);
+		}
+
+		public static DateTime SQLGetDateTime(object pValue)
+		{
+			if (pValue == null || pValue == DBNull.Value)
+				return DateTime.MinValue;
+			return pValue is DateTime ? (DateTime)pValue : DateTime.Parse(Convert.ToString(pValue, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+		}
+
+		#endregion
 	}
 }

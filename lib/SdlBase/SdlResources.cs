@@ -15,6 +15,11 @@ namespace SdlBase
 			{ "strHExpType", "Expense Types" },
 			{ "strPayType", "Payment Types" },
 			{ "strLevy", "Levies" },
+			{ "strNoDesc", "Please enter a description !" },
+			{ "strInCorrQuantity", "Please enter a correct quantity !" },
+			{ "strSpecifyName", "Please specify a name !" },
+			{ "strHConfType", "Conference Types" },
+			{ "strErrPassword", "The password is incorrect !" },
 		};
 
 		public static string getValue(string pKey)

@@ -20,10 +20,10 @@ namespace WelroVex
 		private CheckBox checkBoxIsActive;
 		private System.ComponentModel.IContainer components = null;
 
-		public SdlBase.LordaliaWCF.SdlAttractions Attraction { get; set; }
+		public SdlBase.SemperWCF.SdlAttractions Attraction { get; set; }
 		private int AttractionID = -1;
 
-		public SulAttractions(int pVenueID, SdlBase.LordaliaWCF.SdlAttractions pAttraction = null)
+		public SulAttractions(int pVenueID, SdlBase.SemperWCF.SdlAttractions pAttraction = null)
 		{
 			InitializeComponent();
 
@@ -92,7 +92,7 @@ namespace WelroVex
 				return false;
 			}
 
-			Attraction = new SdlBase.LordaliaWCF.SdlAttractions();
+			Attraction = new SdlBase.SemperWCF.SdlAttractions();
 			Attraction.AttractionID = AttractionID;
 			Attraction.Name = textBoxName.Text;
 			Attraction.Type = comboBoxType.SelectedItem.ToString();

@@ -183,7 +183,7 @@ namespace WelroVex
 				return;
 			}
 
-			if(QTYTextBox.Text.Trim().Length <= 0)
+			if(QTYTextBox.Visible && QTYTextBox.Text.Trim().Length <= 0)
 			{
 				MessageBox.Show(this,SdlResources.getValue("strInCorrQuantity"),"Semper",System.Windows.Forms.MessageBoxButtons.OK,System.Windows.Forms.MessageBoxIcon.Stop);
 				QTYTextBox.Focus();

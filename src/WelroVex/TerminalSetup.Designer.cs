@@ -136,7 +136,7 @@ namespace WelroVex
             dataGridViewCellStyle2.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             dataGridViewCellStyle2.NullValue = false;
             this.hdrCheckBox.DefaultCellStyle = dataGridViewCellStyle2;
-            this.hdrCheckBox.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.hdrCheckBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.hdrCheckBox.HeaderText = "";
             this.hdrCheckBox.MinimumWidth = 30;
             this.hdrCheckBox.Name = "hdrCheckBox";
@@ -187,14 +187,14 @@ namespace WelroVex
             // 
             // CombinedPrint
             // 
-            this.CombinedPrint.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.CombinedPrint.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.CombinedPrint.HeaderText = "Combined Print";
             this.CombinedPrint.Name = "CombinedPrint";
             this.CombinedPrint.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             // 
             // UseRecipeStorageArea
             // 
-            this.UseRecipeStorageArea.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
+            this.UseRecipeStorageArea.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.UseRecipeStorageArea.HeaderText = "Use Recipe Storage Area";
             this.UseRecipeStorageArea.Name = "UseRecipeStorageArea";
             this.UseRecipeStorageArea.Resizable = System.Windows.Forms.DataGridViewTriState.False;

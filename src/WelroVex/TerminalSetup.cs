@@ -190,6 +190,52 @@ namespace WelroVex
         {
             doSave();
         }
+
+        private bool doSave()
+        {
+            if (NameTextBox.Text.Trim().Length <= 0)
+            {
+                MessageBox.Show(this, "Please enter a name for the terminal !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                NameTextBox.Focus();
+                return false;
+            }
+
+            if (NumberTextBox.Text.Trim().Length <= 0)
+            {
+                MessageBox.Show(this, "Please enter a number for the terminal !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                NumberTextBox.Focus();
+                return false;
+            }
+
+            mTerminal.TermName = NameTextBox.Text.Trim();
+            mTerminal.TermNo = NumberTextBox.Text.Trim();
+            mTerminal.IsActive = IsActiveCheckBox.Checked;
+            mTerminal.RevGroup = comboBoxRevGroup.SelectedItem == null ? 0 : ((SdlPosTerminals.POSItem)comboBoxRevGroup.SelectedItem).ID;
+            mTerminal.Printer = PrinterComboBox.SelectedIndex > 0 ? PrinterComboBox.SelectedItem.ToString() : "";
+
+            mTerminal.CategoryStoragePrinterList = new List<CategoryStoragePrinter>();
+            foreach (DataGridViewRow row in LinkDataGridView.Rows)
+            {
+                if (!Convert.ToBoolean(row.Cells[this.hdrCheckBox.Index].Value))
+                    continue;
+
+                mTerminal.CategoryStoragePrinterList.Add(new CategoryStoragePrinter()
+                {
+                    CategoryID = (int)row.Cells[this.hdrCategoryName.Index].Tag,
+                    StorageAreaID = row.Cells[this.hdrStorageArea.Index].Value == null ? -1 : Convert.ToInt32(row.Cells[this.hdrStorageArea.Index].Value),
+                    Printer = Convert.ToString(row.Cells[this.hdrPrinter.Index].Value),
+                    Printer2 = Convert.ToString(row.Cells[this.hdrPrinter2.Index].Value),
+                    CombinedPrint = Convert.ToBoolean(row.Cells[this.CombinedPrint.Index].Value),
+                    UseRecipeStorageArea = Convert.ToBoolean(row.Cells[this.UseRecipeStorageArea.Index].Value)
+                });
+            }
+
+            if (!SdlDB.DBServer.SaveTerminal(ref mTerminal, SdlCache.ActiveUserID))
+                return false;
+
+            SdlCache.Terminals = SdlDB.DBServer.LoadAllTerminals();
+            return true;
+        }
         #endregion
 
         #region - Select / Deselect -

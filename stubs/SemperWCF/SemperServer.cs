@@ -2,9 +2,11 @@
 // One in-process class that does the server's work on a SQLite database through Mono's own
 // Mono.Data.Sqlite. The database is made from Schema.sql (beside the exe) when its file is missing.
 // The forms' raw SQL is T-SQL: TSql.toSQLite turns it into SQLite before it runs. The data types
-// are loaded and saved by one generic mapper: a property is the column of the same name.
+// are loaded and saved by one generic mapper: a property is the column of the same name, or of the
+// name its [Column] attribute gives where the forms name the column otherwise.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Data;
 using System.Globalization;
 using System.IO;
@@ -24,6 +26,8 @@ namespace SdlBase.SemperWCF
 
 		private readonly SqliteConnection mConnection;
 
+		public string DatabasePath { get; }
+
 		static SemperServer()
 		{
 			TSql.registerFunctions();
@@ -31,6 +35,7 @@ namespace SdlBase.SemperWCF
 
 		public SemperServer(string pDatabase)
 		{
+			DatabasePath = pDatabase;
 			bool isNew = !File.Exists(pDatabase);
 			mConnection = new SqliteConnection("Data Source=" + pDatabase);
 			mConnection.Open();
@@ -54,16 +59,16 @@ namespace SdlBase.SemperWCF
 			return ds;
 		}
 
-		public bool SetDataSet1(string pSQL)
+		// Runs the statements; the number of rows they changed.
+		public int SetDataSet1(string pSQL)
 		{
 			return SetDataSet2(pSQL, null);
 		}
 
-		public bool SetDataSet2(string pSQL, List<DBParam> pParams)
+		public int SetDataSet2(string pSQL, List<DBParam> pParams)
 		{
 			using (SqliteCommand cmd = command(pSQL, pParams))
-				cmd.ExecuteNonQuery();
-			return true;
+				return cmd.ExecuteNonQuery();
 		}
 
 		public int CountRows(string pTable, string pWhere)
@@ -84,7 +89,7 @@ namespace SdlBase.SemperWCF
 
 		public bool AddActivity(string pDescription, ActivityCategory pCategory, int pRefID = -1, int pUserID = -1)
 		{
-			return SetDataSet2("INSERT INTO SdActivities (Description, Category, RefID, UserID, ActionDate) VALUES (@Description, @Category, @RefID, @UserID, GETDATE())",
+			return 1 == SetDataSet2("INSERT INTO SdActivities (Description, Category, RefID, UserID, ActionDate) VALUES (@Description, @Category, @RefID, @UserID, GETDATE())",
 				new List<DBParam>
 				{
 					new DBParam { Name = "@Description", Value = pDescription },
@@ -113,9 +118,12 @@ namespace SdlBase.SemperWCF
 
 		#region The generic mapper
 
-		// The column of a property: its own name, or without the "m" of a struct member ("mTaxID" is "TaxID").
+		// The column of a property: its [Column] name, its own name, or without the "m" of a struct member ("mTaxID" is "TaxID").
 		private static string column(PropertyInfo pProperty)
 		{
+			ColumnAttribute attribute = pProperty.GetCustomAttribute<ColumnAttribute>();
+			if (attribute != null)
+				return attribute.Name;
 			string name = pProperty.Name;
 			return name.Length > 1 && name[0] == 'm' && char.IsUpper(name[1]) ? name.Substring(1) : name;
 		}
@@ -139,22 +147,29 @@ namespace SdlBase.SemperWCF
 		{
 			object item = pItem;
 			List<string> columns = tableInfo(pTable).Cast<DataRow>().Select(r => (string)r["name"]).ToList();
-			List<PropertyInfo> properties = typeof(T).GetProperties().Where(p => columns.Contains(column(p))).ToList();
-			PropertyInfo key = properties.First(p => column(p) == pKey);
+			List<PropertyInfo> properties = typeof(T).GetProperties().Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
+			PropertyInfo key = properties.First(p => string.Equals(column(p), pKey, StringComparison.OrdinalIgnoreCase));
 			int id = Convert.ToInt32(key.GetValue(item));
-			bool isNew = id <= 0;
-			if (isNew)
+			if (id <= 0)
 			{
 				id = Math.Max(FirstUserRecordID, Convert.ToInt32(GetDataSet1("SELECT IFNULL(MAX(" + pKey + "), 0) + 1 FROM " + pTable).Tables[0].Rows[0][0]));
 				key.SetValue(item, id);
+				insert(pTable, item);
 			}
-			List<DBParam> values = properties.Select(p => new DBParam { Name = "@" + column(p), Value = p.GetValue(item) }).ToList();
-			string sql = isNew
-				? "INSERT INTO " + pTable + " (" + string.Join(", ", properties.Select(column)) + ") VALUES (" + string.Join(", ", values.Select(v => v.Name)) + ")"
-				: "UPDATE " + pTable + " SET " + string.Join(", ", properties.Select(p => column(p) + " = @" + column(p))) + " WHERE " + pKey + " = " + id;
-			SetDataSet2(sql, values);
+			else
+				SetDataSet2("UPDATE " + pTable + " SET " + string.Join(", ", properties.Select(p => column(p) + " = @" + column(p))) + " WHERE " + pKey + " = " + id,
+					properties.Select(p => new DBParam { Name = "@" + column(p), Value = p.GetValue(item) }).ToList());
 			pItem = (T)item;
 			return true;
+		}
+
+		// Adds the item as a row of the table: its properties that are columns of it.
+		private void insert(string pTable, object pItem)
+		{
+			List<string> columns = tableInfo(pTable).Cast<DataRow>().Select(r => (string)r["name"]).ToList();
+			List<PropertyInfo> properties = pItem.GetType().GetProperties().Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
+			SetDataSet2("INSERT INTO " + pTable + " (" + string.Join(", ", properties.Select(column)) + ") VALUES (" + string.Join(", ", properties.Select(p => "@" + column(p))) + ")",
+				properties.Select(p => new DBParam { Name = "@" + column(p), Value = p.GetValue(pItem) }).ToList());
 		}
 
 		private static object fromDB(object pValue, Type pType)

@@ -1,6 +1,7 @@
 // Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
 // TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
-// to ||, and DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted).
+// to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
+// statements of a batch that T-SQL runs one after another without a ';' separated by one.
 using System;
 using System.Globalization;
 using System.Text.RegularExpressions;
@@ -25,6 +26,7 @@ namespace SdlBase.SemperWCF
 				s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"(\bWITH\s*)?\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);
+				s = Regex.Replace((i > 0 ? "'" : "") + s, @"(?<=[^\s;(]\s+)(?<!\bON\s+)(?=\b(UPDATE|DELETE|INSERT)\b)", "; ", RegexOptions.IgnoreCase).Substring(i > 0 ? 1 : 0);
 				s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(\w+(?:\s*\(\s*\d+(?:\s*,\s*\d+)?\s*\))?)\s*,", "CONVERT('$1',", RegexOptions.IgnoreCase);
 				if (i > 0)
 					s = Regex.Replace(s, @"^\s*\+", " ||");

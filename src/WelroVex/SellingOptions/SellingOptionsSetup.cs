@@ -175,6 +175,38 @@ namespace WelroVex
 
         #endregion
 
+        #region SaveCloseButton_Click
+
+        /// <summary>
+        /// Save & Close Button
+        /// </summary>
+        ///
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void SaveCloseButton_Click( object sender, EventArgs e )
+        {
+            if (!inputOK())
+                return;
+
+            SdlBase.SemperWCF.SellingOptions sellingOption = new SdlBase.SemperWCF.SellingOptions();
+            sellingOption.CommentID = mSellingOptionID;
+            sellingOption.Comment   = NameTextBox.Text.Trim();
+            sellingOption.Price     = PriceTextBox.Text.Length > 0 ? Convert.ToDecimal(PriceTextBox.Text) : 0;
+            sellingOption.Quantity  = Convert.ToInt32(QtyTextBox.Text);
+            sellingOption.GroupID   = GroupTextBox.Text.Length > 0 ? Convert.ToInt32(GroupTextBox.Text) : -1;
+            sellingOption.ProductID = ((SdlCache.ComboStruct)comboBoxProducts.SelectedItem).mID;
+            sellingOption.IsActive  = IsActiveCheckBox.Checked;
+
+            if (!SdlDB.DBServer.SaveSellingOption(ref sellingOption))
+                return;
+
+            SdlCache.SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
+            SdlDB.DBServer.AddActivity("User added/changed the modifier " + sellingOption.Comment, SdlBase.SemperWCF.Enums.ActivityCategory.Setup, sellingOption.CommentID, SdlCache.ActiveUserID);
+            this.Close();
+        }
+
+        #endregion
+
         #endregion
 
         #region input is OK
