@@ -35,7 +35,17 @@ namespace WelroVex
 			// A POS revenue centre (its number), allocated to accommodation or conferences, or (POS) renamed and allocated to POS.
 			{ "AllocatedAccomRevenue", n => new AllocatedAccomRevenue(1, n) },
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
+			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
+			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
+
+		// A user control that the main program hosts, shown in a plain form of its own.
+		private static Form host(Control pControl, string pTitle)
+		{
+			Form form = new FormTemplate() { Text = pTitle, ClientSize = new Size(600, 400), StartPosition = FormStartPosition.CenterScreen };
+			form.Controls.Add(pControl);
+			return form;
+		}
 
 		[STAThread]
 		public static void Main(string[] args)

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SdlBase;
 using System.Windows.Forms;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 namespace WelroVex
 {
@@ -109,9 +109,9 @@ namespace WelroVex
                 {
                     if (listViewEmployees.CheckedItems != null)
                     {
+                        mGroup.EmployeeIDs = new List<int>();
                         if (listViewEmployees.CheckedItems.Count > 0)
                         {
-                            mGroup.EmployeeIDs = new List<int>();
                             int itemID;
                             foreach (ListViewItem item in listViewEmployees.CheckedItems)
                             {

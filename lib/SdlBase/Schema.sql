@@ -3,15 +3,63 @@
 
 CREATE TABLE SdVenues (
 	VenueID INTEGER PRIMARY KEY,
-	CompanyName VARCHAR(100) NOT NULL
+	CompanyName VARCHAR(100) NOT NULL,
+	EmployeeNotifyID INT,
+	EmployeeDoNotify BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
 	UserID INTEGER PRIMARY KEY,
 	VenueID INT NOT NULL,
-	FirstName VARCHAR(50) NOT NULL,
-	LastName VARCHAR(50) NOT NULL,
-	IsSuperUser BIT NOT NULL
+	Firstname VARCHAR(50) NOT NULL,
+	Lastname VARCHAR(50) NOT NULL,
+	Username VARCHAR(20) NOT NULL DEFAULT '',
+	Password BLOB,
+	IsSuperUser BIT NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	AuthApps INT NOT NULL DEFAULT 0,
+	RefreshSpeed INT NOT NULL DEFAULT 60,
+	FloatControl BIT NOT NULL DEFAULT 0,
+	TimeAndAttendance BIT NOT NULL DEFAULT 0,
+	PerHourRate DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	CommCalculateExclTaxes BIT NOT NULL DEFAULT 0,
+	CommInclResExtras BIT NOT NULL DEFAULT 0,
+	CommInclConfExtras BIT NOT NULL DEFAULT 0,
+	CommDeductCCPerc DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	CommPercOnPosSales DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	CommPercOnAccomSales DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	CommPercOnConfSales DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	DashboardItems VARCHAR(200) NOT NULL DEFAULT '',
+	Fingerprint1 BLOB,
+	Fingerprint2 BLOB,
+	Fingerprint3 BLOB
+);
+
+CREATE TABLE SdlEmployeeGroups (
+	EmployeeGroupID INTEGER PRIMARY KEY,
+	GroupName VARCHAR(50) NOT NULL,
+	IsActive BIT NOT NULL,
+	ResponsibleEmployeeID INT
+);
+
+CREATE TABLE SxEmployeeGroupUsers (
+	EmployeeGroupID INT NOT NULL,
+	UserID INT NOT NULL,
+	PRIMARY KEY (EmployeeGroupID, UserID)
+);
+
+-- The catalog of rights that users are given, and who has which.
+CREATE TABLE SdlAppSecurities (
+	AppSecurityID INTEGER PRIMARY KEY,
+	Header VARCHAR(50) NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	Description VARCHAR(200) NOT NULL
+);
+
+CREATE TABLE SxUserSecurity (
+	UserID INT NOT NULL,
+	AppSecurityID INT NOT NULL,
+	PRIMARY KEY (UserID, AppSecurityID)
 );
 
 CREATE TABLE SdActivities (
@@ -175,7 +223,16 @@ CREATE TABLE SdlProducts (
 	SubCategoryID INT,
 	Name VARCHAR(50) NOT NULL,
 	Description VARCHAR(100) NOT NULL,
-	IsActive BIT NOT NULL
+	IsActive BIT NOT NULL,
+	ResponsibleEmployee1ID INT,
+	ResponsibleEmployee2ID INT,
+	Responsible_UserID INT
+);
+
+CREATE TABLE SdNotes (
+	NoteID INTEGER PRIMARY KEY,
+	EmployeeGroupID INT,
+	Reminded BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdTransactions (
@@ -186,10 +243,52 @@ CREATE TABLE SdTransactions (
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and
 -- what the forms choose from but cannot make.
 INSERT INTO SdVenues (VenueID, CompanyName) VALUES (1, 'Semper Hotel');
-INSERT INTO SdUsers (UserID, VenueID, FirstName, LastName, IsSuperUser) VALUES (1, 1, 'Super', 'User', 1);
+INSERT INTO SdUsers (UserID, VenueID, Firstname, Lastname, Username, IsSuperUser, AuthApps) VALUES (1, 1, 'Super', 'User', 'super', 1, 18818);
 INSERT INTO SdlTaxes (TaxID, Name, Percentage, IsActive) VALUES (1, 'VAT', 15, 1);
 -- No form makes storage areas or POS revenue centres: the venue starts with these.
 INSERT INTO SdlStorageAreas (StorageAreaID, Name, IsActive) VALUES (1, 'Main Store', 1);
 INSERT INTO SdlStorageAreas (StorageAreaID, Name, IsActive) VALUES (2, 'Bar Store', 1);
 INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (1, 'Restaurant', 1);
 INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (2, 'Bar', 1);
+
+-- The rights that the forms check.
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(110, 'Invoices', 'Invoices', 'View and print invoices'),
+	(200, 'Reservations', 'Edit reservation', 'Change a reservation from its menu'),
+	(201, 'Reservations', 'Check in', 'Check a reservation in from its menu'),
+	(202, 'Reservations', 'Check out', 'Check a reservation out from its menu'),
+	(203, 'Reservations', 'Move reservation', 'Move a reservation to another room or date'),
+	(204, 'Reservations', 'Cancel reservation', 'Cancel a reservation'),
+	(205, 'Reservations', 'Group reservations', 'Work on the reservations of a group'),
+	(206, 'Reservations', 'Split reservation', 'Split a reservation'),
+	(302, 'Front Desk', 'Quick check in', 'Check reservations in'),
+	(303, 'Front Desk', 'Quick check out', 'Check reservations out'),
+	(305, 'Setup & Admin', 'Invoice layout', 'Configure the invoice layouts'),
+	(306, 'Front Desk', 'No shows', 'Mark reservations as no shows'),
+	(308, 'Invoices', 'Uninvoiced', 'View the transactions not invoiced'),
+	(310, 'Front Desk', 'Reservation status', 'Change the status of a reservation'),
+	(401, 'General', 'Reminders', 'View birthdays, anniversaries and reminders'),
+	(405, 'Contacts', 'Contacts', 'Add and change contacts'),
+	(502, 'Reservations', 'Quick book', 'Book rooms through the quick book'),
+	(504, 'Accounts', 'Accounts', 'Add and change accounts'),
+	(507, 'Contacts', 'Contact history', 'View the reservations of a contact'),
+	(513, 'Reservations', 'Send SMS', 'Send an SMS to a guest'),
+	(517, 'Reservations', 'Copy reservations', 'Copy a reservation or conference'),
+	(518, 'Front Desk', 'Room status', 'Change the status of a room'),
+	(520, 'Front Desk', 'Out of order', 'Put a room out of order'),
+	(603, 'Reservations', 'Restore cancelled', 'Restore a cancelled reservation'),
+	(607, 'Reservations', 'Online reservations', 'Accept online reservations'),
+	(713, 'Setup & Admin', 'Venue settings', 'Change the venue settings'),
+	(714, 'Time & Attendance', 'Clock out users', 'Clock other users out'),
+	(715, 'Time & Attendance', 'Change clock times', 'Change clock in and out times'),
+	(716, 'Time & Attendance', 'Time & Attendance report', 'View the hours worked'),
+	(800, 'Transactions', 'Charges', 'Charge products to accounts and reservations'),
+	(809, 'Invoices', 'Void invoice', 'Void an invoice'),
+	(810, 'Invoices', 'Write off', 'Write off part of an invoice'),
+	(811, 'Invoices', 'Credit note', 'Make a credit note'),
+	(812, 'Invoices', 'Invoice transactions', 'View the transactions of an invoice'),
+	(813, 'Invoices', 'Invoice date', 'Change the date of an invoice'),
+	(815, 'Invoices', 'Pro forma invoice', 'Print pro forma invoices'),
+	(818, 'Transactions', 'Payments', 'Take payments'),
+	(820, 'Setup & Admin', 'GL codes', 'Edit the general-ledger codes'),
+	(917, 'Stock', 'Goods received', 'Receive goods');

@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
@@ -25,6 +26,8 @@ namespace SdlBase
 
 		public static int ActiveUserID = -1;
 		public static int ActiveVenueID = -1;
+		public static List<SdlUser> Users;
+		public static List<AppSecurityInfo> AppSecurities;
 		public static List<SdlReservationType> ResTypes;
 		public static SdlReservationReasons ReservationReasons;
 		public static List<SdlExpenseType> ExpenseTypes;
@@ -41,7 +44,9 @@ namespace SdlBase
 		public static void initialise(int pUserID)
 		{
 			ActiveUserID = pUserID;
-			ActiveVenueID = Convert.ToInt32(SdlDB.DBServer.GetDataSet1("SELECT VenueID FROM SdUsers WHERE UserID = " + pUserID).Tables[0].Rows[0][0]);
+			Users = SdlDB.DBServer.LoadAllUsers();
+			ActiveVenueID = ActiveUser.VenueID;
+			AppSecurities = SdlDB.DBServer.LoadAppSecurities();
 			ResTypes = SdlDB.DBServer.LoadAllResTypes();
 			ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
 			Taxes = SdlDB.DBServer.LoadAllTaxes();
@@ -90,6 +95,43 @@ namespace SdlBase
 		public static bool IsNonAccommodation(int pProductID)
 		{
 			return productTypeType(pProductID) != null && !IsAccommodation(pProductID) && !IsConference(pProductID);
+		}
+
+		public static SdlUser ActiveUser
+		{
+			get { return GetUserFromUserID(ActiveUserID); }
+		}
+
+		public static SdlUser GetUserFromUserID(int pUserID)
+		{
+			return Users.FirstOrDefault(u => u.UserID == pUserID);
+		}
+
+		public static string GetUserFirstLastName(int pUserID)
+		{
+			SdlUser user = GetUserFromUserID(pUserID);
+			return user == null ? "" : (user.Firstname + " " + user.Lastname).Trim();
+		}
+
+		public static string DisplayName(int pUserID)
+		{
+			return GetUserFirstLastName(pUserID);
+		}
+
+		public static string GetUserDisplayName(int pUserID)
+		{
+			return GetUserFirstLastName(pUserID);
+		}
+
+		// Whether the signed-in user has the right (a super user has all); without it the owner form,
+		// where there is one, is told so.
+		public static bool ActiveUserMayExecute(int pAppSecurityID, IWin32Window pOwner = null)
+		{
+			if (ActiveUser.IsSuperUser || SdlDB.DBServer.GetUserRights(ActiveUserID).Contains(pAppSecurityID))
+				return true;
+			if (pOwner != null)
+				MessageBox.Show(pOwner, "You do not have the rights to do this (security " + pAppSecurityID + ") !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+			return false;
 		}
 
 		public static int UIColumnLength(string pTable, string pColumn)

@@ -16,6 +16,14 @@ namespace SdlBase
 			Warning, Security, Debug, Always, Causeless, DataLogic, ViewPanel, ACCOUNTING, LordaliaSulutionsLog,
 		}
 
+		// The application that is running: the utilities of the hotel (accommodation) system.
+		public static ShAppTypes CurrentApp = ShAppTypes.Accommodation;
+
+		public static class eApp
+		{
+			public const ShAppTypes Conference = ShAppTypes.Conference;
+		}
+
 		public static bool Active;
 		public static SemperServer DBServer;
 

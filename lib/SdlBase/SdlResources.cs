@@ -20,6 +20,12 @@ namespace SdlBase
 			{ "strSpecifyName", "Please specify a name !" },
 			{ "strHConfType", "Conference Types" },
 			{ "strErrPassword", "The password is incorrect !" },
+			{ "strErrLastName", "Please enter the last name of the user !" },
+			{ "strLoginName", "Please enter a user name !" },
+			{ "strLoginPassword", "Please enter a password !" },
+			{ "strConfirmPassword", "Please confirm the password !" },
+			{ "strPasswordsDontMatch", "The passwords do not match !" },
+			{ "strUserExists", "A user with this user name already exists !" },
 		};
 
 		public static string getValue(string pKey)

@@ -79,15 +79,5 @@ namespace SdlBase.SemperWCF
 		{
 			return store("SdlAttractions", "AttractionID", ref pAttraction);
 		}
-
-		public List<SdhProductType> LoadAllProductTypes1()
-		{
-			return select<SdhProductType>("SdlProductTypes", "");
-		}
-
-		public List<SdhProduct> LoadAllProducts()
-		{
-			return select<SdhProduct>("SdlProducts", "");
-		}
 	}
 }

@@ -2,8 +2,12 @@
 // TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
 // to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
 // statements of a batch that T-SQL runs one after another without a ';' separated by one.
+// EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
 using System.Globalization;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
@@ -43,6 +47,64 @@ namespace SdlBase.SemperWCF
 			SqliteFunction.RegisterFunction(typeof(DateAdd));
 			SqliteFunction.RegisterFunction(typeof(DateDiff));
 			SqliteFunction.RegisterFunction(typeof(ConvertTo));
+			SqliteFunction.RegisterFunction(typeof(EncryptByPassPhrase));
+			SqliteFunction.RegisterFunction(typeof(DecryptByPassPhrase));
+		}
+
+		private static Aes aes(object pPassPhrase)
+		{
+			Aes aes = Aes.Create();
+			using (SHA256 sha = SHA256.Create())
+				aes.Key = sha.ComputeHash(Encoding.UTF8.GetBytes(Convert.ToString(pPassPhrase, CultureInfo.InvariantCulture)));
+			return aes;
+		}
+
+		// The text encrypted: the IV, then the cipher text.
+		[SqliteFunction(Name = "EncryptByPassPhrase", Arguments = 2, FuncType = FunctionType.Scalar)]
+		private class EncryptByPassPhrase : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				if (args[1] == null || args[1] is DBNull)
+					return null;
+				using (Aes key = aes(args[0]))
+				using (MemoryStream stream = new MemoryStream())
+				{
+					stream.Write(key.IV, 0, key.IV.Length);
+					using (CryptoStream crypto = new CryptoStream(stream, key.CreateEncryptor(), CryptoStreamMode.Write))
+					{
+						byte[] text = Encoding.UTF8.GetBytes(Convert.ToString(args[1], CultureInfo.InvariantCulture));
+						crypto.Write(text, 0, text.Length);
+					}
+					return stream.ToArray();
+				}
+			}
+		}
+
+		[SqliteFunction(Name = "DecryptByPassPhrase", Arguments = 2, FuncType = FunctionType.Scalar)]
+		private class DecryptByPassPhrase : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				byte[] data = args[1] as byte[];
+				if (data == null || data.Length < 16)
+					return null;
+				using (Aes key = aes(args[0]))
+				{
+					byte[] iv = new byte[16];
+					Array.Copy(data, iv, 16);
+					key.IV = iv;
+					try
+					{
+						using (ICryptoTransform decryptor = key.CreateDecryptor())
+							return Encoding.UTF8.GetString(decryptor.TransformFinalBlock(data, 16, data.Length - 16));
+					}
+					catch (CryptographicException)
+					{
+						return null; // not encrypted by this pass phrase, as T-SQL answers
+					}
+				}
+			}
 		}
 
 		private static DateTime date(object pValue)

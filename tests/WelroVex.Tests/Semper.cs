@@ -82,18 +82,27 @@ namespace WelroVex.Tests
 		// Clicks the button; a form of that type that it opens is handed to pSeen, then closed.
 		public static void Click(Button pButton, string pFormType, Action<Form> pSeen)
 		{
+			While(pFormType, pSeen, pButton.PerformClick);
+		}
+
+		// Does what opens a form of that type (a dialog); the form is handed to pSeen, then closed.
+		public static void While(string pFormType, Action<Form> pSeen, Action pDo)
+		{
 			Timer timer = new Timer { Interval = 200 };
+			bool seeing = false;
 			timer.Tick += (s, e) =>
 			{
-				Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pFormType);
-				if (opened != null)
+				Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pFormType && f.Visible);
+				if (opened != null && !seeing)
 				{
+					seeing = true;
 					pSeen(opened);
 					opened.Close();
+					seeing = false;
 				}
 			};
 			timer.Start();
-			pButton.PerformClick();
+			pDo();
 			timer.Dispose();
 			Application.DoEvents();
 		}

@@ -26,5 +26,8 @@ namespace SdlBase.SemperWCF
 		public string Name { get; set; } = "";
 		public string Description { get; set; } = "";
 		public bool IsActive { get; set; } = true;
+		public int ResponsibleEmployee1ID { get; set; } = -1;
+		public int ResponsibleEmployee2ID { get; set; } = -1;
+		public int Responsible_UserID { get; set; } = -1;
 	}
 }
