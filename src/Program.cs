@@ -36,6 +36,13 @@ namespace WelroVex
 			{ "AllocatedAccomRevenue", n => new AllocatedAccomRevenue(1, n) },
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
+			// C. Products, types and rates
+			// D. Contacts, accounts, notes and profiles
+			// E. Reservations
+			// F. Invoices, payments and transactions
+			// G. Stock, purchasing and recipes
+			// H. Internet, channels and guest online
+			// I. Venue settings
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
 

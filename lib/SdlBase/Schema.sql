@@ -240,6 +240,20 @@ CREATE TABLE SdTransactions (
 	POSTerminalIDs VARCHAR(20)
 );
 
+-- C. Products, types and rates
+
+-- D. Contacts, accounts, notes and profiles
+
+-- E. Reservations
+
+-- F. Invoices, payments and transactions
+
+-- G. Stock, purchasing and recipes
+
+-- H. Internet, channels and guest online
+
+-- I. Venue settings
+
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and
 -- what the forms choose from but cannot make.
 INSERT INTO SdVenues (VenueID, CompanyName) VALUES (1, 'Semper Hotel');
@@ -250,6 +264,15 @@ INSERT INTO SdlStorageAreas (StorageAreaID, Name, IsActive) VALUES (1, 'Main Sto
 INSERT INTO SdlStorageAreas (StorageAreaID, Name, IsActive) VALUES (2, 'Bar Store', 1);
 INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (1, 'Restaurant', 1);
 INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (2, 'Bar', 1);
+
+-- Rows of the areas that a new database needs.
+-- C. Products, types and rates
+-- D. Contacts, accounts, notes and profiles
+-- E. Reservations
+-- F. Invoices, payments and transactions
+-- G. Stock, purchasing and recipes
+-- H. Internet, channels and guest online
+-- I. Venue settings
 
 -- The rights that the forms check.
 INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES

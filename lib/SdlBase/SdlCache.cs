@@ -10,7 +10,7 @@ using SdlBase.SemperWCF.Structs;
 
 namespace SdlBase
 {
-	public static class SdlCache
+	public static partial class SdlCache
 	{
 		// An item of a combo box: it shows mDesc.
 		public struct ComboStruct
@@ -56,6 +56,13 @@ namespace SdlBase
 			ProductTypes = SdlDB.DBServer.LoadAllProductTypes1();
 			Products = SdlDB.DBServer.LoadAllProducts();
 			SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
+			// C. Products, types and rates
+			// D. Contacts, accounts, notes and profiles
+			// E. Reservations
+			// F. Invoices, payments and transactions
+			// G. Stock, purchasing and recipes
+			// H. Internet, channels and guest online
+			// I. Venue settings
 		}
 
 		// The Semper server runs on this PC when its database is a file of this PC, not of a network share.

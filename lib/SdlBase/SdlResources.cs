@@ -26,6 +26,13 @@ namespace SdlBase
 			{ "strConfirmPassword", "Please confirm the password !" },
 			{ "strPasswordsDontMatch", "The passwords do not match !" },
 			{ "strUserExists", "A user with this user name already exists !" },
+			// C. Products, types and rates
+			// D. Contacts, accounts, notes and profiles
+			// E. Reservations
+			// F. Invoices, payments and transactions
+			// G. Stock, purchasing and recipes
+			// H. Internet, channels and guest online
+			// I. Venue settings
 		};
 
 		public static string getValue(string pKey)
