@@ -35,6 +35,7 @@ namespace WelroVex
 			// A POS revenue centre (its number), allocated to accommodation or conferences, or (POS) renamed and allocated to POS.
 			{ "AllocatedAccomRevenue", n => new AllocatedAccomRevenue(1, n) },
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
+			{ "SulTimeAndAttendance", n => new SulTimeAndAttendance() },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles
@@ -78,9 +79,11 @@ namespace WelroVex
 			return form;
 		}
 
-		// Opens the database (a relative path is taken beside the exe) and signs in its super user.
+		// Opens the database (a relative path is taken beside the exe) and signs in its super user. Dates are
+		// read as the forms write them (dd/MM/yyyy, as in en-GB), whatever this machine's locale.
 		public static void signIn(string pDatabase)
 		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
 			SdlDB.initialise(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, pDatabase));
 			DataTable users = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT TOP 1 UserID FROM SdUsers WHERE IsSuperUser = 1"));
 			SdlCache.initialise(Convert.ToInt32(users.Rows[0]["UserID"]));

@@ -5,7 +5,8 @@ CREATE TABLE SdVenues (
 	VenueID INTEGER PRIMARY KEY,
 	CompanyName VARCHAR(100) NOT NULL,
 	EmployeeNotifyID INT,
-	EmployeeDoNotify BIT NOT NULL DEFAULT 0
+	EmployeeDoNotify BIT NOT NULL DEFAULT 0,
+	CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R'
 );
 
 CREATE TABLE SdUsers (
@@ -46,6 +47,18 @@ CREATE TABLE SxEmployeeGroupUsers (
 	EmployeeGroupID INT NOT NULL,
 	UserID INT NOT NULL,
 	PRIMARY KEY (EmployeeGroupID, UserID)
+);
+
+CREATE TABLE SdTimeAndAttendance (
+	TimeAndAttendanceID INTEGER PRIMARY KEY,
+	UserID INT NOT NULL,
+	DateTimeClockin DATETIME NOT NULL,
+	DateTimeClockout DATETIME NOT NULL,
+	ClockOutUserID INT,
+	OriginalClockInDate DATETIME NOT NULL,
+	OriginalClockOutDate DATETIME NOT NULL,
+	ChangedClockInUserID INT,
+	ChangedClockOutUserID INT
 );
 
 -- The catalog of rights that users are given, and who has which.
@@ -233,6 +246,12 @@ CREATE TABLE SdNotes (
 	NoteID INTEGER PRIMARY KEY,
 	EmployeeGroupID INT,
 	Reminded BIT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE SdPOSTabs (
+	POSTabID INTEGER PRIMARY KEY,
+	UserID INT,
+	Closed BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdTransactions (

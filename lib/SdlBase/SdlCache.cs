@@ -26,6 +26,7 @@ namespace SdlBase
 
 		public static int ActiveUserID = -1;
 		public static int ActiveVenueID = -1;
+		public static SdlVenueInfo ActiveVenue;
 		public static List<SdlUser> Users;
 		public static List<AppSecurityInfo> AppSecurities;
 		public static List<SdlReservationType> ResTypes;
@@ -46,6 +47,7 @@ namespace SdlBase
 			ActiveUserID = pUserID;
 			Users = SdlDB.DBServer.LoadAllUsers();
 			ActiveVenueID = ActiveUser.VenueID;
+			ActiveVenue = SdlDB.DBServer.GetActiveVenue();
 			AppSecurities = SdlDB.DBServer.LoadAppSecurities();
 			ResTypes = SdlDB.DBServer.LoadAllResTypes();
 			ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
@@ -123,6 +125,21 @@ namespace SdlBase
 		public static string DisplayName(int pUserID)
 		{
 			return GetUserFirstLastName(pUserID);
+		}
+
+		public static string DisplayName(SdlUser pUser)
+		{
+			return GetUserFirstLastName(pUser.UserID);
+		}
+
+		public static string ActiveVenueName
+		{
+			get { return ActiveVenue.CompanyName; }
+		}
+
+		public static string ActiveVenueCurrencySymbol
+		{
+			get { return ActiveVenue.CurrencySymbol; }
 		}
 
 		public static string GetUserDisplayName(int pUserID)

@@ -1,5 +1,6 @@
 // Part of the Semper server stand-in: users, their passwords (kept encrypted by the user name, as
 // EncryptByPassPhrase does) and their rights.
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -96,6 +97,18 @@ namespace SdlBase.SemperWCF
 			foreach (int userID in pGroup.EmployeeIDs)
 				SetDataSet1("INSERT INTO SxEmployeeGroupUsers (EmployeeGroupID, UserID) VALUES (" + pGroup.EmployeeGroupID + ", " + userID + ")");
 			return true;
+		}
+
+		// The clockings of the days from the start to the end, and those still clocked in.
+		public List<TimeAndAttendance> LoadAllClockedInUsers(DateTime pStart, DateTime pEnd)
+		{
+			return select<TimeAndAttendance>("SdTimeAndAttendance", "WHERE (DateTimeClockin >= '" + pStart.Date.ToString("yyyy-MM-dd") + "' AND DateTimeClockin < '" + pEnd.Date.AddDays(1).ToString("yyyy-MM-dd") + "')"
+				+ " OR DateTimeClockout >= '9999-01-01' ORDER BY TimeAndAttendanceID");
+		}
+
+		public bool SaveUserTimeAndAttendance(TimeAndAttendance pTimeAndAttendance, bool pUpdate)
+		{
+			return store("SdTimeAndAttendance", "TimeAndAttendanceID", ref pTimeAndAttendance);
 		}
 	}
 }

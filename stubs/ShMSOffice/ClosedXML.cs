@@ -53,4 +53,20 @@ namespace ShMSOffice
 			return pValue.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? pValue : "\"" + pValue.Replace("\"", "\"\"") + "\"";
 		}
 	}
+
+	// The maker's older Excel class: a sheet as ClosedXML writes it, with more of the look set.
+	public class SulExcelApplication1 : ClosedXML
+	{
+		public SulExcelApplication1(string pTitle) : base(pTitle)
+		{
+		}
+
+		public void setColFontSize(int pCol, int pSize) { }
+
+		public void setColAlignment(int pCol, HorizontalAlignment pAlignment) { }
+
+		public void setCellAlignment(int pRow, int pCol, HorizontalAlignment pAlignment) { }
+
+		public void setColFormat(int pCol, string pFormat) { }
+	}
 }

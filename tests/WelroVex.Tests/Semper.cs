@@ -106,5 +106,11 @@ namespace WelroVex.Tests
 			timer.Dispose();
 			Application.DoEvents();
 		}
+
+		// Clicks the button and answers the question of the message box that it shows with that button ("Yes", "No").
+		public static void Answer(Button pButton, string pAnswer)
+		{
+			Click(pButton, "MessageBoxForm", f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == pAnswer).PerformClick());
+		}
 	}
 }

@@ -9,7 +9,7 @@ namespace WelroVex.Tests
 	// Users, their rights and their groups.
 	public class UserTests : SemperTest
 	{
-		private static Form newUser(string pLastname, string pUsername, string pPassword)
+		internal static Form newUser(string pLastname, string pUsername, string pPassword)
 		{
 			Form form = Semper.Open("SolberexUser");
 			Semper.Type(form, "textBoxFirstname", "Anna");

@@ -1,6 +1,8 @@
 // Data types of the Semper server (SdlBase.SemperWCF): users (employees), their groups and rights.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
+using System.Data.SqlTypes;
 using SdlBase.SemperWCF.Enums;
 
 namespace SdlBase.SemperWCF
@@ -33,6 +35,20 @@ namespace SdlBase.SemperWCF
 		public byte[] Fingerprint1 { get; set; }
 		public byte[] Fingerprint2 { get; set; }
 		public byte[] Fingerprint3 { get; set; }
+	}
+
+	// A user's clocking in and out. A time not set yet is SqlDateTime's end (a clock out) or start (an original clock in).
+	public class TimeAndAttendance
+	{
+		public int TimeAndAttendanceID { get; set; }
+		public int UserID { get; set; }
+		public DateTime DateTimeClockin { get; set; }
+		public DateTime DateTimeClockout { get; set; } = SqlDateTime.MaxValue.Value;
+		public int ClockOutUserID { get; set; } = -1;
+		public DateTime OriginalClockInDate { get; set; } = SqlDateTime.MinValue.Value;
+		public DateTime OriginalClockOutDate { get; set; } = SqlDateTime.MaxValue.Value;
+		public int ChangedClockInUserID { get; set; } = -1;
+		public int ChangedClockOutUserID { get; set; } = -1;
 	}
 
 	// A group of employees (whom notes and reminders go to) with the employee responsible for it.

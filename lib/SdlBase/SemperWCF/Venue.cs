@@ -7,5 +7,6 @@ namespace SdlBase.SemperWCF
 		public string CompanyName { get; set; } = "";
 		public int EmployeeNotifyID { get; set; } = -1;
 		public bool EmployeeDoNotify { get; set; }
+		public string CurrencySymbol { get; set; } = "";
 	}
 }

@@ -1,0 +1,46 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SdlBase;
+using SdlBase.SemperWCF;
+using Xunit;
+
+namespace WelroVex.Tests
+{
+	// Time and attendance: users clocked out, and the hours they worked exported with their wages.
+	public class TimeAndAttendanceTests : SemperTest
+	{
+		[Fact]
+		public void UserIsClockedOutAndTheHoursExported()
+		{
+			Form form = UserTests.newUser("Smith", "anna", "1234");
+			Semper.Edit<CheckBox>(form, "TimeAndAttendanceCheckbox", c => c.Checked = true);
+			Semper.Type(form, "HourRateTextBox", "40.00");
+			Semper.Click(Semper.Find<Button>(form, "buttonSaveClose"));
+			DateTime today = DateTime.Today;
+			SdlDB.DBServer.SaveUserTimeAndAttendance(new TimeAndAttendance { UserID = 1000, DateTimeClockin = today.AddHours(8) }, false);
+
+			form = Semper.Open("SulTimeAndAttendance");
+			DataGridView grid = Semper.Find<DataGridView>(form, "dataGridView");
+			Assert.Equal("Anna Smith", grid.Rows[0].Cells[3].Value);
+			Assert.Equal("", grid.Rows[0].Cells[5].Value);
+			typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 0) });
+			Assert.True(Semper.Find<Button>(form, "ClockOutButton").Enabled);
+			grid.Rows[0].Cells[5].Value = today.AddHours(17.5).ToString("dd/MM/yyyy HH:mm:ss");
+			Semper.Answer(Semper.Find<Button>(form, "ClockOutButton"), "Yes");
+
+			TimeAndAttendance clocked = SdlDB.DBServer.LoadAllClockedInUsers(today, today).Single();
+			Assert.Equal(today.AddHours(17.5), clocked.DateTimeClockout);
+			Assert.Equal(1, clocked.ClockOutUserID);
+
+			form = Semper.Open("SulTimeAndAttendance");
+			Assert.Equal("9 H, 30 M", Semper.Find<DataGridView>(form, "dataGridView").Rows[0].Cells[6].Value);
+			Semper.Click(Semper.Find<Button>(form, "GenerateReportButton"));
+			string[] lines = File.ReadAllLines(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Time & Attendance*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			Assert.Contains(lines, l => l.StartsWith("Anna Smith,") && l.Contains("9 hours, 30 minutes") && l.EndsWith(",R40.00,R380.00"));
+			Assert.Contains(lines, l => l.Contains("Total Wage,R380.00"));
+		}
+	}
+}
