@@ -36,6 +36,7 @@ namespace WelroVex
 			{ "AllocatedAccomRevenue", n => new AllocatedAccomRevenue(1, n) },
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
 			{ "SulTimeAndAttendance", n => new SulTimeAndAttendance() },
+			{ "SolberexGLCodes", n => new SolberexGLCodes() },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles

@@ -6,7 +6,15 @@ CREATE TABLE SdVenues (
 	CompanyName VARCHAR(100) NOT NULL,
 	EmployeeNotifyID INT,
 	EmployeeDoNotify BIT NOT NULL DEFAULT 0,
-	CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R'
+	CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R',
+	AccountingSystem INT NOT NULL DEFAULT 0,
+	PastelDebtorControlAccount VARCHAR(20),
+	PastelGuestControlAccount VARCHAR(20),
+	PastelDepositCode VARCHAR(20),
+	PastelDepositDescription VARCHAR(50),
+	PostSummary BIT NOT NULL DEFAULT 0,
+	PostSummaryTotals BIT NOT NULL DEFAULT 0,
+	PastelExludeSuppliersGRVs BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
@@ -239,7 +247,11 @@ CREATE TABLE SdlProducts (
 	IsActive BIT NOT NULL,
 	ResponsibleEmployee1ID INT,
 	ResponsibleEmployee2ID INT,
-	Responsible_UserID INT
+	Responsible_UserID INT,
+	IsTaxable BIT NOT NULL DEFAULT 0,
+	NeverSold BIT NOT NULL DEFAULT 0,
+	CanBePurchased BIT NOT NULL DEFAULT 0,
+	Purchased BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdNotes (
@@ -256,10 +268,46 @@ CREATE TABLE SdPOSTabs (
 
 CREATE TABLE SdTransactions (
 	TransactionID INTEGER PRIMARY KEY,
+	ProductID INT,
+	PaymentTypeID INT,
+	ExpenseTypeID INT,
+	LevyID INT,
 	POSTerminalIDs VARCHAR(20)
 );
 
+-- The GL codes of what is posted, and the accounts that they map to for the accounting system.
+CREATE TABLE SdlGLCodes (
+	GLCodeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductID INT,
+	Purchase_ProductID INT,
+	LevyID INT,
+	PaymentTypeID INT,
+	ExpenseTypeID INT,
+	GLAccount VARCHAR(20) NOT NULL,
+	GLAccountDescription VARCHAR(50) NOT NULL,
+	AccountingSystem VARCHAR(50),
+	DefaultAccount VARCHAR(20),
+	GenerateReversal BIT NOT NULL,
+	ReverseAccount VARCHAR(20),
+	GLPastelID INT,
+	InternalGUID VARCHAR(36)
+);
+
+CREATE TABLE SdlGLAccounts (
+	GLAccount VARCHAR(20) PRIMARY KEY,
+	GLAccountDescription VARCHAR(50) NOT NULL,
+	UserID INT,
+	DateUpdated DATETIME NOT NULL
+);
+
 -- C. Products, types and rates
+
+CREATE TABLE SxProductTypeTax (
+	ProductTypeID INT NOT NULL,
+	TaxID INT NOT NULL,
+	PRIMARY KEY (ProductTypeID, TaxID)
+);
 
 -- D. Contacts, accounts, notes and profiles
 

@@ -58,6 +58,8 @@ namespace SdlBase
 			ProductTypes = SdlDB.DBServer.LoadAllProductTypes1();
 			Products = SdlDB.DBServer.LoadAllProducts();
 			SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
+			ExpenseTypes = SdlDB.DBServer.LoadAllExpenseTypes();
+			Payments = SdlDB.DBServer.LoadAllPaymentTypes();
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
@@ -156,6 +158,43 @@ namespace SdlBase
 			if (pOwner != null)
 				MessageBox.Show(pOwner, "You do not have the rights to do this (security " + pAppSecurityID + ") !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 			return false;
+		}
+
+		// The organisation of Xero that the venue is connected to; empty while none is.
+		public static string XeroOrganisation = "";
+
+		public static bool ListIsNullOrEmpty<T>(List<T> pList)
+		{
+			return pList == null || pList.Count == 0;
+		}
+
+		public static bool GuidIsNullOrEmpty(Guid pGuid)
+		{
+			return pGuid == Guid.Empty;
+		}
+
+		public static SdlExpenseType GetExpenseType(int pExpenseTypeID)
+		{
+			return ExpenseTypes.FirstOrDefault(e => e.ExpenseTypeID == pExpenseTypeID);
+		}
+
+		// Whether the expense type is shown as a refund.
+		public static bool IsRefund(int pExpenseTypeID)
+		{
+			SdlExpenseType type = GetExpenseType(pExpenseTypeID);
+			return type != null && type.ShowAsRefund;
+		}
+
+		public static string GetProductTypeNameFromProductTypeID(int pProductTypeID)
+		{
+			SdhProductType type = GetProductType(pProductTypeID);
+			return type == null ? "" : type.Name;
+		}
+
+		public static string GetProductTypeNameFromProductID(int pProductID)
+		{
+			SdhProduct product = GetProduct(pProductID);
+			return product == null ? "" : GetProductTypeNameFromProductTypeID(product.ProductTypeID);
 		}
 
 		public static int UIColumnLength(string pTable, string pColumn)

@@ -26,6 +26,7 @@ namespace SdlBase
 			{ "strConfirmPassword", "Please confirm the password !" },
 			{ "strPasswordsDontMatch", "The passwords do not match !" },
 			{ "strUserExists", "A user with this user name already exists !" },
+			{ "strRevAcc", "Please enter the reverse account of each code that generates a reversal !" },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations

@@ -50,7 +50,7 @@ namespace SdlBase.SemperWCF
 
 		public List<SdlExpenseType> LoadAllExpenseTypes()
 		{
-			return select<SdlExpenseType>("SdlExpenseTypes", "");
+			return select<SdlExpenseType>("(SELECT *, EXISTS(SELECT 1 FROM SdTransactions T WHERE T.ExpenseTypeID = E.ExpenseTypeID) AS TransExist FROM SdlExpenseTypes E)", "");
 		}
 
 		public bool SaveExpenseType(ref SdlExpenseType pType)
@@ -65,7 +65,7 @@ namespace SdlBase.SemperWCF
 
 		public List<SdlPaymentType> LoadAllPaymentTypes()
 		{
-			return select<SdlPaymentType>("SdlPaymentTypes", "");
+			return select<SdlPaymentType>("(SELECT *, EXISTS(SELECT 1 FROM SdTransactions T WHERE T.PaymentTypeID = P.PaymentTypeID) AS TransExist FROM SdlPaymentTypes P)", "");
 		}
 
 		public bool SavePaymentType(ref SdlPaymentType pType)
@@ -92,7 +92,7 @@ namespace SdlBase.SemperWCF
 
 		public List<LevyInfo> LoadAllLevies()
 		{
-			return select<LevyInfo>("SdlLevies", "");
+			return select<LevyInfo>("(SELECT *, EXISTS(SELECT 1 FROM SdTransactions T WHERE T.LevyID = L.LevyID) AS TransExist FROM SdlLevies L)", "");
 		}
 
 		public bool SaveLevies(ref LevyInfo pLevy)
@@ -103,6 +103,11 @@ namespace SdlBase.SemperWCF
 		public List<int> GetLevyTaxIDs(int pLevyID)
 		{
 			return GetDataSet1("SELECT TaxID FROM SxLevyTax WHERE LevyID = " + pLevyID).Tables[0].Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["TaxID"])).ToList();
+		}
+
+		public List<TaxInfo> GetLevyTaxInfos(int pLevyID)
+		{
+			return select<TaxInfo>("SdlTaxes", "WHERE TaxID IN (SELECT TaxID FROM SxLevyTax WHERE LevyID = " + pLevyID + ")");
 		}
 
 		// The taxes included in the levy's amount: the list replaces those it had.

@@ -12,12 +12,21 @@ namespace SdlBase.SemperWCF
 
 		public List<SdhProduct> LoadAllProducts()
 		{
-			return select<SdhProduct>("SdlProducts", "");
+			return select<SdhProduct>("(SELECT *, EXISTS(SELECT 1 FROM SdTransactions T WHERE T.ProductID = P.ProductID) AS TransExist FROM SdlProducts P)", "");
 		}
 
 		public bool SaveProduct(ref SdhProduct pProduct)
 		{
 			return store("SdlProducts", "ProductID", ref pProduct);
+		}
+
+		// The tax of the product's type (the first where it has several), -1 where it has none.
+		public int GetProductTypeTaxIDNumber(int pProductID)
+		{
+			SdhProduct product = SdlCache.GetProduct(pProductID);
+			if (product == null)
+				return -1;
+			return SdlDB.SQLGetId(GetDataSet1("SELECT MIN(TaxID) FROM SxProductTypeTax WHERE ProductTypeID = " + product.ProductTypeID).Tables[0].Rows[0][0]);
 		}
 	}
 }

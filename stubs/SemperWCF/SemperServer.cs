@@ -177,6 +177,8 @@ namespace SdlBase.SemperWCF
 			Type type = Nullable.GetUnderlyingType(pType) ?? pType;
 			if (type.IsEnum)
 				return Enum.ToObject(type, Convert.ToInt32(pValue));
+			if (type == typeof(Guid))
+				return pValue is Guid ? pValue : new Guid(Convert.ToString(pValue));
 			return Convert.ChangeType(pValue, type, CultureInfo.InvariantCulture);
 		}
 
@@ -188,6 +190,8 @@ namespace SdlBase.SemperWCF
 				return Convert.ToInt32(pValue);
 			if (pValue is decimal)
 				return Convert.ToDouble(pValue);
+			if (pValue is Guid)
+				return pValue.ToString();
 			return pValue;
 		}
 

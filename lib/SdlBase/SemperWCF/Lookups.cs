@@ -26,6 +26,16 @@ namespace SdlBase.SemperWCF
 
 	public class SdlExpenseType
 	{
+		// The system's own expense types.
+		public enum ExpenseTypeEnum
+		{
+			COMMISSION = 2,
+			GRATUITY = 7,
+			GRATUITY_1 = 8,
+			GRATUITY_2 = 9,
+			REVERSAL = 24,
+		}
+
 		public int ExpenseTypeID { get; set; }
 		public string Name { get; set; } = "";
 		public string Description { get; set; } = "";
@@ -35,16 +45,24 @@ namespace SdlBase.SemperWCF
 		public bool ShowAsRefund { get; set; }
 		public bool IsTaxable { get; set; }
 		public int TaxID { get; set; } = -1;
+		public bool TransExist { get; set; }
 	}
 
 	public class SdlPaymentType
 	{
+		// The system's own payment types.
+		public enum PaymentTypeEnum
+		{
+			CASHOUT = 5,
+		}
+
 		public int PaymentTypeID { get; set; }
 		public string Name { get; set; } = "";
 		public string Description { get; set; } = "";
 		public bool IsActive { get; set; } = true;
 		public bool DispSelection { get; set; } = true;
 		public bool PosSelectable { get; set; } = true;
+		public bool TransExist { get; set; }
 	}
 
 	public class SdlCashDenominations

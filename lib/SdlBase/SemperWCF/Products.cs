@@ -29,5 +29,11 @@ namespace SdlBase.SemperWCF
 		public int ResponsibleEmployee1ID { get; set; } = -1;
 		public int ResponsibleEmployee2ID { get; set; } = -1;
 		public int Responsible_UserID { get; set; } = -1;
+		public bool IsTaxable { get; set; }
+		public bool NeverSold { get; set; }
+		public bool CanBePurchased { get; set; }
+		// Whether transactions or purchases of the product exist: the server works them out.
+		public bool TransExist { get; set; }
+		public bool Purchased { get; set; }
 	}
 }

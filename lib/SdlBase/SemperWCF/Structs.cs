@@ -23,6 +23,7 @@ namespace SdlBase.SemperWCF.Structs
 		public LevyAmountTypes mAmountType { get; set; }
 		public bool mIsActive { get; set; }
 		public bool mAccomOnly { get; set; }
+		public bool mTransExist { get; set; }
 	}
 
 	// A named parameter of GetDataSet2 / SetDataSet2.

@@ -8,5 +8,13 @@ namespace SdlBase.SemperWCF
 		public int EmployeeNotifyID { get; set; } = -1;
 		public bool EmployeeDoNotify { get; set; }
 		public string CurrencySymbol { get; set; } = "";
+		public int AccountingSystem { get; set; }
+		public string PastelDebtorControlAccount { get; set; } = "";
+		public string PastelGuestControlAccount { get; set; } = "";
+		public string PastelDepositCode { get; set; } = "";
+		public string PastelDepositDescription { get; set; } = "";
+		public bool PostSummary { get; set; }
+		public bool PostSummaryTotals { get; set; }
+		public bool PastelExludeSuppliersGRVs { get; set; }
 	}
 }
