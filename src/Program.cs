@@ -37,6 +37,7 @@ namespace WelroVex
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
 			{ "SulTimeAndAttendance", n => new SulTimeAndAttendance() },
 			{ "SolberexGLCodes", n => new SolberexGLCodes() },
+			{ "SolberexAutomateCorrespondence", n => new SolberexAutomateCorrespondence() },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles

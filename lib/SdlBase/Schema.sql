@@ -14,7 +14,9 @@ CREATE TABLE SdVenues (
 	PastelDepositDescription VARCHAR(50),
 	PostSummary BIT NOT NULL DEFAULT 0,
 	PostSummaryTotals BIT NOT NULL DEFAULT 0,
-	PastelExludeSuppliersGRVs BIT NOT NULL DEFAULT 0
+	PastelExludeSuppliersGRVs BIT NOT NULL DEFAULT 0,
+	AutomatedEmailMessage VARCHAR(1000) NOT NULL DEFAULT '',
+	AllowSMSWebservice BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
@@ -225,6 +227,16 @@ CREATE TABLE SdlAttractions (
 	Distance DECIMAL(10, 2) NOT NULL,
 	DistanceUnit VARCHAR(20) NOT NULL,
 	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SdlAutomateEntries (
+	RuleNo INT PRIMARY KEY,
+	Active BIT NOT NULL,
+	SendSMS BIT NOT NULL,
+	SendDOC BIT NOT NULL,
+	SMSText VARCHAR(500) NOT NULL,
+	DOCName VARCHAR(200) NOT NULL,
+	RuleValue INT NOT NULL
 );
 
 CREATE TABLE SdlProductTypes (

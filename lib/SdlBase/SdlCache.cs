@@ -40,6 +40,7 @@ namespace SdlBase
 		public static List<SdhProductType> ProductTypes;
 		public static List<SdhProduct> Products;
 		public static List<SellingOptions> SellingOptions;
+		public static List<AutomateEntry> AutomateCorrespondence;
 
 		// Signs the user in: the lists are loaded afresh.
 		public static void initialise(int pUserID)
@@ -162,6 +163,12 @@ namespace SdlBase
 
 		// The organisation of Xero that the venue is connected to; empty while none is.
 		public static string XeroOrganisation = "";
+
+		// The folder of the documents and reports that the venue sends and prints.
+		public static string GetReportPath()
+		{
+			return System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reports");
+		}
 
 		public static bool ListIsNullOrEmpty<T>(List<T> pList)
 		{

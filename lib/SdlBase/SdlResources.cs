@@ -26,6 +26,10 @@ namespace SdlBase
 			{ "strConfirmPassword", "Please confirm the password !" },
 			{ "strPasswordsDontMatch", "The passwords do not match !" },
 			{ "strUserExists", "A user with this user name already exists !" },
+			{ "strWarning", "Warning !" },
+			{ "strSmsMsg", "SMS messages are sent through the SMS web service: it is now allowed for the venue." },
+			{ "strNoAction", "No further action is needed." },
+			{ "strSmsStatus", "SMS Status" },
 			{ "strRevAcc", "Please enter the reverse account of each code that generates a reversal !" },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles

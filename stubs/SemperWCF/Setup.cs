@@ -79,5 +79,22 @@ namespace SdlBase.SemperWCF
 		{
 			return store("SdlAttractions", "AttractionID", ref pAttraction);
 		}
+
+		public List<AutomateEntry> LoadAutomateEntries()
+		{
+			return select<AutomateEntry>("SdlAutomateEntries", "ORDER BY RuleNo");
+		}
+
+		// The rules, in their order, replace those that were kept.
+		public bool SaveAutomateEntries(List<AutomateEntry> pEntries)
+		{
+			SetDataSet1("DELETE FROM SdlAutomateEntries");
+			for (int i = 0; i < pEntries.Count; i++)
+			{
+				pEntries[i].RuleNo = i + 1;
+				insert("SdlAutomateEntries", pEntries[i]);
+			}
+			return true;
+		}
 	}
 }

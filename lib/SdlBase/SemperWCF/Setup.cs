@@ -88,4 +88,17 @@ namespace SdlBase.SemperWCF
 		public string DistanceUnit { get; set; } = "";
 		public bool IsActive { get; set; } = true;
 	}
+
+	// A rule of the correspondence sent by itself (a status change, days before arrival or after
+	// departure): whether it is on, and the SMS and document it sends.
+	public class AutomateEntry
+	{
+		public int RuleNo { get; set; }
+		public bool Active { get; set; }
+		public bool SendSMS { get; set; }
+		public bool SendDOC { get; set; }
+		public string SMSText { get; set; } = "";
+		public string DOCName { get; set; } = "";
+		public int RuleValue { get; set; }
+	}
 }

@@ -16,5 +16,7 @@ namespace SdlBase.SemperWCF
 		public bool PostSummary { get; set; }
 		public bool PostSummaryTotals { get; set; }
 		public bool PastelExludeSuppliersGRVs { get; set; }
+		public string AutomatedEmailMessage { get; set; } = "";
+		public bool AllowSMSWebservice { get; set; }
 	}
 }

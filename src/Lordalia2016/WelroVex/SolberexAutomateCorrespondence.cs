@@ -1,6 +1,6 @@
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
 using System;
 using System.Windows.Forms;
 
