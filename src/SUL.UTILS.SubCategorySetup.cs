@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using SdlBase;
 using SdlBase.SemperWCF.Enums;
+using SemperWCF = SdlBase.SemperWCF;
 
 namespace WelroVex
 {

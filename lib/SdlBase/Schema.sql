@@ -214,19 +214,72 @@ CREATE TABLE SdlProductTypes (
 	ProductTypeType INT NOT NULL,
 	IsActive BIT NOT NULL,
 	IsMiniBar BIT NOT NULL,
-	BlockPOS BIT NOT NULL
+	BlockPOS BIT NOT NULL,
+	Is24Hours BIT NOT NULL DEFAULT 0,
+	PlateControl BIT NOT NULL DEFAULT 0,
+	UseCustomReport BIT NOT NULL DEFAULT 0,
+	CustomReportPath VARCHAR(250) NOT NULL DEFAULT '',
+	MaxPax INT NOT NULL DEFAULT 0,
+	Grading INT NOT NULL DEFAULT 2,
+	ImageIndex INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlProducts (
 	ProductID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL DEFAULT 1,
 	ProductTypeID INT NOT NULL,
 	SubCategoryID INT,
+	CategoryID2 INT, SubCategoryID2 INT, CategoryID3 INT, SubCategoryID3 INT,
+	CategoryID4 INT, SubCategoryID4 INT, CategoryID5 INT, SubCategoryID5 INT,
 	Name VARCHAR(50) NOT NULL,
 	Description VARCHAR(100) NOT NULL,
+	BarCode VARCHAR(30) NOT NULL DEFAULT '',
 	IsActive BIT NOT NULL,
 	ResponsibleEmployee1ID INT,
 	ResponsibleEmployee2ID INT,
-	Responsible_UserID INT
+	Responsible_UserID INT,
+	ImageIndex INT NOT NULL DEFAULT 0,
+	IsTaxable BIT NOT NULL DEFAULT 1,
+	Price DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	CostPrice DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	ProfitMargin DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	RRP DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	ReOrderLevel INT NOT NULL DEFAULT 0,
+	IsStockItem BIT NOT NULL DEFAULT 0,
+	IsRecipe BIT NOT NULL DEFAULT 0,
+	PermitWithinRecipe BIT NOT NULL DEFAULT 0,
+	IsBulkProduct BIT NOT NULL DEFAULT 0,
+	SoldViaScale BIT NOT NULL DEFAULT 0,
+	CanBePurchased BIT NOT NULL DEFAULT 0,
+	NeverSold BIT NOT NULL DEFAULT 0,
+	NeverIssued BIT NOT NULL DEFAULT 0,
+	OwnWebsiteProduct BIT NOT NULL DEFAULT 0,
+	IsCustomRatePackage BIT NOT NULL DEFAULT 0,
+	MaySwopInPos BIT NOT NULL DEFAULT 0,
+	CanBeSoldAsDouble BIT NOT NULL DEFAULT 0,
+	MealCategoryID INT,
+	MeasurementTypeID INT NOT NULL DEFAULT 0,
+	SalesQuantity DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CanBeSoldSmallerUnits BIT NOT NULL DEFAULT 0,
+	NeverSoldSmallerUnits BIT NOT NULL DEFAULT 1,
+	OnlySoldSmallerUnits BIT NOT NULL DEFAULT 0,
+	SmallUnitsProductID INT,
+	MasterProductID INT,
+	IsSmallProduct BIT NOT NULL DEFAULT 0,
+	IsPortioned BIT NOT NULL DEFAULT 0,
+	PortionedProductID INT,
+	ScaleProductID INT,
+	ScaleProductPrice DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	MiniBarCategoryID INT,
+	MiniBarStorageAreaID INT,
+	IsHidden BIT NOT NULL DEFAULT 0,
+	ExcludeFromSurveys BIT NOT NULL DEFAULT 0,
+	ProductStatusID INT,
+	ForeColorR INT NOT NULL DEFAULT 0, ForeColorG INT NOT NULL DEFAULT 0, ForeColorB INT NOT NULL DEFAULT 0,
+	BackColorR INT NOT NULL DEFAULT 255, BackColorG INT NOT NULL DEFAULT 255, BackColorB INT NOT NULL DEFAULT 255,
+	StartTime VARCHAR(5),
+	EndTime VARCHAR(5),
+	BookingIntervalID INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdNotes (
@@ -241,6 +294,173 @@ CREATE TABLE SdTransactions (
 );
 
 -- C. Products, types and rates
+-- The venue's default rate name (price list), its currency and the times of its conference bookings.
+ALTER TABLE SdVenues ADD COLUMN DefaultRateNameID INT NOT NULL DEFAULT 1;
+ALTER TABLE SdVenues ADD COLUMN CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R';
+ALTER TABLE SdVenues ADD COLUMN VenueType VARCHAR(20) NOT NULL DEFAULT 'Hotel';
+ALTER TABLE SdVenues ADD COLUMN CMSTimeArrive VARCHAR(5) NOT NULL DEFAULT '08:00';
+ALTER TABLE SdVenues ADD COLUMN CMSTimeDepart VARCHAR(5) NOT NULL DEFAULT '17:00';
+-- The interfaces the venue runs: the CRS synchronisation and the fiscal (ESD) device.
+ALTER TABLE SdVenues ADD COLUMN CRSSync BIT NOT NULL DEFAULT 0;
+ALTER TABLE SdVenues ADD COLUMN ESDDeviceID INT NOT NULL DEFAULT 0;
+
+-- The taxes of a product type.
+CREATE TABLE SxProductTypeTax (
+	ProductTypeID INT NOT NULL,
+	TaxID INT NOT NULL,
+	PRIMARY KEY (ProductTypeID, TaxID)
+);
+
+CREATE TABLE SdlSubCategories (
+	SubCategoryID INTEGER PRIMARY KEY,
+	ProductTypeID INT NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	Description VARCHAR(100) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SxProductSellingOptions (
+	ProductID INT NOT NULL,
+	POSCommentID INT NOT NULL,
+	PRIMARY KEY (ProductID, POSCommentID)
+);
+
+CREATE TABLE SdlMealCategories (
+	MealCategoryID INTEGER PRIMARY KEY,
+	Description VARCHAR(50) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SdlProductVolumes (
+	VolumeID INTEGER PRIMARY KEY,
+	Name VARCHAR(30) NOT NULL,
+	AmountInML FLOAT NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SdlProductWeights (
+	WeightID INTEGER PRIMARY KEY,
+	Name VARCHAR(30) NOT NULL,
+	AmountInMG FLOAT NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SdlProductStatuses (
+	ProductStatusID INTEGER PRIMARY KEY,
+	Name VARCHAR(30) NOT NULL,
+	Description VARCHAR(100) NOT NULL,
+	IsActive BIT NOT NULL,
+	ForeColorR INT NOT NULL, ForeColorG INT NOT NULL, ForeColorB INT NOT NULL,
+	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL
+);
+
+-- The modifier rules and the rules applied to products.
+CREATE TABLE SdlModifierRules (
+	ModifierRuleID INTEGER PRIMARY KEY,
+	Description VARCHAR(200) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SxModifierRules (
+	LinkID INTEGER PRIMARY KEY,
+	ModifierRuleID INT NOT NULL,
+	ProductID INT,
+	Description VARCHAR(250) NOT NULL,
+	ReplaceValueX VARCHAR(10),
+	ReplaceValueY VARCHAR(10),
+	ValueFrom VARCHAR(5),
+	ValueTo VARCHAR(5),
+	WeekDays VARCHAR(13) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+-- The rate names (price lists) with the products on them, and the products' prices by month.
+CREATE TABLE SdlRateNames (
+	RateNameID INTEGER PRIMARY KEY,
+	Name VARCHAR(50) NOT NULL,
+	IsActive BIT NOT NULL,
+	IsPackage BIT NOT NULL DEFAULT 0,
+	ProductIDs TEXT NOT NULL DEFAULT ''
+);
+
+CREATE TABLE SdlRates (
+	RateID INTEGER PRIMARY KEY,
+	RateNameID INT NOT NULL,
+	ProductID INT NOT NULL,
+	RateMonth DATETIME NOT NULL,
+	Price DECIMAL(10, 2) NOT NULL
+);
+
+-- Stock and reservations as far as the product forms read them: a product's stock history (its
+-- last cost price, its balance, clearing it) and the bookings of rooms that are merged.
+CREATE TABLE SdlGoodsReceivedHeader (
+	OrderNumber VARCHAR(20) PRIMARY KEY,
+	InvoiceAmount DECIMAL(12, 2) NOT NULL,
+	InvTaxTotal DECIMAL(12, 2) NOT NULL
+);
+
+CREATE TABLE SdlGoodsReceivedDetail (
+	GoodsReceivedDetailID INTEGER PRIMARY KEY,
+	OrderNumber VARCHAR(20) NOT NULL,
+	ProductID INT NOT NULL,
+	NumUnitsReceived DECIMAL(12, 2) NOT NULL,
+	UnitPrice DECIMAL(12, 2) NOT NULL,
+	TaxPerc DECIMAL(5, 2) NOT NULL
+);
+
+CREATE TABLE SdlGoodsOnHand (
+	GoodsOnHandID INTEGER PRIMARY KEY,
+	OrderNumber VARCHAR(20),
+	ProductID INT NOT NULL,
+	StorageAreaID INT NOT NULL,
+	BalanceAvail DECIMAL(12, 2) NOT NULL,
+	DateTimeReceived DATETIME
+);
+
+CREATE TABLE SdlIssuedStock (
+	IssuedStockID INTEGER PRIMARY KEY,
+	ProductID INT NOT NULL
+);
+
+CREATE TABLE SdlStockSchedule (
+	ScheduleId INTEGER PRIMARY KEY
+);
+
+CREATE TABLE SdlStockTake (
+	StockTakeID INTEGER PRIMARY KEY,
+	ScheduleId INT NOT NULL,
+	ProductId INT NOT NULL
+);
+
+CREATE TABLE SdlRecipeProductsQty (
+	RecipeID INT NOT NULL,
+	ProductID INT NOT NULL,
+	Quantity DECIMAL(12, 3) NOT NULL
+);
+
+CREATE TABLE SdReservations (
+	ReservationID INTEGER PRIMARY KEY,
+	ProductID INT,
+	DateArrival DATETIME,
+	DateDepart DATETIME,
+	ETA VARCHAR(5),
+	ETD VARCHAR(5),
+	StartTime VARCHAR(5),
+	EndTime VARCHAR(5),
+	Is24Hours BIT NOT NULL DEFAULT 1
+);
+
+-- The rooms that the CRS stand-in (stubs/PMS2WEB) has online.
+CREATE TABLE PMS2WEBRooms (
+	VenueID INT NOT NULL,
+	ProductID INT NOT NULL
+);
+
+-- The scripts of the database's meta-data, run again after products are merged.
+CREATE TABLE SdlDBScripts (
+	DBScriptID INTEGER PRIMARY KEY,
+	Script TEXT NOT NULL
+);
 
 -- D. Contacts, accounts, notes and profiles
 
@@ -267,6 +487,19 @@ INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (2, 'Bar'
 
 -- Rows of the areas that a new database needs.
 -- C. Products, types and rates
+INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1, 'Rack Rate', 1);
+INSERT INTO SdlMealCategories (MealCategoryID, Description, IsActive) VALUES (1, 'Breakfast', 1), (2, 'Lunch', 1), (3, 'Dinner', 1);
+INSERT INTO SdlProductVolumes (VolumeID, Name, AmountInML, IsActive) VALUES (1, 'Unspecified', 0, 1), (2, '250 ml', 250, 1), (3, '330 ml', 330, 1), (4, '500 ml', 500, 1), (5, '750 ml', 750, 1), (6, '1 litre', 1000, 1);
+INSERT INTO SdlProductWeights (WeightID, Name, AmountInMG, IsActive) VALUES (1, 'Unspecified', 0, 1), (2, '100 g', 100000, 1), (3, '250 g', 250000, 1), (4, '500 g', 500000, 1), (5, '1 kg', 1000000, 1);
+INSERT INTO SdlProductStatuses (ProductStatusID, Name, Description, IsActive, ForeColorR, ForeColorG, ForeColorB, BackColorR, BackColorG, BackColorB) VALUES
+	(1, 'Clean', 'Room cleaned and ready', 1, 0, 0, 0, 255, 255, 255),
+	(2, 'Dirty', 'Room to be cleaned', 1, 255, 255, 255, 192, 0, 0),
+	(3, 'Inspected', 'Room cleaned and inspected', 1, 0, 0, 0, 192, 255, 192),
+	(4, 'Out of order', 'Room out of order', 1, 255, 255, 255, 64, 64, 64);
+INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
+	(1, 'Buy (x) get (y) free between (From) and (To)', 1),
+	(2, 'Discount of (y%) between (From) and (To)', 1),
+	(3, 'Sell at (R y) between (From) and (To)', 1);
 -- D. Contacts, accounts, notes and profiles
 -- E. Reservations
 -- F. Invoices, payments and transactions
@@ -315,3 +548,7 @@ INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
 	(818, 'Transactions', 'Payments', 'Take payments'),
 	(820, 'Setup & Admin', 'GL codes', 'Edit the general-ledger codes'),
 	(917, 'Stock', 'Goods received', 'Receive goods');
+-- C. Products, types and rates
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(900, 'Products', 'Manage products', 'Change the stock, sales and measurement settings of products'),
+	(919, 'Stock', 'Stock administration', 'Clear the stock history of a product');

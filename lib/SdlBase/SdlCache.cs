@@ -57,6 +57,13 @@ namespace SdlBase
 			Products = SdlDB.DBServer.LoadAllProducts();
 			SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
 			// C. Products, types and rates
+			SubCategories = SdlDB.DBServer.LoadAllSubCategories();
+			RateNames = SdlDB.DBServer.LoadAllRateNames();
+			MealCategory = SdlDB.DBServer.LoadAllMealCategories();
+			ProductVolumes = SdlDB.DBServer.LoadAllProductVolumes();
+			ProductWeights = SdlDB.DBServer.LoadAllProductWeights();
+			ProductStatuses = SdlDB.DBServer.LoadAllProductStatuses();
+			DatabaseTables = SdlDB.DBServer.LoadDatabaseTables();
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
 			// F. Invoices, payments and transactions

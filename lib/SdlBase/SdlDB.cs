@@ -26,6 +26,13 @@ namespace SdlBase
 
 		public static bool Active;
 		public static SemperServer DBServer;
+		// The CRS web service (stubs/PMS2WEB): in-process, so it is always reached.
+		public static PMS2WEBService PMS2WEB = new PMS2WEBService();
+
+		public static bool IsConnectedToInternet()
+		{
+			return PMS2WEB != null;
+		}
 
 		// Connects to the server over the database of that file, made when it is missing.
 		public static void initialise(string pDatabase)

@@ -570,6 +570,41 @@ namespace WelroVex
         }
         #endregion
        
+        #region Boolean Save( Boolean )
+        // Saves the room (or conference venue) as the control shows it; false where a check fails.
+        // (The first commit calls Save but does not hold it: written from the control's fields and inputOK.)
+        public Boolean Save( Boolean pCheckSmallProduct )
+        {
+            if ( !inputOK( pCheckSmallProduct ) ) return false;
+
+            Validate();
+            mProduct.VenueID = SdlCache.ActiveVenueID;
+            mProduct.Name = NameTextBox.Text.Trim();
+            mProduct.Description = DescTextBox.Text;
+            mProduct.IsActive = IsActiveCheckBox.Checked;
+            mProduct.ForeColorR = ColorLabel.ForeColor.R;
+            mProduct.ForeColorG = ColorLabel.ForeColor.G;
+            mProduct.ForeColorB = ColorLabel.ForeColor.B;
+            mProduct.BackColorR = ColorLabel.BackColor.R;
+            mProduct.BackColorG = ColorLabel.BackColor.G;
+            mProduct.BackColorB = ColorLabel.BackColor.B;
+            if ( groupBoxTimeSlot.Visible )
+            {
+                mProduct.StartTime = StartTimePicker.Value.ToString( "HH:mm" );
+                mProduct.EndTime = EndTimePicker.Value.ToString( "HH:mm" );
+                if ( comboBoxIntervals.SelectedItem != null )
+                    mProduct.BookingIntervalID = ( (SdlCache.ComboStruct)comboBoxIntervals.SelectedItem ).mID;
+            }
+            mProductTypeIDChanged = mOldProductID > 0 && mOldProductID != mProduct.ProductTypeID;
+
+            if ( !SdlDB.DBServer.SaveProduct( ref mProduct ) ) return false;
+
+            mClonedProduct = null;
+            SdlCache.Products = SdlDB.DBServer.LoadAllProducts();
+            return true;
+        }
+        #endregion
+
         #region void updateSmallerUnitMaySwapInPOS( SdhProduct )
         private void updateSmallerUnitMaySwapInPOS( SdhProduct smallProd )
         {

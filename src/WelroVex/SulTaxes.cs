@@ -31,6 +31,24 @@ namespace WelroVex
 				TaxesListBox.SetItemChecked(i, pTaxIDs.Contains(((TaxInfo)TaxesListBox.Items[i]).mTaxID));
 		}
 
+		public void checkAll()
+		{
+			for (int i = 0; i < TaxesListBox.Items.Count; i++)
+				TaxesListBox.SetItemChecked(i, true);
+		}
+
+		// The taxes of the product type ticked.
+		public void initialise(int pProductTypeID)
+		{
+			setChecked(SdlDB.DBServer.GetProductTypeTaxIDs(pProductTypeID));
+		}
+
+		// The ticked taxes become those of the product type.
+		public void save(int pProductTypeID)
+		{
+			SdlDB.DBServer.PutProductTypeTaxes(pProductTypeID, getChecked());
+		}
+
 		public List<int> getChecked()
 		{
 			List<int> taxIDs = new List<int>();

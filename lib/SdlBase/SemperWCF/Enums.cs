@@ -52,4 +52,12 @@ namespace SdlBase.SemperWCF.Enums
 		Expense = 5,
 		SmallProduct = 6,
 	}
+
+	// How a product is measured: the index of its units-of-measure list.
+	public enum MeasurementTypes
+	{
+		e_None = 0, mmNone = e_None,
+		e_Volume = 1, litre = e_Volume,
+		e_Weight = 2, kilogram = e_Weight,
+	}
 }

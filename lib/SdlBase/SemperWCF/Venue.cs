@@ -7,5 +7,12 @@ namespace SdlBase.SemperWCF
 		public string CompanyName { get; set; } = "";
 		public int EmployeeNotifyID { get; set; } = -1;
 		public bool EmployeeDoNotify { get; set; }
+		public int DefaultRateNameID { get; set; } = -1;
+		public string CurrencySymbol { get; set; } = "";
+		public string VenueType { get; set; } = "";
+		public string CMSTimeArrive { get; set; } = "";
+		public string CMSTimeDepart { get; set; } = "";
+		public bool CRSSync { get; set; }
+		public int ESDDeviceID { get; set; }
 	}
 }

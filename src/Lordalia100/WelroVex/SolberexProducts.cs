@@ -4,8 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using LordaliaWCF = SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
+using LordaliaWCF = SdlBase.SemperWCF;
 
 namespace WelroVex 
 {

@@ -2,8 +2,8 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

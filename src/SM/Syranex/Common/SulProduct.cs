@@ -3393,7 +3393,7 @@ namespace WelroVex
 
         private void ModifiersButton_Click(object sender, EventArgs e)
         {
-            SulModifiers SMD = new SulModifiers(mProduct.SellingOptions);
+            FennolioModifiers SMD = new FennolioModifiers(mProduct.SellingOptions);
             
             SMD.ShowDialog();
 

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 using SdlBase;
 
 namespace WelroVex

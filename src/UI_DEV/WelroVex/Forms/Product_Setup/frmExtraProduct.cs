@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
-using SdlBase.SdlDB;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
+using static SdlBase.SdlDB;
 using SharedUtils;
 using ComboStruct = SdlBase.SdlCache.ComboStruct;
 
