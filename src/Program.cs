@@ -37,6 +37,16 @@ namespace WelroVex
 			{ "AllocatedAccomRevenue/POS", n => new AllocatedAccomRevenue(2, n) },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
 			// C. Products, types and rates
+			{ "ExtraProductSetup", n => new ExtraProductSetup() },
+			// A sub-category (its number) of its product type; a new one is given its product type with the form's Change.
+			{ "SubCategorySetup", n => new SubCategorySetup(n, n > 0 ? SdlCache.GetSubCategory(n).ProductTypeID : -1) },
+			// Rooms (24-hour room types) merged into a room with no bookings, or (Products) other products merged.
+			{ "SolberexMergeProducts", n => new SolberexMergeProducts(true) },
+			{ "SolberexMergeProducts/Products", n => new SolberexMergeProducts(false) },
+			// The status of a room (its number): nothing in the program opens it, its callers only refresh it.
+			{ "SolberexProductStatuses", n => new SolberexProductStatuses(n) },
+			{ "SulProductsList", n => host(new SulProductsList() { Dock = DockStyle.Fill }, "Products") },
+			{ "SolberexUpdateVat", n => new SolberexUpdateVat() },
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
 			// F. Invoices, payments and transactions
