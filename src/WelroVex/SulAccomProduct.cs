@@ -577,7 +577,6 @@ namespace WelroVex
         {
             if ( !inputOK( pCheckSmallProduct ) ) return false;
 
-            Validate();
             mProduct.VenueID = SdlCache.ActiveVenueID;
             mProduct.Name = NameTextBox.Text.Trim();
             mProduct.Description = DescTextBox.Text;

@@ -35,7 +35,6 @@ namespace WelroVex
             if (!inputOK(pCheckSmallProduct))
                 return false;
 
-            Validate();
             bool isNew = mProduct.ProductID <= 0;
             decimal price;
             decimal.TryParse(textBoxPrice.Text, out price);
