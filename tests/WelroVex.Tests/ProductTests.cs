@@ -111,5 +111,38 @@ namespace WelroVex.Tests
 			select(setup, "101A");
 			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f => Assert.True(Semper.Find<CheckBox>(f, "HideCheckBox").Checked));
 		}
+
+		[Fact]
+		public void ProductWithPriceAndTaxIsSeenAgainThenMerged()
+		{
+			Form setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Drinks", false);
+			Assert.Equal("Semper", addProduct(setup, "Drinks", "", "23.00"));
+			Assert.Null(addProduct(setup, "Drinks", "Cola", "23.00"));
+			Assert.Null(addProduct(setup, "Drinks", "Coke", "11.50"));
+			var cola = SdlCache.Products.Single(p => p.Name == "Cola");
+			var coke = SdlCache.Products.Single(p => p.Name == "Coke");
+			Assert.False(SdlCache.IsAccommodation(cola.ProductID));
+			Assert.Equal(23m, SdlDB.DBServer.GetProductPriceWeb(SdlCache.ActiveVenueDefaultRateNameID, cola.ProductID));
+
+			// Seen again: its price with and without the category's VAT of 15 %.
+			select(setup, "Cola");
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+			{
+				Assert.Equal("23.00", Semper.Find<TextBox>(f, "textBoxPrice").Text);
+				Assert.Equal("20.00", Semper.Find<TextBox>(f, "textBoxPriceExcl").Text);
+			});
+
+			// Coke merged into Cola: its prices go with it, and it is gone.
+			Form merge = Semper.Open("SolberexMergeProducts/Products");
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(merge, "MergeButton")));
+			Semper.Find<ListView>(merge, "ProductListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Coke").Selected = true;
+			Semper.Find<Button>(merge, "AddButton").PerformClick();
+			Semper.Edit<ComboBox>(merge, "DefaultComboBox", c => c.SelectedIndex = c.FindStringExact("Cola"));
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(merge, "MergeButton")));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlProducts", "WHERE ProductID = " + coke.ProductID));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlRates", "WHERE ProductID = " + coke.ProductID));
+			Assert.Equal(24, SdlDB.DBServer.CountRows("SdlRates", "WHERE ProductID = " + cola.ProductID));
+		}
 	}
 }
