@@ -270,16 +270,20 @@ namespace SdlBase.SemperWCF
 			return select<SdlModifierRules>("SdlModifierRules", "WHERE IsActive = 1");
 		}
 
+		// The applied rules with the description of their rule, its places (x), (y), (From), (To) still to fill.
+		private const string AppliedRules = "(SELECT x.LinkID, x.ModifierRuleID, x.ProductID, m.Description, x.ReplaceValueX, x.ReplaceValueY, x.ValueFrom, x.ValueTo, x.WeekDays, x.IsActive "
+			+ "FROM SxModifierRules x JOIN SdlModifierRules m ON m.ModifierRuleID = x.ModifierRuleID)";
+
 		// The rules applied to the product: the removed ones where pRemoved, else those in force.
 		public List<SdlModifierRules> LoadProductModifierRules(int pProductID, bool pRemoved)
 		{
-			return select<SdlModifierRules>("SxModifierRules", "WHERE ProductID = " + pProductID + " AND IsActive = " + SdlDB.SQLBoolean(!pRemoved));
+			return select<SdlModifierRules>(AppliedRules, "WHERE ProductID = " + pProductID + " AND IsActive = " + SdlDB.SQLBoolean(!pRemoved));
 		}
 
 		// The applied rule of that number, or a new one where there is none.
 		public SdlModifierRules LoadModifierRule(int pActiveRuleID)
 		{
-			return select<SdlModifierRules>("SxModifierRules", "WHERE LinkID = " + pActiveRuleID).FirstOrDefault() ?? new SdlModifierRules();
+			return select<SdlModifierRules>(AppliedRules, "WHERE LinkID = " + pActiveRuleID).FirstOrDefault() ?? new SdlModifierRules();
 		}
 
 		public bool SaveModifierRule(ref SdlModifierRules pRule, int pUserID)

@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
@@ -8,8 +10,26 @@ using Xunit;
 namespace WelroVex.Tests
 {
 	// Product types, products and rooms as ExtraProductSetup makes them, and the forms around them.
-	public class ProductTests : SemperTest
+	public class ProductTests : SemperTest, IDisposable
 	{
+		// The dialogs that the tests went through: disposed after the test, the last opened first (Mono
+		// lays a dialog's owner out when it is disposed, which fails once the finalizer has the owner).
+		private static readonly List<Form> mDialogs = new List<Form>();
+
+		private static Form keep(Form pDialog)
+		{
+			mDialogs.Add(pDialog);
+			return pDialog;
+		}
+
+		public new void Dispose()
+		{
+			for (int i = mDialogs.Count - 1; i >= 0; i--)
+				mDialogs[i].Dispose();
+			mDialogs.Clear();
+			base.Dispose();
+		}
+
 		// Changing what a product type holds asks for the support password: the setting gets one in the
 		// configuration that the program has loaded (Mono's configuration system keeps it in "cfg").
 		private static void setSupportPassword(string pPassword)
@@ -34,10 +54,12 @@ namespace WelroVex.Tests
 		{
 			Semper.Click(Semper.Find<Button>(pSetup, "AddCategoryButton"), "SolberexProductType", f =>
 			{
+				keep(f);
 				Semper.Type(f, "NameTextBox", pName);
 				if (pAccommodation)
 					Semper.While("MessageBoxForm", m => answer(m, "OK"), () => Semper.While("SulSuperPassword", p =>
 					{
+						keep(p);
 						Semper.Type(p, "InputTextBox", "sup3r");
 						Semper.Find<Button>(p, "OKButton").PerformClick();
 					}, Semper.Find<RadioButton>(f, "AccomRadioButton").PerformClick));
@@ -53,6 +75,7 @@ namespace WelroVex.Tests
 			string message = null;
 			Semper.Click(Semper.Find<Button>(pSetup, "AddNewProductButton"), "SolberexProduct", f =>
 			{
+				keep(f);
 				Semper.Type(f, "NameTextBox", pName);
 				if (pPrice != null)
 					Semper.Type(f, "textBoxPrice", pPrice);
@@ -82,6 +105,7 @@ namespace WelroVex.Tests
 			// The same name again is refused.
 			Semper.Click(Semper.Find<Button>(setup, "AddCategoryButton"), "SolberexProductType", f =>
 			{
+				keep(f);
 				Semper.Type(f, "NameTextBox", "standard");
 				Assert.Equal("Semper", Semper.Click(Semper.OK(f)));
 			});
@@ -95,6 +119,7 @@ namespace WelroVex.Tests
 			select(setup, "101");
 			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
 			{
+				keep(f);
 				Assert.Equal("Standard", Semper.Find<TextBox>(f, "TypeTextBox").Text);
 				Semper.Type(f, "NameTextBox", "");
 				Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(f, "SaveCloseButton")));
@@ -109,7 +134,7 @@ namespace WelroVex.Tests
 
 			setup = Semper.Open("ExtraProductSetup");
 			select(setup, "101A");
-			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f => Assert.True(Semper.Find<CheckBox>(f, "HideCheckBox").Checked));
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f => Assert.True(keep(f) != null && Semper.Find<CheckBox>(f, "HideCheckBox").Checked));
 		}
 
 		[Fact]
@@ -129,6 +154,7 @@ namespace WelroVex.Tests
 			select(setup, "Cola");
 			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
 			{
+				keep(f);
 				Assert.Equal("23.00", Semper.Find<TextBox>(f, "textBoxPrice").Text);
 				Assert.Equal("20.00", Semper.Find<TextBox>(f, "textBoxPriceExcl").Text);
 			});
@@ -143,6 +169,143 @@ namespace WelroVex.Tests
 			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlProducts", "WHERE ProductID = " + coke.ProductID));
 			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlRates", "WHERE ProductID = " + coke.ProductID));
 			Assert.Equal(24, SdlDB.DBServer.CountRows("SdlRates", "WHERE ProductID = " + cola.ProductID));
+		}
+
+		[Fact]
+		public void SubCategoryIsGivenTheCategoryPickedThenMoved()
+		{
+			Form setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Food", false);
+			addCategory(setup, "Snacks", false);
+
+			Form form = Semper.Open("SubCategorySetup");
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(form, "SaveCloseButton")));
+			Semper.Type(form, "NameTextBox", "Burgers");
+			Semper.Type(form, "DescTextBox", "Burgers and wraps");
+			Semper.Click(Semper.Find<Button>(form, "ChangeButton"), "SulAddToGrid", g =>
+			{
+				keep(g);
+				Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = "Food");
+				Semper.Find<Button>(g, "AddButton").PerformClick();
+			});
+			Assert.Null(Semper.Click(Semper.Find<Button>(form, "SaveCloseButton")));
+			var burgers = SdlCache.SubCategories.Single();
+			Assert.Equal(SdlCache.ProductTypes.Single(t => t.Name == "Food").ProductTypeID, burgers.ProductTypeID);
+
+			form = Semper.Open("SubCategorySetup", burgers.SubCategoryID);
+			Assert.Equal("Food", Semper.Find<TextBox>(form, "TypeTextBox").Text);
+			Semper.Click(Semper.Find<Button>(form, "ChangeButton"), "SulAddToGrid", g =>
+			{
+				keep(g);
+				Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = "Snacks");
+				Semper.Find<Button>(g, "AddButton").PerformClick();
+			});
+			Semper.Click(Semper.Find<Button>(form, "SaveCloseButton"));
+			Assert.Equal("Snacks", SdlCache.GetProductTypesName(SdlDB.DBServer.LoadAllSubCategories().Single().ProductTypeID));
+		}
+
+		[Fact]
+		public void ProductGetsSellingOptionsAModifierRuleAndASmallerUnit()
+		{
+			Form option = Semper.Open("SellingOptionsSetup");
+			Semper.Type(option, "NameTextBox", "With ice");
+			Semper.Type(option, "PriceTextBox", "1.00");
+			Semper.Type(option, "QtyTextBox", "1");
+			Semper.Click(Semper.Find<Button>(option, "SaveCloseButton"));
+			Form setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Drinks", false);
+			Assert.Null(addProduct(setup, "Drinks", "Wine", "120.00"));
+
+			select(setup, "Wine");
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+			{
+				keep(f);
+				Semper.Click(Semper.Find<Button>(f, "ModifiersButton"), "FennolioModifiers", m =>
+				{
+					keep(m);
+					Semper.Find<ListView>(m, "SellingOptionsListView").Items[0].Checked = true;
+					Semper.Find<Button>(m, "OKButton").PerformClick();
+				});
+
+				// A discount rule on every day: refused without its percentage, and the same rule twice.
+				Semper.Click(Semper.Find<Button>(f, "ModifierRulesButton"), "SulModifierRules", r =>
+				{
+					keep(r);
+					ListView rules = Semper.Find<ListView>(r, "ModifierRulesListView");
+					rules.Items.Cast<ListViewItem>().Single(i => (int)i.Tag == 2).Selected = true;
+					Application.DoEvents();
+					Semper.Find<Button>(r, "SelectAllButton").PerformClick();
+					Assert.Equal("", Semper.Click(Semper.Find<Button>(r, "AddRuleButton")));
+					Semper.Type(r, "ReplaceValueYTextBox", "10");
+					Semper.Edit<CheckBox>(r, "EntireDayCheckBox", c => c.Checked = true);
+					Semper.Find<Button>(r, "SelectAllButton").PerformClick();
+					Assert.Null(Semper.Click(Semper.Find<Button>(r, "AddRuleButton")));
+					Assert.Equal("Discount of 10% entire day applied to Sun,Mon,Tue,Wed,Thu,Fri,Sat", Semper.Find<ListView>(r, "ActiveRulesListView").Items.Cast<ListViewItem>().Single().Text);
+					Semper.Type(r, "ReplaceValueYTextBox", "10");
+					Semper.Edit<CheckBox>(r, "EntireDayCheckBox", c => c.Checked = true);
+					Semper.Find<Button>(r, "SelectAllButton").PerformClick();
+					Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(r, "AddRuleButton")));
+				});
+
+				// Sold by the 750 ml bottle and by the glass, whose size must divide the bottle.
+				Semper.Edit<ComboBox>(f, "UnitsOfMeasureComboBox", c => c.SelectedIndex = 1);
+				Semper.Edit<ComboBox>(f, "SizeComboBox", c => c.SelectedIndex = c.FindStringExact("750 ml"));
+				Semper.Edit<RadioButton>(f, "CanBeSoldRadioButton", b => b.Checked = true);
+				Semper.Click(Semper.Find<Button>(f, "ChangeSmallestUnitButton"), "SmallUnitProducts", u =>
+				{
+					keep(u);
+					Semper.Type(u, "NameTextBox", "Wine Glass");
+					Semper.Type(u, "SalesQtyTextBox", "300");
+					Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(u, "SaveCloseButton")));
+					Semper.Type(u, "SalesQtyTextBox", "250");
+					Semper.Find<Button>(u, "SaveCloseButton").PerformClick();
+				});
+				Assert.Equal("Wine Glass", Semper.Find<TextBox>(f, "SmallestUnitTextBox").Text);
+				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+			});
+
+			var wine = SdlCache.Products.Single(p => p.Name == "Wine");
+			var glass = SdlCache.Products.Single(p => p.Name == "Wine Glass");
+			Assert.Equal(SdlCache.SellingOptions.Single().CommentID, wine.SellingOptions.Single());
+			Assert.Equal(1, SdlDB.DBServer.LoadProductModifierRules(wine.ProductID, false).Count);
+			Assert.Equal(750m, wine.SalesQuantity);
+			Assert.True(wine.CanBeSoldSmallerUnits);
+			Assert.Equal(glass.ProductID, wine.SmallUnitsProductID);
+			Assert.Equal(wine.ProductID, glass.MasterProductID);
+			Assert.Equal(250m, glass.SalesQuantity);
+		}
+
+		[Fact]
+		public void RoomStatusIsChosen()
+		{
+			setSupportPassword("sup3r");
+			Form setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Standard", true);
+			addProduct(setup, "Standard", "101");
+			int room = SdlCache.Products.Single().ProductID;
+
+			Form form = Semper.Open("SolberexProductStatuses", room);
+			Assert.False(Semper.OK(form).Enabled);
+			ListView statuses = Semper.Find<ListView>(form, "ProductStatusesListView");
+			ListViewItem dirty = statuses.Items.Cast<ListViewItem>().Single(i => i.Text == "Dirty");
+			dirty.Selected = dirty.Focused = true;
+			Application.DoEvents();
+			Semper.Click(Semper.OK(form));
+			Assert.Equal(2, SdlDB.DBServer.LoadProduct(room).ProductStatusID);
+		}
+
+		[Fact]
+		public void VatRateIsChangedFromTheOldRate()
+		{
+			Form form = Semper.Open("SolberexUpdateVat");
+			Semper.While("MessageBoxForm", m => answer(m, m.Controls.OfType<Button>().Any(b => b.Text == "Cancel") ? "OK" : "OK"),
+				Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
+			Assert.Equal(15, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+
+			Semper.Type(form, "textBoxOldTaxPercentage", "15");
+			Semper.Type(form, "textBoxNewTaxPercentage", "16");
+			Semper.While("MessageBoxForm", m => answer(m, "OK"), Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
+			Assert.Equal(16, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
 		}
 	}
 }
