@@ -1,6 +1,6 @@
 // Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
 // TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
-// to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
+// (or after a CONVERT to text) to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
 // statements of a batch that T-SQL runs one after another without a ';' separated by one.
 // EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
@@ -32,6 +32,8 @@ namespace SdlBase.SemperWCF
 				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);
 				s = Regex.Replace((i > 0 ? "'" : "") + s, @"(?<=[^\s;(]\s+)(?<!\bON\s+)(?=\b(UPDATE|DELETE|INSERT)\b)", "; ", RegexOptions.IgnoreCase).Substring(i > 0 ? 1 : 0);
 				s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(\w+(?:\s*\(\s*\d+(?:\s*,\s*\d+)?\s*\))?)\s*,", "CONVERT('$1',", RegexOptions.IgnoreCase);
+				// + after a CONVERT to text joins text.
+				s = Regex.Replace(s, @"(\bCONVERT\('n?(?:var)?char[^']*',(?>[^()]+|\((?<d>)|\)(?<-d>))*(?(d)(?!))\)\s*)\+", "$1||", RegexOptions.IgnoreCase);
 				if (i > 0)
 					s = Regex.Replace(s, @"^\s*\+", " ||");
 				if (i < parts.Length - 1)
@@ -186,6 +188,7 @@ namespace SdlBase.SemperWCF
 			{
 				switch (pStyle)
 				{
+					case 100: return "MMM dd yyyy hh:mmtt";
 					case 101: return "MM/dd/yyyy";
 					case 103: return "dd/MM/yyyy";
 					case 104: return "dd.MM.yyyy";

@@ -245,6 +245,20 @@ namespace WelroVex.Tests
 					Semper.Edit<CheckBox>(r, "EntireDayCheckBox", c => c.Checked = true);
 					Semper.Find<Button>(r, "SelectAllButton").PerformClick();
 					Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(r, "AddRuleButton")));
+
+					// Buy 2 get 1 free from 10:00 to 12:00 on Fridays: refused from 11:00 on, taken from 12:00 on.
+					rules.SelectedItems[0].Selected = false;
+					rules.Items.Cast<ListViewItem>().Single(i => (int)i.Tag == 1).Selected = true;
+					Application.DoEvents();
+					foreach (string[] times in new[] { new[] { "10:00", "12:00", null }, new[] { "11:00", "13:00", "Semper" }, new[] { "12:00", "14:00", null } })
+					{
+						Semper.Type(r, "ReplaceValueXTextBox", "2");
+						Semper.Type(r, "ReplaceValueYTextBox", "1");
+						Semper.Edit<DateTimePicker>(r, "FromDateTimePicker", d => d.Value = System.DateTime.Parse("2026-12-10 " + times[0]));
+						Semper.Edit<DateTimePicker>(r, "ToDateTimePicker", d => d.Value = System.DateTime.Parse("2026-12-10 " + times[1]));
+						Semper.Edit<CheckBox>(r, "FriCheckBox", c => c.Checked = true);
+						Assert.Equal(times[2], Semper.Click(Semper.Find<Button>(r, "AddRuleButton")));
+					}
 				});
 
 				// Sold by the 750 ml bottle and by the glass, whose size must divide the bottle.
@@ -267,7 +281,7 @@ namespace WelroVex.Tests
 			var wine = SdlCache.Products.Single(p => p.Name == "Wine");
 			var glass = SdlCache.Products.Single(p => p.Name == "Wine Glass");
 			Assert.Equal(SdlCache.SellingOptions.Single().CommentID, wine.SellingOptions.Single());
-			Assert.Equal(1, SdlDB.DBServer.LoadProductModifierRules(wine.ProductID, false).Count);
+			Assert.Equal(new[] { null, "10:00", "12:00" }, SdlDB.DBServer.LoadProductModifierRules(wine.ProductID, false).Select(r => r.ValueFrom).OrderBy(v => v));
 			Assert.Equal(750m, wine.SalesQuantity);
 			Assert.True(wine.CanBeSoldSmallerUnits);
 			Assert.Equal(glass.ProductID, wine.SmallUnitsProductID);
