@@ -50,7 +50,7 @@ namespace WelroVex.Tests
 			pMessageBox.Controls.OfType<Button>().Single(b => b.Text == pButton).PerformClick();
 		}
 
-		private static void addCategory(Form pSetup, string pName, bool pAccommodation)
+		private static void addCategory(Form pSetup, string pName, bool pAccommodation, bool p24Hours = false)
 		{
 			Semper.Click(Semper.Find<Button>(pSetup, "AddCategoryButton"), "SolberexProductType", f =>
 			{
@@ -64,6 +64,7 @@ namespace WelroVex.Tests
 						Semper.Find<Button>(p, "OKButton").PerformClick();
 					}, Semper.Find<RadioButton>(f, "AccomRadioButton").PerformClick));
 				Semper.Type(f, "PaxTextBox", "2");
+				Semper.Edit<CheckBox>(f, "IsFullDayCheckBox", c => c.Checked = p24Hours);
 				Semper.OK(f).PerformClick();
 			});
 		}
@@ -320,6 +321,29 @@ namespace WelroVex.Tests
 			Semper.Type(form, "textBoxNewTaxPercentage", "16");
 			Semper.While("MessageBoxForm", m => answer(m, "OK"), Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
 			Assert.Equal(16, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+		}
+
+		[Fact]
+		public void RoomsAreMergedIntoARoomWithoutBookingsTheirBookingsTimed()
+		{
+			setSupportPassword("sup3r");
+			Form setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Hall", true, true);
+			addProduct(setup, "Hall", "Hall A");
+			addProduct(setup, "Hall", "Hall B");
+			int a = SdlCache.Products.Single(p => p.Name == "Hall A").ProductID, b = SdlCache.Products.Single(p => p.Name == "Hall B").ProductID;
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdReservations (ReservationID, ProductID, DateArrival, DateDepart) VALUES (1, " + a + ", '2026-12-01', '2026-12-03')");
+
+			// Hall A has a booking: only Hall B may be merged into.
+			Form merge = Semper.Open("SolberexMergeProducts");
+			Assert.Equal(new[] { "Hall B" }, Semper.Find<ComboBox>(merge, "DefaultComboBox").Items.Cast<object>().Select(i => i.ToString()));
+			Semper.Find<ListView>(merge, "ProductListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Hall A").Selected = true;
+			Semper.Find<Button>(merge, "AddButton").PerformClick();
+			Assert.Equal("00:00 - 00:30", Semper.Find<ListView>(merge, "MergeListView").Items[0].SubItems[1].Text);
+			Semper.Edit<ComboBox>(merge, "DefaultComboBox", c => c.SelectedIndex = 0);
+			Semper.Click(Semper.Find<Button>(merge, "MergeButton"));
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SdReservations", "WHERE ProductID = " + b + " AND DateArrival = '2026-12-03' AND StartTime = '00:00' AND EndTime = '00:30' AND Is24Hours = 0"));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlProducts", "WHERE ProductID = " + a));
 		}
 	}
 }
