@@ -26,7 +26,6 @@ namespace SdlBase
 
 		public static int ActiveUserID = -1;
 		public static int ActiveVenueID = -1;
-		public static SdlVenueInfo ActiveVenue;
 		public static List<SdlUser> Users;
 		public static List<AppSecurityInfo> AppSecurities;
 		public static List<SdlReservationType> ResTypes;
@@ -48,7 +47,6 @@ namespace SdlBase
 			ActiveUserID = pUserID;
 			Users = SdlDB.DBServer.LoadAllUsers();
 			ActiveVenueID = ActiveUser.VenueID;
-			ActiveVenue = SdlDB.DBServer.GetActiveVenue();
 			AppSecurities = SdlDB.DBServer.LoadAppSecurities();
 			ResTypes = SdlDB.DBServer.LoadAllResTypes();
 			ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
@@ -62,6 +60,13 @@ namespace SdlBase
 			ExpenseTypes = SdlDB.DBServer.LoadAllExpenseTypes();
 			Payments = SdlDB.DBServer.LoadAllPaymentTypes();
 			// C. Products, types and rates
+			SubCategories = SdlDB.DBServer.LoadAllSubCategories();
+			RateNames = SdlDB.DBServer.LoadAllRateNames();
+			MealCategory = SdlDB.DBServer.LoadAllMealCategories();
+			ProductVolumes = SdlDB.DBServer.LoadAllProductVolumes();
+			ProductWeights = SdlDB.DBServer.LoadAllProductWeights();
+			ProductStatuses = SdlDB.DBServer.LoadAllProductStatuses();
+			DatabaseTables = SdlDB.DBServer.LoadDatabaseTables();
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
 			// F. Invoices, payments and transactions
@@ -137,12 +142,7 @@ namespace SdlBase
 
 		public static string ActiveVenueName
 		{
-			get { return ActiveVenue.CompanyName; }
-		}
-
-		public static string ActiveVenueCurrencySymbol
-		{
-			get { return ActiveVenue.CurrencySymbol; }
+			get { return SdlDB.DBServer.GetActiveVenue().CompanyName; }
 		}
 
 		public static string GetUserDisplayName(int pUserID)
@@ -190,12 +190,6 @@ namespace SdlBase
 		{
 			SdlExpenseType type = GetExpenseType(pExpenseTypeID);
 			return type != null && type.ShowAsRefund;
-		}
-
-		public static string GetProductTypeNameFromProductTypeID(int pProductTypeID)
-		{
-			SdhProductType type = GetProductType(pProductTypeID);
-			return type == null ? "" : type.Name;
 		}
 
 		public static string GetProductTypeNameFromProductID(int pProductID)

@@ -18,5 +18,11 @@ namespace SdlBase.SemperWCF
 		public bool PastelExludeSuppliersGRVs { get; set; }
 		public string AutomatedEmailMessage { get; set; } = "";
 		public bool AllowSMSWebservice { get; set; }
+		public int DefaultRateNameID { get; set; } = -1;
+		public string VenueType { get; set; } = "";
+		public string CMSTimeArrive { get; set; } = "";
+		public string CMSTimeDepart { get; set; } = "";
+		public bool CRSSync { get; set; }
+		public int ESDDeviceID { get; set; }
 	}
 }
