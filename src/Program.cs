@@ -48,7 +48,7 @@ namespace WelroVex
 			{ "SolberexMergeProducts/Products", n => new SolberexMergeProducts(false) },
 			// The status of a room (its number): nothing in the program opens it, its callers only refresh it.
 			{ "SolberexProductStatuses", n => new SolberexProductStatuses(n) },
-			{ "SulProductsList", n => host(new SulProductsList() { Dock = DockStyle.Fill }, "Products") },
+			{ "SulProductsList", n => { SulProductsList list = new SulProductsList() { Dock = DockStyle.Fill }; list.doPaintList(); return host(list, "Products"); } },
 			{ "SolberexUpdateVat", n => new SolberexUpdateVat() },
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations

@@ -151,6 +151,9 @@ namespace WelroVex.Tests
 			Assert.False(SdlCache.IsAccommodation(cola.ProductID));
 			Assert.Equal(23m, SdlDB.DBServer.GetProductPriceWeb(SdlCache.ActiveVenueDefaultRateNameID, cola.ProductID));
 
+			SulProductsList list = Semper.Open("SulProductsList").Controls.OfType<SulProductsList>().Single();
+			Assert.Equal(new[] { "Drinks", "23.00" }, list.Items.Cast<ListViewItem>().Single(i => i.Text == "Cola").SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(i => i.Text));
+
 			// Seen again: its price with and without the category's VAT of 15 %.
 			select(setup, "Cola");
 			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
