@@ -46,6 +46,7 @@ namespace WelroVex
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings
+			{ "SolberexVenueForm", n => new SolberexVenueForm() },
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
 

@@ -68,6 +68,10 @@ namespace SdlBase
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings
+			CurrencyCodes = SdlDB.DBServer.LoadAllCurrencyCodes();
+			Countries = SdlDB.DBServer.LoadAllCountries();
+			LuLookupTitlesActive = SdlDB.DBServer.LoadLookup("Title", true);
+			Interfaces = null;
 		}
 
 		// The Semper server runs on this PC when its database is a file of this PC, not of a network share.

@@ -26,11 +26,14 @@ namespace SdlBase
 
 		public static bool Active;
 		public static SemperServer DBServer;
+		// The CRS web service (pms2web.asmx).
+		public static PMS2WebService PMS2WEB;
 
 		// Connects to the server over the database of that file, made when it is missing.
 		public static void initialise(string pDatabase)
 		{
 			DBServer = new SemperServer(pDatabase);
+			PMS2WEB = new PMS2WebService(DBServer);
 			Active = true;
 		}
 
@@ -41,6 +44,11 @@ namespace SdlBase
 		}
 
 		// Adds the error to WelroVex.log beside the exe.
+		public static void WriteLog(Exception pException)
+		{
+			WriteLog(pException, LogType.Error);
+		}
+
 		public static void WriteLog(Exception pException, LogType pLogType)
 		{
 			WriteLog(pException.ToString(), pLogType);
@@ -57,6 +65,12 @@ namespace SdlBase
 		{
 			string password = ConfigurationManager.AppSettings["SemperPassword"];
 			return string.IsNullOrEmpty(password) ? null : password;
+		}
+
+		// The kinds of venue that the venue settings offer.
+		public static string[] GetVenueTypes()
+		{
+			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpackers", "Conference Centre", "Activities" };
 		}
 
 		#region SQL values

@@ -38,6 +38,10 @@ namespace SdlBase
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings
+			{ "strUpdateSucc", "The update was successful." },
+			{ "strResult", "Result" },
+			{ "strNotifySemp", "Please notify Semper that SMS messages are no longer to be sent for the venue." },
+			{ "strLiableAmt", "The venue remains liable for the SMS messages sent until then." },
 		};
 
 		public static string getValue(string pKey)

@@ -7,6 +7,16 @@ namespace SdlBase
 {
 	public static class SulValidateText
 	{
+		// The character sets of the kinds of text (an item "," at the end lets the comma in).
+		public const string ValidStringCharacterSet = "a-z,A-Z,0-9,À-ÿ, .-'&()/\\:;!?@#%*+=_\"$<>[]{}|~,";
+		public const string ValidStringNameCharacterSet = "a-z,A-Z,0-9,À-ÿ, .-'&()";
+		public const string ValidEmailCharacterSet = "a-z,A-Z,0-9,.@_+-";
+		public const string ValidPhoneCharacterSet = "0-9, +()-/";
+		public const string ValidWebCharacterSet = "a-z,A-Z,0-9,.:/-_?=&%#~+@";
+
+		// The colour of the boxes of the fields that the venue names itself (user fields).
+		public static readonly System.Drawing.Color BackcolorUserFields = System.Drawing.Color.FromArgb(255, 255, 192);
+
 		public static void initialise(TextBox pTextBox, int pLength, string pCharacters, bool pSelectAllOnEnter)
 		{
 			if (pLength > 0)

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
 using SharedUtils;
 
 namespace WelroVex
@@ -110,9 +110,10 @@ namespace WelroVex
             SulValidateText.initialise(this.textBoxESDIP, 50, SulValidateText.ValidStringCharacterSet, true);
             SulValidateText.initialise(this.textBoxESDPort, 5, "0-9", true);
             
-            this.SulBankInfo.initialise(this.mActiveVenue);
-            this.SulPhyAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venueWork, false);
-            this.SulPosAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venuePostal, false);
+            // Waits for SulBankInfo and SulAddress (area D, not in the build yet):
+            //this.SulBankInfo.initialise(this.mActiveVenue);
+            //this.SulPhyAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venueWork, false);
+            //this.SulPosAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venuePostal, false);
 
             this.checkBoxContactText1.Text = this.mActiveVenue.ContactText1;
             this.checkBoxContactText2.Text = this.mActiveVenue.ContactText2;

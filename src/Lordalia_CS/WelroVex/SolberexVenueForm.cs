@@ -3,9 +3,9 @@ using System.Windows.Forms;
 using System;
 using System.Drawing;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Structs;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
+using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

@@ -220,7 +220,7 @@ namespace WelroVex
                     lUserID = lItem.mID;
                 }
 
-                if (SdlCache.Interfaces.BDCReviewUserID != lUserID) this.OK_Clicked();
+                if (SdlCache.Interfaces.BDCReviewUserID != lUserID) this.OK_Clicked(false);
                 lDiag = new SulWaitDiag("Retrieving Booking.com Reviews...", "Reviews");
                 string lMsg = "";
                 

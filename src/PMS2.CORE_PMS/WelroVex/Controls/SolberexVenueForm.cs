@@ -303,7 +303,7 @@ namespace WelroVex
                 return;
             }
 			
-            OK_Clicked(); //save any other information that they might have updated
+            OK_Clicked(false); //save any other information that they might have updated
 			//first attempt to connect to the other database.
             if (SdlDB.DBServer.ShareContactDataBase())
             {
@@ -356,7 +356,7 @@ namespace WelroVex
 					ContactDatabaseNameTextBox.Enabled = false;
 					//and reset the cache ...
 					SdlDB.DBServer.ResetCache();
-					SdlCache pCache = new SdlCache(false, SdlCache.ActiveVenueID);
+					SdlCache.initialise(SdlCache.ActiveUserID);
 					//refresh the contact and account maintenance entries ...
 					if (callerRefreshFunc != null)
 						callerRefreshFunc();
