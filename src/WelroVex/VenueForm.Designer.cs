@@ -771,9 +771,7 @@ namespace WelroVex
 				group(this.groupBoxCMSCalenderView, "Conference calendar view", 370,
 					null, this.radioButtonCMSDayView,
 					null, this.radioButtonCMSWeekView,
-					null, this.radioButtonCMSMonthView),
-				group(this.groupBoxAutoCancel, "Provisional reservations", 370,
-					null, this.autoCancelReservationsSetup));
+					null, this.radioButtonCMSMonthView));
 			//
 			// Enforced fields: what a reservation must hold
 			//
@@ -847,7 +845,9 @@ namespace WelroVex
 					null, this.chkAccLessComm),
 				group(this.groupBoxCancellation, "Cancellation policies", 370,
 					this.label6, this.CancellationPolicyRichTextBox,
-					this.label37, this.richTextBoxCancelConfPolicy));
+					this.label37, this.richTextBoxCancelConfPolicy),
+				group(this.groupBoxAutoCancel, "Provisional reservations", 370,
+					null, this.autoCancelReservationsSetup));
 			//
 			// Accounting and day end
 			//

@@ -157,6 +157,10 @@ namespace WelroVex.Tests
 			Semper.Edit<RadioButton>(form, "ConfDepositArrivalRadioButton", r => r.Checked = true);
 			Assert.Equal("-14", Semper.Find<TextBox>(form, "ConfDaysTextBox").Text);
 			Semper.Edit<CheckBox>(form, "ForceDepositCheckBox", c => c.Checked = true);
+			// Provisional reservations whose deposit is not paid are cancelled 3 days after it is due.
+			Assert.False(Semper.Find<NumericUpDown>(form, "DaysUpDown").Enabled);
+			Semper.Edit<CheckBox>(form, "EnabledCheckBox", c => c.Checked = true);
+			Semper.Edit<NumericUpDown>(form, "DaysUpDown", u => u.Value = 3);
 			save(form);
 			SdlVenueInfo venue = SdlDB.DBServer.GetActiveVenue();
 			Assert.Equal(100F, venue.DepositPercentage);
@@ -164,12 +168,15 @@ namespace WelroVex.Tests
 			Assert.Equal(1, venue.DepositDateType);
 			Assert.Equal(-14, venue.ConfDepositDue);
 			Assert.True(venue.ForceDeposit);
+			Assert.True(venue.AutoCancelReservations);
 
 			form = open();
 			Assert.True(Semper.Find<RadioButton>(form, "DepositCreateRadioButton").Checked);
 			Assert.Equal("7", Semper.Find<TextBox>(form, "DaysTextBox").Text);
 			Assert.True(Semper.Find<RadioButton>(form, "ConfDepositArrivalRadioButton").Checked);
 			Assert.True(Semper.Find<CheckBox>(form, "ForceDepositCheckBox").Checked);
+			Assert.True(Semper.Find<CheckBox>(form, "EnabledCheckBox").Checked);
+			Assert.Equal(3, Semper.Find<NumericUpDown>(form, "DaysUpDown").Value);
 		}
 
 		[Fact]
