@@ -143,6 +143,24 @@ namespace WelroVex.Tests
 		}
 
 		[Fact]
+		public void ReservationTimesAndCaptionsAreReadByTheCache()
+		{
+			Form form = open();
+			show(form, "TabSettings");
+			Semper.Edit<DateTimePicker>(form, "ArrivalDateTimePicker", p => p.Value = DateTime.Today.AddHours(15));
+			Semper.Type(form, "Child1TextBox", "Infant");
+			Semper.Edit<CheckBox>(form, "checkBoxSingleGroupContact", c => c.Checked = true);
+			save(form);
+			Assert.Equal("15:00", SdlCache.ActiveVenueTimeArrive);
+			Assert.Equal("Infant", SdlCache.ActiveVenueChild1Text);
+			Assert.True(SdlCache.ActiveVenueSingleGroupContact);
+
+			form = open();
+			Assert.Equal("15:00", Semper.Find<DateTimePicker>(form, "ArrivalDateTimePicker").Value.ToString("HH:mm"));
+			Assert.Equal("Infant", Semper.Find<TextBox>(form, "Child1TextBox").Text);
+		}
+
+		[Fact]
 		public void DepositRulesAreKeptAndSeenAgain()
 		{
 			Form form = open();
