@@ -21,8 +21,214 @@ CREATE TABLE SdVenues (
 	VenueType VARCHAR(20) NOT NULL DEFAULT 'Hotel',
 	CMSTimeArrive VARCHAR(5) NOT NULL DEFAULT '08:00',
 	CMSTimeDepart VARCHAR(5) NOT NULL DEFAULT '17:00',
-	CRSSync BIT NOT NULL DEFAULT 0,
-	ESDDeviceID INT NOT NULL DEFAULT 0
+	Name VARCHAR(100) NOT NULL DEFAULT '',
+	MerchantNumber VARCHAR(50) NOT NULL DEFAULT '',
+	CompanyRegNumber VARCHAR(50) NOT NULL DEFAULT '',
+	VATRegNo VARCHAR(50) NOT NULL DEFAULT '',
+	EmailManager VARCHAR(100) NOT NULL DEFAULT '',
+	WebSite VARCHAR(100) NOT NULL DEFAULT '',
+	AccountNumber VARCHAR(50) NOT NULL DEFAULT '',
+	TelAfterHours VARCHAR(20) NOT NULL DEFAULT '',
+	TelBusiness VARCHAR(20) NOT NULL DEFAULT '',
+	TelFax VARCHAR(20) NOT NULL DEFAULT '',
+	Longitude VARCHAR(10) NOT NULL DEFAULT '',
+	Latitude VARCHAR(10) NOT NULL DEFAULT '',
+	SkinType INT NOT NULL DEFAULT 0,
+	DefaultCountryID INT NOT NULL DEFAULT -1,
+	DefaultTitleID INT NOT NULL DEFAULT -1,
+	ExportPath VARCHAR(250) NOT NULL DEFAULT '',
+	InterfaceUserID INT NOT NULL DEFAULT -1,
+	LogoImageID INT NOT NULL DEFAULT -1,
+	MapImageID INT NOT NULL DEFAULT -1,
+	BrochureImageID INT NOT NULL DEFAULT -1,
+	WatermarkImageID INT NOT NULL DEFAULT -1,
+	BankName VARCHAR(50) NOT NULL DEFAULT '',
+	BankBranchName VARCHAR(50) NOT NULL DEFAULT '',
+	BankBranchCode VARCHAR(10) NOT NULL DEFAULT '',
+	BankAccountHolder VARCHAR(50) NOT NULL DEFAULT '',
+	BankAccountNumber VARCHAR(30) NOT NULL DEFAULT '',
+	BankSwiftCode VARCHAR(20) NOT NULL DEFAULT '',
+	BankAccountTypeID INT NOT NULL DEFAULT -1,
+	TimeArrive VARCHAR(5) NOT NULL DEFAULT '14:00',
+	TimeDepart VARCHAR(5) NOT NULL DEFAULT '10:00',
+	CMSStartMonday BIT NOT NULL DEFAULT 0,
+	DefaultCMSCalenderView INT NOT NULL DEFAULT 1,
+	BreakFastEnd VARCHAR(5) NOT NULL DEFAULT '10:00',
+	LunchEnd VARCHAR(5) NOT NULL DEFAULT '14:00',
+	DinnerStart VARCHAR(5) NOT NULL DEFAULT '18:00',
+	DinnerEnd VARCHAR(5) NOT NULL DEFAULT '22:00',
+	Child1Text VARCHAR(8) NOT NULL DEFAULT 'Child1',
+	Child2Text VARCHAR(8) NOT NULL DEFAULT 'Child2',
+	Child3Text VARCHAR(8) NOT NULL DEFAULT 'Child3',
+	ReservationText1 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText2 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText3 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText4 VARCHAR(50) NOT NULL DEFAULT '',
+	ContactText1 VARCHAR(50) NOT NULL DEFAULT '',
+	ContactText2 VARCHAR(50) NOT NULL DEFAULT '',
+	ResResponsibleText VARCHAR(40) NOT NULL DEFAULT '',
+	TentativeText VARCHAR(40) NOT NULL DEFAULT '',
+	AllocationDays INT NOT NULL DEFAULT 0,
+	SingleGroupContact BIT NOT NULL DEFAULT 0,
+	SaveCancelAsNoShow BIT NOT NULL DEFAULT 0,
+	SmallRemarksBox BIT NOT NULL DEFAULT 0,
+	ResetReserColor BIT NOT NULL DEFAULT 0,
+	ForceRateAsk BIT NOT NULL DEFAULT 0,
+	BOSinCMS BIT NOT NULL DEFAULT 0,
+	PrintNotePad BIT NOT NULL DEFAULT 0,
+	GenAccommFromRates BIT NOT NULL DEFAULT 0,
+	AutoCancelReservations BIT NOT NULL DEFAULT 0,
+	EnforceOnCheckIn BIT NOT NULL DEFAULT 0,
+	EnforceContactText1 BIT NOT NULL DEFAULT 0,
+	EnforceContactText2 BIT NOT NULL DEFAULT 0,
+	EnforceBussinessSource BIT NOT NULL DEFAULT 0,
+	EnforceCarReg1 BIT NOT NULL DEFAULT 0,
+	EnforceEmail BIT NOT NULL DEFAULT 0,
+	EnforceFax BIT NOT NULL DEFAULT 0,
+	EnforceFname BIT NOT NULL DEFAULT 0,
+	EnforceLname BIT NOT NULL DEFAULT 0,
+	EnforceMobile BIT NOT NULL DEFAULT 0,
+	EnforceNationality BIT NOT NULL DEFAULT 0,
+	EnforceReason BIT NOT NULL DEFAULT 0,
+	EnforceReservationText1 BIT NOT NULL DEFAULT 0,
+	EnforceReservationText2 BIT NOT NULL DEFAULT 0,
+	EnforceReservationText3 BIT NOT NULL DEFAULT 0,
+	EnforceReservationText4 BIT NOT NULL DEFAULT 0,
+	EnforceVoucherNumber BIT NOT NULL DEFAULT 0,
+	EnforceTelNo BIT NOT NULL DEFAULT 0,
+	EnforceProvinceState BIT NOT NULL DEFAULT 0,
+	DepositPercentage FLOAT NOT NULL DEFAULT 0,
+	DepositDue INT NOT NULL DEFAULT 0,
+	DepositDateType INT NOT NULL DEFAULT 0,
+	DepositAccomOnly BIT NOT NULL DEFAULT 0,
+	ConfDepositPercentage FLOAT NOT NULL DEFAULT 0,
+	ConfDepositDue INT NOT NULL DEFAULT 0,
+	ConfDepositAccomConfOnly BIT NOT NULL DEFAULT 0,
+	ForceDeposit BIT NOT NULL DEFAULT 0,
+	ForceDepositPayment BIT NOT NULL DEFAULT 0,
+	DepositLessComm BIT NOT NULL DEFAULT 0,
+	CancellationPolicy VARCHAR(2000) NOT NULL DEFAULT '',
+	CancellationPolicyConference VARCHAR(2000) NOT NULL DEFAULT '',
+	YearEnd INT NOT NULL DEFAULT 2,
+	ForceDayEndDays INT NOT NULL DEFAULT 0,
+	ForceCashupsBeforeDayEnd BIT NOT NULL DEFAULT 0,
+	PermitActiveOutDayEnd BIT NOT NULL DEFAULT 0,
+	PermitInHouseCheckedOutOnly BIT NOT NULL DEFAULT 0,
+	PromptCashup BIT NOT NULL DEFAULT 0,
+	AutomateTrans INT NOT NULL DEFAULT 0,
+	GenerateAllDays BIT NOT NULL DEFAULT 1,
+	CMSAutomateAccomChg BIT NOT NULL DEFAULT 1,
+	CMSAutomateConfChg BIT NOT NULL DEFAULT 1,
+	PastelCategory INT NOT NULL DEFAULT 0,
+	PastelCompanyID INT NOT NULL DEFAULT -1,
+	Pastel_UseLiveSystem BIT NOT NULL DEFAULT 0,
+	PastelExcludePayments BIT NOT NULL DEFAULT 0,
+	AccountingCompanyName VARCHAR(50) NOT NULL DEFAULT '',
+	SageUserName VARCHAR(50) NOT NULL DEFAULT '',
+	SagePassword VARCHAR(50) NOT NULL DEFAULT '',
+	PrimaryTaxCode INT NOT NULL DEFAULT 0,
+	LongStayTaxCode INT NOT NULL DEFAULT 0,
+	ZeroRatedTaxCode INT NOT NULL DEFAULT 0,
+	StandardAccommodationTaxCode INT NOT NULL DEFAULT 0,
+	BadDebtTaxCode INT NOT NULL DEFAULT 0,
+	GDCCharacter VARCHAR(1) NOT NULL DEFAULT 'A',
+	AllowTransReverseAny BIT NOT NULL DEFAULT 0,
+	AllowTransEditAny BIT NOT NULL DEFAULT 0,
+	AllowInvoiceCancel BIT NOT NULL DEFAULT 0,
+	CancelReservationWithPayments BIT NOT NULL DEFAULT 0,
+	AllowCheckOutWithoutInvoice BIT NOT NULL DEFAULT 0,
+	AllowCheckOutWithBalance BIT NOT NULL DEFAULT 0,
+	ManageByInvoiceControl BIT NOT NULL DEFAULT 0,
+	ProtectInvoices BIT NOT NULL DEFAULT 0,
+	ProtectReports BIT NOT NULL DEFAULT 0,
+	ForceTaxSelection BIT NOT NULL DEFAULT 0,
+	CommOnAccomOnly BIT NOT NULL DEFAULT 0,
+	FixCommission BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT NOT NULL DEFAULT 710,
+	ForeignCurrencyID INT NOT NULL DEFAULT -1,
+	ActivateForeignCurrency BIT NOT NULL DEFAULT 0,
+	ServerNo INT NOT NULL DEFAULT 1,
+	ContactDatabaseName VARCHAR(100) NOT NULL DEFAULT '',
+	IDPrefix INT NOT NULL DEFAULT 0,
+	ReplicateOptionsMaster INT NOT NULL DEFAULT 0,
+	ReplicateOptionsSlave1 INT NOT NULL DEFAULT 0,
+	ReplicateOptionsSlave2 INT NOT NULL DEFAULT 0,
+	ProformaFormat INT NOT NULL DEFAULT 1,
+	InvoiceFormat INT NOT NULL DEFAULT 1,
+	DepositFormat INT NOT NULL DEFAULT 1,
+	QuotationFormat INT NOT NULL DEFAULT 1,
+	WaitlistFormat INT NOT NULL DEFAULT 1,
+	WordProformaTemplate INT NOT NULL DEFAULT 1,
+	WordInvoiceTemplate INT NOT NULL DEFAULT 1,
+	WordDepositTemplate INT NOT NULL DEFAULT 1,
+	WordQuotationTemplate INT NOT NULL DEFAULT 1,
+	WordWaitlistTemplate INT NOT NULL DEFAULT 1,
+	InvoiceHeader VARCHAR(100) NOT NULL DEFAULT '',
+	ProFormaHeader VARCHAR(100) NOT NULL DEFAULT '',
+	DepositHeader VARCHAR(100) NOT NULL DEFAULT '',
+	WaitlistHeader VARCHAR(100) NOT NULL DEFAULT '',
+	QuotationHeader VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	ProFormaMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	DepositMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	WaitlistMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	QuotationMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	InvoiceBanking BIT NOT NULL DEFAULT 0,
+	ProFormaBanking BIT NOT NULL DEFAULT 0,
+	DepositBanking BIT NOT NULL DEFAULT 0,
+	WaitlistBanking BIT NOT NULL DEFAULT 0,
+	QuotationBanking BIT NOT NULL DEFAULT 0,
+	InvoiceCancel BIT NOT NULL DEFAULT 0,
+	ProFormaCancel BIT NOT NULL DEFAULT 0,
+	DepositCancel BIT NOT NULL DEFAULT 0,
+	WaitlistCancel BIT NOT NULL DEFAULT 0,
+	QuotationCancel BIT NOT NULL DEFAULT 0,
+	InvoicePackage BIT NOT NULL DEFAULT 0,
+	ProFormaPackage BIT NOT NULL DEFAULT 0,
+	DepositPackage BIT NOT NULL DEFAULT 0,
+	WaitlistPackage BIT NOT NULL DEFAULT 0,
+	QuotationPackage BIT NOT NULL DEFAULT 0,
+	ShowSubTotals BIT NOT NULL DEFAULT 0,
+	ShowCustomHeader BIT NOT NULL DEFAULT 0,
+	ShowSummary BIT NOT NULL DEFAULT 0,
+	ShowRatePDF BIT NOT NULL DEFAULT 0,
+	ConvertCustomDocsPDF BIT NOT NULL DEFAULT 0,
+	LevyHeading VARCHAR(50) NOT NULL DEFAULT '',
+	ReportServers VARCHAR(2000) NOT NULL DEFAULT '',
+	BirthdayMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	BirthdayEmailSubject VARCHAR(100) NOT NULL DEFAULT '',
+	AnniversaryMessage VARCHAR(2000) NOT NULL DEFAULT '',
+	AnniversaryEmailSubject VARCHAR(100) NOT NULL DEFAULT '',
+	GOSMsgCellNo VARCHAR(20) NOT NULL DEFAULT '',
+	GOAText VARCHAR(2000) NOT NULL DEFAULT '',
+	IndemnityText VARCHAR(2000) NOT NULL DEFAULT '',
+	BlockPos BIT NOT NULL DEFAULT 0,
+	ActiveOutsInPOS BIT NOT NULL DEFAULT 0,
+	ManageRESGratuities BIT NOT NULL DEFAULT 1,
+	ManagePOSGratuities BIT NOT NULL DEFAULT 0,
+	AllocateSupervisorPaymentsToWaiter BIT NOT NULL DEFAULT 0,
+	POSRemoteResIPAddress VARCHAR(50) NOT NULL DEFAULT '',
+	POSRemoteResIPPort INT NOT NULL DEFAULT 0,
+	POSRemoteResPostCasualSales BIT NOT NULL DEFAULT 1,
+	NightsBridgeBBID VARCHAR(50) NOT NULL DEFAULT '',
+	In1UserName VARCHAR(50) NOT NULL DEFAULT '',
+	In1Password VARCHAR(50) NOT NULL DEFAULT '',
+	In1HotelCode VARCHAR(50) NOT NULL DEFAULT '',
+	eResPort INT NOT NULL DEFAULT 0,
+	eResIPAddress VARCHAR(50) NOT NULL DEFAULT '',
+	eResUserName VARCHAR(50) NOT NULL DEFAULT '',
+	eResPassword VARCHAR(50) NOT NULL DEFAULT '',
+	eResHotelCode VARCHAR(50) NOT NULL DEFAULT '',
+	PayNowID INT NOT NULL DEFAULT -1,
+	PayGateCompanyID BIGINT NOT NULL DEFAULT -1,
+	PayGatePassword VARCHAR(50) NOT NULL DEFAULT '',
+	ZapperMerchantID BIGINT NOT NULL DEFAULT -1,
+	ZapperSiteID BIGINT NOT NULL DEFAULT -1,
+	ZapperKey VARCHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+	ZapperToken VARCHAR(36) NOT NULL DEFAULT '00000000-0000-0000-0000-000000000000',
+	ZapperIP VARCHAR(50) NOT NULL DEFAULT '',
+	ZapperPort INT NOT NULL DEFAULT -1,
+	ZapperCurrencyID INT NOT NULL DEFAULT -1
 );
 
 CREATE TABLE SdUsers (
@@ -541,6 +747,77 @@ CREATE TABLE SxProductTypeTax (
 
 -- I. Venue settings
 
+
+-- The venue's interfaces to other systems (SdlInterfaces): one row a venue.
+CREATE TABLE SdInterfaces (
+	VenueID INTEGER PRIMARY KEY,
+	CRSAddress VARCHAR(250) NOT NULL DEFAULT '',
+	CRSTimerSpeed INT NOT NULL DEFAULT 5,
+	CRSSync BIT NOT NULL DEFAULT 0,
+	AutoMoveTempBookings BIT NOT NULL DEFAULT 0,
+	ESDActive BIT NOT NULL DEFAULT 0,
+	ESDDeviceID INT NOT NULL DEFAULT 0,
+	ESDPosSerialNumber VARCHAR(50) NOT NULL DEFAULT '',
+	ESDPosVendor VARCHAR(50) NOT NULL DEFAULT '',
+	ESDHostName VARCHAR(100) NOT NULL DEFAULT '',
+	ESDPort INT NOT NULL DEFAULT -1,
+	ESDStartDate DATETIME NOT NULL DEFAULT '1753-01-01 00:00:00',
+	SurveyEmailAddress VARCHAR(250) NOT NULL DEFAULT '',
+	EstID INT NOT NULL DEFAULT -1,
+	eGuestSurvUID INT NOT NULL DEFAULT -1,
+	eGuestSurvPDW VARCHAR(250) NOT NULL DEFAULT '',
+	RevinateUsername VARCHAR(50) NOT NULL DEFAULT '',
+	RevinatePassword VARCHAR(50) NOT NULL DEFAULT '',
+	EverlyticUserName VARCHAR(100) NOT NULL DEFAULT '',
+	EverlyticAPIKey VARCHAR(100) NOT NULL DEFAULT '',
+	BDCReviewUserID INT NOT NULL DEFAULT -1
+);
+
+-- The venue's currencies (its foreign currency) and the ISO 4217 list they are chosen from.
+CREATE TABLE SdlCurrencies (
+	CurrencyID INTEGER PRIMARY KEY,
+	CurrencyNumber INT NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	Symbol VARCHAR(5) NOT NULL,
+	ExchangeRate DECIMAL(12, 4) NOT NULL
+);
+
+CREATE TABLE SlCurrencyCodes (
+	Number INTEGER PRIMARY KEY,
+	Code VARCHAR(3) NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	Symbol VARCHAR(5) NOT NULL
+);
+
+-- Images (the venue's logo, map, brochure and watermark), kept as PNG.
+CREATE TABLE SdImages (
+	ImageID INTEGER PRIMARY KEY,
+	Image BLOB NOT NULL
+);
+
+-- How many days after its deposit's due date a provisional reservation is cancelled by itself.
+CREATE TABLE SdlAutoCancelReservations (
+	VenueID INTEGER PRIMARY KEY,
+	DaysAfterDepositDue INT NOT NULL
+);
+
+-- The countries and titles that the venue's defaults are chosen from (the contact forms share them).
+CREATE TABLE IF NOT EXISTS SlCountries (
+	CountryID INTEGER PRIMARY KEY,
+	Name VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS SdlTitles (
+	TitleID INTEGER PRIMARY KEY,
+	Name VARCHAR(20) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+-- The stand-in of the CRS web service (stubs/PMS2WEB): the address it is given.
+CREATE TABLE PMS2WebService (
+	Url VARCHAR(250) NOT NULL
+);
+
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and
 -- what the forms choose from but cannot make.
 INSERT INTO SdVenues (VenueID, CompanyName) VALUES (1, 'Semper Hotel');
@@ -573,6 +850,23 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
 -- I. Venue settings
+-- The venue's default country and title for new guests.
+UPDATE SdVenues SET DefaultCountryID = 1, DefaultTitleID = 1 WHERE VenueID = 1;
+INSERT INTO SdInterfaces (VenueID) VALUES (1);
+INSERT INTO PMS2WebService (Url) VALUES ('');
+INSERT INTO SlCurrencyCodes (Number, Code, Name, Symbol) VALUES
+	(710, 'ZAR', 'South African Rand', 'R'),
+	(840, 'USD', 'US Dollar', '$'),
+	(978, 'EUR', 'Euro', '€'),
+	(826, 'GBP', 'Pound Sterling', '£'),
+	(516, 'NAD', 'Namibian Dollar', 'N$'),
+	(72, 'BWP', 'Botswana Pula', 'P'),
+	(404, 'KES', 'Kenyan Shilling', 'KSh'),
+	(36, 'AUD', 'Australian Dollar', 'A$');
+INSERT OR IGNORE INTO SlCountries (CountryID, Name) VALUES
+	(1, 'South Africa'), (2, 'Namibia'), (3, 'Botswana'), (4, 'Kenya'), (5, 'United Kingdom'), (6, 'United States'), (7, 'Germany'), (8, 'Australia');
+INSERT OR IGNORE INTO SdlTitles (TitleID, Name, IsActive) VALUES
+	(1, 'Mr', 1), (2, 'Mrs', 1), (3, 'Ms', 1), (4, 'Dr', 1), (5, 'Prof', 1);
 
 -- The rights that the forms check.
 INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES

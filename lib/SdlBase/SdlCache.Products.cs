@@ -20,12 +20,6 @@ namespace SdlBase
 		}
 
 		// The interfaces that the venue runs.
-		public class VenueInterfaces
-		{
-			public bool CRSSync;
-			public int ESDDeviceID;
-		}
-
 		public static List<SubCategory> SubCategories;
 		public static List<SdhRateName> RateNames;
 		public static List<SdlMealCategory> MealCategory;
@@ -51,15 +45,6 @@ namespace SdlBase
 			}
 		}
 
-		public static VenueInterfaces Interfaces
-		{
-			get
-			{
-				SdlVenueInfo venue = SdlDB.DBServer.GetActiveVenue();
-				return new VenueInterfaces { CRSSync = venue.CRSSync, ESDDeviceID = venue.ESDDeviceID };
-			}
-		}
-
 		public static int ActiveVenueDefaultRateNameID
 		{
 			get { return SdlDB.DBServer.GetActiveVenue().DefaultRateNameID; }
@@ -68,21 +53,6 @@ namespace SdlBase
 		public static string ActiveVenueCurrencySymbol
 		{
 			get { return SdlDB.DBServer.GetActiveVenue().CurrencySymbol; }
-		}
-
-		public static string ActiveVenueVenueType
-		{
-			get { return SdlDB.DBServer.GetActiveVenue().VenueType; }
-		}
-
-		public static string ActiveVenueCMSTimeArrive
-		{
-			get { return SdlDB.DBServer.GetActiveVenue().CMSTimeArrive; }
-		}
-
-		public static string ActiveVenueCMSTimeDepart
-		{
-			get { return SdlDB.DBServer.GetActiveVenue().CMSTimeDepart; }
 		}
 
 		public static string GetProductName(int pProductID)

@@ -26,6 +26,7 @@ namespace SdlBase
 
 		public static int ActiveUserID = -1;
 		public static int ActiveVenueID = -1;
+		public static SdlVenueInfo ActiveVenue;
 		public static List<SdlUser> Users;
 		public static List<AppSecurityInfo> AppSecurities;
 		public static List<SdlReservationType> ResTypes;
@@ -47,6 +48,7 @@ namespace SdlBase
 			ActiveUserID = pUserID;
 			Users = SdlDB.DBServer.LoadAllUsers();
 			ActiveVenueID = ActiveUser.VenueID;
+			ActiveVenue = SdlDB.DBServer.GetActiveVenue();
 			AppSecurities = SdlDB.DBServer.LoadAppSecurities();
 			ResTypes = SdlDB.DBServer.LoadAllResTypes();
 			ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
@@ -73,6 +75,10 @@ namespace SdlBase
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings
+			CurrencyCodes = SdlDB.DBServer.LoadAllCurrencyCodes();
+			Countries = SdlDB.DBServer.LoadAllCountries();
+			LuLookupTitlesActive = SdlDB.DBServer.LoadLookup("Title", true);
+			Interfaces = null;
 		}
 
 		// The Semper server runs on this PC when its database is a file of this PC, not of a network share.

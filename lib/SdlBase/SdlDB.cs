@@ -26,8 +26,8 @@ namespace SdlBase
 
 		public static bool Active;
 		public static SemperServer DBServer;
-		// The CRS web service (stubs/PMS2WEB): in-process, so it is always reached.
-		public static PMS2WEBService PMS2WEB = new PMS2WEBService();
+		// The CRS web service (pms2web.asmx; its stand-in in stubs/PMS2WEB is in-process, so it is always reached).
+		public static PMS2WebService PMS2WEB;
 
 		public static bool IsConnectedToInternet()
 		{
@@ -38,6 +38,7 @@ namespace SdlBase
 		public static void initialise(string pDatabase)
 		{
 			DBServer = new SemperServer(pDatabase);
+			PMS2WEB = new PMS2WebService(DBServer);
 			Active = true;
 		}
 
@@ -48,6 +49,11 @@ namespace SdlBase
 		}
 
 		// Adds the error to WelroVex.log beside the exe.
+		public static void WriteLog(Exception pException)
+		{
+			WriteLog(pException, LogType.Error);
+		}
+
 		public static void WriteLog(Exception pException, LogType pLogType)
 		{
 			WriteLog(pException.ToString(), pLogType);
@@ -64,6 +70,12 @@ namespace SdlBase
 		{
 			string password = ConfigurationManager.AppSettings["SemperPassword"];
 			return string.IsNullOrEmpty(password) ? null : password;
+		}
+
+		// The kinds of venue that the venue settings offer.
+		public static string[] GetVenueTypes()
+		{
+			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpackers", "Conference Centre", "Activities" };
 		}
 
 		#region SQL values
