@@ -50,6 +50,18 @@ namespace WelroVex
 			{ "SolberexProductStatuses", n => new SolberexProductStatuses(n) },
 			{ "SulProductsList", n => { SulProductsList list = new SulProductsList() { Dock = DockStyle.Fill }; list.doPaintList(); return host(list, "Products"); } },
 			{ "SolberexUpdateVat", n => new SolberexUpdateVat() },
+			// The venue's tree: a branch or a package node (its number; none for a new one), product types
+			// (or room types) and products picked to be added to it.
+			{ "SolberexTreeViewPropertiesForm", SolberexTreeEntries.openBranch },
+			{ "SolberexTreeViewPackagesForm", SolberexTreeEntries.openPackage },
+			{ "SolberexTreeViewProductTypesForm", n => SolberexTreeEntries.openProductTypes(false) },
+			{ "SolberexTreeViewProductTypesForm/Accommodation", n => SolberexTreeEntries.openProductTypes(true) },
+			{ "SolberexTreeViewProductsForm", n => SolberexTreeEntries.openProducts() },
+			// The amounts of a room type (its number) on the venue's default rate over the next two weeks.
+			{ "SolberexRateDetails", n => new SolberexRateDetails(SdlCache.ActiveVenueDefaultRateNameID, n, DateTime.Today, DateTime.Today.AddDays(14)) },
+			{ "SulPosRateRules", n => new SulPosRateRules() },
+			// The price asked for a product (its number) that is sold at a price given when it is charged.
+			{ "SolberexAskPrice", n => new SolberexAskPrice(n) },
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
 			// F. Invoices, payments and transactions

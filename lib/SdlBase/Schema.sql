@@ -17,12 +17,15 @@ CREATE TABLE SdVenues (
 	PastelExludeSuppliersGRVs BIT NOT NULL DEFAULT 0,
 	AutomatedEmailMessage VARCHAR(1000) NOT NULL DEFAULT '',
 	AllowSMSWebservice BIT NOT NULL DEFAULT 0,
-	DefaultRateNameID INT NOT NULL DEFAULT 1,
+	DefaultRateNameID INT NOT NULL DEFAULT 2,
 	VenueType VARCHAR(20) NOT NULL DEFAULT 'Hotel',
 	CMSTimeArrive VARCHAR(5) NOT NULL DEFAULT '08:00',
 	CMSTimeDepart VARCHAR(5) NOT NULL DEFAULT '17:00',
 	CRSSync BIT NOT NULL DEFAULT 0,
-	ESDDeviceID INT NOT NULL DEFAULT 0
+	ESDDeviceID INT NOT NULL DEFAULT 0,
+	Child1Text VARCHAR(8) NOT NULL DEFAULT 'Child1',
+	Child2Text VARCHAR(8) NOT NULL DEFAULT 'Child2',
+	Child3Text VARCHAR(8) NOT NULL DEFAULT 'Child3'
 );
 
 CREATE TABLE SdUsers (
@@ -340,7 +343,8 @@ CREATE TABLE SdTransactions (
 	PaymentTypeID INT,
 	ExpenseTypeID INT,
 	LevyID INT,
-	POSTerminalIDs VARCHAR(20)
+	POSTerminalIDs VARCHAR(20),
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -441,15 +445,86 @@ CREATE TABLE SdlRateNames (
 	Name VARCHAR(50) NOT NULL,
 	IsActive BIT NOT NULL,
 	IsPackage BIT NOT NULL DEFAULT 0,
+	IsMonthRate BIT NOT NULL DEFAULT 1,
+	Description VARCHAR(100) NOT NULL DEFAULT '',
 	ProductIDs TEXT NOT NULL DEFAULT ''
 );
 
+-- A row a rate name, month and product (its Price) or room type (ProductTypeID): RateType says how its
+-- amounts go (0 by unit, 1 per person, 2 sliding by adults), each a list of the days' values.
 CREATE TABLE SdlRates (
 	RateID INTEGER PRIMARY KEY,
 	RateNameID INT NOT NULL,
-	ProductID INT NOT NULL,
+	ProductID INT,
+	ProductTypeID INT,
 	RateMonth DATETIME NOT NULL,
-	Price DECIMAL(10, 2) NOT NULL
+	Price DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	RateType INT NOT NULL DEFAULT 0,
+	IsActive BIT NOT NULL DEFAULT 1,
+	Quantity TEXT NOT NULL DEFAULT '',
+	Adult1 TEXT NOT NULL DEFAULT '', Adult2 TEXT NOT NULL DEFAULT '', Adult3 TEXT NOT NULL DEFAULT '',
+	Adult4 TEXT NOT NULL DEFAULT '', Adult5 TEXT NOT NULL DEFAULT '', Adult6 TEXT NOT NULL DEFAULT '',
+	Adult7 TEXT NOT NULL DEFAULT '', Adult8 TEXT NOT NULL DEFAULT '', Adult9p TEXT NOT NULL DEFAULT '',
+	Child1 TEXT NOT NULL DEFAULT '', Child2 TEXT NOT NULL DEFAULT '', Child3 TEXT NOT NULL DEFAULT '',
+	Unit TEXT NOT NULL DEFAULT '',
+	Adultpp TEXT NOT NULL DEFAULT '', Child1pp TEXT NOT NULL DEFAULT '', Child2pp TEXT NOT NULL DEFAULT '', Child3pp TEXT NOT NULL DEFAULT ''
+);
+
+-- Custom rates (a reservation's own amounts) and the extra products of those that are packages.
+CREATE TABLE SdCustomRates (
+	CustomRateID INTEGER PRIMARY KEY,
+	PackageName VARCHAR(50) NOT NULL DEFAULT '',
+	IsPackage BIT NOT NULL DEFAULT 0,
+	RateType INT NOT NULL DEFAULT 2,
+	Adult1 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult2 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult3 DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Adult4 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult5 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult6 DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Adult7 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult8 DECIMAL(10, 2) NOT NULL DEFAULT 0, Adult9p DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Child1 DECIMAL(10, 2) NOT NULL DEFAULT 0, Child2 DECIMAL(10, 2) NOT NULL DEFAULT 0, Child3 DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Unit DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Adultpp DECIMAL(10, 2) NOT NULL DEFAULT 0, Child1pp DECIMAL(10, 2) NOT NULL DEFAULT 0, Child2pp DECIMAL(10, 2) NOT NULL DEFAULT 0, Child3pp DECIMAL(10, 2) NOT NULL DEFAULT 0
+);
+
+CREATE TABLE SxCustomRateProducts (
+	CustomRateID INT NOT NULL,
+	ProductID INT NOT NULL,
+	Unit DECIMAL(10, 2) NOT NULL
+);
+
+-- The POS rate rules and the rules applied.
+CREATE TABLE SdlPOSRateRules (
+	POSRateRuleID INTEGER PRIMARY KEY,
+	Description VARCHAR(200) NOT NULL,
+	IsActive BIT NOT NULL
+);
+
+CREATE TABLE SxPOSRateRules (
+	LinkID INTEGER PRIMARY KEY,
+	POSRateRuleID INT NOT NULL,
+	Description VARCHAR(250) NOT NULL,
+	RateID INT,
+	ProductID INT,
+	ProductTypeID INT,
+	ReplaceValue1 VARCHAR(10),
+	ReplaceValue2 VARCHAR(10),
+	ReplaceValue3 DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	ReplaceValue4 DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	ValueFrom VARCHAR(5),
+	ValueTo VARCHAR(5),
+	WeekDays VARCHAR(13) NOT NULL,
+	TerminalNo VARCHAR(20),
+	IsActive BIT NOT NULL
+);
+
+-- The nodes of the venue's tree: branches, product types, products and packages.
+CREATE TABLE SdTreeNodes (
+	TreeNodeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	Description VARCHAR(100) NOT NULL,
+	ProductTypeID INT,
+	ProductID INT,
+	PackageRateNameID INT,
+	ImageIndex INT NOT NULL DEFAULT 0
 );
 
 -- Stock and reservations as far as the product forms read them: a product's stock history (its
@@ -508,7 +583,11 @@ CREATE TABLE SdReservations (
 	ETD VARCHAR(5),
 	StartTime VARCHAR(5),
 	EndTime VARCHAR(5),
-	Is24Hours BIT NOT NULL DEFAULT 1
+	Is24Hours BIT NOT NULL DEFAULT 1,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
 );
 
 -- The rooms that the CRS stand-in (stubs/PMS2WEB) has online.
@@ -554,7 +633,13 @@ INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (2, 'Bar'
 
 -- Rows of the areas that a new database needs.
 -- C. Products, types and rates
-INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1, 'Rack Rate', 1);
+-- Rate name 1 is the forms' general rate, which they leave out of their lists: the venue's rack rate is 2.
+INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (2, 'Rack Rate', 1);
+INSERT INTO SdlPOSRateRules (POSRateRuleID, Description, IsActive) VALUES
+	(1, 'Buy (ReplaceValue1) (Product) get (ReplaceValue2) free between (From) and (To)', 1),
+	(2, 'Discount of (ReplaceValue3)% on (Category) between (From) and (To)', 1),
+	(3, 'Sell (Product) at (ReplaceValue4) between (From) and (To)', 1),
+	(4, 'Rate (Rate) for (Category) between (From) and (To)', 1);
 INSERT INTO SdlMealCategories (MealCategoryID, Description, IsActive) VALUES (1, 'Breakfast', 1), (2, 'Lunch', 1), (3, 'Dinner', 1);
 INSERT INTO SdlProductVolumes (VolumeID, Name, AmountInML, IsActive) VALUES (1, 'Unspecified', 0, 1), (2, '250 ml', 250, 1), (3, '330 ml', 330, 1), (4, '500 ml', 500, 1), (5, '750 ml', 750, 1), (6, '1 litre', 1000, 1);
 INSERT INTO SdlProductWeights (WeightID, Name, AmountInMG, IsActive) VALUES (1, 'Unspecified', 0, 1), (2, '100 g', 100000, 1), (3, '250 g', 250000, 1), (4, '500 g', 500000, 1), (5, '1 kg', 1000000, 1);
@@ -618,4 +703,5 @@ INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
 -- C. Products, types and rates
 INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
 	(900, 'Products', 'Manage products', 'Change the stock, sales and measurement settings of products'),
+	(901, 'Products', 'Add products when charging', 'Add a new product from the tree of the charges'),
 	(919, 'Stock', 'Stock administration', 'Clear the stock history of a product');

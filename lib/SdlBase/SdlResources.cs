@@ -56,6 +56,10 @@ namespace SdlBase
 			{ "strProdTypeExists", "A product type with this name already exists !" },
 			{ "strResult", "Result" },
 			{ "strSettSetup", "Changing what the product type holds changes how its products are set up." },
+			{ "strEnterAmtFree", "Please enter an amount of 0.00 or more !" },
+			{ "strErrHighlightCat", "Please select the category of the new product first !" },
+			{ "strHEnterPrice", "Enter Price" },
+			{ "strNoDefRate", "The venue has no default rate !" },
 			// D. Contacts, accounts, notes and profiles
 			// E. Reservations
 			// F. Invoices, payments and transactions

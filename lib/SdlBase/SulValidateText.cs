@@ -1,12 +1,16 @@
 // The maker's base library SdlBase: keeps a text box to its column's length and to a character set.
 // The set lists the characters that may be typed, comma-separated, with ranges such as "a-z";
 // an empty item (as in ",,,") is the comma itself.
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace SdlBase
 {
 	public static class SulValidateText
 	{
+		// The back colour of a box that must be filled in.
+		public static readonly Color BackcolorEnforced = Color.LightYellow;
+
 		public static void initialise(TextBox pTextBox, int pLength, string pCharacters, bool pSelectAllOnEnter)
 		{
 			if (pLength > 0)

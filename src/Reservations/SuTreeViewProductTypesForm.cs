@@ -4,7 +4,8 @@ using System.Windows.Forms;
 using SDKSampleCSharp;
 using System.Data.SqlClient;
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 using System.Collections.Generic;
 
 namespace WelroVex

@@ -5,7 +5,7 @@ using SDKSampleCSharp;
 using System.Data.SqlClient;
 using SdlBase;
 using System.Collections.Generic;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 namespace WelroVex
 {

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using SdImages;
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 
 namespace WelroVex

@@ -179,11 +179,12 @@ namespace SdlBase.SemperWCF
 		public List<SdhRateName> LoadAllRateNames()
 		{
 			List<SdhRateName> rateNames = new List<SdhRateName>();
-			foreach (DataRow row in GetDataSet1("SELECT RateNameID, Name, IsActive, IsPackage, ProductIDs FROM SdlRateNames").Tables[0].Rows)
+			foreach (DataRow row in GetDataSet1("SELECT RateNameID, Name, IsActive, IsPackage, ProductIDs, IsMonthRate, Description FROM SdlRateNames").Tables[0].Rows)
 				rateNames.Add(new SdhRateName
 				{
 					RateNameID = SdlDB.SQLGetId(row[0]), Name = SdlDB.SQLGetString(row[1]), IsActive = SdlDB.SQLGetBoolean(row[2]), IsPackage = SdlDB.SQLGetBoolean(row[3]),
 					ProductIDs = SdlDB.SQLGetString(row[4]).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList(),
+					IsMonthRate = SdlDB.SQLGetBoolean(row[5]), Description = SdlDB.SQLGetString(row[6]),
 				});
 			return rateNames;
 		}

@@ -180,6 +180,9 @@ namespace SdlBase.SemperWCF
 		public string Name { get; set; } = "";
 		public bool IsActive { get; set; } = true;
 		public bool IsPackage { get; set; }
+		// Its rates are kept by month (SdlRates).
+		public bool IsMonthRate { get; set; } = true;
+		public string Description { get; set; } = "";
 		public List<int> ProductIDs { get; set; } = new List<int>();
 	}
 

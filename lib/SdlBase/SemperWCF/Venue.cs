@@ -24,5 +24,9 @@ namespace SdlBase.SemperWCF
 		public string CMSTimeDepart { get; set; } = "";
 		public bool CRSSync { get; set; }
 		public int ESDDeviceID { get; set; }
+		// What the venue calls its three ages of children.
+		public string Child1Text { get; set; } = "Child1";
+		public string Child2Text { get; set; } = "Child2";
+		public string Child3Text { get; set; } = "Child3";
 	}
 }

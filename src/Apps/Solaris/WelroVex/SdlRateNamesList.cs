@@ -6,6 +6,7 @@ using System.Windows.Forms;
 
 using SdlBase;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

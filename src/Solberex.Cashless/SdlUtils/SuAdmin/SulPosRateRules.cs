@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Linq;
 using SdlBase;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {
