@@ -122,12 +122,14 @@ namespace SdlBase.SemperWCF
 			return index >= 0;
 		}
 
-		// Saves the product and its selling options: the list replaces those it had.
+		// Saves the product and its selling options: the list replaces those it had (none given, they stay).
 		public bool SaveProduct(ref SdhProduct pProduct)
 		{
 			store("SdlProducts", "ProductID", ref pProduct);
+			if (pProduct.SellingOptions == null)
+				return true;
 			SetDataSet1("DELETE FROM SxProductSellingOptions WHERE ProductID = " + pProduct.ProductID);
-			foreach (int optionID in pProduct.SellingOptions ?? new List<int>())
+			foreach (int optionID in pProduct.SellingOptions)
 				SetDataSet1("INSERT INTO SxProductSellingOptions (ProductID, POSCommentID) VALUES (" + pProduct.ProductID + ", " + optionID + ")");
 			return true;
 		}

@@ -16,7 +16,7 @@ namespace WelroVex.Tests
 		// lays a dialog's owner out when it is disposed, which fails once the finalizer has the owner).
 		private static readonly List<Form> mDialogs = new List<Form>();
 
-		private static Form keep(Form pDialog)
+		internal static Form keep(Form pDialog)
 		{
 			mDialogs.Add(pDialog);
 			return pDialog;
@@ -24,15 +24,20 @@ namespace WelroVex.Tests
 
 		public new void Dispose()
 		{
+			disposeDialogs();
+			base.Dispose();
+		}
+
+		internal static void disposeDialogs()
+		{
 			for (int i = mDialogs.Count - 1; i >= 0; i--)
 				mDialogs[i].Dispose();
 			mDialogs.Clear();
-			base.Dispose();
 		}
 
 		// Changing what a product type holds asks for the support password: the setting gets one in the
 		// configuration that the program has loaded (Mono's configuration system keeps it in "cfg").
-		private static void setSupportPassword(string pPassword)
+		internal static void setSupportPassword(string pPassword)
 		{
 			System.Type manager = System.Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
 			manager.GetProperty("AppSettings").GetValue(null);
@@ -50,7 +55,7 @@ namespace WelroVex.Tests
 			pMessageBox.Controls.OfType<Button>().Single(b => b.Text == pButton).PerformClick();
 		}
 
-		private static void addCategory(Form pSetup, string pName, bool pAccommodation, bool p24Hours = false)
+		internal static void addCategory(Form pSetup, string pName, bool pAccommodation, bool p24Hours = false)
 		{
 			Semper.Click(Semper.Find<Button>(pSetup, "AddCategoryButton"), "SolberexProductType", f =>
 			{
@@ -70,7 +75,7 @@ namespace WelroVex.Tests
 		}
 
 		// A new product of the category chosen, given its name (and price); the caption of a message it shows.
-		private static string addProduct(Form pSetup, string pCategory, string pName, string pPrice = null)
+		internal static string addProduct(Form pSetup, string pCategory, string pName, string pPrice = null)
 		{
 			Semper.Edit<ComboBox>(pSetup, "CategoriesComboBox", c => c.SelectedIndex = c.FindStringExact(pCategory));
 			string message = null;
