@@ -85,7 +85,8 @@ namespace WelroVex
 						myDay = 1 ;
 					}
 
-					for (int j = 0 ; j < myMR.mRateVals.Count ; ++j)
+					int j ;
+					for (j = 0 ; j < myMR.mRateVals.Count ; ++j)
 					{
 						if (myMR.mRateVals[j].mProductTypeID == pProdTypeID)
 						{
@@ -94,6 +95,8 @@ namespace WelroVex
 							break ;
 						}
 					}
+					if (j == myMR.mRateVals.Count)
+						addEmptyValue() ;
 				}
 			}
 

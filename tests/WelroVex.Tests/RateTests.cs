@@ -203,6 +203,139 @@ namespace WelroVex.Tests
 			Assert.Equal(1, SdlDB.DBServer.CountRows("SxPOSRateRules", "WHERE IsActive = 0 AND ReplaceValue4 = 20"));
 		}
 
+		private static IEnumerable<string> row(ListView pList, string pType)
+		{
+			return pList.Items.Cast<ListViewItem>().Single(i => i.Text == pType).SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text);
+		}
+
+		// The days' amounts of a month as the rates keep them: a value a day from pFirst on, 1 more each day.
+		private static string month(int pFirst)
+		{
+			return string.Join(",", Enumerable.Range(pFirst, 31).Select(v => v + ".00"));
+		}
+
+		[Fact]
+		public void RateDetailsShowTheRoomTypesAmountsByDay()
+		{
+			ProductTests.setSupportPassword("sup3r");
+			Form setup = Semper.Open("ExtraProductSetup");
+			ProductTests.addCategory(setup, "Standard", true);
+			ProductTests.addProduct(setup, "Standard", "101");
+			int type = SdlCache.ProductTypes.Single().ProductTypeID, room = SdlCache.Products.Single().ProductID;
+
+			// No amounts are kept yet: the next two weeks at 0.00.
+			ListView rates = Semper.Find<ListView>(Semper.Open("SolberexRateDetails", type), "listViewRates");
+			Assert.Equal(15, rates.Columns.Count);
+			Assert.Equal(DateTime.Today.ToString("dd/MM"), rates.Columns[1].Text);
+			Assert.Equal(Enumerable.Repeat("0.00", 14), row(rates, "Adult1"));
+
+			// The rack rate (sliding) and a rate per person, as the main program's rates keep them for January and February.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1000, 'Bed and Breakfast', 1)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRates (RateNameID, ProductTypeID, RateMonth, RateType, Adult1, Adult2) VALUES "
+				+ "(2, " + type + ", '2027-01-01', 2, '" + month(101) + "', '" + month(151) + "'), (2, " + type + ", '2027-02-01', 2, '" + month(201) + "', '" + month(251) + "'), "
+				+ "(1000, " + type + ", '2027-01-01', 1, '', ''), (1000, " + type + ", '2027-02-01', 1, '', '')");
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlRates SET Adultpp = '" + month(61) + "' WHERE RateNameID = 1000");
+			SdlCache.RateNames = SdlDB.DBServer.LoadAllRateNames();
+
+			rates = Semper.Find<ListView>(new SolberexRateDetails(2, type, new DateTime(2027, 1, 30), new DateTime(2027, 2, 2)), "listViewRates");
+			Assert.Equal(new[] { "Type", "30/01", "31/01", "01/02" }, rates.Columns.Cast<ColumnHeader>().Select(c => c.Text));
+			Assert.Equal(new[] { "130.00", "131.00", "201.00" }, row(rates, "Adult1"));
+			Assert.Equal(new[] { "180.00", "181.00", "251.00" }, row(rates, "Adult2"));
+			rates = Semper.Find<ListView>(new SolberexRateDetails(1000, type, new DateTime(2027, 2, 1)), "listViewRates");
+			Assert.Equal(new[] { "Adultpp", "Child1pp", "Child2pp", "Child3pp" }, rates.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.Equal(new[] { "61.00" }, row(rates, "Adultpp"));
+
+			// The rate names of the room's stay, as RatePerDayForm asks for them: none before January.
+			SulRateNamesList list = new SulRateNamesList();
+			Assert.Equal(new[] { 1000, 2 }, list.loadProductAccountRateNameIDs(room, -1, SdlBase.SemperWCF.Enums.RateConsts.Accommodation, true, new DateTime(2027, 1, 30), new DateTime(2027, 2, 2)));
+			Assert.Empty(list.loadProductAccountRateNameIDs(room, -1, SdlBase.SemperWCF.Enums.RateConsts.Accommodation, true, new DateTime(2026, 12, 1), new DateTime(2026, 12, 5)));
+		}
+
+		[Fact]
+		public void PriceAskedIsTakenOnlyAsAnAmount()
+		{
+			Form setup = Semper.Open("ExtraProductSetup");
+			ProductTests.addCategory(setup, "Extras", false);
+			ProductTests.addProduct(setup, "Extras", "Firewood", "0.00");
+			ProductTests.addProduct(setup, "Extras", "Ice", "0.00");
+			SolberexAskPrice ask = (SolberexAskPrice)Semper.Open("SolberexAskPrice", SdlCache.Products.Single(p => p.Name == "Firewood").ProductID);
+			Assert.Equal("Firewood", Semper.Find<TextBox>(ask, "ProductNameTextBox").Text);
+			Assert.False(Semper.Press(ask, "amountTextBox", 'x'));
+			Assert.Equal("Enter Price", Semper.Click(Semper.OK(ask)));
+			Semper.Type(ask, "amountTextBox", "25.50");
+			Semper.OK(ask).PerformClick();
+			Assert.True(ask.OK);
+			Assert.Equal(25.50m, ask.Amount);
+
+			ask = (SolberexAskPrice)Semper.Open("SolberexAskPrice", SdlCache.Products.Single(p => p.Name == "Ice").ProductID);
+			Semper.Type(ask, "amountTextBox", "8");
+			Semper.Find<SulOkCancel>(ask, "SulOkCancel").CancelButton.PerformClick();
+			Assert.False(ask.OK);
+		}
+
+		// The people a product is charged for per person, as SolberexCharge asks for them.
+		private static SulAskPaxPrice askPax(Action<Form> pSeen)
+		{
+			SulAskPaxPrice ask = new SulAskPaxPrice(-1, SdlCache.ActiveVenueDefaultRateNameID, 0, 0, 0, 0);
+			Semper.While("SulAskPaxPrice", pSeen, () => ask.ShowDialog());
+			return ask;
+		}
+
+		[Fact]
+		public void PeopleAskedForAreTakenOrDropped()
+		{
+			SulAskPaxPrice ask = askPax(f =>
+			{
+				Assert.Equal("Child1 :", Semper.Find<Label>(f, "Child1Label").Text);
+				Assert.False(Semper.Press(f, "AdultsPaxTextBox", '-'));
+				Semper.Type(f, "AdultsPaxTextBox", "2");
+				Semper.Type(f, "Child1PaxTextBox", "1");
+				Semper.Find<Button>(f, "AddTranButton").PerformClick();
+			});
+			Assert.Equal(new[] { 2, 1, 0, 0 }, new[] { ask.Adults, ask.Child1, ask.Child2, ask.Child3 });
+			ask = askPax(f =>
+			{
+				Semper.Type(f, "AdultsPaxTextBox", "3");
+				Semper.Find<Button>(f, "CloseTranButton").PerformClick();
+			});
+			Assert.Equal(0, ask.Adults);
+		}
+
+		[Fact]
+		public void SellingOptionsStayWhereTheModifiersAreClosedWithoutAChoice()
+		{
+			foreach (string name in new[] { "With ice", "Double" })
+			{
+				Form option = Semper.Open("SellingOptionsSetup");
+				Semper.Type(option, "NameTextBox", name);
+				Semper.Type(option, "PriceTextBox", "1.00");
+				Semper.Type(option, "QtyTextBox", "1");
+				Semper.Click(Semper.Find<Button>(option, "SaveCloseButton"));
+			}
+			Form setup = Semper.Open("ExtraProductSetup");
+			ProductTests.addCategory(setup, "Drinks", false);
+			ProductTests.addProduct(setup, "Drinks", "Gin", "30.00");
+			foreach (bool choose in new[] { true, false })
+			{
+				Semper.Find<ListView>(setup, "ProductsListView").Items[0].Selected = true;
+				Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+				{
+					ProductTests.keep(f);
+					Semper.Click(Semper.Find<Button>(f, "ModifiersButton"), "FennolioModifiers", m =>
+					{
+						ProductTests.keep(m);
+						if (!choose)
+							return;
+						foreach (ListViewItem item in Semper.Find<ListView>(m, "SellingOptionsListView").Items)
+							item.Checked = true;
+						Semper.Find<Button>(m, "OKButton").PerformClick();
+					});
+					Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+				});
+			}
+			Assert.Equal(2, SdlDB.DBServer.LoadAllProducts().Single().SellingOptions.Count);
+		}
+
 		[Fact]
 		public void PackageNodeTakesTheRateNameChosen()
 		{
