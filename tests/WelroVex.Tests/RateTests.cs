@@ -131,14 +131,29 @@ namespace WelroVex.Tests
 		[Fact]
 		public void CustomRatesAreSavedAndSeenAgain()
 		{
-			// A package needs its name; sliding amounts for one and two adults.
+			// Breakfast and dinner may be put on custom rate packages.
+			Form setup = Semper.Open("ExtraProductSetup");
+			ProductTests.addCategory(setup, "Meals", false);
+			foreach (string meal in new[] { "Breakfast", "Dinner" })
+				Semper.Click(Semper.Find<Button>(setup, "AddNewProductButton"), "SolberexProduct", f =>
+				{
+					ProductTests.keep(f);
+					Semper.Type(f, "NameTextBox", meal);
+					Semper.Edit<CheckBox>(f, "PackageCheckBox", c => c.Checked = true);
+					Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+				});
+
+			// A package needs its name; sliding amounts for one and two adults, with breakfast and dinner.
 			SolberexCustomRate first = customRate(-1, (f, grid) =>
 			{
 				Semper.Edit<CheckBox>(f, "checkBoxPackage", c => c.Checked = true);
 				Assert.Equal("Semper", Semper.Click(Semper.OK(f)));
-				Semper.Edit<CheckBox>(f, "checkBoxPackage", c => c.Checked = false);
+				Semper.Type(f, "PackageNameTextBox", "Dinner, bed and breakfast");
 				grid[0, 1] = 500m;
 				grid[1, 1] = 800m;
+				DataGrid products = Semper.Find<DataGrid>(f, "ProductsDataGrid");
+				products[0, 2] = 120m;
+				products[1, 2] = 250m;
 				Semper.OK(f).PerformClick();
 			});
 			Assert.Equal(DialogResult.OK, first.DialogResult);
@@ -157,6 +172,9 @@ namespace WelroVex.Tests
 			{
 				Assert.True(Semper.Find<RadioButton>(f, "SlidingRadioButton").Checked);
 				Assert.Equal(new object[] { 500m, 800m, 0m }, Enumerable.Range(0, 3).Select(i => grid[i, 1]));
+				Assert.Equal("Dinner, bed and breakfast", Semper.Find<TextBox>(f, "PackageNameTextBox").Text);
+				DataGrid products = Semper.Find<DataGrid>(f, "ProductsDataGrid");
+				Assert.Equal(new object[] { "Breakfast - Breakfast", 120m, "Dinner - Dinner", 250m }, new[] { products[0, 1], products[0, 2], products[1, 1], products[1, 2] });
 				Semper.Find<SulOkCancel>(f, "SulOkCancel").CancelButton.PerformClick();
 			});
 			SdhCustomRate saved = SdlDB.DBServer.LoadCustomRates(second.CustomRateID);
