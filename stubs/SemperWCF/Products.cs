@@ -122,12 +122,14 @@ namespace SdlBase.SemperWCF
 			return index >= 0;
 		}
 
-		// Saves the product and its selling options: the list replaces those it had.
+		// Saves the product and its selling options: the list replaces those it had (none given, they stay).
 		public bool SaveProduct(ref SdhProduct pProduct)
 		{
 			store("SdlProducts", "ProductID", ref pProduct);
+			if (pProduct.SellingOptions == null)
+				return true;
 			SetDataSet1("DELETE FROM SxProductSellingOptions WHERE ProductID = " + pProduct.ProductID);
-			foreach (int optionID in pProduct.SellingOptions ?? new List<int>())
+			foreach (int optionID in pProduct.SellingOptions)
 				SetDataSet1("INSERT INTO SxProductSellingOptions (ProductID, POSCommentID) VALUES (" + pProduct.ProductID + ", " + optionID + ")");
 			return true;
 		}
@@ -179,11 +181,12 @@ namespace SdlBase.SemperWCF
 		public List<SdhRateName> LoadAllRateNames()
 		{
 			List<SdhRateName> rateNames = new List<SdhRateName>();
-			foreach (DataRow row in GetDataSet1("SELECT RateNameID, Name, IsActive, IsPackage, ProductIDs FROM SdlRateNames").Tables[0].Rows)
+			foreach (DataRow row in GetDataSet1("SELECT RateNameID, Name, IsActive, IsPackage, ProductIDs, IsMonthRate, Description FROM SdlRateNames").Tables[0].Rows)
 				rateNames.Add(new SdhRateName
 				{
 					RateNameID = SdlDB.SQLGetId(row[0]), Name = SdlDB.SQLGetString(row[1]), IsActive = SdlDB.SQLGetBoolean(row[2]), IsPackage = SdlDB.SQLGetBoolean(row[3]),
 					ProductIDs = SdlDB.SQLGetString(row[4]).Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList(),
+					IsMonthRate = SdlDB.SQLGetBoolean(row[5]), Description = SdlDB.SQLGetString(row[6]),
 				});
 			return rateNames;
 		}

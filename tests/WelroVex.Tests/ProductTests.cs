@@ -16,7 +16,7 @@ namespace WelroVex.Tests
 		// lays a dialog's owner out when it is disposed, which fails once the finalizer has the owner).
 		private static readonly List<Form> mDialogs = new List<Form>();
 
-		private static Form keep(Form pDialog)
+		internal static Form keep(Form pDialog)
 		{
 			mDialogs.Add(pDialog);
 			return pDialog;
@@ -24,24 +24,15 @@ namespace WelroVex.Tests
 
 		public new void Dispose()
 		{
-			for (int i = mDialogs.Count - 1; i >= 0; i--)
-				mDialogs[i].Dispose();
-			mDialogs.Clear();
+			disposeDialogs();
 			base.Dispose();
 		}
 
-		// Changing what a product type holds asks for the support password: the setting gets one in the
-		// configuration that the program has loaded (Mono's configuration system keeps it in "cfg").
-		private static void setSupportPassword(string pPassword)
+		internal static void disposeDialogs()
 		{
-			System.Type manager = System.Type.GetType("System.Configuration.ConfigurationManager, System.Configuration, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
-			manager.GetProperty("AppSettings").GetValue(null);
-			object system = manager.GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-			object configuration = system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
-			object section = configuration.GetType().GetMethod("GetSection").Invoke(configuration, new object[] { "appSettings" });
-			object settings = section.GetType().GetProperty("Settings").GetValue(section);
-			settings.GetType().GetMethod("Remove", new[] { typeof(string) }).Invoke(settings, new object[] { "SemperPassword" });
-			settings.GetType().GetMethod("Add", new[] { typeof(string), typeof(string) }).Invoke(settings, new object[] { "SemperPassword", pPassword });
+			for (int i = mDialogs.Count - 1; i >= 0; i--)
+				mDialogs[i].Dispose();
+			mDialogs.Clear();
 		}
 
 		// Clicks the button of that text in the message box that is open.
@@ -50,7 +41,7 @@ namespace WelroVex.Tests
 			pMessageBox.Controls.OfType<Button>().Single(b => b.Text == pButton).PerformClick();
 		}
 
-		private static void addCategory(Form pSetup, string pName, bool pAccommodation, bool p24Hours = false)
+		internal static void addCategory(Form pSetup, string pName, bool pAccommodation, bool p24Hours = false)
 		{
 			Semper.Click(Semper.Find<Button>(pSetup, "AddCategoryButton"), "SolberexProductType", f =>
 			{
@@ -60,7 +51,7 @@ namespace WelroVex.Tests
 					Semper.While("MessageBoxForm", m => answer(m, "OK"), () => Semper.While("SulSuperPassword", p =>
 					{
 						keep(p);
-						Semper.Type(p, "InputTextBox", "sup3r");
+						Semper.Type(p, "InputTextBox", "letmein");
 						Semper.Find<Button>(p, "OKButton").PerformClick();
 					}, Semper.Find<RadioButton>(f, "AccomRadioButton").PerformClick));
 				Semper.Type(f, "PaxTextBox", "2");
@@ -70,7 +61,7 @@ namespace WelroVex.Tests
 		}
 
 		// A new product of the category chosen, given its name (and price); the caption of a message it shows.
-		private static string addProduct(Form pSetup, string pCategory, string pName, string pPrice = null)
+		internal static string addProduct(Form pSetup, string pCategory, string pName, string pPrice = null)
 		{
 			Semper.Edit<ComboBox>(pSetup, "CategoriesComboBox", c => c.SelectedIndex = c.FindStringExact(pCategory));
 			string message = null;
@@ -95,7 +86,6 @@ namespace WelroVex.Tests
 		[Fact]
 		public void RoomTypeWithTwoRoomsIsMadeAndSeenAgain()
 		{
-			setSupportPassword("sup3r");
 			Form setup = Semper.Open("ExtraProductSetup");
 			addCategory(setup, "Standard", true);
 			var type = SdlCache.ProductTypes.Single(t => t.Name == "Standard");
@@ -296,7 +286,6 @@ namespace WelroVex.Tests
 		[Fact]
 		public void RoomStatusIsChosen()
 		{
-			setSupportPassword("sup3r");
 			Form setup = Semper.Open("ExtraProductSetup");
 			addCategory(setup, "Standard", true);
 			addProduct(setup, "Standard", "101");
@@ -329,7 +318,6 @@ namespace WelroVex.Tests
 		[Fact]
 		public void RoomsAreMergedIntoARoomWithoutBookingsTheirBookingsTimed()
 		{
-			setSupportPassword("sup3r");
 			Form setup = Semper.Open("ExtraProductSetup");
 			addCategory(setup, "Hall", true, true);
 			addProduct(setup, "Hall", "Hall A");

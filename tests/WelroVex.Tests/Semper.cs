@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -89,22 +90,34 @@ namespace WelroVex.Tests
 		public static void While(string pFormType, Action<Form> pSeen, Action pDo)
 		{
 			Timer timer = new Timer { Interval = 200 };
-			bool seeing = false;
+			List<Form> seen = new List<Form>();
+			Exception failure = null;
 			timer.Tick += (s, e) =>
 			{
-				Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pFormType && f.Visible);
-				if (opened != null && !seeing)
+				Form opened = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == pFormType && f.Visible && !seen.Contains(f));
+				if (opened == null)
+					return;
+				seen.Add(opened);
+				try
 				{
-					seeing = true;
 					pSeen(opened);
-					opened.Close();
-					seeing = false;
 				}
+				catch (Exception exception)
+				{
+					failure = failure ?? exception;
+				}
+				opened.Close();
 			};
 			timer.Start();
 			pDo();
 			timer.Dispose();
 			Application.DoEvents();
+			// A dialog left to the finalizer hangs Mono: each one seen is disposed here.
+			foreach (Form form in seen)
+				if (!form.IsDisposed && !form.Visible)
+					form.Dispose();
+			if (failure != null)
+				throw failure;
 		}
 
 		// Clicks the button and answers the question of the message box that it shows with that button ("Yes", "No").
