@@ -38,6 +38,21 @@ namespace WelroVex
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles
+			{ "SolberexContactsSearch", n => new SolberexContactsSearch() },
+			{ "SolberexMergeContacts", n => new SolberexMergeContacts() },
+			{ "SolberexDeleteContacts", n => new SolberexDeleteContacts() },
+			{ "SolberexCleanContacts", n => new SolberexCleanContacts() },
+			{ "SolberexMergeAccounts", n => new SolberexMergeAccounts() },
+			{ "SulProfileEdit", n => new SulProfileEdit() },
+			{ "SulSearchProfiles", n => openSearchProfiles() },
+			// A Booking.com review (its survey number); the form tells itself when it is none.
+			{ "FennolioReviewForm", n => whenShown(new FennolioReviewForm(n), f => f.DoShow) },
+			// The contact search, the accounts list and the notes are opened by forms of reservations,
+			// purchasing and the main menu that are not in the build: here they are opened at once.
+			{ "SolberexSearchContactForm", n => new SolberexSearchContactForm("", "") },
+			{ "SolberexAccountsContacts", n => new SolberexAccountsContacts() },
+			{ "SulNotesForm", n => new SulNotesForm() },
+			{ "SulNotesForm/Reminders", n => new SulNotesForm(true) },
 			// E. Reservations
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
@@ -45,6 +60,42 @@ namespace WelroVex
 			// I. Venue settings
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
+
+		// The notes of an account open its account card.
+		static Program()
+		{
+			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
+		}
+
+		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.
+		private static Form whenShown<T>(T pForm, Func<T, bool> pDoShow) where T : Form
+		{
+			pForm.Load += (s, e) => { if (!pDoShow(pForm)) pForm.Close(); };
+			return pForm;
+		}
+
+		// The profile values to find contacts by; left with OK, the contacts that have them all are listed.
+		private static Form openSearchProfiles()
+		{
+			SulSearchProfiles form = new SulSearchProfiles();
+			form.initClasses(0, 0);
+			form.FormClosed += (s, e) =>
+			{
+				if (form.DialogResult != DialogResult.OK || form.Selected.Items.Count == 0)
+					return;
+				string contacts = SdlCache.GetSharedTableName("SdContacts");
+				string where = "";
+				foreach (SdlBase.SemperWCF.SdlDisplayValue value in form.Selected.Items)
+					where += " AND C.ContactID IN (SELECT ContactID FROM " + SdlCache.GetSharedTableName("SxContactProfileInstance") + " WHERE ProfileInstanceID = " + value.Value + ")";
+				DataTable table = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT C.ContactID, T.Name, C.Firstname, C.Lastname, C.EmailAddress, C.TelNumberCell, N.Name, " +
+					"(SELECT COUNT(*) FROM SxReservationContacts X WHERE X.ContactID = C.ContactID), C.AddressPostalProv, C.AddressPostalCity, C.AddressPostalCode, C.ContactFlag " +
+					"FROM " + contacts + " C LEFT JOIN " + SdlCache.GetSharedTableName("SdlTitles") + " T ON T.TitleID = C.TitleID LEFT JOIN " + SdlCache.GetSharedTableName("SlCountries") + " N ON N.CountryID = C.CountryID " +
+					"WHERE C.IsActive = 1 AND C.ContactID != 1" + where + " ORDER BY C.Lastname, C.Firstname"));
+				using (Marketing marketing = new Marketing(table))
+					marketing.ShowDialog();
+			};
+			return form;
+		}
 
 		// A user control that the main program hosts, shown in a plain form of its own.
 		private static Form host(Control pControl, string pTitle)

@@ -58,6 +58,23 @@ namespace SdlBase
 			SellingOptions = SdlDB.DBServer.LoadAllSellingOptions();
 			// C. Products, types and rates
 			// D. Contacts, accounts, notes and profiles
+			Interfaces = SdlDB.DBServer.LoadInterfaces();
+			SdlDB.DBServer.AttachContactDatabase(ActiveVenueContactDatabaseName);
+			LuContactTypes = SdlDB.DBServer.LoadAllContactTypes();
+			LuAccountTypes = SdlDB.DBServer.LoadAllAccountTypes();
+			Accounts = SdlDB.DBServer.LoadAllAccounts();
+			Countries = SdlDB.DBServer.LoadAllCountries();
+			ContactText1s = SdlDB.DBServer.LoadAllContactText1s();
+			ContactText2s = SdlDB.DBServer.LoadAllContactText2s();
+			LuLookupTitles = SdlDB.DBServer.LoadLookup("Title", false);
+			LuLookupTitlesActive = SdlDB.DBServer.LoadLookup("Title", true);
+			LuLookupLanguages = SdlDB.DBServer.LoadLookup("Language", true);
+			LuLookupEthnicities = SdlDB.DBServer.LoadLookup("Ethnicity", true);
+			LuLookupReligions = SdlDB.DBServer.LoadLookup("Religion", true);
+			LuLookupStatus = SdlDB.DBServer.LoadLookup("Status", true);
+			LuLookupRelationshipTypes = SdlDB.DBServer.LoadLookup("RelationshipType", true);
+			LuLookupBankAccountTypes = SdlDB.DBServer.LoadLookup("BankAccountType", true);
+			RateNames = SdlDB.DBServer.LoadAllRateNames();
 			// E. Reservations
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes

@@ -26,6 +26,8 @@ namespace SdlBase
 
 		public static bool Active;
 		public static SemperServer DBServer;
+		// The CRS web service (pms2web.asmx).
+		public static global::PMS2WEB.Pms2WebService PMS2WEB = new global::PMS2WEB.Pms2WebService();
 
 		// Connects to the server over the database of that file, made when it is missing.
 		public static void initialise(string pDatabase)
@@ -50,6 +52,12 @@ namespace SdlBase
 		{
 			File.AppendAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WelroVex.log"),
 				DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + " " + pLogType + ": " + pMessage + Environment.NewLine);
+		}
+
+		// Whether the web services (the CRS) can be reached: here their stand-ins always can.
+		public static bool IsConnectedToInternet()
+		{
+			return PMS2WEB != null;
 		}
 
 		// The support password of the setting "SemperPassword"; with none set there is none (null), which no input matches.

@@ -1,5 +1,6 @@
 // The maker's base library SdlBase: a combo box of the active users, with a first item for no user
-// (NoUserSelectedText). The forms name it WelroVex.SulUsersComboBox, so it stands in that namespace.
+// (NoUserSelectedText), or of the employee groups. The forms name it WelroVex.SulUsersComboBox, so it
+// stands in that namespace.
 using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
@@ -29,6 +30,9 @@ namespace WelroVex
 			Controls.Add(comboBoxUsers);
 		}
 
+		// Whether the items are users (else employee groups, their IDs in userID).
+		public bool UsersDisplayed { get; private set; } = true;
+
 		public void initialise(bool pAddNoUser)
 		{
 			initialise(-1, pAddNoUser);
@@ -37,6 +41,7 @@ namespace WelroVex
 		// Lists the active users (after the no-user item where asked for), with that user selected.
 		public void initialise(int pUserID, bool pAddNoUser)
 		{
+			UsersDisplayed = true;
 			comboBoxUsers.Items.Clear();
 			if (pAddNoUser)
 				comboBoxUsers.Items.Add(new UserStruct { userID = -1, userName = NoUserSelectedText });
@@ -50,6 +55,23 @@ namespace WelroVex
 				}
 			if (comboBoxUsers.SelectedIndex < 0 && comboBoxUsers.Items.Count > 0)
 				comboBoxUsers.SelectedIndex = 0;
+		}
+
+		// Lists the active employee groups after the no-user item, with that group selected.
+		public void initialiseUserGroups(int pGroupID)
+		{
+			UsersDisplayed = false;
+			comboBoxUsers.Items.Clear();
+			comboBoxUsers.Items.Add(new UserStruct { userID = -1, userName = NoUserSelectedText });
+			foreach (SdlEmployeeGroup group in SdlDB.DBServer.LoadAllEmployeeGroups(true))
+			{
+				UserStruct item = new UserStruct { userID = group.EmployeeGroupID, userName = group.EmployeeGroupName };
+				comboBoxUsers.Items.Add(item);
+				if (group.EmployeeGroupID == pGroupID)
+					comboBoxUsers.SelectedItem = item;
+			}
+			if (comboBoxUsers.SelectedIndex < 0)
+				comboBoxUsers.SelectedIndex = comboBoxUsers.Items.Count > 1 ? 1 : 0;
 		}
 	}
 }

@@ -16,6 +16,22 @@ namespace SdlBase
 				pTextBox.Enter += (s, e) => pTextBox.SelectAll();
 		}
 
+		// Whether every character of the text is one of the set.
+		public static bool validateText(string pText, string pCharacters)
+		{
+			foreach (char c in pText)
+				if (!isAllowed(c, pCharacters))
+					return false;
+			return true;
+		}
+
+		// Shows whether the box may be typed in: its background is the window's colour, or the form's where it is disabled.
+		public static void showEnabled(TextBox pTextBox, bool pShow)
+		{
+			if (pShow)
+				pTextBox.BackColor = pTextBox.Enabled ? System.Drawing.SystemColors.Window : System.Drawing.SystemColors.Control;
+		}
+
 		private static bool isAllowed(char pChar, string pCharacters)
 		{
 			foreach (string item in pCharacters.Split(','))

@@ -13,5 +13,14 @@ namespace SharedUtils
 			long value;
 			pIsInteger = long.TryParse(pTextBox.Text.Trim(), out value);
 		}
+
+		// Whether the box holds a name: letters, digits, spaces and the marks names are written with.
+		public void IsName(TextBox pTextBox, ref bool pIsName)
+		{
+			pIsName = true;
+			foreach (char c in pTextBox.Text)
+				if (!char.IsLetterOrDigit(c) && " &'’`´.,-+()/".IndexOf(c) < 0)
+					pIsName = false;
+		}
 	}
 }

@@ -173,7 +173,7 @@ namespace WelroVex
             string sqlSelect = "SELECT (CASE WHEN (SdSurveys.ContactID IS NULL) THEN Reviewer ELSE (SELECT ISNULL(Firstname,'') + ' ' + Lastname FROM " + SdlCache.GetSharedTableName("SdContacts") + " WHERE ContactID=SdSurveys.ContactID) END),CompletedDate,ReservationID,(SELECT SdVenues.Name FROM SdVenues WHERE SdVenues.VenueID=(SELECT SdReservations.VenueID FROM SdReservations WHERE SdReservations.ReservationID=SdSurveys.ReservationID)),Result1,Result2,Result3,Link,BDCReviewID,Source,Reply,Positive,Negative FROM SdSurveys";
             bool	hasWhere = false;
 
-            List<SdlBase.LordaliaWCF.Structs.DBParam> parameterList = new List<SdlBase.LordaliaWCF.Structs.DBParam>();
+            List<SdlBase.SemperWCF.Structs.DBParam> parameterList = new List<SdlBase.SemperWCF.Structs.DBParam>();
 
             if (pContactID > 0)
             {
@@ -187,7 +187,7 @@ namespace WelroVex
                 sqlSelect += " CompletedDate >= @StartDate";
                 hasWhere = true;
 
-                parameterList.Add(new SdlBase.LordaliaWCF.Structs.DBParam() { DBType = DbType.DateTime, Name = "@StartDate", Value = pFrom.Date });
+                parameterList.Add(new SdlBase.SemperWCF.Structs.DBParam() { DBType = DbType.DateTime, Name = "@StartDate", Value = pFrom.Date });
             }
 
             if (pTo > SqlDateTime.MinValue.Value)
@@ -196,7 +196,7 @@ namespace WelroVex
                 sqlSelect += " CompletedDate < @EndDate";
                 hasWhere = true;
 
-                parameterList.Add(new SdlBase.LordaliaWCF.Structs.DBParam() { DBType = DbType.DateTime, Name = "@EndDate", Value = pTo.Date.AddDays(1) });
+                parameterList.Add(new SdlBase.SemperWCF.Structs.DBParam() { DBType = DbType.DateTime, Name = "@EndDate", Value = pTo.Date.AddDays(1) });
             }
 
             sqlSelect += " ORDER BY CompletedDate";
@@ -296,7 +296,7 @@ namespace WelroVex
                     {
                         if ((!string.IsNullOrEmpty(SurveysListView.SelectedItems[0].Tag.ToString()) && (string.IsNullOrEmpty(link))))
                         { // Booking tablet - UTRSVY.DBF survey
-                            SulReviewForm reviewForm = new SulReviewForm(SurveysListView.SelectedItems[0].Tag.ToString());
+                            FennolioReviewForm reviewForm = new FennolioReviewForm(SurveysListView.SelectedItems[0].Tag.ToString());
                             reviewForm.ShowDialog();  // Load BDCReviewID
 
                             refreshList(-1, this.mStartDate, this.mEndDate);

@@ -2,7 +2,7 @@ using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Logic;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -4,7 +4,7 @@ namespace WelroVex
     using System.Drawing;
     using System.Windows.Forms;
     using SdlBase;
-    using SdlBase.SdlDB;
+    using static SdlBase.SdlDB;
     using SdlBase.SemperWCF;
     using SdlBase.SemperWCF.Enums;
     using SdlBase.SemperWCF.Structs;

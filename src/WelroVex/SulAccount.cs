@@ -12,6 +12,7 @@ using SPMS2CRS;
 using SharedUtils;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Structs;
+using SdlContact = SdlBase.SemperWCF.SdlContact;
 
 namespace WelroVex
 {
@@ -59,7 +60,7 @@ namespace WelroVex
 		private System.Windows.Forms.TabPage tabPage_BankDetails;
 		private System.Windows.Forms.TabControl tabControl_Account;
 		private System.Windows.Forms.GroupBox groupBox1;
-		private SharedUtils.SulBankInfo sulBankInfo1;
+		private SulBankInfo sulBankInfo1;
 		private System.Windows.Forms.TabPage tabPage_Contacts;
 		private System.Windows.Forms.Button button_Add;
 		private System.Windows.Forms.Button button_Remove;
@@ -71,8 +72,8 @@ namespace WelroVex
 		private System.Windows.Forms.TabControl tabControl1;
 		private System.Windows.Forms.TabPage tabPage2;
 		private System.Windows.Forms.TabPage tabPage3;
-		private SharedUtils.SulAddress sulAddress_Postal;
-		private SharedUtils.SulAddress sulAddress_Physical;
+		private SulAddress sulAddress_Postal;
+		private SulAddress sulAddress_Physical;
 		private System.Windows.Forms.TabPage tabPage_RateDetails;
 		private System.Windows.Forms.Button AddRateButton;
 		private System.Windows.Forms.Button RemoveRateButton;
@@ -85,7 +86,7 @@ namespace WelroVex
 		private System.Windows.Forms.Label WorkFaxLabel;
 		private System.Windows.Forms.Label WorkTelLabel;
 		private System.Windows.Forms.TabPage tabPage4;
-		private SharedUtils.SulRateNames SulRateNames;
+		private SulRateNames SulRateNames;
 		private System.Windows.Forms.Button button1;
 		private System.Windows.Forms.TabPage tabPage_ContactInfo;
 		private System.Windows.Forms.Button AddAllRatesButton;
@@ -106,7 +107,7 @@ namespace WelroVex
 		private System.Windows.Forms.Button button3;
 		private System.Windows.Forms.Button button4;
 		private System.Windows.Forms.DataGrid dataGrid1;
-		private SharedUtils.SulRateNames sulRateNames1;
+		private SulRateNames sulRateNames1;
 		private System.Windows.Forms.ListView listViewContacts;
 		private System.Windows.Forms.ColumnHeader columnHeaderFirstName;
 		private System.Windows.Forms.TabPage tabPage_PosAcc;
@@ -114,7 +115,7 @@ namespace WelroVex
 		private System.Windows.Forms.GroupBox EmployeeAccGroupBox;
 		private System.Windows.Forms.ComboBox EmpAccRoundCombo;
 		private System.Windows.Forms.Label lalel;
-		private SharedUtils.SulRateNames EmpAccSulRateName;
+		private SulRateNames EmpAccSulRateName;
 		private System.Windows.Forms.TextBox EmpAccPercIncrementTxb;
 		private System.Windows.Forms.Label PercIncrementLbl;
 		private System.Windows.Forms.Label EmpAccRatesLbl;
@@ -560,7 +561,7 @@ namespace WelroVex
 			this.label2 = new System.Windows.Forms.Label();
 			this.tabPage_BankDetails = new System.Windows.Forms.TabPage();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
-			this.sulBankInfo1 = new SharedUtils.SulBankInfo();
+			this.sulBankInfo1 = new SulBankInfo();
 			this.tabPage_Contacts = new System.Windows.Forms.TabPage();
 			this.listViewContacts = new System.Windows.Forms.ListView();
 			this.columnHeaderFirstName = new System.Windows.Forms.ColumnHeader();
@@ -570,9 +571,9 @@ namespace WelroVex
 			this.tabPage_ContactInfo = new System.Windows.Forms.TabPage();
 			this.tabControl1 = new System.Windows.Forms.TabControl();
 			this.tabPage2 = new System.Windows.Forms.TabPage();
-			this.sulAddress_Postal = new SharedUtils.SulAddress();
+			this.sulAddress_Postal = new SulAddress();
 			this.tabPage3 = new System.Windows.Forms.TabPage();
-			this.sulAddress_Physical = new SharedUtils.SulAddress();
+			this.sulAddress_Physical = new SulAddress();
 			this.tabPage4 = new System.Windows.Forms.TabPage();
 			this.TelTextBox = new System.Windows.Forms.TextBox();
 			this.CelTextBox = new System.Windows.Forms.TextBox();
@@ -590,7 +591,7 @@ namespace WelroVex
 			this.RemoveRateButton = new System.Windows.Forms.Button();
 			this.AddRateButton = new System.Windows.Forms.Button();
 			this.RatesDataGrid = new System.Windows.Forms.DataGrid();
-			this.SulRateNames = new SharedUtils.SulRateNames();
+			this.SulRateNames = new SulRateNames();
 			this.tabPage_Specials = new System.Windows.Forms.TabPage();
 			this.richTextBoxSpecialText = new System.Windows.Forms.RichTextBox();
 			this.labelComments = new System.Windows.Forms.Label();
@@ -600,7 +601,7 @@ namespace WelroVex
 			this.EmployeeAccGroupBox = new System.Windows.Forms.GroupBox();
 			this.EmpAccRoundCombo = new System.Windows.Forms.ComboBox();
 			this.lalel = new System.Windows.Forms.Label();
-			this.EmpAccSulRateName = new SharedUtils.SulRateNames();
+			this.EmpAccSulRateName = new SulRateNames();
 			this.EmpAccPercIncrementTxb = new System.Windows.Forms.TextBox();
 			this.PercIncrementLbl = new System.Windows.Forms.Label();
 			this.EmpAccRatesLbl = new System.Windows.Forms.Label();
@@ -625,7 +626,7 @@ namespace WelroVex
 			this.button3 = new System.Windows.Forms.Button();
 			this.button4 = new System.Windows.Forms.Button();
 			this.dataGrid1 = new System.Windows.Forms.DataGrid();
-			this.sulRateNames1 = new SharedUtils.SulRateNames();
+			this.sulRateNames1 = new SulRateNames();
 			this.CreditLimitLbl = new System.Windows.Forms.Label();
 			this.CreditLimitTxb = new System.Windows.Forms.TextBox();
 			this.HasCreditLimitCbx = new System.Windows.Forms.CheckBox();

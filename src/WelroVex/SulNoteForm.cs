@@ -410,7 +410,7 @@ namespace WelroVex
 
             if (!String.IsNullOrEmpty(mNote.BDCReviewID ))
             {
-                    SulReviewForm frm = new SulReviewForm(mNote.BDCReviewID);
+                    FennolioReviewForm frm = new FennolioReviewForm(mNote.BDCReviewID);
                     frm.ShowDialog(this);
 
                     returnParent = mNote.ContactID;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SdlBase;
-using SdlBase.SemperWCF.SdlProfiles;
+using static SdlBase.SemperWCF.SdlProfiles;
 
 namespace WelroVex
 {

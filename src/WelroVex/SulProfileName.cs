@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using SdlBase;
-using SdlBase.SemperWCF.SdlProfiles;
+using static SdlBase.SemperWCF.SdlProfiles;
 
 namespace WelroVex
 {

@@ -111,9 +111,11 @@ namespace SdlBase.SemperWCF
 			return 0;
 		}
 
+		// The columns of the table; "db.Table" is a table of the attached database db.
 		private DataRowCollection tableInfo(string pTable)
 		{
-			return GetDataSet1("PRAGMA table_info(" + pTable + ")").Tables[0].Rows;
+			int dot = pTable.LastIndexOf('.');
+			return GetDataSet1(dot < 0 ? "PRAGMA table_info(" + pTable + ")" : "PRAGMA " + pTable.Substring(0, dot) + ".table_info(" + pTable.Substring(dot + 1) + ")").Tables[0].Rows;
 		}
 
 		#region The generic mapper
@@ -128,13 +130,19 @@ namespace SdlBase.SemperWCF
 			return name.Length > 1 && name[0] == 'm' && char.IsUpper(name[1]) ? name.Substring(1) : name;
 		}
 
+		// The properties of the type that are columns: all but those marked [NotMapped].
+		private static IEnumerable<PropertyInfo> mapped(Type pType)
+		{
+			return pType.GetProperties().Where(p => p.GetCustomAttribute<NotMappedAttribute>() == null);
+		}
+
 		private List<T> select<T>(string pTable, string pWhere) where T : new()
 		{
 			List<T> list = new List<T>();
 			foreach (DataRow row in GetDataSet1("SELECT * FROM " + pTable + " " + pWhere).Tables[0].Rows)
 			{
 				object item = new T();
-				foreach (PropertyInfo p in typeof(T).GetProperties())
+				foreach (PropertyInfo p in mapped(typeof(T)))
 					if (row.Table.Columns.Contains(column(p)) && row[column(p)] != DBNull.Value)
 						p.SetValue(item, fromDB(row[column(p)], p.PropertyType));
 				list.Add((T)item);
@@ -147,7 +155,7 @@ namespace SdlBase.SemperWCF
 		{
 			object item = pItem;
 			List<string> columns = tableInfo(pTable).Cast<DataRow>().Select(r => (string)r["name"]).ToList();
-			List<PropertyInfo> properties = typeof(T).GetProperties().Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
+			List<PropertyInfo> properties = mapped(typeof(T)).Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
 			PropertyInfo key = properties.First(p => string.Equals(column(p), pKey, StringComparison.OrdinalIgnoreCase));
 			int id = Convert.ToInt32(key.GetValue(item));
 			if (id <= 0)
@@ -167,7 +175,7 @@ namespace SdlBase.SemperWCF
 		private void insert(string pTable, object pItem)
 		{
 			List<string> columns = tableInfo(pTable).Cast<DataRow>().Select(r => (string)r["name"]).ToList();
-			List<PropertyInfo> properties = pItem.GetType().GetProperties().Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
+			List<PropertyInfo> properties = mapped(pItem.GetType()).Where(p => columns.Contains(column(p), StringComparer.OrdinalIgnoreCase)).ToList();
 			SetDataSet2("INSERT INTO " + pTable + " (" + string.Join(", ", properties.Select(column)) + ") VALUES (" + string.Join(", ", properties.Select(p => "@" + column(p))) + ")",
 				properties.Select(p => new DBParam { Name = "@" + column(p), Value = p.GetValue(pItem) }).ToList());
 		}

@@ -1,7 +1,8 @@
 // Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
 // TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
 // to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
-// statements of a batch that T-SQL runs one after another without a ';' separated by one.
+// statements of a batch that T-SQL runs one after another without a ';' separated by one, and a
+// number written against AND / OR ("=1AND") parted from it.
 // EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
 using System.Globalization;
@@ -27,6 +28,7 @@ namespace SdlBase.SemperWCF
 				string s = parts[i];
 				s = Regex.Replace(s, @"\bTOP\s*\(?\s*(\d+)\s*\)?", m => { limit = " LIMIT " + m.Groups[1].Value; return ""; }, RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\b(\d+)(AND|OR)\b", "$1 $2", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"(\bWITH\s*)?\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);

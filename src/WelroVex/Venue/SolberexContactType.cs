@@ -39,7 +39,7 @@ namespace WelroVex
 			this.AcceptButton = SulOkCancel.OKButton;
 			this.CancelButton = SulOkCancel.CancelButton;
 
-			foreach (SdlBase.LordaliaWCF.SdlContactType contactType in SdlBase.SdlCache.LuContactTypes)
+			foreach (SdlBase.SemperWCF.SdlContactType contactType in SdlBase.SdlCache.LuContactTypes)
 			{
                 if (contactType.mustDisplay == true)
                 {
@@ -55,7 +55,7 @@ namespace WelroVex
 		{
 			if (listBox.SelectedItem != null)
 			{
-                SdlBase.LordaliaWCF.SdlContactType active = (SdlBase.LordaliaWCF.SdlContactType)listBox.SelectedItem;
+                SdlBase.SemperWCF.SdlContactType active = (SdlBase.SemperWCF.SdlContactType)listBox.SelectedItem;
 				mContactTypeID = active.ContactTypeID;
 				this.DialogResult = DialogResult.OK;
 				this.Close();

@@ -4,8 +4,8 @@ using System.Data;
 using System.Data.SqlTypes;
 using System.Drawing;
 using System.Windows.Forms;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
 using SdlBase;
 
 namespace WelroVex

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using SdlBase;
 using WelroVex;
 using SdlBase.SemperWCF;
+using SemperWCF = SdlBase.SemperWCF;
 
 namespace WelroVex
 {

@@ -6,8 +6,8 @@ using System.Linq;
 
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

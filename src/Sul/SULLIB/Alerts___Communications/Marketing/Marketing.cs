@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using SdlBase;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF.Enums;
 using ShMSOffice;
 using SharedUtils;
 

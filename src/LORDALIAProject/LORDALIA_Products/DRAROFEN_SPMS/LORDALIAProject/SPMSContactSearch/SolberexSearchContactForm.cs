@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using SharedUtils;
 using WelroVex;
 
@@ -776,7 +776,7 @@ namespace WelroVex
                     listView.SubItems.Add(mobile);
                     listView.SubItems.Add(System.Convert.ToInt32(row[6]).ToString());
                     listView.SubItems.Add(Convert.ToBoolean(row[7]) ? "Yes" : "No");
-                    if (SdlDB.SQLGetDateTime(row[8]) != System.Data.SqlTypes.SqlDateTime.MinValue) listView.SubItems.Add(SdlDB.SQLGetDateTime(row[8]).ToShortDateString());
+                    if (SdlDB.SQLGetDateTime(row[8]) > System.Data.SqlTypes.SqlDateTime.MinValue.Value) listView.SubItems.Add(SdlDB.SQLGetDateTime(row[8]).ToShortDateString());
                     else listView.SubItems.Add("");  
                     listView.SubItems.Add(System.Convert.ToInt32(row[9]).ToString());
                     
@@ -999,7 +999,7 @@ namespace WelroVex
                 if (rs.Comment != comment)
                 {
                     SdlDB.DBServer.UpdateContactRemarks(rs, comment);
-                    SdlDB.DBServer.AddActivity("User changed contact special requirements from " + comment + " to " + rs.Comment, SdlBase.LordaliaWCF.Enums.ActivityCategory.userAction, mCustID, SdlCache.ActiveUserID);
+                    SdlDB.DBServer.AddActivity("User changed contact special requirements from " + comment + " to " + rs.Comment, SdlBase.SemperWCF.Enums.ActivityCategory.userAction, mCustID, SdlCache.ActiveUserID);
                 }
             }
             return retVal;
@@ -1093,7 +1093,7 @@ namespace WelroVex
             this.ComboBox_Country.Items.Clear();
 
             ContactTextStruct tempStruct;
-            foreach( SdlBase.LordaliaWCF.SdlCountry tempSdlCountry in SdlCache.Countries)
+            foreach( SdlBase.SemperWCF.SdlCountry tempSdlCountry in SdlCache.Countries)
             {
                 if( tempSdlCountry.ID > -1 )
                 {
@@ -1118,7 +1118,7 @@ namespace WelroVex
             this.ContactText1ComboBox.Items.Clear();
 
             ContactTextStruct tempStruct;
-            foreach( SdlBase.LordaliaWCF.SdlContactText1 tempContactText1 in SdlCache.ContactText1s)
+            foreach( SdlBase.SemperWCF.SdlContactText1 tempContactText1 in SdlCache.ContactText1s)
             {
                 if( tempContactText1.IsActive == true )
                 {
@@ -1143,7 +1143,7 @@ namespace WelroVex
             this.ContactText2ComboBox.Items.Clear();
 
             ContactTextStruct tempStruct;
-            foreach( SdlBase.LordaliaWCF.SdlContactText2 tempContactText2 in SdlCache.ContactText2s)
+            foreach( SdlBase.SemperWCF.SdlContactText2 tempContactText2 in SdlCache.ContactText2s)
             {
                 if( tempContactText2.IsActive == true )
                 {

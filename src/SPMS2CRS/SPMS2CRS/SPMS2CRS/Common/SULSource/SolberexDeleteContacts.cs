@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 using SdlBase;
 using System.Collections.Generic;
-using LordaliaWCF = SdlBase.LordaliaWCF;
+using LordaliaWCF = SdlBase.SemperWCF;
 
 
 namespace WelroVex
