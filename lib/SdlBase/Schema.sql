@@ -697,7 +697,8 @@ INSERT INTO SdlPOSRevenueCentres (POSRevenueID, Name, IsActive) VALUES (2, 'Bar'
 -- Rows of the areas that a new database needs.
 -- C. Products, types and rates
 -- D. Contacts, accounts, notes and profiles
-UPDATE SdVenues SET Name = 'Semper Hotel', ContactText1 = 'Market Segment', ContactText2 = 'Source of Business', DefaultTitleID = 1, DefaultRateNameID = 2 WHERE VenueID = 1;
+UPDATE SdVenues SET Name = 'Semper Hotel', ContactText1 = 'Market Segment', ContactText2 = 'Source of Business', DefaultTitleID = 1, DefaultRateNameID = 2,
+	AddressPostalCntryID = 1, AddressWorkCntryID = 1 WHERE VenueID = 1;
 -- Contact 1 is the system's unknown guest, rate name 1 an account's custom rate.
 INSERT INTO SdContacts (ContactID, VenueID, ContactTypeID, Lastname) VALUES (1, 1, 1, 'Unknown');
 INSERT INTO SdlRateNames (RateNameID, Name) VALUES (1, 'Custom Rate'), (2, 'Rack Rate');

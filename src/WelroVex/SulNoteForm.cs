@@ -478,7 +478,7 @@ namespace WelroVex
                 Close();
             }
             else
-                MessageBox.Show(this, SdlResources.getValue("strSavedSucc"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, SdlResources.getValue("strNotSaved"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

@@ -200,10 +200,12 @@ namespace SdlBase.SemperWCF
 
 		#region Accounts
 
-		// The account of that number, or a new one of the active venue where there is none.
+		// The account of that number, or a new one of the active venue, in the venue's country, where there is none.
 		public SdlAccount LoadAccount(int pAccountID)
 		{
-			return select<SdlAccount>(shared("SdAccounts"), "WHERE AccountID = " + pAccountID).FirstOrDefault() ?? new SdlAccount { VenueID = SdlCache.ActiveVenueID };
+			int countryID = GetActiveVenue().AddressPostalCntryID;
+			return select<SdlAccount>(shared("SdAccounts"), "WHERE AccountID = " + pAccountID).FirstOrDefault()
+				?? new SdlAccount { VenueID = SdlCache.ActiveVenueID, countryID = countryID, AddressPostalCntryID = countryID, AddressWorkCntryID = countryID };
 		}
 
 		public bool LoadAccount2(ref SdlAccount pAccount, int pAccountID, bool pWithRates)

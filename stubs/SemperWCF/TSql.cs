@@ -1,10 +1,11 @@
 // Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
-// TOP n to LIMIT n, ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints dropped, + beside a string literal
-// to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their date part or type quoted), and the
-// statements of a batch that T-SQL runs one after another without a ';' separated by one, and a
-// number written against AND / OR ("=1AND") parted from it.
+// TOP n to LIMIT n (at the end of its sub-query), ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints
+// dropped, + beside a string literal to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their
+// date part or type quoted), the statements of a batch that T-SQL runs one after another without a
+// ';' separated by one, and a number written against AND / OR ("=1AND") parted from it.
 // EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
@@ -22,11 +23,10 @@ namespace SdlBase.SemperWCF
 		{
 			// Even parts are SQL, odd parts string literals.
 			string[] parts = Regex.Split(pSQL, "('(?:[^']|'')*')");
-			string limit = "";
 			for (int i = 0; i < parts.Length; i += 2)
 			{
 				string s = parts[i];
-				s = Regex.Replace(s, @"\bTOP\s*\(?\s*(\d+)\s*\)?", m => { limit = " LIMIT " + m.Groups[1].Value; return ""; }, RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\bTOP\s*\(?\s*(\d+)\s*\)?", m => Limit + m.Groups[1].Value + Limit, RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\bISNULL\s*\(", "IFNULL(", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\b(\d+)(AND|OR)\b", "$1 $2", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
@@ -40,8 +40,49 @@ namespace SdlBase.SemperWCF
 					s = Regex.Replace(s, @"\+\s*$", "|| ");
 				parts[i] = s;
 			}
-			string sql = string.Concat(parts).TrimEnd();
-			return limit.Length == 0 ? sql : sql.TrimEnd(';') + limit;
+			return placeLimits(string.Concat(parts).TrimEnd());
+		}
+
+		// Where a TOP n was (Limit n Limit), the LIMIT n goes at the end of its SELECT: before the parenthesis
+		// that closes its sub-query, or at the end of the statement.
+		private const char Limit = '\u0001';
+
+		private static string placeLimits(string pSQL)
+		{
+			StringBuilder sql = new StringBuilder();
+			List<string> limits = new List<string> { "" };
+			for (int i = 0; i < pSQL.Length; i++)
+			{
+				char c = pSQL[i];
+				if (c == '\'')
+				{
+					int end = i + 1;
+					while (end < pSQL.Length && (pSQL[end] != '\'' || (end + 1 < pSQL.Length && pSQL[end + 1] == '\'')))
+						end += pSQL[end] == '\'' ? 2 : 1;
+					end = Math.Min(end, pSQL.Length - 1);
+					sql.Append(pSQL, i, end - i + 1);
+					i = end;
+				}
+				else if (c == Limit)
+				{
+					int end = pSQL.IndexOf(Limit, i + 1);
+					limits[limits.Count - 1] = " LIMIT " + pSQL.Substring(i + 1, end - i - 1);
+					i = end;
+				}
+				else if (c == '(')
+				{
+					limits.Add("");
+					sql.Append(c);
+				}
+				else if (c == ')' && limits.Count > 1)
+				{
+					sql.Append(limits[limits.Count - 1]).Append(c);
+					limits.RemoveAt(limits.Count - 1);
+				}
+				else
+					sql.Append(c);
+			}
+			return limits[0].Length == 0 ? sql.ToString() : sql.ToString().TrimEnd().TrimEnd(';') + limits[0];
 		}
 
 		public static void registerFunctions()
