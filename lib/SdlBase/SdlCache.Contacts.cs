@@ -81,14 +81,15 @@ namespace SdlBase
 			get { return SdlDB.DBServer.LoadDatabaseTables(); }
 		}
 
-		// Fills the combo box with the look-up list (a list of its own) and binds its value to the property.
+		// Fills the combo box with the look-up list (a list of its own) and binds its value to the property:
+		// no item chosen is -1.
 		public static void DataBind(ComboBox pComboBox, List<SdlLookupElement> pList, object pDataSource, string pProperty)
 		{
 			pComboBox.DataBindings.Clear();
 			pComboBox.DataSource = new List<SdlLookupElement>(pList);
 			pComboBox.DisplayMember = "name";
 			pComboBox.ValueMember = "ID";
-			pComboBox.DataBindings.Add("SelectedValue", pDataSource, pProperty);
+			pComboBox.DataBindings.Add(new Binding("SelectedValue", pDataSource, pProperty, true, DataSourceUpdateMode.OnValidation, null) { DataSourceNullValue = -1 });
 		}
 
 		// The name of the look-up item of that ID.

@@ -159,11 +159,13 @@ namespace SdlBase.SemperWCF
 
 		#region Contacts
 
-		// The contact of that number, or a new one of the active venue where there is none.
+		// The contact of that number, or a new one of the active venue, its addresses in the venue's country, where there is none.
 		public SdlContact LoadContact(int pContactID)
 		{
+			SdlVenueInfo venue = GetActiveVenue();
 			return select<SdlContact>(shared("SdContacts"), "WHERE ContactID = " + pContactID).FirstOrDefault()
-				?? new SdlContact { VenueID = SdlCache.ActiveVenueID, TitleID = GetActiveVenue().DefaultTitleID };
+				?? new SdlContact { VenueID = SdlCache.ActiveVenueID, TitleID = venue.DefaultTitleID,
+					AddressHomeCntryID = venue.AddressPostalCntryID, AddressWorkCntryID = venue.AddressPostalCntryID, AddressPostalCntryID = venue.AddressPostalCntryID };
 		}
 
 		public bool SaveContact(ref SdlContact pContact, int pUserID)

@@ -10,6 +10,22 @@ namespace WelroVex.Tests
 	// attachments, merged, deleted, cleaned and exported.
 	public class ContactTests : SemperTest
 	{
+		// Clicks the button; the dialog of that type it opens is handed to pSeen once (a long pSeen may
+		// end before the dialog has gone), then closed and disposed.
+		internal static void dialog(Button pButton, string pFormType, System.Action<Form> pSeen)
+		{
+			whileOpen(pFormType, pSeen, pButton.PerformClick);
+		}
+
+		internal static void whileOpen(string pFormType, System.Action<Form> pSeen, System.Action pDo)
+		{
+			Form seen = null;
+			Semper.While(pFormType, f => { if (seen == null) { seen = f; pSeen(f); } }, pDo);
+			// Disposed here: a dialog left to the finalizer is disposed on its thread, which Mono's forms do not bear.
+			if (seen != null && pFormType != "DialogForm")
+				seen.Dispose();
+		}
+
 		// Makes a guest in the contact search: 1000 is the first.
 		internal static void newGuest(string pFirstname, string pLastname, string pCell = "")
 		{
@@ -26,7 +42,7 @@ namespace WelroVex.Tests
 			Form search = Semper.Open("SolberexSearchContactForm");
 			Semper.Type(search, "GDSurnameTxt", pLastname);
 			Semper.Find<ListView>(search, "ContactListView").Items[0].Selected = true;
-			Semper.Click(Semper.Find<Button>(search, "ShowButton"), "SolberexContact", pOnCard);
+			dialog(Semper.Find<Button>(search, "ShowButton"), "SolberexContact", pOnCard);
 		}
 
 		[Fact]
@@ -47,7 +63,7 @@ namespace WelroVex.Tests
 			Assert.Equal(new[] { "Anna", "Ben" }, found.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 			Assert.Equal("082 123 4567", found.Items[0].SubItems[4].Text);
 			found.Items[1].Selected = true;
-			Semper.Click(Semper.Find<Button>(search, "ShowButton"), "SolberexContact", card =>
+			dialog(Semper.Find<Button>(search, "ShowButton"), "SolberexContact", card =>
 			{
 				Assert.Equal("Editing Guest 'Ben Smithers'", card.Text);
 				Semper.Type(card, "textBox_NickName", "Benny");
@@ -55,6 +71,121 @@ namespace WelroVex.Tests
 			});
 			Assert.Equal("Benny", SdlDB.DBServer.LoadContact(1001).Nickname);
 			Assert.Equal(17, SdlDB.DBServer.LoadContact(1000).ContactFlag);
+		}
+
+		[Fact]
+		public void ContactCardKeepsItsTypeAddressAndDetails()
+		{
+			newGuest("Anna", "Smith");
+			openCard("Smith", card =>
+			{
+				dialog(Semper.Find<Button>(card, "TypeButton"), "SolberexContactType", types =>
+				{
+					ListBox list = Semper.Find<ListBox>(types, "listBox");
+					list.SelectedItem = list.Items.Cast<SdlBase.SemperWCF.SdlContactType>().Single(t => t.ContactTypeName == "Company");
+					Semper.OK(types).PerformClick();
+				});
+				Assert.Equal("Company", card.Text);
+				Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(card, "button_SaveAndClose")));
+				dialog(Semper.Find<Button>(card, "TypeButton"), "SolberexContactType", types =>
+				{
+					Semper.Find<ListBox>(types, "listBox").SelectedIndex = 0;
+					Semper.OK(types).PerformClick();
+				});
+
+				TabControl tabs = Semper.Find<TabControl>(card, "ContactsTabControl");
+				tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "AddressTab");
+				Application.DoEvents();
+				SulAddress home = Semper.Find<GroupBox>(card, "AddressesGroupBox").Controls.OfType<SulAddress>().Single(a => a.Top == 15);
+				ComboBox country = (ComboBox)home.Controls.Find("CountrycomboBox", false)[0];
+				country.SelectedIndex = country.FindStringExact("South Africa");
+				ComboBox province = (ComboBox)home.Controls.Find("ProvincecomboBox", false)[0];
+				province.SelectedIndex = province.FindStringExact("Gauteng");
+				Assert.Equal(new[] { "Johannesburg", "Pretoria" }, ((ComboBox)home.Controls.Find("CitycomboBox", false)[0]).Items.Cast<string>());
+				home.City = "Pretoria";
+				home.Focus();
+				Semper.Edit<CheckBox>(card, "checkBox_HomePhone", c => c.Checked = true);
+				tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "GeneralTab");
+				Application.DoEvents();
+				Semper.Edit<DateTimePicker>(card, "BirthdayPicker", p => { p.Checked = true; p.Value = new System.DateTime(1980, 5, 17); });
+				Semper.Type(card, "SurnameTextBox", "");
+				Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(card, "button_SaveAndClose")));
+				Semper.Type(card, "SurnameTextBox", "Smith-Jones");
+				Semper.Find<Button>(card, "button_SaveAndClose").PerformClick();
+			});
+
+			var contact = SdlDB.DBServer.LoadContact(1000);
+			Assert.Equal("Smith-Jones", contact.Lastname);
+			Assert.Equal(1, contact.ContactTypeID);
+			Assert.Equal(1, contact.AddressHomeCntryID);
+			Assert.Equal("Gauteng", contact.AddressHomeProv);
+			Assert.Equal("Pretoria", contact.AddressHomeCity);
+			Assert.Equal(new System.DateTime(1980, 5, 17), contact.Birthdate.Date);
+			Assert.Equal(0x04 | 0x11, contact.ContactFlag);
+			string birthday = null;
+			openCard("Smith", card => birthday = Semper.Find<DateTimePicker>(card, "BirthdayPicker").Checked + " " + Semper.Find<DateTimePicker>(card, "BirthdayPicker").Value.ToString("yyyy-MM-dd"));
+			Assert.Equal("True 1980-05-17", birthday);
+		}
+
+		// Chooses the file in the open-file dialog and opens it (a path no file chosen before begins with,
+		// or the dialog offers those in a list).
+		private static void chooseFile(Form pDialog, string pPath)
+		{
+			ComboBox fileName = pDialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox));
+			fileName.Text = pPath;
+			pDialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+		}
+
+		[Fact]
+		public void ContactHasNotesAndAttachments()
+		{
+			newGuest("Anna", "Smith");
+			string file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "Attach" + System.Guid.NewGuid().ToString("N"))).FullName, "passport.txt");
+			File.WriteAllText(file, "scan");
+			string label = null, listed = null, completed = null, duplicate = null;
+			int attached = 0;
+			System.Drawing.Color notesColour = System.Drawing.Color.Empty;
+			openCard("Smith", card =>
+			{
+				dialog(Semper.Find<Button>(card, "buttonNotes"), "SulNotesForm", notes =>
+				{
+					foreach (string text in new[] { "Likes a quiet room", "Call about the invoice" })
+						dialog(Semper.Find<Button>(notes, "buttonAddNote"), "SulNoteForm", note =>
+						{
+							label = Semper.Find<Label>(note, "labelNote").Text;
+							Semper.Type(note, "textBoxDescription", text);
+							Semper.Find<SulUsersComboBox>(note, "sulUsersComboBox").comboBoxUsers.SelectedIndex = 1;
+							Semper.Click(Semper.Find<Button>(note, "buttonSaveAndClose"));
+						});
+					ListView list = Semper.Find<ListView>(notes, "listViewNotes");
+					listed = string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "/" + i.SubItems[3].Text));
+					list.Items[1].Selected = true;
+					Semper.Find<Button>(notes, "buttonComplete").PerformClick();
+					Semper.Edit<CheckBox>(notes, "checkBoxCompleted", c => c.Checked = true);
+					completed = string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+				});
+				notesColour = Semper.Find<Button>(card, "buttonNotes").ForeColor;
+
+				dialog(Semper.Find<Button>(card, "buttonAttachments"), "SulAttachments", attachments =>
+				{
+					// The file dialog opens in the test's folder, not in the last one of this machine (where it may stall making thumbnails).
+					((OpenFileDialog)typeof(SulAttachments).GetField("openFileDialog", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(attachments)).InitialDirectory = Path.GetDirectoryName(file);
+					dialog(Semper.Find<Button>(attachments, "button_Add"), "DialogForm", d => chooseFile(d, file));
+					dialog(Semper.Find<Button>(attachments, "button_Add"), "DialogForm", d => whileOpen("MessageBoxForm", box => duplicate = box.Text, () => chooseFile(d, file)));
+					attached = Semper.Find<ListView>(attachments, "ListViewAttachments").Items.Count;
+				});
+			});
+
+			Assert.Equal("Contact: Anna Smith", label);
+			Assert.Equal("Likes a quiet room/Anna Smith|Call about the invoice/Anna Smith", listed);
+			Assert.StartsWith("Call about the invoice - Note completed on ", completed);
+			Assert.Equal(System.Drawing.Color.Red, notesColour);
+			Assert.Equal("Duplicate File Name", duplicate);
+			Assert.Equal(1, attached);
+			var attachment = SdlDB.DBServer.LoadAttachments(-1, -1, 1000).Single();
+			Assert.Equal("scan", System.Text.Encoding.UTF8.GetString(attachment.FileData));
+			openCard("Smith", card => notesColour = Semper.Find<Button>(card, "buttonNotes").ForeColor);
+			Assert.Equal(System.Drawing.Color.Red, notesColour);
 		}
 	}
 }
