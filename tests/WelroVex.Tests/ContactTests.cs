@@ -11,7 +11,7 @@ namespace WelroVex.Tests
 	public class ContactTests : SemperTest
 	{
 		// Clicks the button; the dialog of that type it opens is handed to pSeen once (a long pSeen may
-		// end before the dialog has gone), then closed and disposed.
+		// end before the dialog has gone), then closed and disposed; what pSeen throws is thrown after.
 		internal static void dialog(Button pButton, string pFormType, System.Action<Form> pSeen)
 		{
 			whileOpen(pFormType, pSeen, pButton.PerformClick);
@@ -20,7 +20,10 @@ namespace WelroVex.Tests
 		internal static void whileOpen(string pFormType, System.Action<Form> pSeen, System.Action pDo)
 		{
 			Form seen = null;
-			Semper.While(pFormType, f => { if (seen == null) { seen = f; pSeen(f); } }, pDo);
+			System.Exception failed = null;
+			Semper.While(pFormType, f => { if (seen == null) { seen = f; try { pSeen(f); } catch (System.Exception e) { failed = e; } } }, pDo);
+			if (failed != null)
+				throw new System.Exception("In " + pFormType + ": " + failed.Message, failed);
 			// Disposed here: a dialog left to the finalizer is disposed on its thread, which Mono's forms do not bear.
 			if (seen != null && pFormType != "DialogForm")
 				seen.Dispose();
@@ -186,6 +189,109 @@ namespace WelroVex.Tests
 			Assert.Equal("scan", System.Text.Encoding.UTF8.GetString(attachment.FileData));
 			openCard("Smith", card => notesColour = Semper.Find<Button>(card, "buttonNotes").ForeColor);
 			Assert.Equal(System.Drawing.Color.Red, notesColour);
+		}
+
+		// Chooses the items of the list view as a user clicks them.
+		internal static void choose(ListView pList, params int[] pItems)
+		{
+			foreach (ListViewItem item in pList.Items)
+				item.Selected = pItems.Contains(item.Index);
+			pList.FocusedItem = pList.Items[pItems[0]];
+			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pList, new object[] { System.EventArgs.Empty });
+			Application.DoEvents();
+		}
+
+		private static void addNote(int pContactID, string pText)
+		{
+			var note = new SdlBase.SemperWCF.SdlNote { ContactID = pContactID, UserID = 1, Description = pText };
+			SdlDB.DBServer.SaveNote(ref note, 1);
+		}
+
+		[Fact]
+		public void ContactsAreMergedIntoTheMainOne()
+		{
+			newGuest("Anna", "Smith", "082 123 4567");
+			newGuest("Anna", "Smyth");
+			var second = SdlDB.DBServer.LoadContact(1001);
+			second.EmailAddress = "anna@example.com";
+			SdlDB.DBServer.SaveContact(ref second, 1);
+			addNote(1001, "Allergic to nuts");
+
+			Form merge = Semper.Open("SolberexMergeContacts");
+			ListView list = Semper.Find<ListView>(merge, "ContactListView");
+			Assert.Equal(new[] { "Smith", "Smyth" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+			choose(list, 0, 1);
+			string main = null;
+			dialog(Semper.Find<Button>(merge, "MergeButton"), "SelectMainItem", f => Semper.Find<Button>(f, "closeButton").PerformClick());
+			Assert.Equal(2, SdlDB.DBServer.CountRows("SdContacts", "WHERE ContactID >= 1000"));
+			string done = null;
+			whileOpen("MessageBoxForm", box => done = box.Text, () => dialog(Semper.Find<Button>(merge, "MergeButton"), "SelectMainItem", f =>
+			{
+				main = Semper.Find<ComboBox>(f, "itemCombobox").Text;
+				Semper.Find<Button>(f, "saveButton").PerformClick();
+			}));
+
+			Assert.Equal("1000 - Anna Smith", main);
+			Assert.Equal("Lordalia", done);
+			Assert.Equal(new[] { "1000" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+			var merged = SdlDB.DBServer.LoadContact(1000);
+			Assert.Equal("anna@example.com", merged.EmailAddress);
+			Assert.Equal("082 123 4567", merged.TelNumberCell);
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdContacts", "WHERE ContactID = 1001"));
+			Assert.True(SdlDB.DBServer.NoteExist(1000, SdlBase.SemperWCF.Enums.NoteEntity.Contact));
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SdActivities", "WHERE Description = 'User merged 2 contacts: Anna Smyth and Anna Smith'"));
+			Semper.Find<Button>(merge, "CloseButton").PerformClick();
+			Assert.True(merge.IsDisposed);
+		}
+
+		[Fact]
+		public void GuestsWithoutHistoryAreDeletedWithTheirNotes()
+		{
+			newGuest("Anna", "Smith");
+			newGuest("Ben", "Jones");
+			newGuest("Carl", "Brown");
+			addNote(1000, "Call back");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdReservations (VenueID, ContactID, DateArrival, DateDepart) VALUES (1, 1002, '2026-01-01', '2026-01-03')");
+
+			Form delete = Semper.Open("SolberexDeleteContacts");
+			ListView list = Semper.Find<ListView>(delete, "ContactListView");
+			Assert.Equal(new[] { "Jones", "Smith" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+			Assert.False(Semper.Find<Button>(delete, "DeleteButton").Enabled);
+			choose(list, 1);
+			Assert.Equal("Lordalia", Semper.Click(Semper.Find<Button>(delete, "DeleteButton")));
+
+			Assert.Equal(new[] { "Jones" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdContacts", "WHERE ContactID = 1000"));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdNotes", "WHERE ContactID = 1000"));
+			Assert.Equal(2, SdlDB.DBServer.CountRows("SdContacts", "WHERE ContactID IN (1001, 1002)"));
+		}
+
+		[Fact]
+		public void GuestsAreCleanedAndGivenTheirCompany()
+		{
+			var account = new SdlBase.SemperWCF.SdlAccount { name = "Acme Travel", accountTypeID = 3 };
+			SdlDB.DBServer.SaveAccount(ref account, 1);
+			SdlCache.Accounts = SdlDB.DBServer.LoadAllAccounts();
+			newGuest("anna", "smith");
+			newGuest("Ben", "Jones");
+
+			Form clean = Semper.Open("SolberexCleanContacts");
+			ListView list = Semper.Find<ListView>(clean, "ContactListView");
+			choose(list, 1);
+			Assert.Equal("smith", Semper.Find<TextBox>(clean, "LastNameTextBox").Text);
+			Semper.Type(clean, "LastNameTextBox", "");
+			Assert.False(Semper.Find<Button>(clean, "CleanButton").Enabled);
+			Semper.Type(clean, "FirstNameTextBox", "Anna");
+			Semper.Type(clean, "LastNameTextBox", "Smith");
+			ComboBox company = (ComboBox)Semper.Find<SharedUtils.SulAccounts>(clean, "SulAccounts").Controls[0];
+			company.SelectedIndex = company.FindStringExact("Acme Travel");
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(clean, "CleanButton")));
+
+			Assert.Equal("Anna Smith Acme Travel", string.Join(" ", list.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text)));
+			var contact = SdlDB.DBServer.LoadContact(1000);
+			Assert.Equal("Anna", contact.Firstname);
+			Assert.Equal(1000, contact.accountID);
+			Assert.Equal(-1, SdlDB.DBServer.LoadContact(1001).accountID);
 		}
 	}
 }
