@@ -2,7 +2,8 @@
 // TOP n to LIMIT n (at the end of its sub-query), ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints
 // dropped, + beside a string literal to ||, DATEADD / DATEDIFF / CONVERT as SQLite functions (their
 // date part or type quoted), the statements of a batch that T-SQL runs one after another without a
-// ';' separated by one, and a number written against AND / OR ("=1AND") parted from it.
+// ';' separated by one, a number written against AND / OR ("=1AND") parted from it, and an aggregate
+// of the outer query in a sub-query's WHERE written as a sub-query of its own.
 // EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
 using System.Collections.Generic;
@@ -40,7 +41,69 @@ namespace SdlBase.SemperWCF
 					s = Regex.Replace(s, @"\+\s*$", "|| ");
 				parts[i] = s;
 			}
-			return placeLimits(string.Concat(parts).TrimEnd());
+			return outerAggregates(placeLimits(string.Concat(parts).TrimEnd()));
+		}
+
+		// An aggregate in the WHERE of a sub-query is one of the outer query (T-SQL allows no other there):
+		// SQLite takes it as such written as a sub-query of its own, "(SELECT MAX(x))".
+		private static string outerAggregates(string pSQL)
+		{
+			StringBuilder sql = new StringBuilder();
+			List<bool> inWhere = new List<bool> { false };
+			for (int i = 0; i < pSQL.Length; i++)
+			{
+				char c = pSQL[i];
+				Match word = char.IsLetter(c) && (i == 0 || !(char.IsLetterOrDigit(pSQL[i - 1]) || pSQL[i - 1] == '_' || pSQL[i - 1] == '.')) ? Regex.Match(pSQL.Substring(i), @"^\w+") : null;
+				if (c == '\'')
+				{
+					int end = literalEnd(pSQL, i);
+					sql.Append(pSQL, i, end - i + 1);
+					i = end;
+				}
+				else if (c == '(')
+				{
+					inWhere.Add(false);
+					sql.Append(c);
+				}
+				else if (c == ')')
+				{
+					if (inWhere.Count > 1)
+						inWhere.RemoveAt(inWhere.Count - 1);
+					sql.Append(c);
+				}
+				else if (word != null && inWhere.Count > 1 && inWhere[inWhere.Count - 1] && Regex.IsMatch(pSQL.Substring(i), @"^(MAX|MIN|SUM|AVG|COUNT)\s*\(", RegexOptions.IgnoreCase))
+				{
+					int end = pSQL.IndexOf('(', i), depth = 0;
+					for (; end < pSQL.Length; end++)
+						if (pSQL[end] == '\'')
+							end = literalEnd(pSQL, end);
+						else if (pSQL[end] == '(')
+							depth++;
+						else if (pSQL[end] == ')' && --depth == 0)
+							break;
+					sql.Append("(SELECT ").Append(pSQL, i, end - i + 1).Append(")");
+					i = end;
+				}
+				else if (word != null)
+				{
+					if (Regex.IsMatch(word.Value, "^(WHERE|SELECT|GROUP|ORDER|HAVING|UNION)$", RegexOptions.IgnoreCase))
+						inWhere[inWhere.Count - 1] = word.Value.ToUpperInvariant() == "WHERE";
+					sql.Append(word.Value);
+					i += word.Length - 1;
+				}
+				else
+					sql.Append(c);
+			}
+			return sql.ToString();
+		}
+
+		// The index of the quote that closes the string literal opened at pStart.
+		private static int literalEnd(string pSQL, int pStart)
+		{
+			int end = pStart + 1;
+			while (end < pSQL.Length && (pSQL[end] != '\'' || (end + 1 < pSQL.Length && pSQL[end + 1] == '\'')))
+				end += pSQL[end] == '\'' ? 2 : 1;
+			return Math.Min(end, pSQL.Length - 1);
 		}
 
 		// Where a TOP n was (Limit n Limit), the LIMIT n goes at the end of its SELECT: before the parenthesis
@@ -56,10 +119,7 @@ namespace SdlBase.SemperWCF
 				char c = pSQL[i];
 				if (c == '\'')
 				{
-					int end = i + 1;
-					while (end < pSQL.Length && (pSQL[end] != '\'' || (end + 1 < pSQL.Length && pSQL[end + 1] == '\'')))
-						end += pSQL[end] == '\'' ? 2 : 1;
-					end = Math.Min(end, pSQL.Length - 1);
+					int end = literalEnd(pSQL, i);
 					sql.Append(pSQL, i, end - i + 1);
 					i = end;
 				}

@@ -293,5 +293,57 @@ namespace WelroVex.Tests
 			Assert.Equal(1000, contact.accountID);
 			Assert.Equal(-1, SdlDB.DBServer.LoadContact(1001).accountID);
 		}
+
+		// Answers the message box with that button.
+		internal static void answer(Form pBox, string pButton)
+		{
+			pBox.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == pButton).PerformClick();
+		}
+
+		[Fact]
+		public void GuestsAreFoundForMarketingAndReached()
+		{
+			newGuest("Anna", "Smith", "082 123 4567");
+			newGuest("Ben", "Jones", "083 555 0000");
+			newGuest("Carl", "Brown");
+			var ben = SdlDB.DBServer.LoadContact(1001);
+			ben.EmailAddress = "ben@example.com";
+			SdlDB.DBServer.SaveContact(ref ben, 1);
+			var carl = SdlDB.DBServer.LoadContact(1002);
+			carl.ContactTypeID = 2;
+			SdlDB.DBServer.SaveContact(ref carl, 1);
+			string outbox = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Outbox");
+			int mails = Directory.Exists(outbox) ? Directory.GetFiles(outbox).Length : 0;
+
+			Form form = Semper.Open("SolberexContactsSearch");
+			Semper.Edit<CheckBox>(form, "CustomerCheckBox", c => c.Checked = true);
+			string listed = null, none = null, exported = null;
+			dialog(Semper.Find<Button>(form, "GenerateButton"), "Marketing", marketing =>
+			{
+				ListView guests = Semper.Find<ListView>(marketing, "listViewGuests");
+				listed = string.Join("|", guests.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text + " " + i.SubItems[4].Text));
+				none = Semper.Click(Semper.Find<Button>(marketing, "buttonExcel"));
+				Semper.Find<Button>(marketing, "buttonSelect").PerformClick();
+				exported = Semper.Click(Semper.Find<Button>(marketing, "buttonExcel"));
+				Semper.Find<Button>(marketing, "buttonEmail").PerformClick();
+				whileOpen("SulSendSMS", sms =>
+				{
+					Semper.Type(sms, "MessageTextBox", "Dear #Firstname, our spring special awaits.");
+					Semper.Click(Semper.Find<Button>(sms, "SendButton"));
+				}, () => whileOpen("MessageBoxForm", box => answer(box, "Yes"), Semper.Find<Button>(marketing, "buttonSMS").PerformClick));
+			});
+
+			Assert.Equal("Anna Smith 082 123 4567|Ben Jones 083 555 0000", listed);
+			Assert.Equal("Lordalia", none);
+			Assert.Equal(new[] { "Dear Anna, our spring special awaits.", "Dear Ben, our spring special awaits." },
+				SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Message FROM SdSMSSent ORDER BY SMSID")).Rows.Cast<System.Data.DataRow>().Select(r => (string)r[0]));
+			Assert.Equal("Semper", exported);
+			string csv = new DirectoryInfo(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Marketing*.csv").OrderBy(f => f.LastWriteTime).Last().FullName;
+			Assert.Equal(new[] { "\"Mr\",\"Anna\",\"Smith\",\"n/a\",\"082 123 4567\",\"Germany\",\"0\",\"n/a\",\"n/a\",\"n/a\"",
+				"\"Mr\",\"Ben\",\"Jones\",\"ben@example.com\",\"083 555 0000\",\"Germany\",\"0\",\"n/a\",\"n/a\",\"n/a\"" }, File.ReadAllLines(csv));
+			string mail = Directory.GetFiles(outbox).OrderBy(f => f).Last();
+			Assert.Equal(mails + 1, Directory.GetFiles(outbox).Length);
+			Assert.Contains("Bcc: ben@example.com", File.ReadAllLines(mail));
+		}
 	}
 }

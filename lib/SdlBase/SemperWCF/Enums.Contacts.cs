@@ -55,7 +55,7 @@ namespace SdlBase.SemperWCF.Enums
 
 	// How a contact agrees to be reached (the flags of SdContacts.ContactFlag).
 	[System.Flags]
-	public enum CommunicationType : byte
+	public enum CommunicationType
 	{
 		Mail = 0x01,
 		SMS = 0x10,

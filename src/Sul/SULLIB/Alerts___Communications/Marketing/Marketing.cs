@@ -44,7 +44,7 @@ namespace WelroVex
                     listViewItem.SubItems.Add(SdlDB.SQLGetString(dataRow[9]));
                     listViewItem.SubItems.Add(SdlDB.SQLGetString(dataRow[10]));
 
-                    listViewItem.SubItems[0].Tag = (dataRow[11] != DBNull.Value && dataRow[11] != null) ? (byte)dataRow[11] : 0;
+                    listViewItem.SubItems[0].Tag = (dataRow[11] != DBNull.Value && dataRow[11] != null) ? Convert.ToByte(dataRow[11]) : 0;
                     listViewItem.Tag = pid;
                     listViewGuests.Items.Add(listViewItem);
                 }
