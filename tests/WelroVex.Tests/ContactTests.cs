@@ -345,5 +345,104 @@ namespace WelroVex.Tests
 			Assert.Equal(mails + 1, Directory.GetFiles(outbox).Length);
 			Assert.Contains("Bcc: ben@example.com", File.ReadAllLines(mail));
 		}
+
+		// Adds a profile class (pInstance false) or value of the class selected in the profile editor.
+		private static string addProfile(Form pEditor, bool pInstance, string pName)
+		{
+			string caption = null;
+			dialog(Semper.Find<Button>(pEditor, pInstance ? "button_Add_Instances" : "button_Add_Classes"), "SulProfilesName", f =>
+			{
+				Semper.Type(f, "nameTextBox", pName);
+				caption = Semper.Click(Semper.OK(f));
+			});
+			return caption;
+		}
+
+		[Fact]
+		public void ContactsAreFoundByTheirProfiles()
+		{
+			newGuest("Anna", "Smith");
+			newGuest("Ben", "Jones");
+			Form editor = Semper.Open("SulProfileEdit");
+			Assert.False(Semper.Find<Button>(editor, "button_Add_Instances").Enabled);
+			Assert.Equal("Invalid Name", addProfile(editor, false, ""));
+			Assert.Null(addProfile(editor, false, "Interests"));
+			Assert.Equal("Class Exists", addProfile(editor, false, "Interests"));
+			Assert.Null(addProfile(editor, false, "Diet"));
+			ListBox classes = Semper.Find<ListBox>(editor, "listBox_Classes");
+			classes.SelectedIndex = 0;
+			addProfile(editor, true, "Golf");
+			addProfile(editor, true, "Wine");
+			Semper.Find<ListBox>(editor, "listBox_Instances").SelectedIndex = 1;
+			dialog(Semper.Find<Button>(editor, "button_Instance_Rename"), "SulProfilesName", f =>
+			{
+				Semper.Type(f, "nameTextBox", "Wine tasting");
+				Semper.OK(f).PerformClick();
+			});
+			classes.SelectedIndex = 1;
+			whileOpen("MessageBoxForm", box => answer(box, "Yes"), Semper.Find<Button>(editor, "button_Class_Delete").PerformClick);
+			Assert.Equal(new[] { "Interests" }, classes.Items.Cast<string>());
+			Assert.Equal(new[] { "Golf", "Wine tasting" }, Semper.Find<ListBox>(editor, "listBox_Instances").Items.Cast<string>());
+
+			openCard("Jones", card =>
+			{
+				TabControl tabs = Semper.Find<TabControl>(card, "ContactsTabControl");
+				tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "Attributes");
+				Application.DoEvents();
+				CheckedListBox values = Semper.Find<CheckedListBox>(card, "listBox_Instances");
+				values.SelectedIndex = 0;
+				values.SetItemChecked(0, true);
+				Semper.Find<Button>(card, "button_SaveAndClose").PerformClick();
+			});
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SxContactProfileInstance", "WHERE ContactID = 1001"));
+
+			string found = null;
+			Form search = Semper.Open("SulSearchProfiles");
+			whileOpen("Marketing", m => found = string.Join("|", Semper.Find<ListView>(m, "listViewGuests").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + " " + i.SubItems[2].Text)), () =>
+			{
+				Semper.Find<ListBox>(search, "listBox_Classes").SelectedIndex = 0;
+				Semper.Find<ListBox>(search, "listBox_Instances").SelectedIndex = 0;
+				Semper.Find<Button>(search, "button_Add").PerformClick();
+				Assert.Equal(new[] { "Wine tasting" }, Semper.Find<ListBox>(search, "listBox_Instances").Items.Cast<object>().Select(i => i.ToString()));
+				Semper.Find<Button>(search, "button_Ok").PerformClick();
+			});
+			Assert.Equal("Ben Jones", found);
+		}
+
+		[Fact]
+		public void BookingComReviewsAreRepliedTo()
+		{
+			// Booking.com's side: two reviews of the venue; the venue fetches them.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO BDCReviews (ReviewID, Reviewer, DateReceived, Header, Positive, Negative, ReviewScore, CleanScore) VALUES " +
+				"('R1', 'Anna', '2026-11-02', 'Lovely stay', 'Friendly staff', 'Slow wifi', 8.5, 9), ('R2', 'Ben', '2026-11-03', 'Noisy', '', 'Traffic', 5, 6)");
+			string message = "";
+			Assert.True(SdlDB.DBServer.RetrieveBDCGuestReviews(ref message));
+			Assert.Equal("2 new review(s) retrieved.", message);
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdSurveys (Source, Reviewer, CompletedDate, Result1) VALUES ('Tablet', 'Carl', '2026-11-04', 4)");
+
+			Form review = Semper.Open("FennolioReviewForm", 1);
+			Assert.Equal("8.5", Semper.Find<RichTextBox>(review, "richTextBoxReview").Text);
+			Button reply = Semper.Find<Button>(review, "buttonReply");
+			Assert.False(reply.Enabled);
+			Semper.Find<RichTextBox>(review, "richTextBoxReply").Text = "Thank you, Anna!";
+			Assert.Equal("", Semper.Click(reply));
+			Assert.True(Semper.Find<RichTextBox>(review, "richTextBoxReply").ReadOnly);
+			var survey = SdlDB.DBServer.GetSurvey1(1);
+			Assert.Equal("Thank you, Anna!", survey.Reply);
+			Assert.Equal("Thank you, Anna!", SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Reply FROM BDCReviews WHERE ReviewID = 'R1'")).Rows[0][0]);
+
+			// The second was answered on Booking.com's extranet meanwhile.
+			SdlDB.DBServer.SetDataSet1("UPDATE BDCReviews SET Reply = 'Sorry about the noise' WHERE ReviewID = 'R2'");
+			review = Semper.Open("FennolioReviewForm", 2);
+			Semper.Find<RichTextBox>(review, "richTextBoxReply").Text = "We are sorry.";
+			Semper.Click(Semper.Find<Button>(review, "buttonReply"));
+			Assert.Equal("A reply already exists for this review. Please check your Booking.com extranet.", Semper.Find<RichTextBox>(review, "richTextBoxReply").Text);
+			Assert.Null(SdlDB.DBServer.GetSurvey1(2).Reply);
+
+			string refused = null;
+			whileOpen("MessageBoxForm", box => refused = box.Text, () => Semper.Open("FennolioReviewForm", 3));
+			Assert.Equal("", refused);
+			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FennolioReviewForm && ((FennolioReviewForm)f).Visible && !((FennolioReviewForm)f).DoShow);
+		}
 	}
 }
