@@ -9,7 +9,7 @@ namespace WelroVex.Tests
 	public class AccountTests : SemperTest
 	{
 		// Makes an account in the accounts list (of that type where one is given): 1000 is the first.
-		private static void newAccount(string pName, string pCommission, string pFirstname = "", string pLastname = "", string pType = null)
+		internal static void newAccount(string pName, string pCommission, string pFirstname = "", string pLastname = "", string pType = null)
 		{
 			Form list = Semper.Open("SolberexAccountsContacts");
 			ContactTests.dialog(Semper.Find<Button>(list, "NewAccountButton"), "SolberexAccountNew", f =>
