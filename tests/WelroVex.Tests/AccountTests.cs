@@ -145,5 +145,55 @@ namespace WelroVex.Tests
 			Assert.Equal(0, SdlDB.DBServer.CountRows("SdAccounts", "WHERE AccountID = 1001"));
 			Assert.Equal(new[] { "Carl", "Dana" }, SdlDB.DBServer.GetAccountContacts(1000).Select(c => c.Firstname).OrderBy(n => n));
 		}
+
+		// Makes a supplier with that account number; the captions of the messages it gave.
+		private static string newSupplier(string pName, string pNumber)
+		{
+			string captions = "";
+			Form list = Semper.Open("SolberexAccountsContacts");
+			ContactTests.dialog(Semper.Find<Button>(list, "NewAccountButton"), "SolberexAccountNew", f =>
+			{
+				ContactTests.dialog(Semper.Find<Button>(f, "AccTypeButton"), "SolberexAccountType", types =>
+				{
+					Semper.Find<ListBox>(types, "listBox").SelectedIndex = Semper.Find<ListBox>(types, "listBox").Items.Count - 1;
+					Semper.OK(types).PerformClick();
+				});
+				Semper.Type(f, "textBox_Name", pName);
+				Semper.Type(f, "textBox_CommPerc", "0");
+				captions += Semper.Click(Semper.Find<Button>(f, "SaveButton"));
+				Semper.Type(f, "textBox_AccountNumber", pNumber);
+				captions += "/" + Semper.Click(Semper.Find<Button>(f, "SaveButton"));
+				if (!f.IsDisposed && f.Visible)
+					f.Close();
+			});
+			return captions;
+		}
+
+		[Fact]
+		public void SuppliersNeedAUniqueAccountNumberAndBlackListedAccountsWarn()
+		{
+			Assert.Equal("Accounts/", newSupplier("Fresh Foods", "S001"));
+			Assert.Equal(11, SdlDB.DBServer.LoadAccount(1000).accountTypeID);
+			Assert.Equal("Accounts/Accounts", newSupplier("Farm Eggs", "S001"));
+			Assert.Equal("Supplier/Supplier", newSupplier("FRESH FOODS", "S002"));
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SdAccounts", ""));
+
+			newAccount("Acme Travel", "10");
+			openCard("Acme Travel", card =>
+			{
+				Semper.Edit<CheckBox>(card, "checkBox_BlackListed", c => c.Checked = true);
+				Semper.Find<Button>(card, "SaveButton").PerformClick();
+			});
+			Assert.True(SdlDB.DBServer.IsRedFlagAccount(1001));
+			Form list = Semper.Open("SolberexAccountsContacts");
+			ListView accounts = Semper.Find<ListView>(list, "AccountListView");
+			accounts.Items.Cast<ListViewItem>().Single(i => i.Text == "Acme Travel").Selected = true;
+			string warned = null;
+			ContactTests.whileOpen("MessageBoxForm", box => { warned = box.Text; ContactTests.answer(box, "No"); }, Semper.Find<Button>(list, "SelectButton").PerformClick);
+			Assert.Equal("Black List", warned);
+			Assert.False(list.IsDisposed);
+			ContactTests.whileOpen("MessageBoxForm", box => ContactTests.answer(box, "Yes"), Semper.Find<Button>(list, "SelectButton").PerformClick);
+			Assert.Equal(1001, ((SolberexAccountsContacts)list).AccountID);
+		}
 	}
 }
