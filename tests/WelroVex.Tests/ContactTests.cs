@@ -444,5 +444,69 @@ namespace WelroVex.Tests
 			Assert.Equal("", refused);
 			Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is FennolioReviewForm && ((FennolioReviewForm)f).Visible && !((FennolioReviewForm)f).DoShow);
 		}
+
+		private static void showTab(Form pCard, string pTab)
+		{
+			TabControl tabs = Semper.Find<TabControl>(pCard, "ContactsTabControl");
+			tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == pTab);
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void ContactCardShowsTheStaysAndReachesTheGuestAndTheCRS()
+		{
+			newGuest("Anna", "Smith", "082 123 4567");
+			var anna = SdlDB.DBServer.LoadContact(1000);
+			anna.EmailAddress = "anna@example.com";
+			SdlDB.DBServer.SaveContact(ref anna, 1);
+			// A stay of Anna's (the reservations come in with area E), a review she left, and the venue registered with the CRS.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdReservations (ReservationID, VenueID, ContactID, DateArrival, DateDepart, Remarks, NoShow) VALUES (7, 1, 1000, '2026-10-01', '2026-10-03', 'Sea view', 0)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SxReservationContacts (ReservationID, ContactID) VALUES (7, 1000)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (VenueID, ReservationID, ContactID, ProductID, Amount) VALUES (1, 7, 1000, 5, 1250.5)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdSurveys (ContactID, ReservationID, BDCReviewID, Source, Reviewer, CompletedDate, Result1, Result2, Result3) VALUES (1000, 7, 'R9', 'Booking.com', 'Anna', '2026-10-04', 0, 0, 0)");
+			SdlDB.DBServer.SetDataSet1("UPDATE SdVenues SET CRSSync = 1");
+			SdlCache.Interfaces = SdlDB.DBServer.LoadInterfaces();
+			string outbox = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Outbox");
+			int mails = Directory.Exists(outbox) ? Directory.GetFiles(outbox).Length : 0;
+
+			string stays = null, surveys = null, noCategory = null, uploaded = null;
+			openCard("Smith", card =>
+			{
+				showTab(card, "GuestHistoryTab");
+				stays = string.Join("|", Semper.Find<ListView>(card, "HistoryListView").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(t => t.Text))));
+				showTab(card, "Surveys");
+				surveys = string.Join("|", Semper.Find<ListView>(card, "SurveysListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[7].Text));
+				Semper.Find<Button>(card, "EmailButton").PerformClick();
+				dialog(Semper.Find<Button>(card, "SMSButton"), "SulSendSMS", sms =>
+				{
+					Semper.Type(sms, "MessageTextBox", "Your room is ready, #Firstname.");
+					Semper.Click(Semper.Find<Button>(sms, "SendButton"));
+				});
+
+				showTab(card, "UndesirablesTab");
+				Semper.Type(card, "textBoxAlias1", "A. Smyth");
+				Semper.Type(card, "textBoxCaseNumber", "CAS 12/2026");
+				noCategory = Semper.Click(Semper.Find<Button>(card, "buttonUpload"));
+				Semper.Edit<ComboBox>(card, "comboBoxOffenceCategory", c => c.SelectedIndex = 2);
+				Semper.While("MessageBoxForm", box => { if (box.Text == "Confirm Upload") answer(box, "OK"); else uploaded = box.Text; }, Semper.Find<Button>(card, "buttonUpload").PerformClick);
+			});
+
+			Assert.Equal("7  " + new System.DateTime(2026, 10, 1).ToShortDateString() + " " + new System.DateTime(2026, 10, 3).ToShortDateString() + " 1250.50 Sea view", stays);
+			Assert.Equal("7 Booking.com", surveys);
+			Assert.Contains("To: anna@example.com", File.ReadAllLines(Directory.GetFiles(outbox).OrderBy(f => f).Last()));
+			Assert.Equal(mails + 1, Directory.GetFiles(outbox).Length);
+			Assert.Equal("Your room is ready, Anna.", SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Message FROM SdSMSSent WHERE ContactID = 1000")).Rows[0][0]);
+			Assert.Equal("No Offence Category Selected", noCategory);
+			Assert.Equal("Result", uploaded);
+			Assert.True(SdlDB.DBServer.LoadContact(1000).RedFlag);
+
+			// Another venue's search finds her among the CRS's undesirable guests.
+			Form search = Semper.Open("SolberexSearchContactForm");
+			Semper.Type(search, "GDSurnameTxt", "Smi");
+			string found = null;
+			dialog(Semper.Find<Button>(search, "buttonIsearch"), "SolberexSearchBilkersForm", f =>
+				found = string.Join("|", Semper.Find<ListView>(f, "BilkersListView").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(t => t.Text)))));
+			Assert.Equal("Anna Smith   Germany Non-payment ", found);
+		}
 	}
 }
