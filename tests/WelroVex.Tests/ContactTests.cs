@@ -508,5 +508,22 @@ namespace WelroVex.Tests
 				found = string.Join("|", Semper.Find<ListView>(f, "BilkersListView").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(t => t.Text)))));
 			Assert.Equal("Anna Smith   Germany Non-payment ", found);
 		}
+
+		[Fact]
+		public void ContactsAreKeptInTheDatabaseTheVenueNames()
+		{
+			string name = "Contacts" + System.Guid.NewGuid().ToString("N");
+			SdlDB.DBServer.SetDataSet1("UPDATE SdVenues SET ContactDatabaseName = '" + name + "'");
+			Program.signIn(SdlDB.DBServer.DatabasePath);
+			Assert.Equal(name + ".SdContacts", SdlCache.ContactTableName);
+
+			newGuest("Anna", "Smith");
+			string card = null;
+			openCard("Smith", f => card = f.Text);
+			Assert.Equal("Editing Guest 'Anna Smith'", card);
+			Assert.Equal(1, SdlDB.DBServer.CountRows(name + ".SdContacts", "WHERE Lastname = 'Smith'"));
+			Assert.Equal(0, SdlDB.DBServer.CountRows("main.SdContacts", "WHERE Lastname = 'Smith'"));
+			Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(SdlDB.DBServer.DatabasePath), name + ".db")));
+		}
 	}
 }
