@@ -195,5 +195,60 @@ namespace WelroVex.Tests
 			ContactTests.whileOpen("MessageBoxForm", box => ContactTests.answer(box, "Yes"), Semper.Find<Button>(list, "SelectButton").PerformClick);
 			Assert.Equal(1001, ((SolberexAccountsContacts)list).AccountID);
 		}
+
+		[Fact]
+		public void AccountCardChangesItsContactsRatesAndPosTerms()
+		{
+			newAccount("Acme Travel", "10");
+			ContactTests.newGuest("Anna", "Smith");
+			string duplicate = null, contacts = null, rates = null;
+			openCard("Acme Travel", card =>
+			{
+				showTab(card, "tabPage_Contacts");
+				ContactTests.dialog(Semper.Find<Button>(card, "button_Add"), "SolberexSearchContactForm", search =>
+				{
+					Semper.Type(search, "GDSurnameTxt", "Smith");
+					ContactTests.choose(Semper.Find<ListView>(search, "ContactListView"), 0);
+					Semper.Find<Button>(search, "UseButton").PerformClick();
+				});
+				ListView list = Semper.Find<ListView>(card, "listViewContacts");
+				contacts = string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+				list.Items[0].Selected = true;
+				Semper.Find<Button>(card, "button_Remove").PerformClick();
+				contacts += "/" + string.Join("|", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+				showTab(card, "tabPage_RateDetails");
+				duplicate = Semper.Click(Semper.Find<Button>(card, "AddRateButton"));
+				DataGrid grid = Semper.Find<DataGrid>(card, "RatesDataGrid");
+				grid.CurrentCell = new DataGridCell(0, 1);
+				ContactTests.whileOpen("MessageBoxForm", box => ContactTests.answer(box, "Yes"), Semper.Find<Button>(card, "RemoveRateButton").PerformClick);
+				rates = string.Join("|", ((System.Data.DataView)grid.DataSource).Table.Rows.Cast<System.Data.DataRow>().Select(r => r["Name"]));
+				Semper.Find<Button>(card, "SaveButton").PerformClick();
+			});
+			Assert.Equal("Anna Smith/", contacts);
+			Assert.Equal("semper", duplicate);
+			Assert.Equal("Custom Rate", rates);
+			Assert.Equal(new[] { 1 }, SdlDB.DBServer.LoadAllAccountRates(1000).AgentRates.Select(r => r.mRateNameID));
+			Assert.Equal(-1, SdlDB.DBServer.LoadContact(1001).accountID);
+
+			// An employee's account keeps what the employee pays at the POS.
+			newAccount("Staff Anna", "0", pType: "Employee");
+			openCard("Staff Anna", card =>
+			{
+				showTab(card, "tabPage_PosAcc");
+				Semper.Edit<CheckBox>(card, "EmployeeAccCbx", c => c.Checked = true);
+				Semper.Edit<CheckBox>(card, "EmpAccUseCostPriceCbx", c => c.Checked = true);
+				Semper.Type(card, "EmpAccPercIncrementTxb", "15");
+				Semper.Edit<ComboBox>(card, "EmpAccRoundCombo", c => c.SelectedIndex = 3);
+				Semper.Find<Button>(card, "SaveButton").PerformClick();
+			});
+			var pos = SdlDB.DBServer.LoadPosAccount(1001);
+			Assert.True(pos.IsActive && pos.UseCostPrice);
+			Assert.Equal(15m, pos.Percentage);
+			Assert.Equal(3, pos.RoundOption);
+			string round = null;
+			openCard("Staff Anna", card => { showTab(card, "tabPage_PosAcc"); round = Semper.Find<ComboBox>(card, "EmpAccRoundCombo").Text; });
+			Assert.Equal("1.00", round);
+		}
 	}
 }
