@@ -221,7 +221,7 @@ namespace WelroVex
 
         private void openFileDialog_FileOk(object sender, CancelEventArgs e)
         {
-            string fileName = openFileDialog.FileName.Substring(openFileDialog.FileName.LastIndexOf(@"\") + 1);
+            string fileName = Path.GetFileName(openFileDialog.FileName);
 
             // first check to make sure the file name doesn't already exist
             if (ListViewAttachments.Items.Count > 0)
@@ -243,7 +243,7 @@ namespace WelroVex
             BinaryReader reader = new BinaryReader(stream);
             att.FileData = reader.ReadBytes((int)stream.Length);
             att.FileDataLength = (int)stream.Length;
-            att.FileName = openFileDialog.FileName.Substring(openFileDialog.FileName.LastIndexOf(@"\") + 1);
+            att.FileName = Path.GetFileName(openFileDialog.FileName);
             reader.Close();
 
             att.AttachmentID = -1;

@@ -186,6 +186,7 @@ namespace WelroVex.Tests
 			Assert.Equal("Duplicate File Name", duplicate);
 			Assert.Equal(1, attached);
 			var attachment = SdlDB.DBServer.LoadAttachments(-1, -1, 1000).Single();
+			Assert.Equal("passport.txt", attachment.FileName);
 			Assert.Equal("scan", System.Text.Encoding.UTF8.GetString(attachment.FileData));
 			openCard("Smith", card => notesColour = Semper.Find<Button>(card, "buttonNotes").ForeColor);
 			Assert.Equal(System.Drawing.Color.Red, notesColour);
