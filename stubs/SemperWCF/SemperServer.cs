@@ -3,7 +3,8 @@
 // Mono.Data.Sqlite. The database is made from Schema.sql (beside the exe) when its file is missing.
 // The forms' raw SQL is T-SQL: TSql.toSQLite turns it into SQLite before it runs. The data types
 // are loaded and saved by one generic mapper: a property is the column of the same name, or of the
-// name its [Column] attribute gives where the forms name the column otherwise.
+// name its [Column] attribute gives where the forms name the column otherwise; [NotMapped] ones
+// are no column.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
