@@ -80,13 +80,5 @@ namespace SdlBase
 			return (pOptions & (int)pOption) != 0;
 		}
 
-		// Fills the combo box with the look-up list and binds its value to the property.
-		public static void DataBind(ComboBox pComboBox, List<SdlLookupElement> pList, object pDataSource, string pProperty)
-		{
-			pComboBox.DataSource = new List<SdlLookupElement>(pList);
-			pComboBox.DisplayMember = "name";
-			pComboBox.ValueMember = "ID";
-			pComboBox.DataBindings.Add("SelectedValue", pDataSource, pProperty);
-		}
 	}
 }

@@ -410,7 +410,7 @@ namespace WelroVex
 
             if (!String.IsNullOrEmpty(mNote.BDCReviewID ))
             {
-                    SulReviewForm frm = new SulReviewForm(mNote.BDCReviewID);
+                    FennolioReviewForm frm = new FennolioReviewForm(mNote.BDCReviewID);
                     frm.ShowDialog(this);
 
                     returnParent = mNote.ContactID;
@@ -478,7 +478,7 @@ namespace WelroVex
                 Close();
             }
             else
-                MessageBox.Show(this, SdlResources.getValue("strSavedSucc"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, SdlResources.getValue("strNotSaved"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         private void buttonClose_Click(object sender, EventArgs e)

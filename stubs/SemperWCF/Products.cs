@@ -299,17 +299,7 @@ namespace SdlBase.SemperWCF
 
 		#region The database's tables and meta-data
 
-		// The tables of the database, their names in capitals.
-		public List<Table> LoadDatabaseTables()
-		{
-			return GetDataSet1("SELECT name FROM sqlite_master WHERE type = 'table' ORDER BY name").Tables[0].Rows.Cast<DataRow>()
-				.Select(r => new Table { mName = SdlDB.SQLGetString(r[0]).ToUpperInvariant() }).ToList();
-		}
 
-		public List<TableColumn> TableColumns(string pTable)
-		{
-			return tableInfo(pTable).Cast<DataRow>().Select(r => new TableColumn { mName = ((string)r["name"]).ToUpperInvariant() }).ToList();
-		}
 
 		// The text as an SQL literal for that column: cut to the column's length.
 		public string SQLStringTables(string pTable, string pColumn, string pValue, bool pNullIfEmpty)
@@ -318,18 +308,7 @@ namespace SdlBase.SemperWCF
 			return SdlDB.SQLString(length > 0 && pValue != null && pValue.Length > length ? pValue.Substring(0, length) : pValue, pNullIfEmpty);
 		}
 
-		public SdlDBScript LoadDBScripts()
-		{
-			return new SdlDBScript { Scripts = GetDataSet1("SELECT Script FROM SdlDBScripts ORDER BY DBScriptID").Tables[0].Rows.Cast<DataRow>().Select(r => SdlDB.SQLGetString(r[0])).ToList() };
-		}
 
-		// Runs the meta-data scripts again.
-		public bool DoMetaUpdate(ref SdlDBScript pScript)
-		{
-			foreach (string script in pScript.Scripts)
-				SetDataSet1(script);
-			return true;
-		}
 
 		#endregion
 

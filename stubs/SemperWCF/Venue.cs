@@ -152,16 +152,7 @@ namespace SdlBase.SemperWCF
 
 		#region Look-ups of the settings
 
-		public List<SdlCountry> LoadAllCountries()
-		{
-			return select<SdlCountry>("SlCountries", "ORDER BY Name");
-		}
 
-		// A look-up list: the titles (SdlTitles), only the active ones where asked.
-		public SdlLookup LoadLookup(string pLookupType, bool pOnlyActive)
-		{
-			return new SdlLookup { list = select<SdlLookupElement>("(SELECT TitleID AS LookupID, Name AS name, IsActive FROM SdlTitles)", (pOnlyActive ? "WHERE IsActive = 1 " : "") + "ORDER BY name") };
-		}
 
 		#endregion
 

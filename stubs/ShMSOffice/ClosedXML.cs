@@ -39,7 +39,7 @@ namespace ShMSOffice
 			Directory.CreateDirectory(folder);
 			string path = Path.Combine(folder, mTitle + " " + DateTime.Now.ToString("yyyyMMdd HHmmss") + ".csv");
 			int columns = mCells.Values.SelectMany(r => r.Keys).DefaultIfEmpty(0).Max();
-			File.WriteAllLines(path, mCells.Values.Select(row => string.Join(",", Enumerable.Range(1, columns).Select(c => csv(row.ContainsKey(c) ? row[c] : "")))));
+			File.WriteAllLines(path, mCells.Values.Select(row => string.Join(",", Enumerable.Range(1, columns).Select(c => cell(row.ContainsKey(c) ? row[c] : "")))));
 			return path;
 		}
 
@@ -48,17 +48,32 @@ namespace ShMSOffice
 			MessageBox.Show("The sheet was saved as " + save(), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
-		private static string csv(string pValue)
+		// A cell as the CSV file holds it: quoted where it must be.
+		protected virtual string cell(string pValue)
 		{
 			return pValue.IndexOfAny(new[] { ',', '"', '\n' }) < 0 ? pValue : "\"" + pValue.Replace("\"", "\"\"") + "\"";
 		}
 	}
 
-	// The maker's older Excel class: a sheet as ClosedXML writes it, with more of the look set.
+	public enum ReportFormatTypes
+	{
+		mUnknown = 0,
+		mCSV = 1,
+	}
+
+	// The maker's older Excel class: a sheet as ClosedXML writes it, with more of the look set. In the
+	// CSV format (mReportFormatType) the cells are written as the caller gives them, already quoted.
 	public class SulExcelApplication1 : ClosedXML
 	{
+		public static ReportFormatTypes mReportFormatType = ReportFormatTypes.mUnknown;
+
 		public SulExcelApplication1(string pTitle) : base(pTitle)
 		{
+		}
+
+		protected override string cell(string pValue)
+		{
+			return mReportFormatType == ReportFormatTypes.mCSV ? pValue : base.cell(pValue);
 		}
 
 		public void setColFontSize(int pCol, int pSize) { }

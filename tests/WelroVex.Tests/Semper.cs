@@ -112,9 +112,10 @@ namespace WelroVex.Tests
 			pDo();
 			timer.Dispose();
 			Application.DoEvents();
-			// A dialog left to the finalizer hangs Mono: each one seen is disposed here.
+			// A dialog left to the finalizer hangs Mono: each one seen is disposed here (but the window of a
+			// common dialog, which the dialog shows again).
 			foreach (Form form in seen)
-				if (!form.IsDisposed && !form.Visible)
+				if (!form.IsDisposed && !form.Visible && form.GetType().DeclaringType != typeof(CommonDialog))
 					form.Dispose();
 			if (failure != null)
 				throw failure;

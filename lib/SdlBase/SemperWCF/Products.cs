@@ -183,23 +183,14 @@ namespace SdlBase.SemperWCF
 		// Its rates are kept by month (SdlRates).
 		public bool IsMonthRate { get; set; } = true;
 		public string Description { get; set; } = "";
+		public bool IsConference { get; set; }
+		// A rate of the venue's own website and the channels only.
+		public bool IsInternet { get; set; }
 		public List<int> ProductIDs { get; set; } = new List<int>();
-	}
 
-	// The meta-data scripts of the database, run again after a change of its data (DoMetaUpdate).
-	public class SdlDBScript
-	{
-		public List<string> Scripts { get; set; } = new List<string>();
-	}
-
-	// A table or a column of the database, its name in capitals.
-	public struct Table
-	{
-		public string mName { get; set; }
-	}
-
-	public struct TableColumn
-	{
-		public string mName { get; set; }
+		public override string ToString()
+		{
+			return Name;
+		}
 	}
 }

@@ -4,7 +4,7 @@ namespace SdlBase.SemperWCF
 {
 	public class SdhReservation
 	{
-		public int ReservationID { get; set; }
+		public int ReservationID { get; set; } = -1;
 		// Its own rate (SdCustomRates), where it has one.
 		public int CustomRateID { get; set; } = -1;
 		// The folio of the CRS that it was booked through, where it was.

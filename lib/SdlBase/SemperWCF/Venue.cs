@@ -259,6 +259,18 @@ namespace SdlBase.SemperWCF
 		public string ZapperIP { get; set; } = "";
 		public int ZapperPort { get; set; } = -1;
 		public int ZapperCurrencyID { get; set; } = -1;
+		// D. Contacts: the venue's own account and its addresses.
+		public int AccountID { get; set; } = -1;
+		public string AddressPostalAddress { get; set; } = "";
+		public string AddressPostalCity { get; set; } = "";
+		public int AddressPostalCntryID { get; set; } = -1;
+		public string AddressPostalProv { get; set; } = "";
+		public string AddressPostalCode { get; set; } = "";
+		public string AddressWorkAddress { get; set; } = "";
+		public string AddressWorkCity { get; set; } = "";
+		public int AddressWorkCntryID { get; set; } = -1;
+		public string AddressWorkProv { get; set; } = "";
+		public string AddressWorkCode { get; set; } = "";
 	}
 
 	// The POS of a remote reservations system that the venue's sales are posted to.
@@ -312,13 +324,6 @@ namespace SdlBase.SemperWCF
 		public string Code { get; set; } = "";
 		public string Name { get; set; } = "";
 		public string Symbol { get; set; } = "";
-	}
-
-	// An image kept by the server (SdImages), such as the venue's logo.
-	public class SdlImage
-	{
-		public int ImageID { get; set; } = -1;
-		public Bitmap Image { get; set; }
 	}
 }
 
