@@ -336,6 +336,9 @@ namespace WelroVex
 		private DataGrid DataGridReplication;
 		private DataGridView DataGridViewReportServers;
 		private AutoCancelReservationsSetup autoCancelReservationsSetup;
+		private SulBankInfo SulBankInfo;
+		private SulAddress SulPhyAddress;
+		private SulAddress SulPosAddress;
 		private SulOkCancel SulOkCancel;
 		private ContextMenu PictureContextMenu;
 		private MenuItem AddMenuItem;
@@ -668,6 +671,9 @@ namespace WelroVex
 			this.DataGridReplication = new DataGrid { Name = "DataGridReplication" };
 			this.DataGridViewReportServers = new DataGridView { Name = "DataGridViewReportServers" };
 			this.autoCancelReservationsSetup = new AutoCancelReservationsSetup { Name = "autoCancelReservationsSetup" };
+			this.SulBankInfo = new SulBankInfo { Name = "SulBankInfo" };
+			this.SulPhyAddress = new SulAddress { Name = "SulPhyAddress" };
+			this.SulPosAddress = new SulAddress { Name = "SulPosAddress" };
 			this.SulOkCancel = new SulOkCancel { Name = "SulOkCancel" };
 			this.PictureContextMenu = new ContextMenu();
 			this.AddMenuItem = new MenuItem();
@@ -710,8 +716,10 @@ namespace WelroVex
 				pictureGroup(this.groupBoxLogo, "Logo", this.LogoPictureBox),
 				pictureGroup(this.groupBoxMap, "Map", this.MapPictureBox),
 				pictureGroup(this.groupBoxBrochure, "Brochure", this.BrochurePictureBox),
-				pictureGroup(this.groupBoxWatermark, "Watermark", this.WatermarkPictureBox));
-			// The venue's addresses (SulAddress) and bank details (SulBankInfo) come with the contact forms.
+				pictureGroup(this.groupBoxWatermark, "Watermark", this.WatermarkPictureBox),
+				group(new GroupBox(), "Physical address", 370, null, this.SulPhyAddress),
+				group(new GroupBox(), "Postal address", 370, null, this.SulPosAddress),
+				group(new GroupBox(), "Bank details", 370, null, this.SulBankInfo));
 			//
 			// Reservations: times, user fields and options
 			//

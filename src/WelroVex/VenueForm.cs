@@ -110,10 +110,9 @@ namespace WelroVex
             SulValidateText.initialise(this.textBoxESDIP, 50, SulValidateText.ValidStringCharacterSet, true);
             SulValidateText.initialise(this.textBoxESDPort, 5, "0-9", true);
             
-            // Waits for SulBankInfo and SulAddress (area D, not in the build yet):
-            //this.SulBankInfo.initialise(this.mActiveVenue);
-            //this.SulPhyAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venueWork, false);
-            //this.SulPosAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venuePostal, false);
+            this.SulBankInfo.initialise(this.mActiveVenue);
+            this.SulPhyAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venueWork, false);
+            this.SulPosAddress.initialiseComponent(this.mActiveVenue, SulAddress.AddressType.venuePostal, false);
 
             this.checkBoxContactText1.Text = this.mActiveVenue.ContactText1;
             this.checkBoxContactText2.Text = this.mActiveVenue.ContactText2;

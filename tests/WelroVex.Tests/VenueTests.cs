@@ -57,6 +57,11 @@ namespace WelroVex.Tests
 		{
 			Form form = open();
 			Semper.Type(form, "CompNameTxt", "Seaview Lodge");
+			Semper.Type(form, "AccHoldTxt", "Seaview Trust");
+			Control street = Semper.Find<SulAddress>(form, "SulPhyAddress").Controls.Find("AddrTextBox", true).Single();
+			street.Focus();
+			street.Text = "1 Beach Road";
+			Semper.Find<TextBox>(form, "AccHoldTxt").Focus();
 			show(form, "TabSystem");
 			choose(form, "LocalCurrencyCodesCombo", "Euro");
 			save(form);
@@ -65,6 +70,8 @@ namespace WelroVex.Tests
 
 			form = open();
 			Assert.Equal("Seaview Lodge", Semper.Find<TextBox>(form, "CompNameTxt").Text);
+			Assert.Equal("Seaview Trust", Semper.Find<TextBox>(form, "AccHoldTxt").Text);
+			Assert.Equal("1 Beach Road", Semper.Find<SulAddress>(form, "SulPhyAddress").Address);
 			Assert.Equal("Euro", chosen(form, "LocalCurrencyCodesCombo"));
 			Assert.Equal("€", Semper.Find<TextBox>(form, "CurrencyTextBox").Text);
 			form.Close();
