@@ -82,6 +82,11 @@ namespace WelroVex
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
+			{ "SolberexInternetForm", n => new SolberexInternetForm() },
+			{ "GuestOnlineService", n => new GuestOnlineService() },
+			// The venue's online registration of guests (eGuest), or (GOS) the activation message of the guest online service.
+			{ "eGuestSetup", n => new eGuestSetup(false) },
+			{ "eGuestSetup/GOS", n => new eGuestSetup(true) },
 			// I. Venue settings
 			{ "SolberexVenueForm", n => new SolberexVenueForm() },
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },

@@ -31,8 +31,8 @@ CREATE TABLE SdVenues (
 	TelAfterHours VARCHAR(20) NOT NULL DEFAULT '',
 	TelBusiness VARCHAR(20) NOT NULL DEFAULT '',
 	TelFax VARCHAR(20) NOT NULL DEFAULT '',
-	Longitude VARCHAR(10) NOT NULL DEFAULT '',
-	Latitude VARCHAR(10) NOT NULL DEFAULT '',
+	Longitude FLOAT NOT NULL DEFAULT 0,
+	Latitude FLOAT NOT NULL DEFAULT 0,
 	SkinType INT NOT NULL DEFAULT 0,
 	DefaultCountryID INT NOT NULL DEFAULT -1,
 	DefaultTitleID INT NOT NULL DEFAULT -1,
@@ -239,7 +239,35 @@ CREATE TABLE SdVenues (
 	AddressWorkCity VARCHAR(50) NOT NULL DEFAULT '',
 	AddressWorkCntryID INT,
 	AddressWorkProv VARCHAR(50) NOT NULL DEFAULT '',
-	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT ''
+	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT '',
+	-- H. Internet: what the venue shows on the internet (lists are kept a line an item).
+	DefaultReservationRateNameID INT NOT NULL DEFAULT 2,
+	Location VARCHAR(1000) NOT NULL DEFAULT '',
+	FacilitiesProvided VARCHAR(2000) NOT NULL DEFAULT '',
+	ExtWebsites VARCHAR(1000) NOT NULL DEFAULT '',
+	SinglesFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	DormsFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	SharingFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	StarGrading INT NOT NULL DEFAULT -1,
+	MainImageID INT NOT NULL DEFAULT -1,
+	SmallImageID INT NOT NULL DEFAULT -1,
+	RoomsImageID INT NOT NULL DEFAULT -1,
+	FacilitiesImageID INT NOT NULL DEFAULT -1,
+	WebDescription VARCHAR(4000) NOT NULL DEFAULT '',
+	TermsAndConditions VARCHAR(4000) NOT NULL DEFAULT '',
+	WebCancellationPolicy VARCHAR(2000) NOT NULL DEFAULT '',
+	ChildPolicy VARCHAR(1000) NOT NULL DEFAULT '',
+	WebDescriptionShort VARCHAR(500) NOT NULL DEFAULT '',
+	LanguagesSpoken VARCHAR(500) NOT NULL DEFAULT '',
+	Attractions VARCHAR(2000) NOT NULL DEFAULT '',
+	EventsActivities VARCHAR(2000) NOT NULL DEFAULT '',
+	Directions VARCHAR(4000) NOT NULL DEFAULT '',
+	AirportName VARCHAR(50) NOT NULL DEFAULT '',
+	DistFromAirport VARCHAR(10) NOT NULL DEFAULT '',
+	MaxGuests INT NOT NULL DEFAULT 0,
+	EnforceOnlineModeOfTravel BIT NOT NULL DEFAULT 0,
+	EnforceOnlineBusinessSource BIT NOT NULL DEFAULT 0,
+	eGuestTextLordalia VARCHAR(2000) NOT NULL DEFAULT ''
 );
 
 CREATE TABLE SdUsers (
@@ -477,7 +505,19 @@ CREATE TABLE SdlProductTypes (
 	CustomReportPath VARCHAR(250) NOT NULL DEFAULT '',
 	MaxPax INT NOT NULL DEFAULT 0,
 	Grading INT NOT NULL DEFAULT 2,
-	ImageIndex INT NOT NULL DEFAULT 0
+	ImageIndex INT NOT NULL DEFAULT 0,
+	-- H. Internet: a room type as the internet shows it, and its codes at the In1 and eRes systems.
+	InternetDescription VARCHAR(1000) NOT NULL DEFAULT '',
+	DisplayDateTime DATETIME NOT NULL DEFAULT '2000-01-01 06:00:00',
+	AlwaysVisible BIT NOT NULL DEFAULT 0,
+	ChildPolicy VARCHAR(1000) NOT NULL DEFAULT '',
+	VideoLink VARCHAR(250) NOT NULL DEFAULT '',
+	Image1ID INT NOT NULL DEFAULT -1,
+	Image2ID INT NOT NULL DEFAULT -1,
+	Image3ID INT NOT NULL DEFAULT -1,
+	Image4ID INT NOT NULL DEFAULT -1,
+	In1RoomCode VARCHAR(20) NOT NULL DEFAULT '',
+	eResRoomCode VARCHAR(20) NOT NULL DEFAULT ''
 );
 
 CREATE TABLE SdlProducts (
@@ -536,7 +576,13 @@ CREATE TABLE SdlProducts (
 	BackColorR INT NOT NULL DEFAULT 255, BackColorG INT NOT NULL DEFAULT 255, BackColorB INT NOT NULL DEFAULT 255,
 	StartTime VARCHAR(5),
 	EndTime VARCHAR(5),
-	BookingIntervalID INT NOT NULL DEFAULT 0
+	BookingIntervalID INT NOT NULL DEFAULT 0,
+	-- H. Internet: the images of an extra product and the order rooms are shown in.
+	Image1ID INT NOT NULL DEFAULT -1,
+	Image2ID INT NOT NULL DEFAULT -1,
+	Image3ID INT NOT NULL DEFAULT -1,
+	Image4ID INT NOT NULL DEFAULT -1,
+	DisplaySequence INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdNotes (
@@ -830,10 +876,13 @@ CREATE TABLE SdReservations (
 	NoShow BIT NOT NULL DEFAULT 0
 );
 
--- The rooms that the CRS stand-in (stubs/PMS2WEB) has online.
+-- The rooms that the CRS stand-in (stubs/PMS2WEB) has online (RoomID its number there, Data the room as uploaded).
 CREATE TABLE PMS2WEBRooms (
+	RoomID INTEGER PRIMARY KEY,
 	VenueID INT NOT NULL,
-	ProductID INT NOT NULL
+	ProductID INT NOT NULL,
+	ProductTypeID INT,
+	Data BLOB
 );
 
 -- The scripts of the database's meta-data, run again after products are merged.
@@ -857,6 +906,180 @@ CREATE TABLE SxProductTypeTax (
 -- G. Stock, purchasing and recipes
 
 -- H. Internet, channels and guest online
+-- The statuses of reservations and their colours (ARGB).
+CREATE TABLE SdlReservationStatuses (
+	ReservationStatusID INTEGER PRIMARY KEY,
+	Name VARCHAR(30) NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	FontColour INT NOT NULL,
+	FillColour INT NOT NULL
+);
+
+-- The requests that guests send through the guest online service (GOS), and who saw to them.
+CREATE TABLE GuestOnlineComments (
+	CommentID INTEGER PRIMARY KEY,
+	ContactID INT,
+	ReservationID INT,
+	DateCreated DATETIME NOT NULL,
+	Comments VARCHAR(2000) NOT NULL DEFAULT '',
+	IsActive BIT NOT NULL DEFAULT 1,
+	ActionedByUserID INT,
+	ActionedDate DATETIME
+);
+
+-- Stand-in of the CRS (stubs/PMS2WEB): what venues upload (Data: the item as it was sent, serialised),
+-- the channels and specials that it offers, the rate rules of the venues' channels.
+CREATE TABLE CrsVenues (
+	VenueID INTEGER PRIMARY KEY,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsImages (
+	VenueID INT NOT NULL,
+	TableName VARCHAR(50) NOT NULL,
+	FieldName VARCHAR(50) NOT NULL,
+	RefID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, TableName, FieldName, RefID)
+);
+
+CREATE TABLE CrsGalleryImages (
+	VenueID INT NOT NULL,
+	ImageID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, ImageID)
+);
+
+CREATE TABLE CrsRoomTypes (
+	RoomTypeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsRoomTypeFacilities (
+	RoomTypeFacilityID INTEGER PRIMARY KEY,
+	Description VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE CrsChannels (
+	ChannelID INTEGER PRIMARY KEY,
+	IntegratorID INT NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	OwnWebsiteChannel BIT NOT NULL DEFAULT 0,
+	CommissionDeducted BIT NOT NULL DEFAULT 0,
+	CommissionPerc FLOAT NOT NULL DEFAULT 0,
+	CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R',
+	Terms VARCHAR(2000) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE CrsVenueChannels (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, ChannelID)
+);
+
+CREATE TABLE CrsContracts (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	DateAccepted DATETIME NOT NULL,
+	Remarks VARCHAR(250) NOT NULL DEFAULT '',
+	PRIMARY KEY (VenueID, ChannelID)
+);
+
+CREATE TABLE CrsRoomChannels (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	RoomID INT NOT NULL,
+	ProductID INT NOT NULL,
+	PRIMARY KEY (VenueID, ChannelID, RoomID)
+);
+
+CREATE TABLE CrsRates (
+	VenueID INT NOT NULL,
+	RateNameID INT NOT NULL,
+	RateMonth DATETIME NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, RateNameID, RateMonth)
+);
+
+CREATE TABLE CrsProductTypes (
+	ProductTypeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	Type VARCHAR(50) NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsProducts (
+	ProductID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	Code VARCHAR(50) NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsSpecials (
+	SpecialID INTEGER PRIMARY KEY,
+	Description VARCHAR(250) NOT NULL
+);
+
+CREATE TABLE CrsVenueSpecials (
+	ChannelVenueSpecialID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	SpecialID INT NOT NULL,
+	Description VARCHAR(500) NOT NULL,
+	StartDate DATETIME NOT NULL,
+	EndDate DATETIME NOT NULL,
+	Value1 VARCHAR(50) NOT NULL DEFAULT '',
+	Value2 VARCHAR(50) NOT NULL DEFAULT '',
+	Voucher VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE CrsRateRules (
+	RateRuleID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	PublicRateID INT NOT NULL,
+	CompanyRateID INT NOT NULL DEFAULT -1,
+	RuleType INT NOT NULL,
+	RuleValue INT NOT NULL,
+	OffsetType VARCHAR(1),
+	FromDate DATETIME NOT NULL,
+	ToDate DATETIME NOT NULL,
+	DateCreated DATETIME NOT NULL,
+	DateUpdated DATETIME NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	Updated BIT NOT NULL DEFAULT 0
+);
+
+-- The rooms of each room code that the CRS has available, and the reservations it was sent.
+CREATE TABLE CrsAvailability (
+	VenueID INT NOT NULL,
+	In1RoomCode VARCHAR(20) NOT NULL,
+	eResRoomCode VARCHAR(20) NOT NULL,
+	Rooms INT NOT NULL,
+	PRIMARY KEY (VenueID, In1RoomCode, eResRoomCode)
+);
+
+CREATE TABLE CrsReservations (
+	VenueID INT NOT NULL,
+	ReservationID INT NOT NULL,
+	ProductID INT NOT NULL,
+	DateArrival DATETIME NOT NULL,
+	DateDepart DATETIME NOT NULL,
+	PRIMARY KEY (VenueID, ReservationID)
+);
+
+-- Stand-in of the eGuest guest API (stubs/GuestAPI): the venue's online registration form, serialised.
+CREATE TABLE GuestRegistrationSetups (
+	VenueID INTEGER PRIMARY KEY,
+	Data BLOB NOT NULL
+);
 
 -- I. Venue settings
 
@@ -905,7 +1128,8 @@ CREATE TABLE SlCurrencyCodes (
 -- Images (the venue's logo, map, brochure and watermark), kept as PNG.
 CREATE TABLE SdImages (
 	ImageID INTEGER PRIMARY KEY,
-	Image BLOB NOT NULL
+	Image BLOB NOT NULL,
+	IsGalleryImage BIT NOT NULL DEFAULT 0
 );
 
 -- How many days after its deposit's due date a provisional reservation is cancelled by itself.
@@ -1312,6 +1536,38 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- F. Invoices, payments and transactions
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
+INSERT INTO SdlReservationStatuses (ReservationStatusID, Name, FontColour, FillColour) VALUES
+	(1, 'Provisional', -16777216, -256), (2, 'Confirmed', -1, -16744448), (3, 'In House', -1, -16776961),
+	(4, 'Checked Out', -16777216, -4144960), (5, 'Active Out', -1, -65536);
+-- What the CRS (its stand-in) offers: the channels venues sell through, the facilities of room types, the specials.
+INSERT INTO CrsChannels (ChannelID, IntegratorID, Name, OwnWebsiteChannel, CommissionDeducted, CommissionPerc, Terms) VALUES
+	(1, 1, 'Own Website', 1, 0, 0, ''),
+	(12, 2, 'Travel Trade Portal', 0, 0, 10, ''),
+	(20, 3, 'Tour Operators Extranet', 0, 1, 20, ''),
+	(52, 4, 'Global Hotel Bookings', 0, 1, 15, ''),
+	(84, 5, 'AAA Travel', 0, 0, 10, ''),
+	(157, 6, 'Hotel Deals Online', 0, 1, 18, 'The venue sells its rooms through Hotel Deals Online at its public rate less the commission, and honours every booking made through it.'),
+	(293, 7, 'Holiday Rentals Direct', 0, 0, 12, '');
+INSERT INTO CrsRoomTypeFacilities (RoomTypeFacilityID, Description) VALUES
+	(1, 'Air conditioning'), (2, 'Bath'), (3, 'Shower'), (4, 'Television'), (5, 'Mini bar'), (6, 'Safe'), (7, 'Wireless internet'), (8, 'Tea and coffee'), (9, 'Balcony'), (10, 'Sea view');
+INSERT INTO CrsSpecials (SpecialID, Description) VALUES
+	(1, 'Stay early or stay late: enjoy up to {0}% off when you stay {1} nights or more'),
+	(2, 'Stay earlier, stay later: enjoy up to {0}% off when you stay {1} nights or more'),
+	(3, 'Stay early: enjoy up to {0}% off when you book {1} days ahead'),
+	(4, 'Stay late: enjoy up to {0}% off when you book within {1} days'),
+	(5, 'Enjoy {0}% off {1}'),
+	(6, 'Our cheapest room type {0} from {1}'),
+	(7, 'Dinner, bed and breakfast: stay {0} nights and save {1}%'),
+	(8, 'Breakfast package: stay {0} nights and save {1}%'),
+	(9, 'Lunch package: stay {0} nights and save {1}%'),
+	(10, '{0}% off our regular rate'),
+	(11, '{0} all inclusive'),
+	(12, 'Dinner package: stay {0} nights and save {1}%'),
+	(13, 'Meal plan package: stay {0} nights and save {1}%'),
+	(14, 'Self catering package: stay {0} nights and save {1}%'),
+	(15, 'Dinner, bed and breakfast: stay {0} and save {1}%'),
+	(16, 'Voucher: {0}% off stays from {d1} until {d2}'),
+	(17, 'Voucher {0}: valid for stays from {d1} until {d2}');
 -- I. Venue settings
 -- The venue's default country and title for new guests.
 UPDATE SdVenues SET DefaultCountryID = 1, DefaultTitleID = 1 WHERE VenueID = 1;

@@ -91,6 +91,7 @@ namespace SdlBase
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
+			ReservationStatuses = SdlDB.DBServer.LoadAllReservationStatuses();
 			// I. Venue settings
 			CurrencyCodes = SdlDB.DBServer.LoadAllCurrencyCodes();
 			Countries = SdlDB.DBServer.LoadAllCountries();

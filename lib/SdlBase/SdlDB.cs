@@ -28,6 +28,20 @@ namespace SdlBase
 		public static SemperServer DBServer;
 		// The CRS web service (pms2web.asmx; its stand-in in stubs/PMS2WEB is in-process, so it is always reached).
 		public static PMS2WebService PMS2WEB;
+		// The guest API of the venue's online registration (eGuest; its stand-in is in stubs/GuestAPI).
+		public static GuestAPIService GuestAPI;
+
+		// The channels of the CRS that the forms know by name (their numbers at the CRS).
+		public enum Channel
+		{
+			OwnWebsite = 1,
+			AAA = 84,
+		}
+
+		public static class SourceOfBusiness
+		{
+			public const Channel AAA = Channel.AAA;
+		}
 
 		public static bool IsConnectedToInternet()
 		{
@@ -39,6 +53,7 @@ namespace SdlBase
 		{
 			DBServer = new SemperServer(pDatabase);
 			PMS2WEB = new PMS2WebService(DBServer);
+			GuestAPI = new GuestAPIService(DBServer);
 			Active = true;
 		}
 
@@ -75,7 +90,7 @@ namespace SdlBase
 		// The kinds of venue that the venue settings offer.
 		public static string[] GetVenueTypes()
 		{
-			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpackers", "Conference Centre", "Activities" };
+			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpacker", "Conference Centre", "Activities" };
 		}
 
 		#region SQL values

@@ -22,6 +22,12 @@ namespace SdlBase
 			Application.DoEvents();
 		}
 
+		// What it says is being done.
+		public string PromptLabelText
+		{
+			get { return mLabel.Text; }
+		}
+
 		public void changeLabel(string pText)
 		{
 			mLabel.Text = pText;

@@ -21,6 +21,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using System.Drawing.Printing;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex//SdlSolberexUtils
 {

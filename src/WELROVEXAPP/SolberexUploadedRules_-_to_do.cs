@@ -6,7 +6,7 @@ using SdhDB = SdlBase.SdlDB;
 using SduCache = SdlBase.SdlCache;
 using static SPMS2CRS.RateRule;
 using System.Windows.Forms;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 namespace WelroVex
 {

@@ -9,31 +9,6 @@ namespace WelroVex
 {
     public partial class SolberexInternetForm : FormTemplate
     {
-        private TextBox textBoxCRSWebServer;
-        private ComboBox CRSTimerSpeedComboBox;
-        private DataGridView dataGridViewSetupChannels;
-        private TextBox textBoxDormsFrom;
-        private ComboBox comboBoxVenueType;
-        private DataGridView dataGridViewOwnWebsiteChannel;
-        private DataGridViewTextBoxColumn ProductTypeID;
-        private Panel RoomSelectPanel;
-        private ComboBox comboBoxRoomsChannel;
-        private DataGridView dataGridViewSelectRooms;
-        private DataGridViewTextBoxColumn ProductID;
-        private DataGridViewCheckBoxColumn Upload;
-        private DataGridViewTextBoxColumn IntegratorID;
-        private DataGridViewTextBoxColumn ChannelID;
-        private DataGridViewTextBoxColumn ChannelName;
-        private DataGridViewComboBoxColumn SelectRate;
-        private DataGridViewTextBoxColumn CurrencySymbol;
-        private DataGridViewButtonColumn UpdateRates;
-        private DataGridViewCheckBoxColumn Contract;
-        private DataGridViewTextBoxColumn OwChannelID;
-        private DataGridViewTextBoxColumn OwChannelName;
-        private DataGridViewComboBoxColumn OwSelectRate;
-        private DataGridViewButtonColumn OwUpdateRates;
-        private DataGridViewButtonColumn OwRoomsbtn;
-
         private void doOwnChannelDatagrid(VenueChannelInfo C)
         {
             if (C.mChannel.OwnWebsiteChannel)

@@ -4,7 +4,7 @@
 // The forms' raw SQL is T-SQL: TSql.toSQLite turns it into SQLite before it runs. The data types
 // are loaded and saved by one generic mapper: a property is the column of the same name, or of the
 // name its [Column] attribute gives where the forms name the column otherwise; [NotMapped] ones
-// are no column.
+// are no column. A list of texts is a text column, a line an item.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
@@ -188,6 +188,8 @@ namespace SdlBase.SemperWCF
 				return Enum.ToObject(type, Convert.ToInt32(pValue));
 			if (type == typeof(Guid))
 				return pValue is Guid ? pValue : new Guid(Convert.ToString(pValue));
+			if (type == typeof(List<string>))
+				return Convert.ToString(pValue).Length == 0 ? new List<string>() : Convert.ToString(pValue).Split('\n').ToList();
 			return Convert.ChangeType(pValue, type, CultureInfo.InvariantCulture);
 		}
 
@@ -201,6 +203,8 @@ namespace SdlBase.SemperWCF
 				return Convert.ToDouble(pValue);
 			if (pValue is Guid)
 				return pValue.ToString();
+			if (pValue is List<string>)
+				return string.Join("\n", (List<string>)pValue);
 			return pValue;
 		}
 

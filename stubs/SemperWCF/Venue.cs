@@ -121,11 +121,11 @@ namespace SdlBase.SemperWCF
 		// The image of that number, or a new one (without a picture) where there is none.
 		public SdlImage LoadImage(int pImageID)
 		{
-			DataTable table = GetDataSet1("SELECT ImageID, Image FROM SdImages WHERE ImageID = " + pImageID).Tables[0];
+			DataTable table = GetDataSet1("SELECT ImageID, Image, IsGalleryImage FROM SdImages WHERE ImageID = " + pImageID).Tables[0];
 			if (table.Rows.Count == 0)
 				return new SdlImage();
 			using (MemoryStream stream = new MemoryStream((byte[])table.Rows[0]["Image"]))
-				return new SdlImage { ImageID = pImageID, Image = new Bitmap(new Bitmap(stream)) };
+				return new SdlImage { ImageID = pImageID, Image = new Bitmap(new Bitmap(stream)), IsGalleryImage = SdlDB.SQLGetBoolean(table.Rows[0]["IsGalleryImage"]) };
 		}
 
 		// Kept as PNG.
@@ -139,8 +139,8 @@ namespace SdlBase.SemperWCF
 			}
 			if (pImage.ImageID <= 0)
 				pImage.ImageID = Math.Max(FirstUserRecordID, Convert.ToInt32(GetDataSet1("SELECT IFNULL(MAX(ImageID), 0) + 1 FROM SdImages").Tables[0].Rows[0][0]));
-			return 1 == SetDataSet2("INSERT OR REPLACE INTO SdImages (ImageID, Image) VALUES (" + pImage.ImageID + ", @Image)",
-				new List<DBParam> { new DBParam { Name = "@Image", Value = data } });
+			return 1 == SetDataSet2("INSERT OR REPLACE INTO SdImages (ImageID, Image, IsGalleryImage) VALUES (" + pImage.ImageID + ", @Image, @IsGalleryImage)",
+				new List<DBParam> { new DBParam { Name = "@Image", Value = data }, new DBParam { Name = "@IsGalleryImage", Value = pImage.IsGalleryImage } });
 		}
 
 		public bool DeleteImage(SdlImage pImage)

@@ -310,6 +310,8 @@ namespace SdlBase.SemperWCF
 	{
 		public int ImageID { get; set; } = -1;
 		public Bitmap Image { get; set; }
+		// An image of the venue's gallery on the internet.
+		public bool IsGalleryImage { get; set; }
 	}
 
 	// A note or reminder: on a reservation, contact, account, quote or group, for a user or a group.

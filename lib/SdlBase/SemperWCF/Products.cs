@@ -1,4 +1,5 @@
 // Data types of the Semper server (SdlBase.SemperWCF): product types and products.
+using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using SdlBase.SemperWCF.Enums;
@@ -23,6 +24,19 @@ namespace SdlBase.SemperWCF
 		// The room class: the index of Doubles, Twins, Units, Singles, Suites, SpecialSuites.
 		public int Grading { get; set; } = 2;
 		public int ImageIndex { get; set; }
+		// H. Internet: a room type as the internet shows it (from DisplayDateTime's time of day, or always).
+		public string InternetDescription { get; set; } = "";
+		public DateTime DisplayDateTime { get; set; } = new DateTime(2000, 1, 1, 6, 0, 0);
+		public bool AlwaysVisible { get; set; }
+		public string ChildPolicy { get; set; } = "";
+		public string VideoLink { get; set; } = "";
+		public int Image1ID { get; set; } = -1;
+		public int Image2ID { get; set; } = -1;
+		public int Image3ID { get; set; } = -1;
+		public int Image4ID { get; set; } = -1;
+		// Its codes at the In1 and eRes reservation systems.
+		public string In1RoomCode { get; set; } = "";
+		public string eResRoomCode { get; set; } = "";
 
 		public bool IsAccommodation { get { return ProductTypeType == ProductTypeTypes.Accommodation; } }
 		public bool IsConference { get { return ProductTypeType == ProductTypeTypes.Conference; } }
@@ -105,6 +119,12 @@ namespace SdlBase.SemperWCF
 		public int BookingIntervalID { get; set; }
 		// The selling options (SdlPOSComments) offered with it, kept in SxProductSellingOptions.
 		public List<int> SellingOptions { get; set; } = new List<int>();
+		// H. Internet: the images of an extra product, and the order rooms are shown in.
+		public int Image1ID { get; set; } = -1;
+		public int Image2ID { get; set; } = -1;
+		public int Image3ID { get; set; } = -1;
+		public int Image4ID { get; set; } = -1;
+		public int DisplaySequence { get; set; }
 	}
 
 	// A sub-category of a product type (category).
@@ -184,6 +204,8 @@ namespace SdlBase.SemperWCF
 		public bool IsMonthRate { get; set; } = true;
 		public string Description { get; set; } = "";
 		public bool IsConference { get; set; }
+		// A rate of conferences only: the internet forms' name of IsConference.
+		public bool ConfOnlyRate { get { return IsConference; } }
 		// A rate of the venue's own website and the channels only.
 		public bool IsInternet { get; set; }
 		public List<int> ProductIDs { get; set; } = new List<int>();

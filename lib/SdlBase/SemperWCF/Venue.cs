@@ -49,8 +49,8 @@ namespace SdlBase.SemperWCF
 		public string TelAfterHours { get; set; } = "";
 		public string TelBusiness { get; set; } = "";
 		public string TelFax { get; set; } = "";
-		public string Longitude { get; set; } = "";
-		public string Latitude { get; set; } = "";
+		public double Longitude { get; set; }
+		public double Latitude { get; set; }
 		public string VenueType { get; set; } = "";
 		public SkinTypes SkinType { get; set; }
 		public int DefaultCountryID { get; set; } = -1;
@@ -271,6 +271,35 @@ namespace SdlBase.SemperWCF
 		public int AddressWorkCntryID { get; set; } = -1;
 		public string AddressWorkProv { get; set; } = "";
 		public string AddressWorkCode { get; set; } = "";
+		// H. Internet: what the venue shows on the internet, and the rate that reservations and channels take by default.
+		public int DefaultReservationRateNameID { get; set; } = 2;
+		public List<string> Location { get; set; } = new List<string>();
+		public List<string> FacilitiesProvided { get; set; } = new List<string>();
+		// Its pages on Facebook, Twitter, MySpace, YouTube and another website.
+		public List<string> ExtWebsites { get; set; } = new List<string>();
+		public decimal SinglesFrom { get; set; }
+		public decimal DormsFrom { get; set; }
+		public decimal SharingFrom { get; set; }
+		public int StarGrading { get; set; } = -1;
+		public int MainImageID { get; set; } = -1;
+		public int SmallImageID { get; set; } = -1;
+		public int RoomsImageID { get; set; } = -1;
+		public int FacilitiesImageID { get; set; } = -1;
+		public string TermsAndConditions { get; set; } = "";
+		public string WebCancellationPolicy { get; set; } = "";
+		public string ChildPolicy { get; set; } = "";
+		public string WebDescriptionShort { get; set; } = "";
+		public string LanguagesSpoken { get; set; } = "";
+		public string Attractions { get; set; } = "";
+		public string EventsActivities { get; set; } = "";
+		public string Directions { get; set; } = "";
+		public string AirportName { get; set; } = "";
+		public string DistFromAirport { get; set; } = "";
+		public int MaxGuests { get; set; }
+		public bool EnforceOnlineModeOfTravel { get; set; }
+		public bool EnforceOnlineBusinessSource { get; set; }
+		// The message that guests are sent to register online (eGuest).
+		public string eGuestTextLordalia { get; set; } = "";
 	}
 
 	// The POS of a remote reservations system that the venue's sales are posted to.

@@ -8,7 +8,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using SPMS2CRS;
 #endregion
 
@@ -170,7 +170,7 @@ namespace WelroVex
 			catch (Exception ex)
 			{
 				mRegistrationSetupInfo = null;
-				SPMS2CRS.SdlDB.WriteLog("Could not Download Guest Registration Setup Info !" + ex, mActiveVenue.VenueID, SPMS2CRS.SdlDB.LogType.Security, false);
+				SdlBase.SdlDB.WriteLog("Could not Download Guest Registration Setup Info !" + ex, SdlBase.SdlDB.LogType.Security);
 				MessageBox.Show(this, "Could not Download Guest Registration Setup Info !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
@@ -286,8 +286,8 @@ namespace WelroVex
 					catch (Exception ex)
 					{
 						mRegistrationSetupInfo = null;
-						SPMS2CRS.SdlDB.WriteLog("Could not Save Guest Registration Setup Info !" + ex,
-							mActiveVenue.VenueID, SPMS2CRS.SdlDB.LogType.Security, false);
+						SdlBase.SdlDB.WriteLog("Could not Save Guest Registration Setup Info !" + ex,
+							SdlBase.SdlDB.LogType.Security);
 						MessageBox.Show(this, "Could not Save Guest Registration Setup Info !", "Lordalia",
 							MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using SPMS2CRS;
 using SharedUtils;
 
@@ -142,7 +142,7 @@ namespace  WelroVex
                                     {
                                         continue;
                                     }
-                                    if (rval.mRateType == (int)SdlBase.LordaliaWCF.Enums.MonthRateType.RT_BYSPECIAL)
+                                    if (rval.mRateType == (int)SdlBase.SemperWCF.Enums.MonthRateType.RT_BYSPECIAL)
                                     {
                                         killSplash(waitDiag, "Public Package rate selected has an invalid rate for the Extra product, " + SdlCache.GetProductDescription(rval.mProductID) + ".\nRates for the extras must be a Per Person or Per Unit rate");
 
@@ -326,7 +326,7 @@ namespace  WelroVex
                 {
                     waitDiag.kill();
 
-                    SdlDB.DBServer.AddActivity("User successfully uploaded channel rates", SdlBase.LordaliaWCF.Enums.ActivityCategory.AC_INTERNETLINKING, -1, SdlCache.ActiveUserID);
+                    SdlDB.DBServer.AddActivity("User successfully uploaded channel rates", SdlBase.SemperWCF.Enums.ActivityCategory.AC_INTERNETLINKING, -1, SdlCache.ActiveUserID);
                     MessageBox.Show(this, "Channel Rates uploaded successfully !", "Result", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using RateRule = SPMS2CRS.RateRule;
 using RateRuleType = SPMS2CRS.SdlDB.RateRuleType;
 

@@ -4,7 +4,7 @@ using System.IO;
 using System.Windows.Forms;
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 using SPMS2CRS;
 

@@ -1,0 +1,65 @@
+// The maker's base library SdlBase: the cache of the internet area: the rate names as the channels
+// are sent them, the venue's tax, the guests of the guest online service, the colours of the
+// reservation statuses, and which channels keep their own copy of the rate rules.
+using System.Collections.Generic;
+using System.Linq;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
+
+namespace SdlBase
+{
+	public static partial class SdlCache
+	{
+		public static List<SdlReservationStatus> ReservationStatuses;
+
+		public static SdhRateName GetRateNameInfo(int pRateNameID)
+		{
+			return RateNames.FirstOrDefault(r => r.RateNameID == pRateNameID);
+		}
+
+		public static string GetRateName(int pRateNameID)
+		{
+			SdhRateName rate = GetRateNameInfo(pRateNameID);
+			return rate == null ? "" : rate.Name;
+		}
+
+		public static string GetRateDescription(int pRateNameID)
+		{
+			SdhRateName rate = GetRateNameInfo(pRateNameID);
+			return rate == null ? "" : rate.Description;
+		}
+
+		public static bool GetRateIsPackage(int pRateNameID)
+		{
+			SdhRateName rate = GetRateNameInfo(pRateNameID);
+			return rate != null && rate.IsPackage;
+		}
+
+		public static TaxInfo GetTaxInfo(int pTaxID)
+		{
+			return Taxes.First(t => t.mTaxID == pTaxID);
+		}
+
+		// The venue's tax: its first active one.
+		public static int GetDefaultTaxID()
+		{
+			return Taxes.Where(t => t.mIsActive).OrderBy(t => t.mTaxID).Select(t => t.mTaxID).DefaultIfEmpty(-1).First();
+		}
+
+		// The contact of that number; null where there is none.
+		public static SdlContact GetContact(int pContactID)
+		{
+			if (pContactID <= 0)
+				return null;
+			SdlContact contact = SdlDB.DBServer.LoadContact(pContactID);
+			return contact.ContactID == pContactID ? contact : null;
+		}
+
+		// A channel of the CRS other than the venue's own website keeps its own copy of the rate rules:
+		// a rule is taken off it by sending it the opposite rule.
+		public static bool IsOnlineChannel(int pChannelID)
+		{
+			return pChannelID != (int)SdlDB.Channel.OwnWebsite;
+		}
+	}
+}
