@@ -153,7 +153,8 @@ namespace WelroVex
 			this.CommPerc = new DataGridViewTextBoxColumn { Name = "CommPerc", HeaderText = "Comm. %", ReadOnly = true, Width = 60 };
 			this.CurrencySymbol = new DataGridViewTextBoxColumn { Name = "CurrencySymbol", HeaderText = "Currency", ReadOnly = true, Width = 60 };
 			this.UpdateRates = new DataGridViewButtonColumn { Name = "UpdateRates", HeaderText = "Rate Rules", Width = 70 };
-			this.Roomsbtn = new DataGridViewButtonColumn { Name = "Roomsbtn", HeaderText = "Rooms", Width = 70 };
+			// Named as the parts ask for it: Mono finds a column by its name as written.
+			this.Roomsbtn = new DataGridViewButtonColumn { Name = "RoomsBtn", HeaderText = "Rooms", Width = 70 };
 			this.Contract = new DataGridViewCheckBoxColumn { Name = "Contract", HeaderText = "Contract", ReadOnly = true, Width = 60 };
 			this.ProductID = new DataGridViewTextBoxColumn { Name = "ProductID", Visible = false };
 			this.RoomName = new DataGridViewTextBoxColumn { Name = "RoomName", HeaderText = "Room", ReadOnly = true, Width = 150 };

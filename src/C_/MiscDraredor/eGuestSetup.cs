@@ -197,7 +197,8 @@ namespace WelroVex
 					if (!displayValue)
 					{
 						DataGridView.Rows[e.RowIndex].Cells[1].Value = false;
-						DataGridView.RefreshEdit();
+						// Mono has no editing control for a check box cell to refresh: its edit is given up instead.
+						DataGridView.CancelEdit();
 					}
 				}
 
@@ -225,7 +226,7 @@ namespace WelroVex
 				return;
 
 			DataGridView.Rows[e.RowIndex].Cells[1].Value = false;
-			DataGridView.RefreshEdit();
+			DataGridView.CancelEdit();
 		}
 
 		private void tickAllGuestRegistrationFormButton_Click(object sender, EventArgs e)
@@ -237,7 +238,7 @@ namespace WelroVex
 					row.Cells[0].Value = true;
 					row.Cells[1].Value = true;
 				}
-				this.DataGridView.RefreshEdit();
+				this.DataGridView.CancelEdit();
 			}
 		}
 
@@ -254,7 +255,7 @@ namespace WelroVex
 					row.Cells[0].Value = false;
 					row.Cells[1].Value = false;
 				}
-				this.DataGridView.RefreshEdit();
+				this.DataGridView.CancelEdit();
 			}
 		}
 		#endregion
