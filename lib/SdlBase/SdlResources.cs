@@ -122,6 +122,21 @@ namespace SdlBase
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
+			{ "strRegVenue", "Please upload the venue's details first: the venue is not registered on the internet !" },
+			{ "strSaveSucc", "The internet settings were saved successfully." },
+			{ "strSaveNotSucc", "The internet settings could not be saved !" },
+			{ "strRemoveVen", "This will remove the venue from the internet. Continue ?" },
+			{ "strVenInfoRem", "The venue was removed from the internet." },
+			{ "strNotRemVen", "The venue could not be removed from the internet !" },
+			{ "strRestartServ", "Please restart the Semper server for the change to take effect." },
+			{ "strRemAllRooms", "Remove all rooms." },
+			{ "strRoomRemSucc", "The rooms were removed successfully." },
+			{ "strNotRemRooms", "The rooms could not be removed !" },
+			{ "strNotSaveRate", "The rates could not be saved !" },
+			{ "strClearAvail", "Clearing the availability" },
+			{ "strIntAvail", "Internet Availability" },
+			{ "strUpdateResWait", "Uploading the reservations, please wait..." },
+			{ "strResUpdateSucc", "The availability and reservations were uploaded successfully." },
 			// I. Venue settings
 			{ "strUpdateSucc", "The update was successful." },
 			{ "strNotifySemp", "Please notify Semper that SMS messages are no longer to be sent for the venue." },

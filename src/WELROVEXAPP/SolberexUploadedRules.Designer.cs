@@ -78,8 +78,9 @@ namespace WelroVex
             pnlModifier.Controls.Add(lblRoomTypes);
             pnlModifier.Dock = System.Windows.Forms.DockStyle.Fill;
             pnlModifier.Location = new System.Drawing.Point(0, 0);
-            pnlModifier.MaximumSize = new System.Drawing.Size(592, 471);
-            pnlModifier.MinimumSize = new System.Drawing.Size(592, 471);
+            // Mono scales the panel's controls with the font but not its fixed size, which hid the buttons: the docked panel fills the form.
+            //pnlModifier.MaximumSize = new System.Drawing.Size(592, 471);
+            //pnlModifier.MinimumSize = new System.Drawing.Size(592, 471);
             pnlModifier.Name = "pnlModifier";
             pnlModifier.Size = new System.Drawing.Size(592, 471);
             pnlModifier.TabIndex = 6;

@@ -92,7 +92,7 @@ namespace WelroVex.Tests
 			type(pForm, (TextBox)address.Controls.Find("CodetextBox", false)[0], "8001");
 			type(pForm, (TextBox)address.Controls.Find("AddrTextBox", false)[0], "1 Beach Road");
 			show(pForm, "tabPageInternet");
-			Semper.Find<RichTextBox>(pForm, "TermsConditionsRichTextBox").Text = "Bookings are paid in full on arrival.";
+			Semper.Edit<RichTextBox>(pForm, "TermsConditionsRichTextBox", r => r.Text = "Bookings are paid in full on arrival.");
 			Semper.Type(pForm, "textBoxSinglesFrom", "800.00");
 			Semper.Type(pForm, "textBoxSharingFrom", "1200.00");
 		}
@@ -157,6 +157,11 @@ namespace WelroVex.Tests
 			Assert.False(SdlDB.PMS2WEB.IsRoomOnline(1, SdlCache.Products.Single(p => p.Name == "102").ProductID));
 			// The rates of both months of the rates that the channels sell at.
 			Assert.Equal(new[] { "2", "2", "1000", "1000" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT RateNameID FROM CrsRates ORDER BY RateNameID, RateMonth")).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+
+			// The channel's rooms taken off it.
+			Assert.Equal("Result: The rooms were removed successfully.", click(form, "buttonRemoveRoomsFromChannel").Last());
+			Assert.All(Semper.Find<DataGridView>(form, "dataGridViewSelectRooms").Rows.Cast<DataGridViewRow>(), r => Assert.False((bool)r.Cells["Upload"].Value));
+			Assert.Empty(SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT * FROM CrsRoomChannels")).Rows);
 		}
 	
 		[Fact]
@@ -422,6 +427,89 @@ namespace WelroVex.Tests
 			Assert.Single(messages(() => timer.SelectedIndex = timer.FindStringExact("3 Minutes")));
 			form.Close();
 			Assert.Equal("3 Minutes", Semper.Find<ComboBox>(Semper.Open("SolberexInternetForm"), "CRSTimerSpeedComboBox").Text);
+		}
+
+		[Fact]
+		public void ExtraProductsAreSoldOnTheOwnWebsite()
+		{
+			Form setup = Semper.Open("ExtraProductSetup");
+			ProductTests.addCategory(setup, "Spa", false);
+			foreach (string name in new[] { "Massage", "Facial" })
+				Semper.Click(Semper.Find<Button>(setup, "AddNewProductButton"), "SolberexProduct", f =>
+				{
+					Semper.Type(f, "NameTextBox", name);
+					Semper.Edit<CheckBox>(f, "OwnWebsiteCheckBox", c => c.Checked = name == "Massage");
+					Semper.Click(Semper.Find<Button>(f, "SaveCloseButton"));
+				});
+			setup.Close();
+
+			Form form = Semper.Open("SolberexInternetForm");
+			show(form, "tabPageExtraProducts");
+			DataGridView extras = Semper.Find<DataGridView>(form, "dataGridViewExtraProducts");
+			Assert.Equal(new[] { "Massage" }, extras.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ExtraProduct"].Value));
+			extras.Rows[0].Cells["ExtraDescription"].Value = "An hour of massage";
+			extras.Rows[0].Cells["ExtraUnitPrice"].Value = "450.00";
+			// The venue is to be on the CRS first.
+			details(form);
+			show(form, "tabPageExtraProducts");
+			Assert.Equal("Result: Could not upload Extra Products, please try again !", click(form, "buttonUploadExtraProducts").Last());
+			show(form, "tabPageUpload");
+			click(form, "buttonUploadVenueDetails");
+			show(form, "tabPageExtraProducts");
+			Assert.Equal("Result: Extra Products details uploaded successfully !", click(form, "buttonUploadExtraProducts").Last());
+			form.Close();
+
+			form = Semper.Open("SolberexInternetForm");
+			extras = Semper.Find<DataGridView>(form, "dataGridViewExtraProducts");
+			Assert.Equal(new object[] { "Massage", "An hour of massage", "450.00" }, new[] { "ExtraProduct", "ExtraDescription", "ExtraUnitPrice" }.Select(c => extras.Rows[0].Cells[c].Value));
+		}
+
+		[Fact]
+		public void TheSettingsAreSavedAndTheVenueTakenOffTheInternet()
+		{
+			Form form = Semper.Open("SolberexInternetForm");
+			details(form);
+			show(form, "tabPageVenue");
+			CheckedListBox location = Semper.Find<CheckedListBox>(form, "checkedListBoxLocation");
+			location.SetItemChecked(location.FindStringExact("Beach"), true);
+			Semper.Edit<ComboBox>(form, "comboBoxVenueType", c => c.SelectedIndex = c.FindStringExact("Backpacker"));
+			show(form, "tabPageInternet");
+			Semper.Type(form, "textBoxDormsFrom", "250.00");
+			Assert.Equal(new[] { "Semper: The internet settings were saved successfully." }, click(form, "buttonSave"));
+			Assert.False(form.Visible);
+
+			form = Semper.Open("SolberexInternetForm");
+			Assert.Equal(new[] { "stay@seaview.example", "Backpacker", "250.00", "Beach" }, new[] { Semper.Find<TextBox>(form, "EmailTextBox").Text,
+				Semper.Find<ComboBox>(form, "comboBoxVenueType").Text, Semper.Find<TextBox>(form, "textBoxDormsFrom").Text, Semper.Find<CheckedListBox>(form, "checkedListBoxLocation").CheckedItems[0].ToString() });
+			// Taken off the internet before it is on it; then put on it and taken off.
+			show(form, "tabPageUpload");
+			Assert.Equal(new[] { "Result: Please upload the venue's details first: the venue is not registered on the internet !" }, click(form, "buttonRemoveVenue"));
+			// (The terms travel with the upload only: Save does not keep them.)
+			show(form, "tabPageInternet");
+			Semper.Edit<RichTextBox>(form, "TermsConditionsRichTextBox", r => r.Text = "Bookings are paid in full on arrival.");
+			show(form, "tabPageUpload");
+			click(form, "buttonUploadVenueDetails");
+			Assert.True(SdlCache.Interfaces.CRSSync);
+			Assert.Equal("Result: The venue was removed from the internet.\n\nPlease restart the Semper server for the change to take effect.", click(form, "buttonRemoveVenue").Last());
+			Assert.False(SdlCache.Interfaces.CRSSync);
+			byte[] venue = null;
+			Assert.False(SdlDB.PMS2WEB.DownloadVenue(1, ref venue));
+		}
+
+		[Fact]
+		public void TheReservationsAreSentToTheInternetAgain()
+		{
+			rooms();
+			// A stay to come and one gone, made in the main program.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdReservations (ReservationID, VenueID, ProductID, DateArrival, DateDepart) VALUES (1, 1, " + SdlCache.Products.Single(p => p.Name == "201").ProductID + ", '"
+				+ DateTime.Today.AddDays(5).ToString("yyyy-MM-dd") + "', '" + DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "'), (2, 1, " + SdlCache.Products.Single(p => p.Name == "101").ProductID + ", '2025-01-01', '2025-01-03')");
+			Form form = Semper.Open("SolberexInternetForm");
+			details(form);
+			show(form, "tabPageUpload");
+			Assert.Equal(new[] { "Result: Please upload the venue's details first: the venue is not registered on the internet !" }, click(form, "buttonAvailability"));
+			click(form, "buttonUploadVenueDetails");
+			Assert.Equal("Result: The availability and reservations were uploaded successfully.", click(form, "buttonAvailability").Last());
+			Assert.Equal(new[] { "1" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT ReservationID FROM CrsReservations")).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
 		}
 	}
 }

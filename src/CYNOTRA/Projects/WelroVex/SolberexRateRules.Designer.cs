@@ -988,8 +988,9 @@ namespace WelroVex
             this.pnlModifier.Controls.Add(this.lblRoomTypes);
             this.pnlModifier.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlModifier.Location = new System.Drawing.Point(0, 0);
-            this.pnlModifier.MaximumSize = new System.Drawing.Size(592, 689);
-            this.pnlModifier.MinimumSize = new System.Drawing.Size(592, 689);
+            // Mono scales the panel's controls with the font but not its fixed size, which hid the buttons: the docked panel fills the form.
+            //this.pnlModifier.MaximumSize = new System.Drawing.Size(592, 689);
+            //this.pnlModifier.MinimumSize = new System.Drawing.Size(592, 689);
             this.pnlModifier.Name = "pnlModifier";
             this.pnlModifier.Size = new System.Drawing.Size(592, 689);
             this.pnlModifier.TabIndex = 6;
