@@ -140,8 +140,10 @@ namespace WelroVex.Tests
 			show(form, "tabPageChannels");
 			Assert.Equal("Result: Details uploaded successfully !", click(form, "buttonUploadRooms").Last());
 
-			// The channel sells at bed and breakfast.
+			// The channel sells at bed and breakfast, and so does the own website's first public rate.
 			Semper.Find<DataGridView>(form, "dataGridViewSetupChannels").Rows[channel].Cells["SelectRate"].Value = 1000;
+			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwSelectRate"].Value = 1000;
+			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwIncludedPriceText"].Value = "Breakfast included";
 			Assert.Equal(new[] { "Result: Channel Rates uploaded successfully !" }, click(form, "buttonRate"));
 			form.Close();
 
@@ -149,6 +151,7 @@ namespace WelroVex.Tests
 			show(form, "tabPageChannels");
 			channel = row(form, "dataGridViewSetupChannels", "ChannelID", 52);
 			Assert.Equal(1000, Semper.Find<DataGridView>(form, "dataGridViewSetupChannels").Rows[channel].Cells["SelectRate"].Value);
+			Assert.Equal(new object[] { 1000, "Breakfast included" }, new[] { "OwSelectRate", "OwIncludedPriceText" }.Select(c => Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells[c].Value));
 			clickCell(form, "dataGridViewSetupChannels", channel, "RoomsBtn");
 			Assert.Equal(new[] { true, false, true }, Semper.Find<DataGridView>(form, "dataGridViewSelectRooms").Rows.Cast<DataGridViewRow>().Select(r => (bool)r.Cells["Upload"].Value));
 			Assert.Equal(new[] { "Standard", "Suite" }, SdlDB.DBServer.GetWebRoomTypes(1).Select(t => t.ProductTypeName));
@@ -510,6 +513,21 @@ namespace WelroVex.Tests
 			click(form, "buttonUploadVenueDetails");
 			Assert.Equal("Result: The availability and reservations were uploaded successfully.", click(form, "buttonAvailability").Last());
 			Assert.Equal(new[] { "1" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT ReservationID FROM CrsReservations")).Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+		}
+
+		[Fact]
+		public void AChannelsContractIsAccepted()
+		{
+			Form form = Semper.Open("SolberexInternetForm");
+			show(form, "tabPageChannels");
+			foreach (string answer in new[] { "buttonDecline", "buttonAccept" })
+				Semper.While("TermsAndConditions", terms =>
+				{
+					Assert.StartsWith("The venue sells its rooms through Hotel Deals Online", Semper.Find<RichTextBox>(terms, "TermsRichTextBox").Text);
+					Semper.Find<Button>(terms, answer).PerformClick();
+				}, () => Assert.Equal(answer == "buttonAccept" ? new[] { "Result: Saved Contract Agreement !" } : new string[0],
+					messages(() => clickCell(form, "dataGridViewSetupChannels", row(form, "dataGridViewSetupChannels", "ChannelID", 157), "Contract"))));
+			Assert.True((bool)Semper.Find<DataGridView>(form, "dataGridViewSetupChannels").Rows[row(form, "dataGridViewSetupChannels", "ChannelID", 157)].Cells["Contract"].Value);
 		}
 	}
 }
