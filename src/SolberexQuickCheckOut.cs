@@ -10,10 +10,12 @@ using System.Xml.Serialization;
 
 using SdlBase;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
 using SPMS2CRS;
 using SharedUtils;
 using ShMSOffice;
+using SdlContact = SdlBase.SemperWCF.SdlContact;
 
 namespace WelroVex
 {

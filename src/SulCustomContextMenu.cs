@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using ShInterface;
 using ShMSOffice;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

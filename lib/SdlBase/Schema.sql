@@ -239,7 +239,11 @@ CREATE TABLE SdVenues (
 	AddressWorkCity VARCHAR(50) NOT NULL DEFAULT '',
 	AddressWorkCntryID INT,
 	AddressWorkProv VARCHAR(50) NOT NULL DEFAULT '',
-	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT ''
+	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT '',
+	AllowGOA BIT NOT NULL DEFAULT 0,
+	SurveyActive BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	SemperBPayClient BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
@@ -321,7 +325,8 @@ CREATE TABLE SdlTaxes (
 	TaxID INTEGER PRIMARY KEY,
 	Name VARCHAR(15) NOT NULL,
 	Percentage FLOAT NOT NULL,
-	IsActive BIT NOT NULL
+	IsActive BIT NOT NULL,
+	RuleDays INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlReservationTypes (
@@ -561,7 +566,10 @@ CREATE TABLE SdPOSTabs (
 	POSTabID INTEGER PRIMARY KEY,
 	UserID INT,
 	Closed BIT NOT NULL DEFAULT 0,
-	Name VARCHAR(50) NOT NULL
+	Name VARCHAR(50) NOT NULL,
+	RoomName VARCHAR(50),
+	AccountID INT,
+	ContactID INT
 );
 
 CREATE TABLE SdTransactions (
@@ -575,7 +583,17 @@ CREATE TABLE SdTransactions (
 	VenueID INT,
 	ReservationID INT,
 	ContactID INT,
-	Cancel_TransactionID INT
+	Cancel_TransactionID INT,
+	AccountID INT,
+	OriginalReservationID INT,
+	LevySource_TransactionID INT,
+	PackageID INT,
+	Quantity DECIMAL(12, 2) NOT NULL DEFAULT 1,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	UserID INT,
+	DateEffective DATETIME,
+	DateCreated DATETIME
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -647,7 +665,9 @@ CREATE TABLE SdlProductStatuses (
 	Description VARCHAR(100) NOT NULL,
 	IsActive BIT NOT NULL,
 	ForeColorR INT NOT NULL, ForeColorG INT NOT NULL, ForeColorB INT NOT NULL,
-	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL
+	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL,
+	OnCheckIn BIT NOT NULL DEFAULT 0,
+	OnCheckOut BIT NOT NULL DEFAULT 0
 );
 
 -- The modifier rules and the rules applied to products.
@@ -827,7 +847,62 @@ CREATE TABLE SdReservations (
 	RateNameID INT,
 	Remarks VARCHAR(1000),
 	IsActive BIT NOT NULL DEFAULT 1,
-	NoShow BIT NOT NULL DEFAULT 0
+	NoShow BIT NOT NULL DEFAULT 0,
+	Agent_AccountID INT,
+	Agent2_AccountID INT,
+	AgentAsked BIT NOT NULL DEFAULT 0,
+	BookedByContactID INT,
+	PaymentContactID INT,
+	IntTourOperatorID INT,
+	InterNationalGroundHandler INT,
+	Account_ContactID INT,
+	CustomRateID INT,
+	AccomodationTotal DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ReservationStatusID INT NOT NULL DEFAULT 0,
+	ResTypeID INT,
+	ResReasonID INT,
+	ReferalID INT,
+	MarketCatID INT,
+	IsTentative BIT NOT NULL DEFAULT 0,
+	Voucher VARCHAR(50) NOT NULL DEFAULT '',
+	UserText1 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText3ID INT,
+	UserText3 VARCHAR(50) NOT NULL DEFAULT '',
+	NoMove BIT NOT NULL DEFAULT 0,
+	Group_ReservationID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	ChargeMaster BIT NOT NULL DEFAULT 0,
+	Conf_ReservationID INT,
+	IsConference BIT NOT NULL DEFAULT 0,
+	IsConfRoom BIT NOT NULL DEFAULT 0,
+	ChargeConference BIT NOT NULL DEFAULT 0,
+	ConferenceTypeID INT,
+	DisableDates BIT NOT NULL DEFAULT 0,
+	DisableMovingRooms BIT NOT NULL DEFAULT 0,
+	DisableCancelRooms BIT NOT NULL DEFAULT 0,
+	DisableSplitRooms BIT NOT NULL DEFAULT 0,
+	DisableRemoveFromGroup BIT NOT NULL DEFAULT 0,
+	TempStorage BIT NOT NULL DEFAULT 0,
+	Split_ReservationID INT,
+	Restored_ReservationID INT,
+	CancelDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Cancel_UserID INT,
+	DepositDate DATETIME,
+	DepositPercentage FLOAT NOT NULL DEFAULT 0,
+	DepositAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CustomDeposit BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT,
+	CurrencyRate DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	ExcludeLocalPricePDF BIT NOT NULL DEFAULT 0,
+	WebResNumber VARCHAR(50),
+	IntChecked BIT NOT NULL DEFAULT 0,
+	CRSFolio INT,
+	SurveyUploaded BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	ConfirmationSent BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME
 );
 
 -- The rooms that the CRS stand-in (stubs/PMS2WEB) has online.
@@ -851,6 +926,103 @@ CREATE TABLE SxProductTypeTax (
 -- D. Contacts, accounts, notes and profiles
 
 -- E. Reservations
+-- The statuses of reservations and their colours.
+CREATE TABLE SdlReservationStatuses (
+	ReservationStatusID INTEGER PRIMARY KEY,
+	Description VARCHAR(50) NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	FontColorR INT NOT NULL DEFAULT 0, FontColorG INT NOT NULL DEFAULT 0, FontColorB INT NOT NULL DEFAULT 0,
+	FillColorR INT NOT NULL DEFAULT 255, FillColorG INT NOT NULL DEFAULT 255, FillColorB INT NOT NULL DEFAULT 255
+);
+
+-- A reservation's rates by night, where they differ from its own.
+CREATE TABLE SxReservationRates (
+	LinkID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	RateDate DATETIME NOT NULL,
+	RateNameID INT,
+	RateName VARCHAR(50) NOT NULL DEFAULT '',
+	CustomRateID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The accounts and guests of a conference that are billed on their own.
+CREATE TABLE SxReservationBillAccounts (
+	ReservationID INT NOT NULL,
+	ContactID INT,
+	AccountID INT
+);
+
+-- Quotes of rooms for a contact.
+CREATE TABLE SdQuotes (
+	QuoteID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ContactID INT,
+	Other_AccountID INT,
+	UserID INT,
+	RateNameID INT,
+	CustomRateID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	IsActive BIT NOT NULL DEFAULT 1,
+	IsConference BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	DateArrival DATETIME,
+	DateDepart DATETIME,
+	AccomArrivalDateTime DATETIME,
+	AccomDepartureDateTime DATETIME
+);
+
+CREATE TABLE SxQuoteProducts (
+	QuoteID INT NOT NULL,
+	ProductID INT NOT NULL,
+	ArrivalDate DATETIME NOT NULL,
+	DepartureDate DATETIME NOT NULL,
+	RateNameID INT,
+	CustomRateNameID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The invoices of reservations' transactions, and the transactions each holds.
+CREATE TABLE SdInvoices (
+	InvoiceID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ReservationID INT,
+	ContactID INT,
+	AccountID INT,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	UseGroupPax BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME
+);
+
+CREATE TABLE SxInvoiceTransaction (
+	InvoiceID INT NOT NULL,
+	TransactionID INT NOT NULL,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsPayment BIT NOT NULL DEFAULT 0,
+	IsAllocated BIT NOT NULL DEFAULT 1,
+	IsCancelled BIT NOT NULL DEFAULT 0
+);
+
+-- The guests invited to the venue's guest online account, by e-mail or SMS, with their activation code.
+CREATE TABLE GOAActivations (
+	ActivationID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	ContactID INT NOT NULL,
+	BySMS BIT NOT NULL DEFAULT 0,
+	SentTo VARCHAR(100) NOT NULL,
+	ActivationCode VARCHAR(36) NOT NULL,
+	UserID INT,
+	DateSent DATETIME NOT NULL
+);
 
 -- F. Invoices, payments and transactions
 
@@ -883,7 +1055,9 @@ CREATE TABLE SdInterfaces (
 	RevinatePassword VARCHAR(50) NOT NULL DEFAULT '',
 	EverlyticUserName VARCHAR(100) NOT NULL DEFAULT '',
 	EverlyticAPIKey VARCHAR(100) NOT NULL DEFAULT '',
-	BDCReviewUserID INT NOT NULL DEFAULT -1
+	BDCReviewUserID INT NOT NULL DEFAULT -1,
+	PreventNonZeroCutCard BIT NOT NULL DEFAULT 0,
+	KeyCardProvider INT NOT NULL DEFAULT 0
 );
 
 -- The venue's currencies (its foreign currency) and the ISO 4217 list they are chosen from.
@@ -1040,7 +1214,7 @@ CREATE TABLE SdContacts (
 	AddressPostalCode VARCHAR(10) NOT NULL DEFAULT '',
 	Birthdate DATETIME,
 	BirthDateKnown BIT NOT NULL DEFAULT 0,
-	Anniversary DATETIME,
+	AnniversaryDate DATETIME,
 	AnniversaryKnown BIT NOT NULL DEFAULT 0,
 	Language INT,
 	SecondLanguage INT,
@@ -1155,6 +1329,7 @@ CREATE TABLE SdlPastelMappings (
 CREATE TABLE SxReservationContacts (
 	ReservationID INT NOT NULL,
 	ContactID INT NOT NULL,
+	HaveAccount BIT NOT NULL DEFAULT 1,
 	PRIMARY KEY (ReservationID, ContactID)
 );
 
@@ -1309,6 +1484,21 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 	(3, 'Sell at (R y) between (From) and (To)', 1);
 -- D. Contacts, accounts, notes and profiles
 -- E. Reservations
+INSERT INTO SdlReservationStatuses (ReservationStatusID, Description, FontColorR, FontColorG, FontColorB, FillColorR, FillColorG, FillColorB) VALUES
+	(0, 'Provisional', 0, 0, 0, 255, 255, 160),
+	(1, 'Confirmed', 0, 0, 0, 160, 208, 255),
+	(2, 'Checked In', 255, 255, 255, 0, 128, 0),
+	(3, 'Checked Out', 255, 255, 255, 128, 128, 128),
+	(4, 'Active Out', 255, 255, 255, 192, 0, 0),
+	(5, 'No Show', 0, 0, 0, 255, 192, 128),
+	(6, 'Cancelled', 0, 0, 0, 224, 224, 224),
+	(7, 'Wait List', 0, 0, 0, 255, 224, 255),
+	(8, 'Master Group', 0, 0, 0, 255, 255, 255),
+	(9, 'Conference', 0, 0, 0, 192, 255, 255),
+	(10, 'Conference Venue', 0, 0, 0, 192, 255, 255),
+	(11, 'Shared, Still In', 255, 255, 255, 0, 128, 0);
+-- A room that its guest has left is to be cleaned.
+UPDATE SdlProductStatuses SET OnCheckOut = 1 WHERE ProductStatusID = 2;
 -- F. Invoices, payments and transactions
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online

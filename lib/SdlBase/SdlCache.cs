@@ -88,6 +88,7 @@ namespace SdlBase
 			LuLookupBankAccountTypes = SdlDB.DBServer.LoadLookup("BankAccountType", true);
 			RateNames = SdlDB.DBServer.LoadAllRateNames();
 			// E. Reservations
+			ReservationStatuses = SdlDB.DBServer.LoadAllReservationStatuses();
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online

@@ -25,6 +25,8 @@ namespace SdlBase
 		}
 
 		public static bool Active;
+		// Whether the calendar of the main program is drawn again as a form closes (the forms turn it off while they close).
+		public static bool RepaintCalendar = true;
 		public static SemperServer DBServer;
 		// The CRS web service (pms2web.asmx; its stand-in in stubs/PMS2WEB is in-process, so it is always reached).
 		public static PMS2WebService PMS2WEB;
@@ -40,6 +42,14 @@ namespace SdlBase
 			DBServer = new SemperServer(pDatabase);
 			PMS2WEB = new PMS2WebService(DBServer);
 			Active = true;
+		}
+
+		// Brings the open form of that name to the front, where one is open.
+		public static void BringFormToFront(string pFormName)
+		{
+			foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+				if (form.Name == pFormName)
+					form.BringToFront();
 		}
 
 		// The first table of the data set; null where the statements returned none (an UPDATE, ...).

@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text,
-			number = 1, INT = number,
-			DATETIME = 2,
+			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text,
+			number = 1, INT = number, tInt = number, integer = number,
+			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME,
 		}
 
 		private readonly int mColumn;

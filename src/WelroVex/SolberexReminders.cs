@@ -32,7 +32,7 @@ namespace WelroVex {
 		private System.Windows.Forms.Button AnniversarySMSButton;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.DateTimePicker DateTimePickerEndDate;
-		private SdlBase.LordaliaWCF.SdlVenueInfo mActiveVenue = SdlBase.SdlDB.DBServer.GetActiveVenue();
+		private SdlBase.SemperWCF.SdlVenueInfo mActiveVenue = SdlBase.SdlDB.DBServer.GetActiveVenue();
 		private System.Windows.Forms.Button buttonReport;
 		private System.Windows.Forms.ColumnHeader columnHeader14;
 		private System.Windows.Forms.ListView BirthdayListView;
@@ -345,15 +345,15 @@ namespace WelroVex {
                     + @"DATEADD(YEAR, DATEDIFF(YEAR,  Birthdate, @Start), Birthdate) BETWEEN @Start AND @End "
                     + @"THEN 1 ELSE 2 END, DATEPART(month, Birthdate), DATEPART(day, Birthdate)";
 
-				List<SdlBase.LordaliaWCF.Structs.DBParam> dbParams = new List<SdlBase.LordaliaWCF.Structs.DBParam>();
+				List<SdlBase.SemperWCF.Structs.DBParam> dbParams = new List<SdlBase.SemperWCF.Structs.DBParam>();
 
-				var dbParam = new SdlBase.LordaliaWCF.Structs.DBParam();
+				var dbParam = new SdlBase.SemperWCF.Structs.DBParam();
 				dbParam.Name = "@Start";
 				dbParam.DBType = DbType.DateTime;
 				dbParam.Value = DateTimePickerStartDate.Value.Date;
 				dbParams.Add(dbParam);
 
-				dbParam = new SdlBase.LordaliaWCF.Structs.DBParam();
+				dbParam = new SdlBase.SemperWCF.Structs.DBParam();
 				dbParam.Name = "@End";
 				dbParam.DBType = DbType.DateTime;
 				dbParam.Value = DateTimePickerEndDate.Value.Date.AddDays(1);    //   adds one day to get all the records for the last day
@@ -397,15 +397,15 @@ namespace WelroVex {
 				int anniversaryAge;
                 string stLoadAniversaries = "SELECT Firstname,Lastname,AnniversaryDate,EmailAddress," + SdlCache.GetSharedTableName("SdContacts") + ".RedFlag,(SELECT TOP 1 DateArrival FROM SdReservations WHERE SdReservations.ContactID=" + SdlCache.GetSharedTableName("SdContacts") + ".ContactID ORDER BY DateArrival Desc),(SELECT COUNT(*) FROM SdReservations WHERE SdReservations.ContactID=" + SdlCache.GetSharedTableName("SdContacts") + ".ContactID AND SdReservations.IsActive= " + SdlDB.SQLBoolean(true) + "),ContactID FROM " + SdlCache.GetSharedTableName("SdContacts") + " WHERE AnniversaryDate IS NOT NULL AND DATEADD(year, DATEDIFF(year,  AnniversaryDate, @Start), AnniversaryDate) BETWEEN @Start AND @End OR DATEADD(year, DATEDIFF(year,  AnniversaryDate, @End), AnniversaryDate) BETWEEN @Start AND @End ORDER BY CASE WHEN DATEADD(YEAR, DATEDIFF(YEAR,  AnniversaryDate, @Start), AnniversaryDate) BETWEEN @Start AND @End THEN 1 ELSE 2 END, DATEPART(month, AnniversaryDate), DATEPART(day, AnniversaryDate)";
 
-				List<SdlBase.LordaliaWCF.Structs.DBParam> dbParams = new List<SdlBase.LordaliaWCF.Structs.DBParam>();
+				List<SdlBase.SemperWCF.Structs.DBParam> dbParams = new List<SdlBase.SemperWCF.Structs.DBParam>();
 
-				var dbParam = new SdlBase.LordaliaWCF.Structs.DBParam();
+				var dbParam = new SdlBase.SemperWCF.Structs.DBParam();
 				dbParam.Name = "@Start";
 				dbParam.DBType = DbType.DateTime;
 				dbParam.Value = DateTimePickerStartDate.Value.Date;
 				dbParams.Add(dbParam);
 
-				dbParam = new SdlBase.LordaliaWCF.Structs.DBParam();
+				dbParam = new SdlBase.SemperWCF.Structs.DBParam();
 				dbParam.Name = "@End";
 				dbParam.DBType = DbType.DateTime;
 				dbParam.Value = DateTimePickerEndDate.Value.Date.AddDays(1);    //   adds one day to get all the records for the last day

@@ -169,6 +169,8 @@ namespace SdlBase.SemperWCF
 			bool isNew = pContact.ContactID <= 0;
 			store(shared("SdContacts"), "ContactID", ref pContact);
 			nullUnsetIDs(shared("SdContacts"), "ContactID", pContact.ContactID, "AccountID");
+			// A birthday or anniversary that is not known is none (the reminders list those that are).
+			SetDataSet1("UPDATE " + shared("SdContacts") + " SET Birthdate = CASE WHEN BirthDateKnown = 1 THEN Birthdate END, AnniversaryDate = CASE WHEN AnniversaryKnown = 1 THEN AnniversaryDate END WHERE ContactID = " + pContact.ContactID);
 			if (isNew)
 				AddActivity("User added the contact " + SdlCache.DisplayName(pContact), ActivityCategory.Contact, pContact.ContactID, pUserID);
 			return true;

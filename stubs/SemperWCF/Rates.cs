@@ -21,7 +21,7 @@ namespace SdlBase.SemperWCF
 			return GetRateNames1(pProductID, pAccountID, pRate, pAccommOnly, pForConference, pApp, DateTime.MinValue, DateTime.MinValue);
 		}
 
-		// The active rate names of the kind asked for (rates, packages, or both), by name: of a product,
+		// The active rate names of the kind asked for (rates, packages, or both), by name (of the account's rates, where it has its own): of a product,
 		// those that hold it or its room type; for rooms (or conferences), those with rates of a room type
 		// (or a conference venue) in the months of the dates, where they are given.
 		public List<int> GetRateNames1(int pProductID, int pAccountID, RateConsts pRate, bool pAccommOnly, bool pForConference, ShAppTypes pApp, DateTime pStartDate, DateTime pEndDate)
@@ -32,6 +32,9 @@ namespace SdlBase.SemperWCF
 			else if (pRate == RateConsts.Packages)
 				where += " AND n.IsPackage = 1";
 			string months = pStartDate > DateTime.MinValue ? " AND r.RateMonth BETWEEN " + month(pStartDate) + " AND " + month(pEndDate > pStartDate ? pEndDate : pStartDate) : "";
+			// An account that books at rates of its own (SxAccountRates) books at those only.
+			if (pAccountID > 0 && CountRows("SxAccountRates", "WHERE AccountID = " + pAccountID) > 0)
+				where += " AND n.RateNameID IN (SELECT RateNameID FROM SxAccountRates WHERE AccountID = " + pAccountID + ")";
 			if (pAccommOnly || pForConference || pRate == RateConsts.Accommodation)
 				where += " AND EXISTS (SELECT 1 FROM SdlRates r JOIN SdlProductTypes t ON t.ProductTypeID = r.ProductTypeID WHERE r.RateNameID = n.RateNameID AND t.ProductTypeType = "
 					+ (int)(pForConference ? ProductTypeTypes.Conference : ProductTypeTypes.Accommodation) + months + ")";

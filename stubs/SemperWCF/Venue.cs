@@ -43,10 +43,11 @@ namespace SdlBase.SemperWCF
 				});
 		}
 
-		// When the venue's recurring charges are posted (the active venue's where none is given).
-		public AutomateTransConsts AutomateVenueTransactions(SdlVenueInfo pVenue)
+		// When the venue's recurring charges are posted (the active venue's where none is given, or a
+		// reservation of the venue is).
+		public AutomateTransConsts AutomateVenueTransactions(object pVenue)
 		{
-			return (pVenue ?? GetActiveVenue()).AutomateTrans;
+			return ((pVenue as SdlVenueInfo) ?? GetActiveVenue()).AutomateTrans;
 		}
 
 		#region Interfaces

@@ -74,6 +74,7 @@ namespace SdlBase.SemperWCF
 		public string AddressPostalCode { get; set; } = "";
 		public DateTime Birthdate { get; set; } = DateTime.Today;
 		public bool birthDateKnown { get; set; }
+		[Column("AnniversaryDate")]
 		public DateTime anniversary { get; set; } = DateTime.Today;
 		public bool anniversaryKnown { get; set; }
 		public int language { get; set; } = -1;
@@ -88,6 +89,8 @@ namespace SdlBase.SemperWCF
 		public string BuyerRegName { get; set; } = "";
 		public string BuyerTaxAccName { get; set; } = "";
 		public string BuyerTPIN { get; set; } = "";
+		// A guest of a reservation who is billed on his own (SxReservationContacts).
+		public bool HaveAccount { get; set; }
 
 		// The countries of the addresses by name.
 		[NotMapped]

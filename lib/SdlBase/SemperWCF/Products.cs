@@ -171,6 +171,9 @@ namespace SdlBase.SemperWCF
 		public int BackColorR { get; set; } = 255;
 		public int BackColorG { get; set; } = 255;
 		public int BackColorB { get; set; } = 255;
+		// The status a room is given when its guest checks in, or out.
+		public bool OnCheckIn { get; set; }
+		public bool OnCheckOut { get; set; }
 	}
 
 	// A rate name (a price list) and the products on it; their prices are kept by month in SdlRates.

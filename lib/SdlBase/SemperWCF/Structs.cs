@@ -12,6 +12,8 @@ namespace SdlBase.SemperWCF.Structs
 		public string mName { get; set; }
 		public double mPercentage { get; set; }
 		public bool mIsActive { get; set; }
+		// Stays longer than so many nights are taxed at the long-stay rate (0: none).
+		public int mRuleDays { get; set; }
 	}
 
 	public struct LevyInfo

@@ -271,6 +271,11 @@ namespace SdlBase.SemperWCF
 		public int AddressWorkCntryID { get; set; } = -1;
 		public string AddressWorkProv { get; set; } = "";
 		public string AddressWorkCode { get; set; } = "";
+		// The venue's subscriptions to Semper's guest online account, its surveys and its BPay payments.
+		public bool AllowGOA { get; set; }
+		public bool SurveyActive { get; set; }
+		public bool SurveyManualControl { get; set; }
+		public bool SemperBPayClient { get; set; }
 	}
 
 	// The POS of a remote reservations system that the venue's sales are posted to.
@@ -305,6 +310,9 @@ namespace SdlBase.SemperWCF
 		public string EverlyticUserName { get; set; } = "";
 		public string EverlyticAPIKey { get; set; } = "";
 		public int BDCReviewUserID { get; set; } = -1;
+		// The key card system rooms' keys are cut on (SignalType), and whether a guest who owes must pay first.
+		public int KeyCardProvider { get; set; }
+		public bool PreventNonZeroCutCard { get; set; }
 	}
 
 	// A currency of the venue (its foreign currency) with its rate of exchange.
@@ -362,7 +370,7 @@ namespace SdlBase.SemperWCF.Enums
 	public enum AutomateTransConsts
 	{
 		None = 0, NEVER = None,
-		Automate = 1, ALWAYS = Automate,
+		Automate = 1, ALWAYS = Automate, Accommodation = Automate, autYes = Automate, AutoTrans = Automate,
 		AutomateAtDayEnd = 2, DAY_END = AutomateAtDayEnd,
 	}
 

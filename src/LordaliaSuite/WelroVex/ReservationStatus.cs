@@ -8,7 +8,7 @@ using System.Windows;
 
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 
 using ShMSOffice;
 using ShInterface;
@@ -346,7 +346,7 @@ namespace WelroVex
             Boolean wantToDoGroup = false;
             Boolean wantToDoCont = false;
 
-            SdlBase.LordaliaWCF.Enums.StatusChangeAllowed lvChkOutStatus = SdlBase.LordaliaWCF.Enums.StatusChangeAllowed.Txss;
+            SdlBase.SemperWCF.Enums.StatusChangeAllowed lvChkOutStatus = SdlBase.SemperWCF.Enums.StatusChangeAllowed.Txss;
 
             Boolean lvGroupRezCMFol = false;
 
@@ -472,7 +472,7 @@ namespace WelroVex
 
 
 
-            if (lvChkOutStatus == SdlBase.LordaliaWCF.Enums.StatusChangeAllowed.Manu)
+            if (lvChkOutStatus == SdlBase.SemperWCF.Enums.StatusChangeAllowed.Manu)
             {
                 if (wantToDoGroup)
                     SdlDB.DBServer.ChangeReservationStatus(ref pRes, ref vErrStr, pChangeToStatus, true, SdlCache.ActiveUserMayExecute(310), wantToDoGroup,

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Data;
 using SdlBase;
 using SdlBase.SemperWCF;
+using Structs = SdlBase.SemperWCF.Structs;
 
 namespace WelroVex {
     public class SolberexSplitRoom : FormTemplate {

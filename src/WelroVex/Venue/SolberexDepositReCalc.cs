@@ -5,8 +5,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {
@@ -106,7 +106,7 @@ namespace WelroVex
 				pRes.ReservationID != pRes.GroupReservationFolio)
 				pRes = SdlBase.SdlDB.DBServer.LoadReservation1(pRes.GroupReservationFolio);
 
-			SdlBase.LordaliaWCF.Structs.BillAccount pAct = new SdlBase.LordaliaWCF.Structs.BillAccount();
+			SdlBase.SemperWCF.Structs.BillAccount pAct = new SdlBase.SemperWCF.Structs.BillAccount();
 			pAct.AccountID = pRes.AgentID;
 			pAct.ContactID = pRes.ContactID;
 			pAct.DisplayText = "";

@@ -20,8 +20,20 @@ namespace WelroVex
         private Button SendButton;
         private Button CloseButton;
 
+        public SulSendSMS() : this(-1, "")
+        {
+        }
+
         public SulSendSMS(int pContactID) : this(pContactID, "")
         {
+            loadContacts();
+        }
+
+        // The guests of the reservations (a group's).
+        public SulSendSMS(List<SdhReservation> pReservations) : this(-1, "")
+        {
+            foreach (SdhReservation res in pReservations ?? new List<SdhReservation>())
+                AddContact(res.ContactID);
             loadContacts();
         }
 

@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
+using Enums = SdlBase.SemperWCF.Enums;
 using WelroVex;
 
 namespace WelroVex

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 
 namespace WelroVex
 {
