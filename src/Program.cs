@@ -79,6 +79,30 @@ namespace WelroVex
 			{ "SulNotesForm", n => new SulNotesForm() },
 			{ "SulNotesForm/Reminders", n => new SulNotesForm(true) },
 			// E. Reservations
+			{ "QuickBook", n => new QuickBook() },
+			{ "SolberexQuickCheckIn", n => new SolberexQuickCheckIn() },
+			{ "SolberexQuickCheckOut", n => new SolberexQuickCheckOut() },
+			{ "SolberexNoShow", n => new SolberexNoShow() },
+			{ "SolberexCancelledRes", n => new SolberexCancelledRes(false) },
+			{ "SolberexCancelledRes/Conferences", n => new SolberexCancelledRes(true) },
+			{ "SolberexAvailability", n => new SolberexAvailability() },
+			{ "SolberexReminders", n => new SolberexReminders() },
+			{ "SolberexOnlineReservations", n => new SolberexOnlineReservations() },
+			// The forms of a reservation (its number): cancelled as its menu cancels it (its payments applied on
+			// SolberexCancelReservation), split, moved, copied, its rates by night, its foreign currency's rate.
+			{ "SolberexCancelReservation", n => SulReservationEntries.reservation(n, SulReservationEntries.cancel) },
+			{ "SolberexSplitRoom", n => SulReservationEntries.reservation(n, res => new SolberexSplitRoom(res)) },
+			{ "SulMoveRes", n => new SulMoveRes(SdlDB.DBServer.LoadReservation1(n)) },
+			{ "SulCopyRes", n => new SulCopyRes(n, null) },
+			{ "RatePerDayForm", n => SulReservationEntries.reservation(n, SulReservationEntries.ratePerDay) },
+			{ "ApplyExchangeRateForm", n => SulReservationEntries.reservation(n, res => new ApplyExchangeRateForm(res)) },
+			// A conference (its number) copied; the conferences a group (its number) may be added to.
+			{ "SulCopyConf", n => new SulCopyConf(n, null) },
+			{ "SulConfList", n => SulReservationEntries.confList(n) },
+			// A reservation, or a group, as the calendar shows it with its menu.
+			{ "SulCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.ReservationID, false)) },
+			{ "SulGroupCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.GroupReservationFolio > 0 ? res.GroupReservationFolio : res.ReservationID, true)) },
+			{ "TimeEditingControl", n => SulReservationEntries.timeGrid() },
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
@@ -87,10 +111,11 @@ namespace WelroVex
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
 
-		// The notes of an account open its account card.
+		// The notes of an account open its account card; the forms that open a reservation, its view on the calendar.
 		static Program()
 		{
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
+			SulReservationEntries.hook();
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.

@@ -161,6 +161,12 @@ namespace SdlBase.SemperWCF
 			return made;
 		}
 
+		// Charges the nights of the reservation's stay that are not charged yet (on its group's master where it pays); the charges made.
+		public List<SdhTransaction> ChargeReservation(ref SdhTransactionGenerate pGenerate, SdhReservation pRes, int pUserID)
+		{
+			return chargeStay(ref pGenerate, pRes, pRes.ChargeMaster && pRes.GroupReservationFolio > 0 ? pRes.GroupReservationFolio : pRes.ReservationID, pUserID);
+		}
+
 		// Charges the stays of the group's reservations that are not charged yet, on the group's master where it
 		// pays for all (pChargeMaster); the charges made, null where none was.
 		public List<SdhTransaction> ChargeGroupReservations(ref SdhTransactionGenerate pGenerate, int pGroupReservationID, bool pChargeMaster, int pUserID, DateTime pDate)

@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 
 using SdlBase;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {
@@ -172,8 +175,37 @@ namespace WelroVex
 
 		}
 
+		// The rooms of each room type that are free on each night of the month chosen.
 		private void loadAvailData()
 		{
+			if (MonthCombo.SelectedIndex < 0 || YearCombo.Text.Length == 0)
+				return;
+			enableAll(false);
+			DateTime first = new DateTime(Convert.ToInt32(YearCombo.Text), MonthCombo.SelectedIndex + 1, 1);
+			int days = DateTime.DaysInMonth(first.Year, first.Month);
+			List<int>[] booked = new List<int>[days];
+			for (int day = 0; day < days; day++)
+				booked[day] = SdlDB.DBServer.CountReservationsOnAllProducts(first.AddDays(day), first.AddDays(day + 1), "", "", -1);
+
+			AvailListView.BeginUpdate();
+			AvailListView.Items.Clear();
+			foreach (SdhProductType type in SdlCache.ProductTypes)
+			{
+				if (!type.IsActive || !type.Is24Hours || type.ProductTypeType != ProductTypeTypes.Accommodation || type.VenueID != SdlCache.ActiveVenueID)
+					continue;
+				ListViewItem item = new ListViewItem(type.Name);
+				for (int day = 0; day < 31; day++)
+				{
+					int free = 0;
+					for (int i = 0; day < days && i < SdlCache.Products.Count; i++)
+						if (SdlCache.Products[i].ProductTypeID == type.ProductTypeID && SdlCache.Products[i].IsActive && !SdlCache.Products[i].IsHidden && booked[day][i] == 0)
+							free++;
+					item.SubItems.Add(day < days ? free.ToString() : "");
+				}
+				AvailListView.Items.Add(item);
+			}
+			AvailListView.EndUpdate();
+			enableAll(true);
 		}
 
 		private void enableAll(bool enable)
