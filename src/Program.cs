@@ -104,6 +104,14 @@ namespace WelroVex
 			{ "SulGroupCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.GroupReservationFolio > 0 ? res.GroupReservationFolio : res.ReservationID, true)) },
 			{ "TimeEditingControl", n => SulReservationEntries.timeGrid() },
 			// F. Invoices, payments and transactions
+			// The transactions of a reservation (its number) not yet invoiced, invoiced to its guest, or (Account) to its agent's account.
+			{ "SolberexInvoiceCreate", n => SulInvoiceEntries.create(n, false) },
+			{ "SolberexInvoiceCreate/Account", n => SulInvoiceEntries.create(n, true) },
+			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log that opens it is not in the build.
+			{ "SolberexInvoiceSearch", n => n > 0 ? new SolberexInvoiceSearch(n) : new SolberexInvoiceSearch() },
+			{ "SolberexInvoiceSearch/CasualSales", n => new SolberexInvoiceSearch(true) },
+			// A credit note of lines of an invoice (its number).
+			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

@@ -135,6 +135,7 @@ CREATE TABLE SdVenues (
 	AllowTransReverseAny BIT NOT NULL DEFAULT 0,
 	AllowTransEditAny BIT NOT NULL DEFAULT 0,
 	AllowInvoiceCancel BIT NOT NULL DEFAULT 0,
+	PromptReason BIT NOT NULL DEFAULT 0,
 	CancelReservationWithPayments BIT NOT NULL DEFAULT 0,
 	AllowCheckOutWithoutInvoice BIT NOT NULL DEFAULT 0,
 	AllowCheckOutWithBalance BIT NOT NULL DEFAULT 0,
@@ -326,7 +327,8 @@ CREATE TABLE SdlTaxes (
 	Name VARCHAR(15) NOT NULL,
 	Percentage FLOAT NOT NULL,
 	IsActive BIT NOT NULL,
-	RuleDays INT NOT NULL DEFAULT 0
+	RuleDays INT NOT NULL DEFAULT 0,
+	RulePercentage FLOAT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlReservationTypes (
@@ -593,7 +595,14 @@ CREATE TABLE SdTransactions (
 	Comments VARCHAR(200) NOT NULL DEFAULT '',
 	UserID INT,
 	DateEffective DATETIME,
-	DateCreated DATETIME
+	DateCreated DATETIME,
+	ConfResID INT,
+	TerminalID VARCHAR(20),
+	Tax1Perc FLOAT NOT NULL DEFAULT 0,
+	WriteOff_InvoiceID INT,
+	CreditNote_InvoiceID INT,
+	MonthEndID INT,
+	CreditNoteID INT
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -1000,7 +1009,11 @@ CREATE TABLE SdInvoices (
 	IsCancelled BIT NOT NULL DEFAULT 0,
 	UseGroupPax BIT NOT NULL DEFAULT 0,
 	UserID INT,
-	DateCreated DATETIME
+	DateCreated DATETIME,
+	ConfResID INT,
+	IssueDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Pastel_ExportID INT
 );
 
 CREATE TABLE SxInvoiceTransaction (
@@ -1009,7 +1022,9 @@ CREATE TABLE SxInvoiceTransaction (
 	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
 	IsPayment BIT NOT NULL DEFAULT 0,
 	IsAllocated BIT NOT NULL DEFAULT 1,
-	IsCancelled BIT NOT NULL DEFAULT 0
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	Pastel_ExportID INT
 );
 
 -- The guests invited to the venue's guest online account, by e-mail or SMS, with their activation code.
@@ -1025,6 +1040,26 @@ CREATE TABLE GOAActivations (
 );
 
 -- F. Invoices, payments and transactions
+-- The credit notes of lines of invoices.
+CREATE TABLE SdCreditNotes (
+	CreditNoteID INTEGER PRIMARY KEY,
+	InvoiceID INT NOT NULL,
+	VenueID INT,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(255) NOT NULL DEFAULT '',
+	UserID INT,
+	DateCreated DATETIME
+);
+
+-- The month ends closed in the accounting system: no invoice may be dated on or before the last.
+CREATE TABLE SdlMonthEnds (
+	MonthEndID INTEGER PRIMARY KEY,
+	MonthEndDate DATETIME NOT NULL,
+	GLOpenBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLCloseBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLDateCreated DATETIME
+);
 
 -- G. Stock, purchasing and recipes
 

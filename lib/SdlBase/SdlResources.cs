@@ -194,6 +194,20 @@ namespace SdlBase
 			{ "strValidAmt", "Please enter a valid amount !" },
 			{ "warning", "Warning" },
 			// F. Invoices, payments and transactions
+			{ "strCreditNoteReason", "Please enter the reason for the credit note !" },
+			{ "strErrAllocation", "The allocation could not be removed !" },
+			{ "strErrSelInv", "Please select an invoice !" },
+			{ "strHPrintInv", "Print Invoice" },
+			{ "strHVoidInv", "Void Invoice" },
+			{ "strNoInvFound", "No invoices were found." },
+			{ "strNoResults", "No Results" },
+			{ "strNotAllPay", "The amount could not be allocated to the invoice !" },
+			{ "strOneMoreTrans", "Please select one or more transactions to credit !" },
+			{ "strPrintInv", "Would you like to print the invoice before it is voided ?" },
+			{ "strReasCancInv", "Reason for cancelling the invoice" },
+			{ "strReasonRev", "Reason for voiding the invoice" },
+			{ "strVenSetCancInv", "The venue settings do not allow invoices to be cancelled." },
+			{ "strVoidInv", "Are you sure you want to void this invoice ?" },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

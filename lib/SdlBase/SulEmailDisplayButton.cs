@@ -25,6 +25,14 @@ namespace WelroVex
 			mButton.Click += (s, e) => evButtonClick?.Invoke(mRadioButton1.Checked);
 		}
 
+		// Which choice is picked (the first where pRadioButton1), and whether the choices are shown.
+		public void initialise(bool pRadioButton1, bool pShowChoices)
+		{
+			mRadioButton1.Checked = pRadioButton1;
+			mRadioButton2.Checked = !pRadioButton1;
+			mRadioButton1.Visible = mRadioButton2.Visible = pShowChoices;
+		}
+
 		public string ButtonText
 		{
 			get { return mButton.Text; }

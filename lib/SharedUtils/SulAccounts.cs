@@ -67,6 +67,19 @@ namespace SharedUtils
 				mAccountComboBox.SelectedIndex = 0;
 		}
 
+		// Chooses the account of that number; the first item where there is none.
+		public void changeAccount(int pAccountID)
+		{
+			foreach (SdlCache.ComboStruct item in mAccountComboBox.Items)
+				if (item.mID > 0 && item.mID == pAccountID)
+				{
+					mAccountComboBox.SelectedItem = item;
+					return;
+				}
+			if (mAccountComboBox.Items.Count > 0)
+				mAccountComboBox.SelectedIndex = 0;
+		}
+
 		// Chooses the account of that name; the first item where there is none.
 		public void changeAccount(string pAccountName)
 		{

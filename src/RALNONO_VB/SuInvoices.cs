@@ -396,7 +396,7 @@ namespace WelroVex
 
             //we need: InvoiceID, Res.ContactID or Invoice.ConctactID, Invoice.AccountID, Invoice.IssueDate, Invoice.Comments, Invoice.UserID, sum(Invoice Balance)
             // so first with Comments against invoices...
-            SQLString = "SELECT SdInvoices.InvoiceID,SdInvoices.ReservationID,(SELECT ISNULL(FirstName,'') + '' + ISNULL(LastName,'') FROM SdContacts (NOLOCK) WHERE SdContacts.ContactID = SdInvoices.ContactID),(SELECT Name FROM SdAccounts (NOLOCK) WHERE SdAccounts.AccountID = SdInvoices.AccountID),IssueDate,SdInvoices.Comments,SdInvoices.UserID,SdInvoices.IsCancelled";
+            SQLString = "SELECT SdInvoices.InvoiceID,SdInvoices.ReservationID,(SELECT ISNULL(FirstName,'') + ' ' + ISNULL(LastName,'') FROM SdContacts (NOLOCK) WHERE SdContacts.ContactID = SdInvoices.ContactID),(SELECT Name FROM SdAccounts (NOLOCK) WHERE SdAccounts.AccountID = SdInvoices.AccountID),IssueDate,SdInvoices.Comments,SdInvoices.UserID,SdInvoices.IsCancelled";
 
 
             //Task 723 - Invoice Amount must include tax, so removing Amount - Tax1

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 
 using SdlBase;
 using SdlBase.LordaliaWCF;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 using SdlBase.LordaliaWCF.Enums;
 using SdlBase.LordaliaWCF.Structs;
 using SharedUtils;

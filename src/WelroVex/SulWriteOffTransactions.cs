@@ -9,7 +9,6 @@ using SdlBase.SemperWCF.Structs;
 using SdlDB = SdlBase.SdlDB;
 using SdlResources = SdlBase.SdlResources;
 using SdlCache = SdlBase.SdlCache;
-using SdlSecurity = SdlBase.SdlSecurity;
 using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex

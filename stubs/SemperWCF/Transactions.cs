@@ -116,7 +116,7 @@ namespace SdlBase.SemperWCF
 		{
 			return new SdhTransaction
 			{
-				VenueID = SdlCache.ActiveVenueID, ProductID = pProductID, Amount = pAmount, Tax1 = decimal.Round(pAmount * (decimal)pTaxPercentage / (100 + (decimal)pTaxPercentage), 2),
+				VenueID = SdlCache.ActiveVenueID, ProductID = pProductID, Amount = pAmount, Tax1 = decimal.Round(pAmount * (decimal)pTaxPercentage / (100 + (decimal)pTaxPercentage), 2), Tax1Perc = pTaxPercentage,
 				ReservationID = pReservationID, OriginalReservationID = pRes.ReservationID, PackageID = pProductID != pRes.ProductID ? pRes.RateNameID : -1,
 				ContactID = pRes.AgentID > 0 ? -1 : pRes.ContactID, AccountID = pRes.AgentID, DateEffective = pDate, DateCreated = DateTime.Now, UserID = pUserID, Comments = pComments,
 			};
@@ -379,7 +379,7 @@ namespace SdlBase.SemperWCF
 			nullUnsetIDs("SdInvoices", "InvoiceID", pInvoice.InvoiceID, "ReservationID", "ContactID", "AccountID");
 			foreach (SdhTransaction tran in pInvoice.Transactions)
 				SetDataSet2("INSERT INTO SxInvoiceTransaction (InvoiceID, TransactionID, Amount, IsPayment, IsAllocated) VALUES (" + pInvoice.InvoiceID + ", " + tran.TransactionID + ", @Amount, "
-					+ SdlDB.SQLBoolean(tran.PaymentTypeID > 0) + ", 1)", new List<DBParam> { param("@Amount", tran.Amount) });
+					+ SdlDB.SQLBoolean(tran.PaymentTypeID > 0) + ", 0)", new List<DBParam> { param("@Amount", tran.Amount) });
 			AddActivity("User made invoice #" + pInvoice.InvoiceID + " of reservation #" + pInvoice.ReservationID, ActivityCategory.Invoice, pInvoice.InvoiceID, pUserID);
 			return true;
 		}

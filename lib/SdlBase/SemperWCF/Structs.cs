@@ -14,6 +14,8 @@ namespace SdlBase.SemperWCF.Structs
 		public bool mIsActive { get; set; }
 		// Stays longer than so many nights are taxed at the long-stay rate (0: none).
 		public int mRuleDays { get; set; }
+		// The long-stay rate (a percentage).
+		public double mRulePercentage { get; set; }
 	}
 
 	public struct LevyInfo

@@ -8,7 +8,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SdlBase.SemperWCF
 {
 	// A charge (a product or a levy), payment or expense of a reservation or account.
-	public class SdhTransaction
+	public partial class SdhTransaction
 	{
 		// Which number of a transaction UpdateID changes.
 		public enum UpdateType
@@ -50,7 +50,7 @@ namespace SdlBase.SemperWCF
 	}
 
 	// An invoice of a reservation's (or an account's) transactions, for the guest or an account.
-	public class SdhInvoice
+	public partial class SdhInvoice
 	{
 		public int InvoiceID { get; set; } = -1;
 		public int VenueID { get; set; } = -1;
@@ -84,7 +84,7 @@ namespace SdlBase.SemperWCF.Enums
 	// What a transaction is loaded for.
 	public enum TransactionTypes
 	{
-		None = 0, Basic = None,
+		None = 0, Basic = None, Unknown = None, Standard = None,
 		Reservation = 1,
 		Invoice = 2,
 		RECEIPT = 3,
@@ -117,6 +117,8 @@ namespace SdlBase.SemperWCF.Enums
 		CANCELLATION = 4,
 		SEMPER_BPAY_REFUND = 5,
 		SUNS = 6,
+		WriteOff = 14,
+		CreditNote = 24,
 	}
 
 	// The system's own payment types.

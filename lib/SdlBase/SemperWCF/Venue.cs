@@ -160,6 +160,8 @@ namespace SdlBase.SemperWCF
 		public bool AllowTransReverseAny { get; set; }
 		public bool AllowTransEditAny { get; set; }
 		public bool AllowInvoiceCancel { get; set; }
+		// Whether a reason is asked when an invoice is voided.
+		public bool PromptReason { get; set; }
 		public bool CancelReservationWithPayments { get; set; }
 		public bool AllowCheckOutWithoutInvoice { get; set; }
 		public bool AllowCheckOutWithBalance { get; set; }

@@ -5,13 +5,14 @@ using System.Data;
 using System.Drawing;
 using System.ComponentModel;
 using System.Data.SqlClient;
+using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Structs;
 
 using SharedUtils;
 
 using SdlBase;
 using SdlBase.SemperWCF.Enums;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 
 namespace WelroVex
 {

@@ -6,7 +6,7 @@ using SdlBase.SemperWCF.Structs;
 using System.Data.SqlTypes;
 
 using SdlBase;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 using SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
