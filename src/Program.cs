@@ -107,9 +107,23 @@ namespace WelroVex
 			// The transactions of a reservation (its number) not yet invoiced, invoiced to its guest, or (Account) to its agent's account.
 			{ "SolberexInvoiceCreate", n => SulInvoiceEntries.create(n, false) },
 			{ "SolberexInvoiceCreate/Account", n => SulInvoiceEntries.create(n, true) },
+			// A new invoice of a reservation's transactions (its number) to its guest, its agent, another guest, its group; or of an account's (its number).
+			{ "SolberexInvoiceNew", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Contact) },
+			{ "SolberexInvoiceNew/Agent", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Agent) },
+			{ "SolberexInvoiceNew/Other", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Other) },
+			{ "SolberexInvoiceNew/Group", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Group) },
+			{ "SolberexInvoiceNew/Account", SulInvoiceEntries.invoiceNewAccount },
 			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log that opens it is not in the build.
 			{ "SolberexInvoiceSearch", n => n > 0 ? new SolberexInvoiceSearch(n) : new SolberexInvoiceSearch() },
 			{ "SolberexInvoiceSearch/CasualSales", n => new SolberexInvoiceSearch(true) },
+			{ "SolberexUninvoiced", n => new SolberexUninvoiced() },
+			// The options of an invoice (its number), or of a pro forma invoice of a reservation (its number).
+			{ "SolberexInvoiceOptions", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.INVOICE) },
+			{ "SolberexInvoiceOptions/Proforma", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.PROFORMA) },
+			// The pro forma invoice of a reservation (its number) to its guest, or to its agent's account; of a conference (its number).
+			{ "SolberexInvoiceProforma", n => SulInvoiceEntries.proforma(n, false) },
+			{ "SolberexInvoiceProforma/Account", n => SulInvoiceEntries.proforma(n, true) },
+			{ "SolberexInvoiceProforma/Conference", n => new SolberexInvoiceProforma(n, new SdlBase.SemperWCF.Structs.BillAccount(), true) },
 			// A credit note of lines of an invoice (its number).
 			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
 			// G. Stock, purchasing and recipes
@@ -124,6 +138,7 @@ namespace WelroVex
 		{
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
 			SulReservationEntries.hook();
+			SulInvoiceEntries.hook();
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.

@@ -1,5 +1,8 @@
 // The maker's base library SdlBase: what the invoice forms read of the cache: whether an amount is
 // nil (to the cent) and the active venue's invoice settings.
+using System.Linq;
+using SdlBase.SemperWCF;
+
 namespace SdlBase
 {
 	public static partial class SdlCache
@@ -7,6 +10,35 @@ namespace SdlBase
 		public static bool IsZero(decimal pAmount)
 		{
 			return decimal.Round(pAmount, 2) == decimal.Zero;
+		}
+
+		public static string GetPaymentTypeDescription(int pPaymentTypeID)
+		{
+			SdlPaymentType type = Payments.FirstOrDefault(p => p.PaymentTypeID == pPaymentTypeID);
+			return type == null ? "" : type.Description;
+		}
+
+		public static string GetPaymentTypeName(int pPaymentTypeID)
+		{
+			SdlPaymentType type = Payments.FirstOrDefault(p => p.PaymentTypeID == pPaymentTypeID);
+			return type == null ? "" : type.Name;
+		}
+
+		public static string GetExpenseTypeName(int pExpenseTypeID)
+		{
+			SdlExpenseType type = GetExpenseType(pExpenseTypeID);
+			return type == null ? "" : type.Name;
+		}
+
+		public static string GetExpenseTypeDescription(int pExpenseTypeID)
+		{
+			SdlExpenseType type = GetExpenseType(pExpenseTypeID);
+			return type == null ? "" : type.Description;
+		}
+
+		public static string GetLevyDescription(int pLevyID)
+		{
+			return Levies.Where(l => l.mLevyID == pLevyID).Select(l => l.mDescription).FirstOrDefault() ?? "";
 		}
 
 		public static bool ActiveVenuePromptReason { get { return SdlDB.DBServer.GetActiveVenue().PromptReason; } }

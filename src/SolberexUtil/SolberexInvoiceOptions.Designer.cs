@@ -5,15 +5,15 @@ using System.Collections.Generic;
 
 
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using static SdlBase.SdlDB;
-using SdlBase.LordaliaWCF.Enums;
-using SdlBase.LordaliaWCF.Structs;
+using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
 using SharedUtils;
 
 namespace WelroVex
 {
-	public class SolberexInvoiceOptions : FormTemplate
+	public partial class SolberexInvoiceOptions : FormTemplate
 	{
         private List<SdhTransaction> mTranArr = null;
 
@@ -46,7 +46,7 @@ namespace WelroVex
 		/// </summary>
 		private System.ComponentModel.Container components = null;
 
-        public SolberexInvoiceOptions(SdlBase.LordaliaWCF.Enums.invType type)
+        public SolberexInvoiceOptions(SdlBase.SemperWCF.Enums.invType type)
         {
             InitializeComponent();
             switch (type)
@@ -295,7 +295,13 @@ namespace WelroVex
             }
             else
             {
+                SdlContact contact = DBServer.LoadContact(DBServer.LoadReservation1(resAccID).ContactID);
+
+                temp = contact.AddressPostalAddress + "\n";
+                temp += contact.AddressPostalCity + ", ";
+                temp += contact.AddressPostalCode;
             }
+            AddressTextBox.Text = temp;
         }
         #endregion
 

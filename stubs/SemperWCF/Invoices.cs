@@ -60,6 +60,27 @@ namespace SdlBase.SemperWCF
 			return CountRows("SdReservations", "WHERE ReservationID = " + pReservationID) > 0;
 		}
 
+		// The group's master reservation where the reservation is of a group; -1 where not.
+		public int IsGroupBooking(int pReservationID)
+		{
+			DataTable table = GetDataSet1("SELECT Group_ReservationID FROM SdReservations WHERE Group_ReservationID IS NOT NULL AND Group_ReservationID > 0 AND ReservationID = " + pReservationID).Tables[0];
+			return table.Rows.Count == 0 ? -1 : SdlDB.SQLGetId(table.Rows[0][0]);
+		}
+
+		// The name of a conference: its group name.
+		public string GetConferenceName(int pConferenceID)
+		{
+			DataTable table = GetDataSet1("SELECT GroupName FROM SdReservations WHERE ReservationID = " + pConferenceID).Tables[0];
+			return table.Rows.Count == 0 ? "" : SdlDB.SQLGetString(table.Rows[0][0]);
+		}
+
+		// Who pays the reservation: its agent's account where it has one, else its guest.
+		public string GetPaymentResponsibilityName(int pReservationID)
+		{
+			SdhReservation res = LoadReservation1(pReservationID);
+			return res != null && res.AgentID > 0 ? GetAccountName(res.AgentID) : GetGuestName(pReservationID);
+		}
+
 		#endregion
 
 		#region Invoices
@@ -74,6 +95,50 @@ namespace SdlBase.SemperWCF
 				+ " AND IsAllocated = 0) ORDER BY DateEffective, TransactionID");
 			pInvoice = invoice;
 			return true;
+		}
+
+		// The transactions of those numbers (not reversed) become the invoice's lines.
+		public bool AddInvoiceTransactions(ref SdhInvoice pInvoice, List<int> pTransactionIDs)
+		{
+			List<SdhTransaction> trans = select<SdhTransaction>("SdTransactions", "WHERE Cancel_TransactionID IS NULL AND TransactionID IN (" + string.Join(", ", pTransactionIDs) + ") ORDER BY DateEffective, TransactionID");
+			pInvoice.Transactions = trans.Count > 0 ? trans : null;
+			return pInvoice.Transactions != null;
+		}
+
+		public string GetAccountNumber(int pAccountID)
+		{
+			DataTable table = GetDataSet1("SELECT AccountNumber FROM " + shared("SdAccounts") + " WHERE AccountID = " + pAccountID).Tables[0];
+			return table.Rows.Count == 0 ? "" : SdlDB.SQLGetString(table.Rows[0][0]);
+		}
+
+		// The reservations checked out (active out too, where pActiveOut; in house, where pInHouse) since the date whose transactions are
+		// not all invoiced: a row for the guest's (where pGuest) and for each account's, with what they come to.
+		public List<UnInvoicedCheckedOutReservations> GetUnInvoicedCheckedOutResers(DateTime pFromDate, bool pActiveOut, bool pInHouse, bool pGuest)
+		{
+			string statuses = (int)ReservationStatus.CheckedOut + (pActiveOut ? ", " + (int)ReservationStatus.ActiveOut : "") + (pInHouse ? ", " + (int)ReservationStatus.CheckedIn : "");
+			List<UnInvoicedCheckedOutReservations> list = new List<UnInvoicedCheckedOutReservations>();
+			foreach (DataRow row in GetDataSet1("SELECT R.ReservationID, R.ProductID, R.GroupName, R.DateArrival, R.DateDepart, R.ReservationStatusID, IFNULL(T.AccountID, -1), SUM(T.Amount)"
+				+ " FROM SdReservations R INNER JOIN SdTransactions T ON T.ReservationID = R.ReservationID WHERE R.VenueID = " + SdlCache.ActiveVenueID + " AND R.ReservationStatusID IN (" + statuses + ")"
+				+ " AND R.DateDepart >= '" + pFromDate.ToString("yyyy-MM-dd") + "' AND T.Cancel_TransactionID IS NULL AND T.TransactionID NOT IN (SELECT TransactionID FROM SxInvoiceTransaction WHERE IsCancelled = 0)"
+				+ (pGuest ? "" : " AND T.AccountID IS NOT NULL") + " GROUP BY R.ReservationID, IFNULL(T.AccountID, -1) ORDER BY R.ReservationID").Tables[0].Rows)
+				list.Add(new UnInvoicedCheckedOutReservations
+				{
+					Folio = SdlDB.SQLGetId(row[0]), Room = SdlCache.GetProductName(SdlDB.SQLGetId(row[1])), GuestName = GetGuestName(SdlDB.SQLGetId(row[0])), GroupName = SdlDB.SQLGetString(row[2]),
+					ArrivalDate = SdlDB.SQLGetDateTime(row[3]), DepartureDate = SdlDB.SQLGetDateTime(row[4]), ReservationStatusID = SdlDB.SQLGetId(row[5]), AgentAccountID = SdlDB.SQLGetId(row[6]),
+					Amount = SdlDB.SQLGetDecimal(row[7]),
+				});
+			return list;
+		}
+
+		// The invoices of the reservation (not cancelled) to its guest, and to an account.
+		public int CountGuestInvoicesOnReservation(int pReservationID)
+		{
+			return CountRows("SdInvoices", "WHERE IsCancelled = 0 AND AccountID IS NULL AND ReservationID = " + pReservationID);
+		}
+
+		public int CountAccountInvoicesOnReservation(int pReservationID)
+		{
+			return CountRows("SdInvoices", "WHERE IsCancelled = 0 AND AccountID IS NOT NULL AND ReservationID = " + pReservationID);
 		}
 
 		// Saves the invoice's date and comments.

@@ -37,21 +37,26 @@ namespace WelroVex.Tests
 			return Semper.Find<ListView>(pInvoices, "InvoicesListView").Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
 		}
 
-		// Invoices the reservation's transactions (all, or those of the descriptions given) in SolberexInvoiceCreate, shown;
-		// the invoices list that it opens is handed to pInvoices; the messages shown.
-		internal static List<string> invoice(int pReservationID, Action<Form> pInvoices, params string[] pDescriptions)
+		// Invoices the reservation's transactions (all, or those of the dates given) in SolberexInvoiceCreate, e-mailed; the
+		// invoices list that it opens is handed to pInvoices.
+		internal static void invoice(int pReservationID, Action<Form> pInvoices, params DateTime[] pDates)
 		{
 			Form create = Semper.Open("SolberexInvoiceCreate", pReservationID);
 			DataGrid grid = Semper.Find<DataGrid>(create, "dataGrid");
 			System.Data.DataTable table = ((System.Data.DataView)grid.DataSource).Table;
-			if (pDescriptions.Length == 0)
+			if (pDates.Length == 0)
 				Semper.Find<Button>(create, "SelectAllButton").PerformClick();
 			else
 				foreach (System.Data.DataRow row in table.Rows)
-					row[1] = pDescriptions.Contains((string)row[5]);
-			Semper.Find<RadioButton>(create, "RadioButton2").Checked = true;
-			return ReservationTests.messages(() => Semper.While("SolberexInvoices", f => { ProductTests.keep(f); pInvoices(f); },
-				() => Semper.Find<Button>(create, "Button").PerformClick()), m => "OK");
+					row[1] = pDates.Contains((DateTime)row[4]);
+			Semper.While("SolberexInvoices", f => { ProductTests.keep(f); pInvoices(f); }, () => Semper.Find<Button>(create, "Button").PerformClick());
+		}
+
+		// The text of the document (that name and a number) that the Word stand-in wrote last.
+		internal static string document(int pInvoiceID, string pName = "Invoice")
+		{
+			return System.IO.File.ReadAllText(System.IO.Directory.GetFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents"), pName + " " + pInvoiceID + " *")
+				.OrderBy(f => System.IO.File.GetLastWriteTime(f)).ThenBy(f => f).Last());
 		}
 
 		[Fact]
@@ -59,8 +64,8 @@ namespace WelroVex.Tests
 		{
 			SdhReservation res = chargedStay("Anna", "Berg", 2, 450m);
 			List<string[]> listed = null;
-			List<string> messages = invoice(res.ReservationID, f => listed = rows(f));
-			Assert.StartsWith("The document was saved as ", messages.Single());
+			invoice(res.ReservationID, f => listed = rows(f));
+			Assert.EndsWith("Total\t\t900.00", document(1000).Trim());
 			Assert.Equal(new[] { "1000", DateTime.Today.ToString("dd MMMM yy"), "Folio : " + res.ReservationID + " - Anna Berg", "Anna Berg", "900.00", "", "", "", "900.00" }, listed.Single());
 			SdhInvoice saved = SdlDB.DBServer.LoadInvoice();
 			SdlDB.DBServer.LoadInvoice1(ref saved, 1000);
@@ -72,7 +77,8 @@ namespace WelroVex.Tests
 		{
 			ListView list = Semper.Find<ListView>(pForm, pList);
 			ListViewItem item = list.Items.Cast<ListViewItem>().Single(i => i.Text == pText);
-			item.Focused = item.Selected = true;
+			item.Focused = true;
+			item.Selected = true;
 			Application.DoEvents();
 		}
 
@@ -115,7 +121,6 @@ namespace WelroVex.Tests
 		public void AnInvoiceIsWrittenOffInPartAndAnotherCredited()
 		{
 			SdhReservation res = chargedStay("Anna", "Berg", 2, 450m);
-			string night1 = ((System.Data.DataView)Semper.Find<DataGrid>(Semper.Open("SolberexInvoiceCreate", 1000), "dataGrid").DataSource)[0][5].ToString();
 			invoice(1000, f =>
 			{
 				select(f, "InvoicesListView", "1000");
@@ -135,15 +140,112 @@ namespace WelroVex.Tests
 					Semper.Find<CheckBox>(v, "checkBoxShowAllocations").Checked = true;
 					Assert.Equal(new[] { "Write Off (1000)", "-100.00" }, Semper.Find<ListView>(v, "TranListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[4].Text).Single().Split('|'));
 				});
-			}, night1);
+			}, DateTime.Today);
 			invoice(1000, f =>
 			{
 				select(f, "InvoicesListView", "1001");
-				Assert.False(Semper.Find<Button>(f, "CreditNoteButton").Enabled == false);
+				Assert.True(Semper.Find<Button>(f, "CreditNoteButton").Enabled);
 				List<string> done = ReservationTests.messages(() => Semper.Find<Button>(f, "CreditNoteButton").PerformClick(), m => m.StartsWith("This will generate") ? "Yes" : "OK");
 				Assert.Equal("The Credit Note was successfully processed !", done.Last());
 				Assert.Equal(new[] { new[] { "450.00", "", "-100.00", "", "350.00" }, new[] { "450.00", "-450.00", "", "450.00", "0.00" } }, rows(f).Select(r => r.Skip(4).ToArray()));
 			});
+		}
+
+		[Fact]
+		public void ANewInvoiceIsMadeOfTheTransactionsChecked()
+		{
+			chargedStay("Anna", "Berg", 2, 450m);
+			Form form = Semper.Open("SolberexInvoiceNew", 1000);
+			ListView list = Semper.Find<ListView>(form, "ChargePayListView");
+			Button invoiceButton = (Button)Semper.Find<SulEmailDisplayButton>(form, "InvoiceSulEmailDisplayButton").Controls["Button"];
+			// Nothing is checked: nothing is invoiced.
+			Assert.Equal(2, list.Items.Count);
+			ReservationTests.messages(invoiceButton.PerformClick, m => "Yes");
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdInvoices", ""));
+			list.Items[0].Checked = true;
+			Semper.Find<DateTimePicker>(form, "dateTimePickerIssueDate").Value = DateTime.Today.AddDays(-1);
+			List<string> messages = ReservationTests.messages(invoiceButton.PerformClick, m => m.StartsWith("This will generate") ? "Yes" : "OK");
+			Assert.Equal("'Invoice Document' generating and will display shortly.", messages.Last());
+			SdhInvoice saved = SdlDB.DBServer.LoadInvoice();
+			SdlDB.DBServer.LoadInvoice1(ref saved, 1000);
+			Assert.Equal(new object[] { 450m, DateTime.Today.AddDays(-1), "Folio: 1000 - Anna Berg" }, new object[] { saved.Transactions.Single().Amount, saved.IssueDate.Date, saved.Comments });
+			// The night left is all there is to invoice next.
+			Assert.Single(Semper.Find<ListView>(Semper.Open("SolberexInvoiceNew", 1000), "ChargePayListView").Items);
+		}
+
+		[Fact]
+		public void TheUninvoicedReservationsAreInvoicedFromTheirList()
+		{
+			chargedStay("Anna", "Berg", 2, 450m);
+			chargedStay("Carl", "Dahl", 1, 300m);
+			// Only reservations in house (or out) are listed: Anna's is checked in, Carl's not yet.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdReservations SET ReservationStatusID = 2 WHERE ReservationID = 1000");
+			Form form = Semper.Open("SolberexUninvoiced");
+			ListView list = Semper.Find<ListView>(form, "DebtorsListView");
+			Assert.Equal(new[] { "1000|Anna Berg|900.00" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[2].Text + "|" + i.SubItems[7].Text));
+			Assert.False(Semper.Find<Button>(form, "OpenButton").Enabled);
+			select(form, "DebtorsListView", "1000");
+			((Button)Semper.Find<SulEmailDisplayButton>(form, "SulInvoiceEmailDisplayButton").Controls["Button"]).PerformClick();
+			Assert.Empty(list.Items);
+			Assert.EndsWith("Total\t\t900.00", document(1000).Trim());
+			Assert.Equal(1, SdlDB.DBServer.CountGuestInvoicesOnReservation(1000));
+		}
+
+		[Fact]
+		public void AProFormaInvoiceIsWrittenOfTheTransactionsChecked()
+		{
+			chargedStay("Anna", "Berg", 2, 450m);
+			Form form = Semper.Open("SolberexInvoiceProforma", 1000);
+			ListView list = Semper.Find<ListView>(form, "TranListView");
+			Button generate = (Button)Semper.Find<SulEmailDisplayButton>(form, "GenerateCustomButton").Controls["Button"];
+			Assert.Equal(new[] { "450.00", "450.00" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text));
+			// Nothing checked, nothing is written.
+			int written = System.IO.Directory.GetFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).Length;
+			generate.PerformClick();
+			Assert.Equal(written, System.IO.Directory.GetFiles(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).Length);
+			list.Items[1].Checked = true;
+			generate.PerformClick();
+			Assert.EndsWith("Total\t\t450.00", document(1000, "Pro forma invoice").Trim());
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdInvoices", ""));
+		}
+
+		[Fact]
+		public void AnInvoiceOfTwoTaxRatesIsWrittenOffByRate()
+		{
+			SdhReservation res = chargedStay("Anna", "Berg", 1, 460m);
+			// A charge taxed at no rate beside the stay's 15 %.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (TransactionID, VenueID, ProductID, Amount, Tax1, Tax1Perc, ReservationID, ContactID, Comments, DateEffective, DateCreated) VALUES (1100, 1, "
+				+ res.ProductID + ", 100, 0, 0, 1000, " + res.ContactID + ", 'Minibar', GETDATE(), GETDATE())");
+			invoice(1000, f =>
+			{
+				select(f, "InvoicesListView", "1000");
+				Semper.Click(Semper.Find<Button>(f, "WriteOffButton"), "SulWriteOffTransactions", w =>
+				{
+					System.Data.DataTable table = ((System.Data.DataView)Semper.Find<DataGrid>(w, "CodesDataGrid").DataSource).Table;
+					Assert.Equal("560.00", Semper.Find<TextBox>(w, "AvailWriteOffTextBox").Text);
+					foreach (System.Data.DataRow row in table.Rows.Cast<System.Data.DataRow>().Where(r => (int)r[0] > 0))
+						row[5] = (string)row[1] == "Minibar" ? "40" : "115";
+					Semper.Find<Button>(w, "OKButton").PerformClick();
+				});
+				Assert.Equal(new[] { "560.00", "", "-155.00", "", "405.00" }, rows(f).Single().Skip(4));
+			});
+			// One write-off a rate, taxed at its rate.
+			Assert.Equal(new[] { "-115.00|-15.00", "-40.00|0.00" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Amount, Tax1 FROM SdTransactions WHERE WriteOff_InvoiceID = 1000 ORDER BY Amount"))
+				.Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0]).ToString("0.00") + "|" + SdlDB.SQLGetDecimal(r[1]).ToString("0.00")));
+		}
+
+		[Fact]
+		public void AnInvoiceIsReproducedToWhomItsOptionsSay()
+		{
+			chargedStay("Anna", "Berg", 1, 300m);
+			invoice(1000, f => { });
+			Form options = Semper.Open("SolberexInvoiceOptions", 1000);
+			Semper.Edit<ComboBox>(options, "ToComboBox", c => c.SelectedIndex = c.FindStringExact("Anna Berg"));
+			Semper.Type(options, "AddressTextBox", "1 Long Street, Cape Town");
+			List<string> messages = ReservationTests.messages(Semper.Find<Button>(options, "RunButton").PerformClick, m => "OK");
+			Assert.StartsWith("The document was saved as ", messages.Single());
+			Assert.Equal("1 Long Street, Cape Town", ((SolberexInvoiceOptions)options).Address);
+			Assert.EndsWith("Total\t\t300.00", document(1000).Trim());
 		}
 	}
 }

@@ -10,6 +10,7 @@ namespace SdlBase.SemperWCF
 	public partial class SdhTransaction
 	{
 		// The conference it is of, the terminal it was made at and its tax rate (a percentage).
+		[Column("Conf_ReservationID")]
 		public int ConfResID { get; set; } = -1;
 		public string TerminalID { get; set; } = "";
 		public double Tax1Perc { get; set; }
@@ -25,10 +26,25 @@ namespace SdlBase.SemperWCF
 
 	public partial class SdhInvoice
 	{
+		[Column("Conf_ReservationID")]
 		public int ConfResID { get; set; } = -1;
 		// The date the invoice is dated by (its date of making until changed).
 		public DateTime IssueDate { get; set; } = DateTime.Now;
 		public string CancelReason { get; set; } = "";
+	}
+
+	// A reservation with transactions not invoiced, of its guest (AgentAccountID -1) or of an account, and their total.
+	public class UnInvoicedCheckedOutReservations
+	{
+		public int Folio { get; set; }
+		public string Room { get; set; } = "";
+		public string GuestName { get; set; } = "";
+		public string GroupName { get; set; } = "";
+		public DateTime ArrivalDate { get; set; }
+		public DateTime DepartureDate { get; set; }
+		public int ReservationStatusID { get; set; }
+		public decimal Amount { get; set; }
+		public int AgentAccountID { get; set; } = -1;
 	}
 
 	// A credit note (SdCreditNotes) of lines of an invoice, with the reason it was given.
@@ -47,6 +63,14 @@ namespace SdlBase.SemperWCF
 
 namespace SdlBase.SemperWCF.Structs
 {
+	// Whom an invoice may be made out to: a reservation's guest or an account, by its name.
+	public struct toStruct
+	{
+		public int mAccountID { get; set; }
+		public int mReservationID { get; set; }
+		public string mName { get; set; }
+	}
+
 	// What invoices are searched by: the guest's names (their start), the account, the reservation, the number,
 	// and, where mOnDate, the dates of issue.
 	public struct Criteria
@@ -77,5 +101,31 @@ namespace SdlBase.SemperWCF.Structs2
 	public struct AccountingTransStruct
 	{
 		public int TransactionID { get; set; }
+	}
+}
+
+namespace SdlBase.SemperWCF.Enums
+{
+	// Who a new invoice of a reservation is made out to: its guest, its agent's account, another guest, its group.
+	public enum InvResp
+	{
+		Contact = 0,
+		Agent = 1,
+		Other = 2,
+		Group = 3,
+	}
+
+	// What an invoice document is.
+	public enum invType
+	{
+		PROFORMA = 0,
+		INVOICE = 1,
+		DEPOSIT_PROFORMA = 2,
+	}
+
+	// The statuses under the name the invoice forms give them: an active reservation is one checked in.
+	public static class ResStatus
+	{
+		public const ReservationStatus Active = ReservationStatus.CheckedIn;
 	}
 }

@@ -84,7 +84,7 @@ namespace SdlBase.SemperWCF.Enums
 	// What a transaction is loaded for.
 	public enum TransactionTypes
 	{
-		None = 0, Basic = None, Unknown = None, Standard = None,
+		None = 0, Basic = None, Unknown = None, Standard = None, Charge = None,
 		Reservation = 1,
 		Invoice = 2,
 		RECEIPT = 3,
@@ -103,7 +103,7 @@ namespace SdlBase.SemperWCF.Enums
 	public enum InvoiceTypeConsts
 	{
 		Guest = 0, GuestInvoice = Guest, Individual = Guest, CreditCo = Guest,
-		Account = 1, AccountInvoice = Account, IndiAccount = Account, DebtorCo = Account, WordProformaAcc = Account,
+		Account = 1, AccountInvoice = Account, IndiAccount = Account, DebtorCo = Account, WordProformaAcc = Account, Debtors = Account,
 		GroupGuest = 2, BatchGuest = GroupGuest, Group = GroupGuest, GroupCreditCo = GroupGuest,
 		GroupAccount = 3, BatchAccount = GroupAccount, SubAccount = GroupAccount, GroupDebtorCo = GroupAccount,
 	}

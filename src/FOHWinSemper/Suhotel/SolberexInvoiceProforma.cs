@@ -10,7 +10,7 @@ using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
 using ShMSOffice;
-using DBServer = SdlBase.SdlDB.DBServer;
+using static SdlBase.SdlDB;
 
 namespace WelroVex
 {
