@@ -124,6 +124,8 @@ namespace WelroVex
 			{ "SolberexInvoiceProforma", n => SulInvoiceEntries.proforma(n, false) },
 			{ "SolberexInvoiceProforma/Account", n => SulInvoiceEntries.proforma(n, true) },
 			{ "SolberexInvoiceProforma/Conference", n => new SolberexInvoiceProforma(n, new SdlBase.SemperWCF.Structs.BillAccount(), true) },
+			{ "SolberexInvoiceLayout", n => new SolberexInvoiceLayout() },
+			{ "ConfInvoiceLayoutForm", n => new ConfInvoiceLayoutForm() },
 			// A credit note of lines of an invoice (its number).
 			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
 			// G. Stock, purchasing and recipes

@@ -11,6 +11,15 @@ namespace SdlBase.Enums
 	}
 }
 
+namespace SdlBase
+{
+	// The numbers of the functions of the catalog (SdlAppSecurities) as the forms name them.
+	public enum SpmsUiNumbers
+	{
+		ConfiguringInvoiceLayout = 305,
+	}
+}
+
 namespace SdlBase.PrintInvoices
 {
 }

@@ -136,6 +136,23 @@ CREATE TABLE SdVenues (
 	AllowTransEditAny BIT NOT NULL DEFAULT 0,
 	AllowInvoiceCancel BIT NOT NULL DEFAULT 0,
 	PromptReason BIT NOT NULL DEFAULT 0,
+	InvoiceDescAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceDescNonAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceShowRateNameAcc BIT NOT NULL DEFAULT 0,
+	InvoiceShowRateNameNonAcc BIT NOT NULL DEFAULT 0,
+	InvoiceSummariseAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummariseNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePayExp INT NOT NULL DEFAULT 0,
+	InvoiceDisplayAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayPayExp INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackages BIT NOT NULL DEFAULT 0,
+	InvoiceExclLevyFromPackage BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByDay BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByReservation BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByPax BIT NOT NULL DEFAULT 0,
+	InvoiceDetailedAccConfDesc BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePOSTrans BIT NOT NULL DEFAULT 0,
 	CancelReservationWithPayments BIT NOT NULL DEFAULT 0,
 	AllowCheckOutWithoutInvoice BIT NOT NULL DEFAULT 0,
 	AllowCheckOutWithBalance BIT NOT NULL DEFAULT 0,
@@ -1054,6 +1071,43 @@ CREATE TABLE SdCreditNotes (
 	Comments VARCHAR(255) NOT NULL DEFAULT '',
 	UserID INT,
 	DateCreated DATETIME
+);
+
+-- The products and product types that invoices show one by one (SolberexInvoiceLayout).
+CREATE TABLE SdInvoiceLayouts (
+	InvoiceLayoutID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductID INT,
+	ProductTypeID INT
+);
+
+-- How the invoices of conferences show their lines, a row a venue (ConfInvoiceLayoutForm).
+CREATE TABLE SdConfInvoiceSetup (
+	VenueID INTEGER PRIMARY KEY,
+	ConfDetailedDesc BIT NOT NULL DEFAULT 0,
+	ConfPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	ConfPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	ConfSummariseBy INT NOT NULL DEFAULT 0,
+	ConfDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	ConfShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	ConfCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	AccomDetailedDesc BIT NOT NULL DEFAULT 0,
+	SummarisePOSTrans BIT NOT NULL DEFAULT 0,
+	AccomPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	AccomPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	AccomSummariseBy INT NOT NULL DEFAULT 0,
+	AccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	AccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	AccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	NonAccomSummariseBy INT NOT NULL DEFAULT 0,
+	NonAccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	NonAccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	NonAccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	PayExpSummariseBy INT NOT NULL DEFAULT 0,
+	PayExpDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	PDFShowSubTotal BIT NOT NULL DEFAULT 0,
+	PDFShowCustomHeader BIT NOT NULL DEFAULT 0,
+	PDFShowSummary BIT NOT NULL DEFAULT 0
 );
 
 -- The month ends closed in the accounting system: no invoice may be dated on or before the last.

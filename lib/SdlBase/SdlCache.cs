@@ -90,6 +90,7 @@ namespace SdlBase
 			// E. Reservations
 			ReservationStatuses = SdlDB.DBServer.LoadAllReservationStatuses();
 			// F. Invoices, payments and transactions
+			InvoiceLayout.InvoiceLayouts = SdlDB.DBServer.LoadAllInvoiceLayouts();
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

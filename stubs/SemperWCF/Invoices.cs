@@ -295,6 +295,65 @@ namespace SdlBase.SemperWCF
 
 		#endregion
 
+		#region The invoice layout
+
+		// The products and product types of the venue's invoice layout as they are being changed; null: as saved.
+		private List<InvoiceLayoutInfo> mInvoiceLayouts;
+
+		public List<InvoiceLayoutInfo> LoadAllInvoiceLayouts()
+		{
+			if (mInvoiceLayouts == null)
+				mInvoiceLayouts = select<InvoiceLayoutInfo>("SdInvoiceLayouts", "WHERE VenueID = " + SdlCache.ActiveVenueID + " ORDER BY InvoiceLayoutID");
+			return mInvoiceLayouts.ToList();
+		}
+
+		public void AddNewProductID(int pProductID)
+		{
+			if (!LoadAllInvoiceLayouts().Any(l => l.mProductID == pProductID))
+				mInvoiceLayouts.Add(new InvoiceLayoutInfo { mVenueID = SdlCache.ActiveVenueID, mProductID = pProductID, mProductTypeID = -1 });
+		}
+
+		public void AddNewProductTypeID(int pProductTypeID)
+		{
+			if (!LoadAllInvoiceLayouts().Any(l => l.mProductTypeID == pProductTypeID))
+				mInvoiceLayouts.Add(new InvoiceLayoutInfo { mVenueID = SdlCache.ActiveVenueID, mProductID = -1, mProductTypeID = pProductTypeID });
+		}
+
+		public void RemoveProductID(int pProductID)
+		{
+			LoadAllInvoiceLayouts();
+			mInvoiceLayouts.RemoveAll(l => l.mProductID == pProductID);
+		}
+
+		public void RemoveProductTypeID(int pProductTypeID)
+		{
+			LoadAllInvoiceLayouts();
+			mInvoiceLayouts.RemoveAll(l => l.mProductTypeID == pProductTypeID);
+		}
+
+		// The layout as changed is saved.
+		public void SaveInvoiceLayout()
+		{
+			List<InvoiceLayoutInfo> layouts = LoadAllInvoiceLayouts();
+			SetDataSet1("DELETE FROM SdInvoiceLayouts WHERE VenueID = " + SdlCache.ActiveVenueID);
+			foreach (InvoiceLayoutInfo layout in layouts)
+			{
+				InvoiceLayoutInfo saved = layout;
+				saved.mInvoiceLayoutID = -1;
+				store("SdInvoiceLayouts", "InvoiceLayoutID", ref saved);
+			}
+			nullUnsetIDs("SdInvoiceLayouts", "VenueID", SdlCache.ActiveVenueID, "ProductID", "ProductTypeID");
+			mInvoiceLayouts = null;
+		}
+
+		// The changes are let go: the layout is read again as saved.
+		public void ReloadInvoiceLayout()
+		{
+			mInvoiceLayouts = null;
+		}
+
+		#endregion
+
 		#region The accounting close
 
 		// The date of the last month end closed; none (DateTime.MinValue) where none is.

@@ -23,6 +23,7 @@ namespace SdlBase.SemperWCF
 			SdlVenueInfo venue = select<SdlVenueInfo>("SdVenues", "WHERE VenueID = " + SdlCache.ActiveVenueID).First();
 			DataRow row = GetDataSet1("SELECT POSRemoteResIPAddress, POSRemoteResIPPort, POSRemoteResPostCasualSales FROM SdVenues WHERE VenueID = " + venue.VenueID).Tables[0].Rows[0];
 			venue.POSRemoteRes = new POSRemoteRes { IPAddressString = SdlDB.SQLGetString(row[0]), IPPort = SdlDB.SQLGetId(row[1]), PostCasualSales = SdlDB.SQLGetBoolean(row[2]) };
+			venue.ConfInvoiceSetup = select<ConfInvoiceSetup>("SdConfInvoiceSetup", "WHERE VenueID = " + venue.VenueID).FirstOrDefault() ?? new ConfInvoiceSetup { VenueID = venue.VenueID };
 			return venue;
 		}
 
@@ -34,6 +35,9 @@ namespace SdlBase.SemperWCF
 			if (code != null)
 				pVenue.CurrencySymbol = code.Symbol;
 			store("SdVenues", "VenueID", ref pVenue);
+			SetDataSet1("DELETE FROM SdConfInvoiceSetup WHERE VenueID = " + pVenue.VenueID);
+			pVenue.ConfInvoiceSetup.VenueID = pVenue.VenueID;
+			insert("SdConfInvoiceSetup", pVenue.ConfInvoiceSetup);
 			return 1 == SetDataSet2("UPDATE SdVenues SET POSRemoteResIPAddress = @Address, POSRemoteResIPPort = @Port, POSRemoteResPostCasualSales = @Casual WHERE VenueID = " + pVenue.VenueID,
 				new List<DBParam>
 				{

@@ -225,7 +225,7 @@ namespace WelroVex.Tests
 					Assert.Equal("560.00", Semper.Find<TextBox>(w, "AvailWriteOffTextBox").Text);
 					foreach (System.Data.DataRow row in table.Rows.Cast<System.Data.DataRow>().Where(r => (int)r[0] > 0))
 						row[5] = (string)row[1] == "Minibar" ? "40" : "115";
-					Semper.Find<Button>(w, "OKButton").PerformClick();
+					Assert.Equal(new[] { "The Write Off was successfully processed !" }, ReservationTests.messages(Semper.Find<Button>(w, "OKButton").PerformClick, m => "OK"));
 				});
 				Assert.Equal(new[] { "560.00", "", "-155.00", "", "405.00" }, rows(f).Single().Skip(4));
 			});
@@ -246,6 +246,62 @@ namespace WelroVex.Tests
 			Assert.StartsWith("The document was saved as ", messages.Single());
 			Assert.Equal("1 Long Street, Cape Town", ((SolberexInvoiceOptions)options).Address);
 			Assert.EndsWith("Total\t\t300.00", document(1000).Trim());
+		}
+
+		// Adds the product type to the invoice layout's list of those shown one by one.
+		private static void addType(Form pLayout, string pType)
+		{
+			Semper.Click(Semper.Find<Button>(pLayout, "AddProductTypeButton"), "SulAddToGrid", g =>
+			{
+				ProductTests.keep(g);
+				Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = pType);
+				Semper.Find<Button>(g, "AddButton").PerformClick();
+			});
+		}
+
+		[Fact]
+		public void TheInvoiceLayoutIsKeptWhenSavedOnly()
+		{
+			ReservationTests.rooms("101");
+			Form layout = Semper.Open("SolberexInvoiceLayout");
+			addType(layout, "Standard");
+			Assert.Equal(new[] { "Standard" }, Semper.Find<ListView>(layout, "ProductsListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+			// Left with Cancel, nothing is kept.
+			Semper.Find<SulOkCancel>(layout, "SulOkCancel").CancelButton.PerformClick();
+			layout = Semper.Open("SolberexInvoiceLayout");
+			Assert.Empty(Semper.Find<ListView>(layout, "ProductsListView").Items);
+			addType(layout, "Standard");
+			Semper.Edit<CheckBox>(layout, "CheckBoxAccSummarise", c => c.Checked = true);
+			Semper.Edit<RadioButton>(layout, "RadioButtonAccDaySummarise", r => r.Checked = true);
+			Semper.Type(layout, "TextBoxNonAccCustomDesc", "Sundries");
+			Semper.OK(layout).PerformClick();
+			Assert.Equal(new object[] { 1, "Sundries" }, new object[] { SdlDB.DBServer.GetActiveVenue().InvoiceSummariseAcc, SdlDB.DBServer.GetActiveVenue().InvoiceDescNonAcc });
+			layout = Semper.Open("SolberexInvoiceLayout");
+			Assert.Equal(new[] { "Standard" }, Semper.Find<ListView>(layout, "ProductsListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.True(Semper.Find<RadioButton>(layout, "RadioButtonAccDaySummarise").Checked);
+		}
+
+		[Fact]
+		public void TheConferenceInvoiceLayoutIsSaved()
+		{
+			Form layout = Semper.Open("ConfInvoiceLayoutForm");
+			Semper.Edit<CheckBox>(layout, "CheckBoxConfSummarise", c => c.Checked = true);
+			Semper.Edit<RadioButton>(layout, "RadioButtonConfCategoryOnlySummarise", r => r.Checked = true);
+			// Left with Cancel, nothing is kept.
+			Semper.Find<SulOkCancel>(layout, "SulOkCancel").CancelButton.PerformClick();
+			Assert.Equal(0, SdlDB.DBServer.GetActiveVenue().ConfInvoiceSetup.ConfSummariseBy);
+			layout = Semper.Open("ConfInvoiceLayoutForm");
+			Assert.False(Semper.Find<CheckBox>(layout, "CheckBoxConfSummarise").Checked);
+			Semper.Edit<CheckBox>(layout, "CheckBoxConfSummarise", c => c.Checked = true);
+			Semper.Edit<RadioButton>(layout, "RadioButtonConfCategoryOnlySummarise", r => r.Checked = true);
+			Semper.Edit<CheckBox>(layout, "SummarisePackagesCheckBox", c => c.Checked = true);
+			Semper.Edit<RadioButton>(layout, "PackagesBySingleEntryRadioBtn", r => r.Checked = true);
+			Semper.OK(layout).PerformClick();
+			ConfInvoiceSetup setup = SdlDB.DBServer.GetActiveVenue().ConfInvoiceSetup;
+			Assert.Equal(new[] { 4, 3, -1 }, new[] { setup.ConfSummariseBy, setup.AccomPackagesSummariseBy, setup.ConfPackagesSummariseBy });
+			layout = Semper.Open("ConfInvoiceLayoutForm");
+			Assert.True(Semper.Find<RadioButton>(layout, "RadioButtonConfCategoryOnlySummarise").Checked);
+			Assert.True(Semper.Find<RadioButton>(layout, "PackagesBySingleEntryRadioBtn").Checked);
 		}
 	}
 }

@@ -47,6 +47,37 @@ namespace SdlBase.SemperWCF
 		public int AgentAccountID { get; set; } = -1;
 	}
 
+	// How the invoices of conferences show their lines (SdConfInvoiceSetup, one row a venue): as SolberexInvoiceLayout's
+	// settings, for conferences, accommodation, other sales and payments; packages summarised by (-1: not summarised).
+	public class ConfInvoiceSetup
+	{
+		public int VenueID { get; set; } = -1;
+		public bool ConfDetailedDesc { get; set; }
+		public int ConfPackagesSummariseBy { get; set; } = -1;
+		public bool ConfPackagesExclLevy { get; set; }
+		public int ConfSummariseBy { get; set; }
+		public int ConfDisplayInvoiceLineAs { get; set; }
+		public bool ConfShowRateNameIfPackage { get; set; }
+		public string ConfCustomDescription { get; set; } = "";
+		public bool AccomDetailedDesc { get; set; }
+		public bool SummarisePOSTrans { get; set; }
+		public int AccomPackagesSummariseBy { get; set; } = -1;
+		public bool AccomPackagesExclLevy { get; set; }
+		public int AccomSummariseBy { get; set; }
+		public int AccomDisplayInvoiceLineAs { get; set; }
+		public bool AccomShowRateNameIfPackage { get; set; }
+		public string AccomCustomDescription { get; set; } = "";
+		public int NonAccomSummariseBy { get; set; }
+		public int NonAccomDisplayInvoiceLineAs { get; set; }
+		public bool NonAccomShowRateNameIfPackage { get; set; }
+		public string NonAccomCustomDescription { get; set; } = "";
+		public int PayExpSummariseBy { get; set; }
+		public int PayExpDisplayInvoiceLineAs { get; set; }
+		public bool PDFShowSubTotal { get; set; }
+		public bool PDFShowCustomHeader { get; set; }
+		public bool PDFShowSummary { get; set; }
+	}
+
 	// A credit note (SdCreditNotes) of lines of an invoice, with the reason it was given.
 	public class SdhCreditNote
 	{
@@ -63,6 +94,15 @@ namespace SdlBase.SemperWCF
 
 namespace SdlBase.SemperWCF.Structs
 {
+	// A product, or a product type, that invoices show on lines of its own (SdInvoiceLayouts).
+	public struct InvoiceLayoutInfo
+	{
+		public int mInvoiceLayoutID { get; set; }
+		public int mVenueID { get; set; }
+		public int mProductID { get; set; }
+		public int mProductTypeID { get; set; }
+	}
+
 	// Whom an invoice may be made out to: a reservation's guest or an account, by its name.
 	public struct toStruct
 	{

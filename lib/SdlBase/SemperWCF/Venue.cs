@@ -162,6 +162,27 @@ namespace SdlBase.SemperWCF
 		public bool AllowInvoiceCancel { get; set; }
 		// Whether a reason is asked when an invoice is voided.
 		public bool PromptReason { get; set; }
+		// How invoices show their lines (SolberexInvoiceLayout): summarised (0 none, 1 by day, 2 by category and price, 3 as one
+		// line, 4 by category, 5 by product and price), described (0 transaction, 1 product, 2 product type, 3 custom), packages.
+		public string InvoiceDescAcc { get; set; } = "";
+		public string InvoiceDescNonAcc { get; set; } = "";
+		public bool InvoiceShowRateNameAcc { get; set; }
+		public bool InvoiceShowRateNameNonAcc { get; set; }
+		public int InvoiceSummariseAcc { get; set; }
+		public int InvoiceSummariseNonAcc { get; set; }
+		public int InvoiceSummarisePayExp { get; set; }
+		public int InvoiceDisplayAcc { get; set; }
+		public int InvoiceDisplayNonAcc { get; set; }
+		public int InvoiceDisplayPayExp { get; set; }
+		public bool InvoiceSummarisePackages { get; set; }
+		public bool InvoiceExclLevyFromPackage { get; set; }
+		public bool InvoiceSummarisePackagesByDay { get; set; }
+		public bool InvoiceSummarisePackagesByReservation { get; set; }
+		public bool InvoiceSummarisePackagesByPax { get; set; }
+		public bool InvoiceDetailedAccConfDesc { get; set; }
+		public bool InvoiceSummarisePOSTrans { get; set; }
+		// How the invoices of conferences show their lines.
+		public ConfInvoiceSetup ConfInvoiceSetup { get; set; } = new ConfInvoiceSetup();
 		public bool CancelReservationWithPayments { get; set; }
 		public bool AllowCheckOutWithoutInvoice { get; set; }
 		public bool AllowCheckOutWithBalance { get; set; }
