@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
 using Xunit;
 
 namespace WelroVex.Tests
@@ -302,6 +303,29 @@ namespace WelroVex.Tests
 			layout = Semper.Open("ConfInvoiceLayoutForm");
 			Assert.True(Semper.Find<RadioButton>(layout, "RadioButtonConfCategoryOnlySummarise").Checked);
 			Assert.True(Semper.Find<RadioButton>(layout, "PackagesBySingleEntryRadioBtn").Checked);
+		}
+
+		[Fact]
+		public void LinesOfAnInvoiceAreCreditedOnce()
+		{
+			chargedStay("Anna", "Berg", 2, 450m);
+			invoice(1000, f => { });
+			Form form = Semper.Open("SolberexCreditNotes", 1000);
+			ListView lines = Semper.Find<ListView>(form, "TransactionListView");
+			Assert.Equal(2, lines.Items.Count);
+			Semper.Type(form, "CommentsTextBox", "The guest left a night early");
+			// No line checked: none is credited.
+			Assert.Equal(new[] { "Please select one or more transactions to credit !" }, ReservationTests.messages(Semper.OK(form).PerformClick, m => "OK"));
+			lines.Items[1].Checked = true;
+			Assert.Equal("450.00", Semper.Find<TextBox>(form, "AmountTextBox").Text);
+			Semper.OK(form).PerformClick();
+			decimal tax = 0;
+			Assert.Equal(900m, SdlDB.DBServer.GetInvoiceAmount(ref tax, 1000, true));
+			List<InvoiceDetailsStruct> details = null;
+			SdlDB.DBServer.LoadInvoiceDetailsForGuestOrAcc(1000, -1, false, ref details, false, false);
+			Assert.Equal(-450m, details.Single().Expenses);
+			// The line credited is not offered again.
+			Assert.Single(Semper.Find<ListView>(Semper.Open("SolberexCreditNotes", 1000), "TransactionListView").Items);
 		}
 	}
 }
