@@ -79,7 +79,55 @@ namespace WelroVex
 			{ "SulNotesForm", n => new SulNotesForm() },
 			{ "SulNotesForm/Reminders", n => new SulNotesForm(true) },
 			// E. Reservations
+			{ "QuickBook", n => new QuickBook() },
+			{ "SolberexQuickCheckIn", n => new SolberexQuickCheckIn() },
+			{ "SolberexQuickCheckOut", n => new SolberexQuickCheckOut() },
+			{ "SolberexNoShow", n => new SolberexNoShow() },
+			{ "SolberexCancelledRes", n => new SolberexCancelledRes(false) },
+			{ "SolberexCancelledRes/Conferences", n => new SolberexCancelledRes(true) },
+			{ "SolberexAvailability", n => new SolberexAvailability() },
+			{ "SolberexReminders", n => new SolberexReminders() },
+			{ "SolberexOnlineReservations", n => new SolberexOnlineReservations() },
+			// The forms of a reservation (its number): cancelled as its menu cancels it (its payments applied on
+			// SolberexCancelReservation), split, moved, copied, its rates by night, its foreign currency's rate.
+			{ "SolberexCancelReservation", n => SulReservationEntries.reservation(n, SulReservationEntries.cancel) },
+			{ "SolberexSplitRoom", n => SulReservationEntries.reservation(n, res => new SolberexSplitRoom(res)) },
+			{ "SulMoveRes", n => new SulMoveRes(SdlDB.DBServer.LoadReservation1(n)) },
+			{ "SulCopyRes", n => new SulCopyRes(n, null) },
+			{ "RatePerDayForm", n => SulReservationEntries.reservation(n, SulReservationEntries.ratePerDay) },
+			{ "ApplyExchangeRateForm", n => SulReservationEntries.reservation(n, res => new ApplyExchangeRateForm(res)) },
+			// A conference (its number) copied; the conferences a group (its number) may be added to.
+			{ "SulCopyConf", n => new SulCopyConf(n, null) },
+			{ "SulConfList", n => SulReservationEntries.confList(n) },
+			// A reservation, or a group, as the calendar shows it with its menu.
+			{ "SulCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.ReservationID, false)) },
+			{ "SulGroupCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.GroupReservationFolio > 0 ? res.GroupReservationFolio : res.ReservationID, true)) },
+			{ "TimeEditingControl", n => SulReservationEntries.timeGrid() },
 			// F. Invoices, payments and transactions
+			// The transactions of a reservation (its number) not yet invoiced, invoiced to its guest, or (Account) to its agent's account.
+			{ "SolberexInvoiceCreate", n => SulInvoiceEntries.create(n, false) },
+			{ "SolberexInvoiceCreate/Account", n => SulInvoiceEntries.create(n, true) },
+			// A new invoice of a reservation's transactions (its number) to its guest, its agent, another guest, its group; or of an account's (its number).
+			{ "SolberexInvoiceNew", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Contact) },
+			{ "SolberexInvoiceNew/Agent", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Agent) },
+			{ "SolberexInvoiceNew/Other", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Other) },
+			{ "SolberexInvoiceNew/Group", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Group) },
+			{ "SolberexInvoiceNew/Account", SulInvoiceEntries.invoiceNewAccount },
+			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log that opens it is not in the build.
+			{ "SolberexInvoiceSearch", n => n > 0 ? new SolberexInvoiceSearch(n) : new SolberexInvoiceSearch() },
+			{ "SolberexInvoiceSearch/CasualSales", n => new SolberexInvoiceSearch(true) },
+			{ "SolberexUninvoiced", n => new SolberexUninvoiced() },
+			// The options of an invoice (its number), or of a pro forma invoice of a reservation (its number).
+			{ "SolberexInvoiceOptions", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.INVOICE) },
+			{ "SolberexInvoiceOptions/Proforma", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.PROFORMA) },
+			// The pro forma invoice of a reservation (its number) to its guest, or to its agent's account; of a conference (its number).
+			{ "SolberexInvoiceProforma", n => SulInvoiceEntries.proforma(n, false) },
+			{ "SolberexInvoiceProforma/Account", n => SulInvoiceEntries.proforma(n, true) },
+			{ "SolberexInvoiceProforma/Conference", n => new SolberexInvoiceProforma(n, new SdlBase.SemperWCF.Structs.BillAccount(), true) },
+			{ "SolberexInvoiceLayout", n => new SolberexInvoiceLayout() },
+			{ "ConfInvoiceLayoutForm", n => new ConfInvoiceLayoutForm() },
+			// A credit note of lines of an invoice (its number).
+			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			{ "SolberexInternetForm", n => new SolberexInternetForm() },
@@ -92,10 +140,12 @@ namespace WelroVex
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
 
-		// The notes of an account open its account card.
+		// The notes of an account open its account card; the forms that open a reservation, its view on the calendar.
 		static Program()
 		{
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
+			SulReservationEntries.hook();
+			SulInvoiceEntries.hook();
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.

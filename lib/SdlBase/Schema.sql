@@ -267,7 +267,29 @@ CREATE TABLE SdVenues (
 	MaxGuests INT NOT NULL DEFAULT 0,
 	EnforceOnlineModeOfTravel BIT NOT NULL DEFAULT 0,
 	EnforceOnlineBusinessSource BIT NOT NULL DEFAULT 0,
-	eGuestTextLordalia VARCHAR(2000) NOT NULL DEFAULT ''
+	eGuestTextLordalia VARCHAR(2000) NOT NULL DEFAULT '',
+	PromptReason BIT NOT NULL DEFAULT 0,
+	InvoiceDescAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceDescNonAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceShowRateNameAcc BIT NOT NULL DEFAULT 0,
+	InvoiceShowRateNameNonAcc BIT NOT NULL DEFAULT 0,
+	InvoiceSummariseAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummariseNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePayExp INT NOT NULL DEFAULT 0,
+	InvoiceDisplayAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayPayExp INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackages BIT NOT NULL DEFAULT 0,
+	InvoiceExclLevyFromPackage BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByDay BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByReservation BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByPax BIT NOT NULL DEFAULT 0,
+	InvoiceDetailedAccConfDesc BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePOSTrans BIT NOT NULL DEFAULT 0,
+	AllowGOA BIT NOT NULL DEFAULT 0,
+	SurveyActive BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	SemperBPayClient BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
@@ -349,7 +371,9 @@ CREATE TABLE SdlTaxes (
 	TaxID INTEGER PRIMARY KEY,
 	Name VARCHAR(15) NOT NULL,
 	Percentage FLOAT NOT NULL,
-	IsActive BIT NOT NULL
+	IsActive BIT NOT NULL,
+	RuleDays INT NOT NULL DEFAULT 0,
+	RulePercentage FLOAT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlReservationTypes (
@@ -607,7 +631,10 @@ CREATE TABLE SdPOSTabs (
 	POSTabID INTEGER PRIMARY KEY,
 	UserID INT,
 	Closed BIT NOT NULL DEFAULT 0,
-	Name VARCHAR(50) NOT NULL
+	Name VARCHAR(50) NOT NULL,
+	RoomName VARCHAR(50),
+	AccountID INT,
+	ContactID INT
 );
 
 CREATE TABLE SdTransactions (
@@ -621,7 +648,28 @@ CREATE TABLE SdTransactions (
 	VenueID INT,
 	ReservationID INT,
 	ContactID INT,
-	Cancel_TransactionID INT
+	Cancel_TransactionID INT,
+	AccountID INT,
+	OriginalReservationID INT,
+	LevySource_TransactionID INT,
+	PackageID INT,
+	Quantity DECIMAL(12, 2) NOT NULL DEFAULT 1,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	UserID INT,
+	DateEffective DATETIME,
+	DateCreated DATETIME,
+	Conf_ReservationID INT,
+	TerminalID VARCHAR(20),
+	Tax1Perc FLOAT NOT NULL DEFAULT 0,
+	Tax2 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax3 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax4 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax5 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	WriteOff_InvoiceID INT,
+	CreditNote_InvoiceID INT,
+	MonthEndID INT,
+	CreditNoteID INT
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -693,7 +741,9 @@ CREATE TABLE SdlProductStatuses (
 	Description VARCHAR(100) NOT NULL,
 	IsActive BIT NOT NULL,
 	ForeColorR INT NOT NULL, ForeColorG INT NOT NULL, ForeColorB INT NOT NULL,
-	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL
+	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL,
+	OnCheckIn BIT NOT NULL DEFAULT 0,
+	OnCheckOut BIT NOT NULL DEFAULT 0
 );
 
 -- The modifier rules and the rules applied to products.
@@ -873,7 +923,62 @@ CREATE TABLE SdReservations (
 	RateNameID INT,
 	Remarks VARCHAR(1000),
 	IsActive BIT NOT NULL DEFAULT 1,
-	NoShow BIT NOT NULL DEFAULT 0
+	NoShow BIT NOT NULL DEFAULT 0,
+	Agent_AccountID INT,
+	Agent2_AccountID INT,
+	AgentAsked BIT NOT NULL DEFAULT 0,
+	BookedByContactID INT,
+	PaymentContactID INT,
+	IntTourOperatorID INT,
+	InterNationalGroundHandler INT,
+	Account_ContactID INT,
+	CustomRateID INT,
+	AccomodationTotal DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ReservationStatusID INT NOT NULL DEFAULT 0,
+	ResTypeID INT,
+	ResReasonID INT,
+	ReferalID INT,
+	MarketCatID INT,
+	IsTentative BIT NOT NULL DEFAULT 0,
+	Voucher VARCHAR(50) NOT NULL DEFAULT '',
+	UserText1 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText3ID INT,
+	UserText3 VARCHAR(50) NOT NULL DEFAULT '',
+	NoMove BIT NOT NULL DEFAULT 0,
+	Group_ReservationID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	ChargeMaster BIT NOT NULL DEFAULT 0,
+	Conf_ReservationID INT,
+	IsConference BIT NOT NULL DEFAULT 0,
+	IsConfRoom BIT NOT NULL DEFAULT 0,
+	ChargeConference BIT NOT NULL DEFAULT 0,
+	ConferenceTypeID INT,
+	DisableDates BIT NOT NULL DEFAULT 0,
+	DisableMovingRooms BIT NOT NULL DEFAULT 0,
+	DisableCancelRooms BIT NOT NULL DEFAULT 0,
+	DisableSplitRooms BIT NOT NULL DEFAULT 0,
+	DisableRemoveFromGroup BIT NOT NULL DEFAULT 0,
+	TempStorage BIT NOT NULL DEFAULT 0,
+	Split_ReservationID INT,
+	Restored_ReservationID INT,
+	CancelDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Cancel_UserID INT,
+	DepositDate DATETIME,
+	DepositPercentage FLOAT NOT NULL DEFAULT 0,
+	DepositAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CustomDeposit BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT,
+	CurrencyRate DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	ExcludeLocalPricePDF BIT NOT NULL DEFAULT 0,
+	WebResNumber VARCHAR(50),
+	IntChecked BIT NOT NULL DEFAULT 0,
+	CRSFolio INT,
+	SurveyUploaded BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	ConfirmationSent BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME
 );
 
 -- The rooms that the CRS stand-in (stubs/PMS2WEB) has online (RoomID its number there, Data the room as uploaded).
@@ -909,10 +1014,10 @@ CREATE TABLE SxProductTypeTax (
 -- The statuses of reservations and their colours (ARGB).
 CREATE TABLE SdlReservationStatuses (
 	ReservationStatusID INTEGER PRIMARY KEY,
-	Name VARCHAR(30) NOT NULL,
+	Description VARCHAR(50) NOT NULL,
 	IsActive BIT NOT NULL DEFAULT 1,
-	FontColour INT NOT NULL,
-	FillColour INT NOT NULL
+	FontColorR INT NOT NULL DEFAULT 0, FontColorG INT NOT NULL DEFAULT 0, FontColorB INT NOT NULL DEFAULT 0,
+	FillColorR INT NOT NULL DEFAULT 255, FillColorG INT NOT NULL DEFAULT 255, FillColorB INT NOT NULL DEFAULT 255
 );
 
 -- The requests that guests send through the guest online service (GOS), and who saw to them.
@@ -1106,7 +1211,9 @@ CREATE TABLE SdInterfaces (
 	RevinatePassword VARCHAR(50) NOT NULL DEFAULT '',
 	EverlyticUserName VARCHAR(100) NOT NULL DEFAULT '',
 	EverlyticAPIKey VARCHAR(100) NOT NULL DEFAULT '',
-	BDCReviewUserID INT NOT NULL DEFAULT -1
+	BDCReviewUserID INT NOT NULL DEFAULT -1,
+	PreventNonZeroCutCard BIT NOT NULL DEFAULT 0,
+	KeyCardProvider INT NOT NULL DEFAULT 0
 );
 
 -- The venue's currencies (its foreign currency) and the ISO 4217 list they are chosen from.
@@ -1277,7 +1384,8 @@ CREATE TABLE SdContacts (
 	BuyerLPONumber VARCHAR(50) NOT NULL DEFAULT '',
 	BuyerRegName VARCHAR(100) NOT NULL DEFAULT '',
 	BuyerTaxAccName VARCHAR(100) NOT NULL DEFAULT '',
-	BuyerTPIN VARCHAR(50) NOT NULL DEFAULT ''
+	BuyerTPIN VARCHAR(50) NOT NULL DEFAULT '',
+	AnniversaryDate DATETIME
 );
 
 -- Accounts, their types, the rates they book at and an employee's POS account.
@@ -1379,6 +1487,7 @@ CREATE TABLE SdlPastelMappings (
 CREATE TABLE SxReservationContacts (
 	ReservationID INT NOT NULL,
 	ContactID INT NOT NULL,
+	HaveAccount BIT NOT NULL DEFAULT 1,
 	PRIMARY KEY (ReservationID, ContactID)
 );
 
@@ -1499,6 +1608,160 @@ CREATE TABLE CrsBilkers (
 	Data BLOB NOT NULL
 );
 
+-- A reservation's rates by night, where they differ from its own.
+CREATE TABLE SxReservationRates (
+	LinkID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	RateDate DATETIME NOT NULL,
+	RateNameID INT,
+	RateName VARCHAR(50) NOT NULL DEFAULT '',
+	CustomRateID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The accounts and guests of a conference that are billed on their own.
+CREATE TABLE SxReservationBillAccounts (
+	ReservationID INT NOT NULL,
+	ContactID INT,
+	AccountID INT
+);
+
+-- Quotes of rooms for a contact.
+CREATE TABLE SdQuotes (
+	QuoteID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ContactID INT,
+	Other_AccountID INT,
+	UserID INT,
+	RateNameID INT,
+	CustomRateID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	IsActive BIT NOT NULL DEFAULT 1,
+	IsConference BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	DateArrival DATETIME,
+	DateDepart DATETIME,
+	AccomArrivalDateTime DATETIME,
+	AccomDepartureDateTime DATETIME
+);
+
+CREATE TABLE SxQuoteProducts (
+	QuoteID INT NOT NULL,
+	ProductID INT NOT NULL,
+	ArrivalDate DATETIME NOT NULL,
+	DepartureDate DATETIME NOT NULL,
+	RateNameID INT,
+	CustomRateNameID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The invoices of reservations' transactions, and the transactions each holds.
+CREATE TABLE SdInvoices (
+	InvoiceID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ReservationID INT,
+	ContactID INT,
+	AccountID INT,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	UseGroupPax BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME,
+	Conf_ReservationID INT,
+	IssueDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Pastel_ExportID INT
+);
+
+CREATE TABLE SxInvoiceTransaction (
+	InvoiceID INT NOT NULL,
+	TransactionID INT NOT NULL,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsPayment BIT NOT NULL DEFAULT 0,
+	IsAllocated BIT NOT NULL DEFAULT 1,
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	Pastel_ExportID INT
+);
+
+-- The guests invited to the venue's guest online account, by e-mail or SMS, with their activation code.
+CREATE TABLE GOAActivations (
+	ActivationID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	ContactID INT NOT NULL,
+	BySMS BIT NOT NULL DEFAULT 0,
+	SentTo VARCHAR(100) NOT NULL,
+	ActivationCode VARCHAR(36) NOT NULL,
+	UserID INT,
+	DateSent DATETIME NOT NULL
+);
+
+-- F. Invoices, payments and transactions
+-- The credit notes of lines of invoices.
+CREATE TABLE SdCreditNotes (
+	CreditNoteID INTEGER PRIMARY KEY,
+	InvoiceID INT NOT NULL,
+	VenueID INT,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(255) NOT NULL DEFAULT '',
+	UserID INT,
+	DateCreated DATETIME
+);
+
+-- The products and product types that invoices show one by one (SolberexInvoiceLayout).
+CREATE TABLE SdInvoiceLayouts (
+	InvoiceLayoutID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductID INT,
+	ProductTypeID INT
+);
+
+-- How the invoices of conferences show their lines, a row a venue (ConfInvoiceLayoutForm).
+CREATE TABLE SdConfInvoiceSetup (
+	VenueID INTEGER PRIMARY KEY,
+	ConfDetailedDesc BIT NOT NULL DEFAULT 0,
+	ConfPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	ConfPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	ConfSummariseBy INT NOT NULL DEFAULT 0,
+	ConfDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	ConfShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	ConfCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	AccomDetailedDesc BIT NOT NULL DEFAULT 0,
+	SummarisePOSTrans BIT NOT NULL DEFAULT 0,
+	AccomPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	AccomPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	AccomSummariseBy INT NOT NULL DEFAULT 0,
+	AccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	AccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	AccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	NonAccomSummariseBy INT NOT NULL DEFAULT 0,
+	NonAccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	NonAccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	NonAccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	PayExpSummariseBy INT NOT NULL DEFAULT 0,
+	PayExpDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	PDFShowSubTotal BIT NOT NULL DEFAULT 0,
+	PDFShowCustomHeader BIT NOT NULL DEFAULT 0,
+	PDFShowSummary BIT NOT NULL DEFAULT 0
+);
+
+-- The month ends closed in the accounting system: no invoice may be dated on or before the last.
+CREATE TABLE SdlMonthEnds (
+	MonthEndID INTEGER PRIMARY KEY,
+	MonthEndDate DATETIME NOT NULL,
+	GLOpenBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLCloseBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLDateCreated DATETIME
+);
+
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and
 -- what the forms choose from but cannot make.
 INSERT INTO SdVenues (VenueID, CompanyName) VALUES (1, 'Semper Hotel');
@@ -1536,9 +1799,6 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- F. Invoices, payments and transactions
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
-INSERT INTO SdlReservationStatuses (ReservationStatusID, Name, FontColour, FillColour) VALUES
-	(1, 'Provisional', -16777216, -256), (2, 'Confirmed', -1, -16744448), (3, 'In House', -1, -16776961),
-	(4, 'Checked Out', -16777216, -4144960), (5, 'Active Out', -1, -65536);
 -- What the CRS (its stand-in) offers: the channels venues sell through, the facilities of room types, the specials.
 INSERT INTO CrsChannels (ChannelID, IntegratorID, Name, OwnWebsiteChannel, CommissionDeducted, CommissionPerc, Terms) VALUES
 	(1, 1, 'Own Website', 1, 0, 0, ''),
@@ -1656,3 +1916,20 @@ INSERT INTO SlCities (CityID, CountryID, DivisionID, Name) VALUES
 	(6, 2, NULL, 'London'), (7, 2, NULL, 'Manchester'), (8, 3, NULL, 'Berlin'), (9, 4, NULL, 'New York');
 INSERT INTO SdlContactText1 (ContactText1ID, Name) VALUES (1, 'Leisure'), (2, 'Corporate');
 INSERT INTO SdlContactText2 (ContactText2ID, Name) VALUES (1, 'Walk-in'), (2, 'Internet'), (3, 'Referral');
+-- D. Contacts, accounts, notes and profiles
+-- E. Reservations
+INSERT INTO SdlReservationStatuses (ReservationStatusID, Description, FontColorR, FontColorG, FontColorB, FillColorR, FillColorG, FillColorB) VALUES
+	(0, 'Provisional', 0, 0, 0, 255, 255, 160),
+	(1, 'Confirmed', 0, 0, 0, 160, 208, 255),
+	(2, 'Checked In', 255, 255, 255, 0, 128, 0),
+	(3, 'Checked Out', 255, 255, 255, 128, 128, 128),
+	(4, 'Active Out', 255, 255, 255, 192, 0, 0),
+	(5, 'No Show', 0, 0, 0, 255, 192, 128),
+	(6, 'Cancelled', 0, 0, 0, 224, 224, 224),
+	(7, 'Wait List', 0, 0, 0, 255, 224, 255),
+	(8, 'Master Group', 0, 0, 0, 255, 255, 255),
+	(9, 'Conference', 0, 0, 0, 192, 255, 255),
+	(10, 'Conference Venue', 0, 0, 0, 192, 255, 255),
+	(11, 'Shared, Still In', 255, 255, 255, 0, 128, 0);
+-- A room that its guest has left is to be cleaned.
+UPDATE SdlProductStatuses SET OnCheckOut = 1 WHERE ProductStatusID = 2;

@@ -88,10 +88,11 @@ namespace SdlBase
 			LuLookupBankAccountTypes = SdlDB.DBServer.LoadLookup("BankAccountType", true);
 			RateNames = SdlDB.DBServer.LoadAllRateNames();
 			// E. Reservations
+			ReservationStatuses = SdlDB.DBServer.LoadAllReservationStatuses();
 			// F. Invoices, payments and transactions
+			InvoiceLayout.InvoiceLayouts = SdlDB.DBServer.LoadAllInvoiceLayouts();
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
-			ReservationStatuses = SdlDB.DBServer.LoadAllReservationStatuses();
 			// I. Venue settings
 			CurrencyCodes = SdlDB.DBServer.LoadAllCurrencyCodes();
 			Countries = SdlDB.DBServer.LoadAllCountries();

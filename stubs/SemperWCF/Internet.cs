@@ -77,10 +77,5 @@ namespace SdlBase.SemperWCF
 		{
 			return SdlDB.PMS2WEB.DownloadRoomTypeFacilities();
 		}
-
-		public List<SdlReservationStatus> LoadAllReservationStatuses()
-		{
-			return select<SdlReservationStatus>("SdlReservationStatuses", "ORDER BY ReservationStatusID");
-		}
 	}
 }

@@ -160,6 +160,29 @@ namespace SdlBase.SemperWCF
 		public bool AllowTransReverseAny { get; set; }
 		public bool AllowTransEditAny { get; set; }
 		public bool AllowInvoiceCancel { get; set; }
+		// Whether a reason is asked when an invoice is voided.
+		public bool PromptReason { get; set; }
+		// How invoices show their lines (SolberexInvoiceLayout): summarised (0 none, 1 by day, 2 by category and price, 3 as one
+		// line, 4 by category, 5 by product and price), described (0 transaction, 1 product, 2 product type, 3 custom), packages.
+		public string InvoiceDescAcc { get; set; } = "";
+		public string InvoiceDescNonAcc { get; set; } = "";
+		public bool InvoiceShowRateNameAcc { get; set; }
+		public bool InvoiceShowRateNameNonAcc { get; set; }
+		public int InvoiceSummariseAcc { get; set; }
+		public int InvoiceSummariseNonAcc { get; set; }
+		public int InvoiceSummarisePayExp { get; set; }
+		public int InvoiceDisplayAcc { get; set; }
+		public int InvoiceDisplayNonAcc { get; set; }
+		public int InvoiceDisplayPayExp { get; set; }
+		public bool InvoiceSummarisePackages { get; set; }
+		public bool InvoiceExclLevyFromPackage { get; set; }
+		public bool InvoiceSummarisePackagesByDay { get; set; }
+		public bool InvoiceSummarisePackagesByReservation { get; set; }
+		public bool InvoiceSummarisePackagesByPax { get; set; }
+		public bool InvoiceDetailedAccConfDesc { get; set; }
+		public bool InvoiceSummarisePOSTrans { get; set; }
+		// How the invoices of conferences show their lines.
+		public ConfInvoiceSetup ConfInvoiceSetup { get; set; } = new ConfInvoiceSetup();
 		public bool CancelReservationWithPayments { get; set; }
 		public bool AllowCheckOutWithoutInvoice { get; set; }
 		public bool AllowCheckOutWithBalance { get; set; }
@@ -300,6 +323,11 @@ namespace SdlBase.SemperWCF
 		public bool EnforceOnlineBusinessSource { get; set; }
 		// The message that guests are sent to register online (eGuest).
 		public string eGuestTextLordalia { get; set; } = "";
+		// The venue's subscriptions to Semper's guest online account, its surveys and its BPay payments.
+		public bool AllowGOA { get; set; }
+		public bool SurveyActive { get; set; }
+		public bool SurveyManualControl { get; set; }
+		public bool SemperBPayClient { get; set; }
 	}
 
 	// The POS of a remote reservations system that the venue's sales are posted to.
@@ -334,6 +362,9 @@ namespace SdlBase.SemperWCF
 		public string EverlyticUserName { get; set; } = "";
 		public string EverlyticAPIKey { get; set; } = "";
 		public int BDCReviewUserID { get; set; } = -1;
+		// The key card system rooms' keys are cut on (SignalType), and whether a guest who owes must pay first.
+		public int KeyCardProvider { get; set; }
+		public bool PreventNonZeroCutCard { get; set; }
 	}
 
 	// A currency of the venue (its foreign currency) with its rate of exchange.
@@ -391,7 +422,7 @@ namespace SdlBase.SemperWCF.Enums
 	public enum AutomateTransConsts
 	{
 		None = 0, NEVER = None,
-		Automate = 1, ALWAYS = Automate,
+		Automate = 1, ALWAYS = Automate, Accommodation = Automate, autYes = Automate, AutoTrans = Automate,
 		AutomateAtDayEnd = 2, DAY_END = AutomateAtDayEnd,
 	}
 
