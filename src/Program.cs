@@ -81,6 +81,18 @@ namespace WelroVex
 			// E. Reservations
 			// F. Invoices, payments and transactions
 			// G. Stock, purchasing and recipes
+			{ "PurchasedOrders", n => new PurchasedOrders() },
+			// The goods received and the stock on hand are opened by the main menu.
+			{ "GoodsReceived", n => new GoodsReceived() },
+			{ "StockOnHand", n => new StockOnHand() },
+			// The stock of sales: unprocessed (1), reversed (2) or without a storage area (3).
+			{ "SulStockStatus", n => new SulStockStatus(n) },
+			{ "StockTransfer", n => new StockTransfer() },
+			// Stock issued to a user (the number; none: the user signed in).
+			{ "StockIssueProductsControl", issueStock },
+			{ "SolberexVerifyStock", n => new SolberexVerifyStock() },
+			{ "StockPlanner", n => new StockPlanner() },
+			{ "ManageRecipes", n => new ManageRecipes() },
 			// H. Internet, channels and guest online
 			// I. Venue settings
 			{ "SolberexVenueForm", n => new SolberexVenueForm() },
@@ -128,6 +140,18 @@ namespace WelroVex
 		{
 			Form form = new FormTemplate() { Text = pTitle, ClientSize = new Size(600, 400), StartPosition = FormStartPosition.CenterScreen };
 			form.Controls.Add(pControl);
+			return form;
+		}
+
+		// The products in stock, hosted with the button that issues what is entered to the user.
+		private static Form issueStock(int pUserID)
+		{
+			StockIssueProductsControl issue = new StockIssueProductsControl { Dock = DockStyle.Fill };
+			issue.initialize();
+			Form form = host(issue, "Issue Stock");
+			Button issueButton = new Button { Name = "IssueButton", Text = "Issue", Dock = DockStyle.Bottom };
+			issueButton.Click += (s, e) => issue.IssueStock(pUserID > 0 ? pUserID : SdlCache.ActiveUserID);
+			form.Controls.Add(issueButton);
 			return form;
 		}
 

@@ -6,7 +6,7 @@ using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
-using SdlBase.SdlDB;
+using static SdlBase.SdlDB;
 using System.ComponentModel;
 using System.Data;
 using System.Text.RegularExpressions;

@@ -498,6 +498,7 @@ CREATE TABLE SdlProducts (
 	IsTaxable BIT NOT NULL DEFAULT 1,
 	Price DECIMAL(10, 2) NOT NULL DEFAULT 0,
 	CostPrice DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	CostPriceDate DATETIME,
 	ProfitMargin DECIMAL(5, 2) NOT NULL DEFAULT 0,
 	RRP DECIMAL(10, 2) NOT NULL DEFAULT 0,
 	ReOrderLevel INT NOT NULL DEFAULT 0,
@@ -536,7 +537,10 @@ CREATE TABLE SdlProducts (
 	BackColorR INT NOT NULL DEFAULT 255, BackColorG INT NOT NULL DEFAULT 255, BackColorB INT NOT NULL DEFAULT 255,
 	StartTime VARCHAR(5),
 	EndTime VARCHAR(5),
-	BookingIntervalID INT NOT NULL DEFAULT 0
+	BookingIntervalID INT NOT NULL DEFAULT 0,
+	-- The stock forms' SQL names these two columns so.
+	StockItem BIT GENERATED ALWAYS AS (IsStockItem) VIRTUAL,
+	SmallUnitProductID INT GENERATED ALWAYS AS (SmallUnitsProductID) VIRTUAL
 );
 
 CREATE TABLE SdNotes (
@@ -575,7 +579,21 @@ CREATE TABLE SdTransactions (
 	VenueID INT,
 	ReservationID INT,
 	ContactID INT,
-	Cancel_TransactionID INT
+	Cancel_TransactionID INT,
+	-- G. Stock: the stock that a sale takes (from a storage area, once it is processed), its cost and tax.
+	AccountID INT,
+	Quantity DECIMAL(12, 3) NOT NULL DEFAULT 0,
+	StorageAreaID INT,
+	Stock_ProductID INT,
+	StockUpdated BIT NOT NULL DEFAULT 0,
+	StockExcluded BIT NOT NULL DEFAULT 0,
+	IsPOSPrinted BIT NOT NULL DEFAULT 0,
+	CostPrice DECIMAL(12, 4),
+	Tax1Perc FLOAT NOT NULL DEFAULT 0,
+	Comments VARCHAR(250) NOT NULL DEFAULT '',
+	DateEffective DATETIME,
+	DateChanged DATETIME,
+	ChangeReason VARCHAR(250)
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -762,19 +780,43 @@ CREATE TABLE SdTreeNodes (
 
 -- Stock and reservations as far as the product forms read them: a product's stock history (its
 -- last cost price, its balance, clearing it) and the bookings of rooms that are merged.
+-- G. Stock: a delivery of goods (the supplier's reference is its number), its totals as the supplier's
+-- invoice gives them (none until it is saved in full).
 CREATE TABLE SdlGoodsReceivedHeader (
 	OrderNumber VARCHAR(20) PRIMARY KEY,
-	InvoiceAmount DECIMAL(12, 2) NOT NULL,
-	InvTaxTotal DECIMAL(12, 2) NOT NULL
+	InternalOrderNumber VARCHAR(20) NOT NULL DEFAULT '',
+	VenueAccountNumber VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierID INT,
+	StorageAreaID INT,
+	UserID INT,
+	DateTimeReceived DATETIME,
+	TaxPercentage DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	DeliveryCost DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryTaxAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryIncludeTax BIT NOT NULL DEFAULT 1,
+	SupplierDiscount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DiscountInclTax BIT NOT NULL DEFAULT 1,
+	InvoiceInclTax BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT NOT NULL DEFAULT -1,
+	ExchangeRate DECIMAL(12, 6) NOT NULL DEFAULT 1,
+	InvoiceAmount DECIMAL(12, 2),
+	InvTaxTotal DECIMAL(12, 2)
 );
 
+-- A product's line of a delivery: units as bought, the total in the product's own measure (ml, mg or
+-- units), what is left of it in stock (GoodsOnHand, the same measure) and the units sent back.
 CREATE TABLE SdlGoodsReceivedDetail (
-	GoodsReceivedDetailID INTEGER PRIMARY KEY,
+	GoodsID INTEGER PRIMARY KEY,
 	OrderNumber VARCHAR(20) NOT NULL,
 	ProductID INT NOT NULL,
-	NumUnitsReceived DECIMAL(12, 2) NOT NULL,
-	UnitPrice DECIMAL(12, 2) NOT NULL,
-	TaxPerc DECIMAL(5, 2) NOT NULL
+	NumUnitsReceived DECIMAL(12, 4) NOT NULL,
+	TotUnitsReceived DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	GoodsOnHand DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	NumUnitsReturned DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitPrice DECIMAL(12, 4) NOT NULL,
+	TaxPerc DECIMAL(5, 2) NOT NULL,
+	MeasurementID INT NOT NULL DEFAULT 0,
+	Discount DECIMAL(12, 4) NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlGoodsOnHand (
@@ -788,23 +830,40 @@ CREATE TABLE SdlGoodsOnHand (
 
 CREATE TABLE SdlIssuedStock (
 	IssuedStockID INTEGER PRIMARY KEY,
-	ProductID INT NOT NULL
+	ProductID INT NOT NULL,
+	StorageAreaID INT,
+	Quantity DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	Measurement VARCHAR(50),
+	RecipeID INT,
+	UserID INT,
+	IssuedByUserID INT,
+	Reason VARCHAR(250),
+	DateIssued DATETIME
 );
 
 CREATE TABLE SdlStockSchedule (
 	ScheduleId INTEGER PRIMARY KEY
 );
 
+-- A product counted at a stock take: the balance there was and the units counted.
 CREATE TABLE SdlStockTake (
 	StockTakeID INTEGER PRIMARY KEY,
 	ScheduleId INT NOT NULL,
-	ProductId INT NOT NULL
+	ProductId INT NOT NULL,
+	StorageAreaID INT,
+	StockTakeDateTime DATETIME,
+	BalanceAvailable DECIMAL(14, 4),
+	UnitsRecorded DECIMAL(14, 4),
+	IsTransCreated BIT NOT NULL DEFAULT 0
 );
 
+-- The products of a recipe: the quantity (ml, grams or units), in units as sold, and their cost a unit.
 CREATE TABLE SdlRecipeProductsQty (
 	RecipeID INT NOT NULL,
 	ProductID INT NOT NULL,
-	Quantity DECIMAL(12, 3) NOT NULL
+	Quantity DECIMAL(12, 3) NOT NULL,
+	Units DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	CostPrice DECIMAL(12, 4)
 );
 
 CREATE TABLE SdReservations (
@@ -855,6 +914,106 @@ CREATE TABLE SxProductTypeTax (
 -- F. Invoices, payments and transactions
 
 -- G. Stock, purchasing and recipes
+-- Purchase orders: the supplier's reference is the order's number; CompletedIndicator 0 outstanding,
+-- 1 partly received, 2 received in full, 3 cancelled.
+CREATE TABLE SdlPurchaseOrderHeader (
+	OrderNumber VARCHAR(20) PRIMARY KEY,
+	InternalOrderNumber VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierID INT NOT NULL,
+	SupplierContactID INT,
+	SupplierContacTelNo VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierContacCellNo VARCHAR(20) NOT NULL DEFAULT '',
+	UserID INT,
+	StorageAreaID INT,
+	CaptureDateTime DATETIME,
+	DeliveryDateTime DATETIME,
+	TaxPercent DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	DeliveryCost DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryInclTax BIT NOT NULL DEFAULT 1,
+	SupplierDiscount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DiscountInclTax BIT NOT NULL DEFAULT 1,
+	TotalAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	TotalTax DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CompletedIndicator INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE SdlPurchaseOrderDetail (
+	PurchaseOrderDetailID INTEGER PRIMARY KEY,
+	OrderNumber VARCHAR(20) NOT NULL,
+	ProductID INT NOT NULL,
+	UnitsOrdered DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitsReceived DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitPriceIncl DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	PriceIncl DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	PriceExcl DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ExclVat BIT NOT NULL DEFAULT 0,
+	Remarks VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+-- Goods sent back to the supplier from a line of a delivery (StorageAreaID -1: not a stock item).
+CREATE TABLE SdlGoodsReturnedDetail (
+	GoodsReturnedID INTEGER PRIMARY KEY,
+	GoodsID INT,
+	OrderNumber VARCHAR(20) NOT NULL,
+	ProductID INT NOT NULL,
+	UnitsReturned DECIMAL(12, 4) NOT NULL,
+	UnitPrice DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	TaxPerc DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	MeasurementID INT NOT NULL DEFAULT 0,
+	TotalGoodsOnHand DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	StorageAreaID INT,
+	UserID INT,
+	DateReturned DATETIME
+);
+
+-- Stock moved from one storage area to another (units as sold).
+CREATE TABLE SdlStockTransfer (
+	StockTransferID INTEGER PRIMARY KEY,
+	TransferDate DATETIME NOT NULL,
+	UserID INT,
+	ProductID INT NOT NULL,
+	FromStorageAreaID INT NOT NULL,
+	ToStorageAreaID INT NOT NULL,
+	Units DECIMAL(12, 4) NOT NULL
+);
+
+-- Stock lost: written off, or found short when stock is verified.
+CREATE TABLE SdlStockLoss (
+	StockLossID INTEGER PRIMARY KEY,
+	TransactionID INT,
+	ProductID INT NOT NULL,
+	StorageAreaID INT,
+	ReservationID INT,
+	UserID INT,
+	Quantity DECIMAL(14, 4) NOT NULL,
+	Reason VARCHAR(250),
+	DateLost DATETIME
+);
+
+-- The days up to which stock is closed: no goods may be received on them.
+CREATE TABLE SdClosingStock (
+	ClosingStockID INTEGER PRIMARY KEY,
+	DateClosed DATETIME NOT NULL
+);
+
+-- The invoices that transactions are on, as far as the stock forms read them (another area holds the invoices).
+CREATE TABLE SxInvoiceTransaction (
+	InvoiceID INT NOT NULL,
+	TransactionID INT NOT NULL,
+	IsCancelled BIT NOT NULL DEFAULT 0
+);
+
+-- The prices of the months (SdlRates) as the recipe forms read them: a product's row by month and
+-- year, its prices of the days (a price a day where only the month's price is kept).
+CREATE VIEW SdMonthRates AS SELECT RateID AS MonthRateID, RateNameID, ProductID, ProductTypeID,
+	CAST(strftime('%m', RateMonth) AS INTEGER) AS MonthVal, CAST(strftime('%Y', RateMonth) AS INTEGER) AS YearVal, RateType, IsActive,
+	CASE WHEN Unit <> '' THEN Unit ELSE replace(printf('%31s', ''), ' ', printf('%.2f,', Price)) END AS Unit, Adultpp
+	FROM SdlRates;
+-- (The server parts the statements of a T-SQL batch before UPDATE: the comments keep the trigger whole.)
+CREATE TRIGGER SdMonthRatesUpdate INSTEAD OF /**/UPDATE ON SdMonthRates BEGIN /**/UPDATE SdlRates SET Unit = NEW.Unit, Adultpp = NEW.Adultpp,
+		Price = CASE WHEN NEW.RateType = 1 THEN CAST(substr(NEW.Adultpp, 1, instr(NEW.Adultpp || ',', ',') - 1) AS REAL) ELSE CAST(substr(NEW.Unit, 1, instr(NEW.Unit || ',', ',') - 1) AS REAL) END
+		WHERE RateID = NEW.MonthRateID;
+END;
 
 -- H. Internet, channels and guest online
 
@@ -1311,6 +1470,12 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- E. Reservations
 -- F. Invoices, payments and transactions
 -- G. Stock, purchasing and recipes
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(920, 'Stock', 'Purchase orders', 'Order goods from suppliers'),
+	(921, 'Stock', 'Suppliers', 'Add and change the suppliers'),
+	(922, 'Stock', 'View goods received', 'View the goods received'),
+	(923, 'Stock', 'Void goods received', 'Void goods received of which no stock was used'),
+	(924, 'Stock', 'Stock status', 'Process, re-enter and write off the stock of sales');
 -- H. Internet, channels and guest online
 -- I. Venue settings
 -- The venue's default country and title for new guests.

@@ -98,7 +98,7 @@ namespace SdlBase
 		public static decimal GetProductProfitMargin(int pProductID)
 		{
 			SdhProduct product = GetProduct(pProductID);
-			return product == null ? 0 : product.ProfitMargin;
+			return product == null ? 0 : (decimal)product.ProfitMargin;
 		}
 
 		// From the price including tax (pTaxPercentage where the product is taxable) and the cost price.

@@ -20,6 +20,11 @@ namespace SdlBase
 		// The back colour of a box that must be filled in.
 		public static readonly Color BackcolorEnforced = Color.LightYellow;
 
+		public static void initialise(TextBox pTextBox, int pLength, string pCharacters)
+		{
+			initialise(pTextBox, pLength, pCharacters, false);
+		}
+
 		public static void initialise(TextBox pTextBox, int pLength, string pCharacters, bool pSelectAllOnEnter)
 		{
 			if (pLength > 0)

@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text,
-			number = 1, INT = number,
-			DATETIME = 2,
+			text = 0, STRING = text, mString = text, String = text, DATATYPE_STRING = text,
+			number = 1, INT = number, Int = number,
+			DATETIME = 2, DATATYPE_DATE_TIME = DATETIME,
 		}
 
 		private readonly int mColumn;

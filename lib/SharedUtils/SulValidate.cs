@@ -15,6 +15,13 @@ namespace SharedUtils
 			pIsInteger = long.TryParse(pTextBox.Text.Trim(), out value);
 		}
 
+		// Whether the box holds a number (with a decimal point).
+		public void IsDouble(Control pTextBox, ref bool pIsDouble)
+		{
+			double value;
+			pIsDouble = double.TryParse(pTextBox.Text.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value);
+		}
+
 		// Whether the box holds more than spaces.
 		public void IsEmpty(Control pTextBox, ref bool pIsNotEmpty)
 		{

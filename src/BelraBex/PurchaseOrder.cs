@@ -10,9 +10,9 @@ using SdlBase;
 using SharedUtils;
 using static SdlBase.SdlDB;
 
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Structs;
-using SdlBase.LordaliaWCF.Interfaces;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
+using SdlBase.SemperWCF.Interfaces;
 
 using ShInterface;
 
@@ -553,7 +553,7 @@ namespace WelroVex
 
             foreach (SdhProductType lProductType in SdlCache.ProductTypes)
             {
-                if (!lProductType.IsActive || lProductType.ProductTypeType != SdlBase.LordaliaWCF.Enums.ProductTypeTypes.Category || lProductType.ProductTypeID < 1000) continue;
+                if (!lProductType.IsActive || lProductType.ProductTypeType != SdlBase.SemperWCF.Enums.ProductTypeTypes.Category || lProductType.ProductTypeID < 1000) continue;
 
                 lks = new SdlCache.ComboStruct();
                 lks.mDesc = lProductType.Name;
@@ -1033,7 +1033,7 @@ namespace WelroVex
         {
             SdhProductType lProductType = SdlCache.GetProductType(P.ProductTypeID);
 
-            if (lProductType.ProductTypeType == SdlBase.LordaliaWCF.Enums.ProductTypeTypes.Category)
+            if (lProductType.ProductTypeType == SdlBase.SemperWCF.Enums.ProductTypeTypes.Category)
             {
                 this.mIgnore = true;
 
@@ -1053,17 +1053,17 @@ namespace WelroVex
                 this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrUnitsOutstanding"].Value = Convert.ToDecimal(0);
                 switch (SdlCache.GetProductMeasurementType(P.ProductID))
                 {
-                    case SdlBase.LordaliaWCF.Enums.MeasurementTypes.eUnit:
+                    case SdlBase.SemperWCF.Enums.MeasurementTypes.eUnit:
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value = "Units";
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurementType"].Value = "Units";
                         break;
-                    case SdlBase.LordaliaWCF.Enums.MeasurementTypes.eWeight:
+                    case SdlBase.SemperWCF.Enums.MeasurementTypes.eWeight:
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurementType"].Value = "mg";
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value = SdlCache.GetProductMeasurementString(SdlCache.GetProduct(P.ProductID));
                         if (this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value.ToString() == "Unspecified")
                             this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value = "Enter in KG";
                         break;
-                    case SdlBase.LordaliaWCF.Enums.MeasurementTypes.eVolume:
+                    case SdlBase.SemperWCF.Enums.MeasurementTypes.eVolume:
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurementType"].Value = "ml";
                         this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value = SdlCache.GetProductMeasurementString(SdlCache.GetProduct(P.ProductID));
                         if (this.ProductsDataGridView.Rows[this.ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value.ToString() == "Unspecified")

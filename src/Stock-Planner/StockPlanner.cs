@@ -1,7 +1,7 @@
 namespace WelroVex
 {
     using SdlBase;
-    using SdlBase.SdlDB;
+    using static SdlBase.SdlDB;
     using SdlBase.SemperWCF;
     using SdlBase.SemperWCF.Enums;
     using SdlBase.SemperWCF.Structs;

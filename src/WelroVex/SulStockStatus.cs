@@ -9,6 +9,7 @@ using SdlBase;
 using SemperWCF = SdlBase.SemperWCF;
 using SemperWCFEnums = SdlBase.SemperWCF.Enums;
 using SemperWCFStructs = SdlBase.SemperWCF.Structs;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {

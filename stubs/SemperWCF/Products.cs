@@ -159,7 +159,7 @@ namespace SdlBase.SemperWCF
 		// The unit price of the product's last goods received; 0 where it was never received.
 		public decimal GetProductLastPrice(int pProductID)
 		{
-			DataTable table = GetDataSet1("SELECT UnitPrice FROM SdlGoodsReceivedDetail WHERE ProductID = " + pProductID + " ORDER BY GoodsReceivedDetailID DESC LIMIT 1").Tables[0];
+			DataTable table = GetDataSet1("SELECT UnitPrice FROM SdlGoodsReceivedDetail WHERE ProductID = " + pProductID + " ORDER BY GoodsID DESC LIMIT 1").Tables[0];
 			return table.Rows.Count > 0 ? SdlDB.SQLGetDecimal(table.Rows[0][0]) : 0;
 		}
 

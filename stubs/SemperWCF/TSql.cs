@@ -4,6 +4,7 @@
 // as SQLite functions (their date part or type quoted), the statements of a batch that T-SQL runs one
 // after another without a ';' separated by one, a number written against AND / OR ("=1AND") parted
 // from it, and an aggregate of the outer query in a sub-query's WHERE written as a sub-query of its own.
+// A table dropped where it exists (IF OBJECT_ID(...) IS NOT NULL DROP TABLE) is DROP TABLE IF EXISTS.
 // EncryptByPassPhrase / DecryptByPassPhrase encrypt with AES under a key made from the pass phrase.
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace SdlBase.SemperWCF
 
 		public static string toSQLite(string pSQL)
 		{
+			// A table dropped where it exists: "IF OBJECT_ID('dbo.T', 'U') IS NOT NULL DROP TABLE dbo.T".
+			pSQL = Regex.Replace(pSQL, @"\bIF\s+OBJECT_ID\s*\(\s*'(?:dbo\.)?(\w+)'\s*(?:,\s*'U'\s*)?\)\s+IS\s+NOT\s+NULL\s+DROP\s+TABLE\s+(?:dbo\.)?\1\b", "DROP TABLE IF EXISTS $1", RegexOptions.IgnoreCase);
 			// Even parts are SQL, odd parts string literals.
 			string[] parts = Regex.Split(pSQL, "('(?:[^']|'')*')");
 			for (int i = 0; i < parts.Length; i += 2)

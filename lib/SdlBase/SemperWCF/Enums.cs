@@ -56,8 +56,8 @@ namespace SdlBase.SemperWCF.Enums
 	// How a product is measured: the index of its units-of-measure list.
 	public enum MeasurementTypes
 	{
-		e_None = 0, mmNone = e_None,
-		e_Volume = 1, litre = e_Volume,
-		e_Weight = 2, kilogram = e_Weight,
+		e_None = 0, mmNone = e_None, Units = e_None, eUnit = e_None, NONE = e_None,
+		e_Volume = 1, litre = e_Volume, Volume = e_Volume, Millilitre = e_Volume, eVolume = e_Volume, VOLUME = e_Volume, Multiple = e_Volume,
+		e_Weight = 2, kilogram = e_Weight, Weight = e_Weight, Milligram = e_Weight, eWeight = e_Weight, WEIGHT = e_Weight, Unit = e_Weight,
 	}
 }

@@ -54,7 +54,9 @@ namespace SdlBase.SemperWCF
 		public bool IsTaxable { get; set; } = true;
 		public decimal Price { get; set; }
 		public decimal CostPrice { get; set; }
-		public decimal ProfitMargin { get; set; }
+		// When the cost price was last worked out (recipes: from the costs of their products).
+		public System.DateTime CostPriceDate { get; set; }
+		public double ProfitMargin { get; set; }
 		public decimal RRP { get; set; }
 		public int ReOrderLevel { get; set; }
 		public bool IsStockItem { get; set; }
@@ -146,7 +148,7 @@ namespace SdlBase.SemperWCF
 	{
 		public int VolumeID { get; set; }
 		public string Name { get; set; } = "";
-		public double AmountInML { get; set; }
+		public int AmountInML { get; set; }
 		public bool IsActive { get; set; } = true;
 	}
 
@@ -154,7 +156,7 @@ namespace SdlBase.SemperWCF
 	{
 		public int WeightID { get; set; }
 		public string Name { get; set; } = "";
-		public double AmountInMG { get; set; }
+		public int AmountInMG { get; set; }
 		public bool IsActive { get; set; } = true;
 	}
 

@@ -5,8 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using SdlBase;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {
@@ -344,7 +345,7 @@ namespace WelroVex
                 switch (ProductsDataGridView.Columns[e.ColumnIndex].Name)
                 {
                     case "hdrProduct":
-                        SdlBase.LordaliaWCF.SdhProduct lProduct = SdlCache.GetProduct((int)ProductsDataGridView.Rows[e.RowIndex].Tag);
+                        SdlBase.SemperWCF.SdhProduct lProduct = SdlCache.GetProduct((int)ProductsDataGridView.Rows[e.RowIndex].Tag);
                         if (lProduct != null)
                         {
                             List<int> lListOfTaxes = SdlDB.DBServer.GetTaxIDs(lProduct.ProductTypeID);

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
 using System.Data;
+using Structs = SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {

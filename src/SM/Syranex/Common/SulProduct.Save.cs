@@ -44,7 +44,7 @@ namespace WelroVex
             mProduct.Description = DescTextBox.Text;
             mProduct.BarCode = textBoxBarCode.Text.Trim();
             mProduct.IsActive = IsActiveCheckBox.Checked;
-            mProduct.ProfitMargin = Convert.ToDecimal(ProfitMarginTextBox.Text);
+            mProduct.ProfitMargin = Convert.ToDouble(ProfitMarginTextBox.Text);
             mProduct.ReOrderLevel = Convert.ToInt32(ReOrderLevelTextBox.Text);
             mProduct.IsRecipe = RecipeCheckBox.Checked;
             mProduct.NeverSold = !NeverSoldCheckBox.Checked;

@@ -48,7 +48,7 @@ namespace WelroVex
             mProduct.NeverIssued = !NeverIssuedCheckBox.Checked;
             mProduct.CanBeSoldAsDouble = CanBeSoldAsDoubleCbx.Checked;
             mProduct.SalesQuantity = Convert.ToDecimal(SalesQtyTextBox.Text);
-            mProduct.ProfitMargin = Convert.ToDecimal(ProfitMarginTextBox.Text);
+            mProduct.ProfitMargin = Convert.ToDouble(ProfitMarginTextBox.Text);
             mProduct.CostPrice = mLastCostPrice;
             mProduct.SubCategoryID = ((SdlCache.ComboStruct)SubCategoryComboBox.SelectedItem).mID;
             mProduct.MealCategoryID = ((SdlCache.ComboStruct)MealCategoryComboBox.SelectedItem).mID;

@@ -182,7 +182,6 @@ namespace WelroVex
             this.FixButton.TabIndex = 6;
             this.FixButton.Text = "Fix Stock Trans";
             this.FixButton.UseVisualStyleBackColor = true;
-            this.FixButton.Visible = false;
             this.FixButton.Click += new System.EventHandler(this.FixButton_Click);
             // 
             // UpdateCostButton

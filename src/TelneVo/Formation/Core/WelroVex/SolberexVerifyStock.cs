@@ -9,6 +9,7 @@ using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
 using SdlBase.SemperWCF.Structs;
+using Enums = SdlBase.SemperWCF.Enums;
 
 namespace WelroVex
 {
@@ -25,7 +26,8 @@ namespace WelroVex
         {
             InitializeComponent();
 
-            FixButtonClick();
+            loadData();
+            packListView();
         }
 
         #region Methods
