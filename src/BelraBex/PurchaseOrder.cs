@@ -1020,6 +1020,8 @@ namespace WelroVex
                             this.ProductsDataGridView.CurrentCell = lDataGridViewRow.Cells["hdrUnitsOrdered"];
                             this.ProductsDataGridView.BeginEdit(true);
                             lDataGridViewRow.Cells["hdrUnitsOrdered"].Value = lStockPlannerProduct.OrderQty;
+                            // Mono's grid ends the edit with the text of its editing box, not the value set
+                            if (this.ProductsDataGridView.EditingControl != null) this.ProductsDataGridView.EditingControl.Text = lStockPlannerProduct.OrderQty.ToString();
                             this.ProductsDataGridView.EndEdit();
                         }
                     }

@@ -116,9 +116,94 @@ namespace WelroVex.Tests
 			Assert.Equal(287.50m, header.TotalAmount);
 			Assert.Equal(new[] { "1000:10", "1001:5" }, SdlDB.DBServer.LoadPurchaseOrderDetails("FF-100").Select(d => d.ProductID + ":" + d.UnitsOrdered.ToString("0")));
 
+			// Copied under the supplier's next reference, then cancelled: it is listed with the cancelled orders.
 			list = Semper.Open("PurchasedOrders");
+			ContactTests.dialog(pick(list, "FF-100", "CopyBtn"), "PurchaseOrder", po =>
+			{
+				Semper.Type(po, "SupplierRefNoTextBox", "FF-101");
+				Assert.Null(Semper.Click(Semper.Find<Button>(po, "SaveHeaderBtn")));
+				Semper.Answer(Semper.Find<Button>(po, "ContinueBtn"), "Yes");
+			});
+			Assert.Equal(new[] { "1000:10", "1001:5" }, SdlDB.DBServer.LoadPurchaseOrderDetails("FF-101").Select(d => d.ProductID + ":" + d.UnitsOrdered.ToString("0")));
+			Assert.Equal("PO00002", SdlDB.DBServer.LoadPurchaseOrderHeader("FF-101").InternalOrderNumber);
+			Semper.Answer(pick(list, "FF-101", "CancelOrderBtn"), "Yes");
 			ListView orders = Semper.Find<ListView>(list, "PurchaseOrderListView");
 			Assert.Equal(new[] { "FF-100" }, orders.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Semper.Find<RadioButton>(list, "CancelledRadioBtn").Checked = true;
+			Assert.Equal(new[] { "FF-101" }, orders.Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		// The order's item in the list, chosen, and the button of the list to press.
+		private static Button pick(Form pList, string pOrder, string pButton)
+		{
+			ListView orders = Semper.Find<ListView>(pList, "PurchaseOrderListView");
+			ListViewItem item = orders.Items.Cast<ListViewItem>().Single(i => i.Text == pOrder);
+			item.Selected = item.Focused = true;
+			orders.FocusedItem = item;
+			Application.DoEvents();
+			return Semper.Find<Button>(pList, pButton);
+		}
+
+		// Receives the units of each product of the order into the order's storage area (Main Store).
+		internal static void receive(string pReference, params object[] pProductsUnits)
+		{
+			Form list = Semper.Open("PurchasedOrders");
+			ContactTests.dialog(pick(list, pReference, "RecievedBtn"), "PurchaseOrder", po =>
+			{
+				DataGridView grid = Semper.Find<DataGridView>(po, "ProductsDataGridView");
+				for (int i = 0; i < pProductsUnits.Length; i += 2)
+					typeCell(grid, row(grid, (string)pProductsUnits[i]), "hdrUnitsRecieved", pProductsUnits[i + 1]);
+				ContactTests.whileOpen("GoodsReceive", g => { }, () => Semper.Answer(Semper.Find<Button>(po, "RecieveBtn"), "Yes"));
+			});
+			list.Close();
+		}
+
+		// The stock of the product in the storage area (1 Main Store, 2 Bar Store), as the server keeps it.
+		internal static decimal onHand(int pProductID, int pStorageAreaID)
+		{
+			return SdlDB.SQLGetDecimal(SdlDB.DBServer.GetDataSet1("SELECT SUM(BalanceAvail) FROM SdlGoodsOnHand WHERE ProductID = " + pProductID + " AND StorageAreaID = " + pStorageAreaID).Tables[0].Rows[0][0]);
+		}
+
+		[Fact]
+		public void OrdersAreReceivedIntoStock()
+		{
+			setUp();
+			order("FF-100", "Flour", 10m, "23.00", "Sugar", 5m, "11.50");
+			// More than ordered is taken as all that was ordered.
+			receive("FF-100", "Flour", "12", "Sugar", "4");
+			var details = SdlDB.DBServer.LoadPurchaseOrderDetails("FF-100");
+			Assert.Equal(new[] { "1000:10", "1001:4" }, details.Select(d => d.ProductID + ":" + d.UnitsReceived.ToString("0")));
+			Assert.Equal(1, SdlDB.DBServer.LoadPurchaseOrderHeader("FF-100").CompletedIndicator);
+			Assert.Equal(10m, onHand(1000, 1));
+			Assert.Equal(4m, onHand(1001, 1));
+		}
+
+		// Flour and Sugar ordered and received into the Main Store in full.
+		internal static void stocked()
+		{
+			setUp();
+			order("FF-100", "Flour", 10m, "23.00", "Sugar", 5m, "11.50");
+			receive("FF-100", "Flour", "10", "Sugar", "5");
+		}
+
+		[Fact]
+		public void StockIsMovedBetweenStorageAreas()
+		{
+			stocked();
+			Form transfer = Semper.Open("StockTransfer");
+			Semper.Edit<ComboBox>(transfer, "StorageAreaComboBox", c => c.SelectedIndex = c.FindStringExact("Main Store"));
+			DataGridView grid = Semper.Find<DataGridView>(transfer, "ProductsDataGrid");
+			// More than there is is refused.
+			string refused = null;
+			Semper.While("MessageBoxForm", f => refused = f.Text, () => typeCell(grid, row(grid, "Flour"), "hdrMasterUnitsToTransfer", "12"));
+			Assert.Equal("Lordalia", refused);
+			typeCell(grid, row(grid, "Flour"), "hdrMasterUnitsToTransfer", "3");
+			TreeView to = Semper.Find<TreeView>(transfer, "ToTreeView");
+			to.SelectedNode = to.Nodes.Cast<TreeNode>().Single(n => n.Text == "Bar Store");
+			Semper.Answer(Semper.Find<Button>(transfer, "TransferButton"), "Yes");
+			Assert.Equal(7m, onHand(1000, 1));
+			Assert.Equal(3m, onHand(1000, 2));
+			Assert.Equal(5m, onHand(1001, 1));
 		}
 	}
 }
