@@ -443,7 +443,8 @@ namespace SdlBase.SemperWCF
 				Name = pProduct.Name,
 				ProductTypeID = pProduct.ProductTypeID,
 				CostPrice = pProduct.CostPrice,
-				CostPriceDate = pProduct.CostPriceDate,
+				// A recipe never costed has SQL Server's least date, as the forms compare it (SqlDateTime).
+				CostPriceDate = pProduct.CostPriceDate < (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue ? (DateTime)System.Data.SqlTypes.SqlDateTime.MinValue : pProduct.CostPriceDate,
 				Products = GetDataSet1("SELECT Q.ProductID, Q.Quantity, Q.Units, Q.CostPrice, P.MeasurementTypeID, P.IsRecipe FROM SdlRecipeProductsQty Q JOIN SdlProducts P ON P.ProductID = Q.ProductID WHERE Q.RecipeID = "
 					+ pProduct.ProductID + " ORDER BY P.Name").Tables[0].Rows.Cast<DataRow>().Select(r => new RecipeProductDetails
 					{

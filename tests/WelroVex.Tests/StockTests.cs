@@ -205,5 +205,91 @@ namespace WelroVex.Tests
 			Assert.Equal(3m, onHand(1000, 2));
 			Assert.Equal(5m, onHand(1001, 1));
 		}
+
+		// The products' tree holds the products under their categories.
+		private static TreeNode node(TreeNodeCollection pNodes, string pText)
+		{
+			foreach (TreeNode tNode in pNodes)
+			{
+				if (tNode.Text.StartsWith(pText))
+					return tNode;
+				TreeNode found = node(tNode.Nodes, pText);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
+		// Adds the quantity of the product to the recipe chosen, at the product's last cost price.
+		private static string addToRecipe(Form pRecipes, string pProduct, string pQuantity)
+		{
+			TreeView products = Semper.Find<TreeView>(pRecipes, "ProductsTreeView");
+			products.SelectedNode = node(products.Nodes, pProduct);
+			Semper.Type(pRecipes, "QtyTextBox", pQuantity);
+			return Semper.Click(Semper.Find<Button>(pRecipes, "AddButton"));
+		}
+
+		[Fact]
+		public void RecipesAreCostedFromTheirProducts()
+		{
+			stocked();
+			Form recipes = Semper.Open("ManageRecipes");
+			ContactTests.whileOpen("SolberexProduct", f =>
+			{
+				Semper.Type(f, "NameTextBox", "Bread");
+				Semper.Click(Semper.Find<Button>(f, "ChangeButton"), "SulAddToGrid", g =>
+				{
+					Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = "Pantry");
+					Semper.Find<Button>(g, "AddButton").PerformClick();
+				});
+				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+			}, () => Semper.Click(Semper.Find<Button>(recipes, "AddRecipeButton")));
+			TreeView tree = Semper.Find<TreeView>(recipes, "RecipeTreeView");
+			tree.SelectedNode = node(tree.Nodes, "Bread");
+			Assert.Equal("Semper", addToRecipe(recipes, "Flour", ""));
+			Assert.Null(addToRecipe(recipes, "Flour", "2"));
+			Assert.Null(addToRecipe(recipes, "Sugar", "1"));
+			Assert.Null(Semper.Click(Semper.Find<Button>(recipes, "SaveCloseButton")));
+			Assert.True(recipes.IsDisposed);
+
+			// Flour at 20.00 and Sugar at 10.00 a unit (tax excluded): 2 x 20.00 + 10.00.
+			recipes = Semper.Open("ManageRecipes");
+			tree = Semper.Find<TreeView>(recipes, "RecipeTreeView");
+			Assert.StartsWith("Bread (Cost: ", node(tree.Nodes, "Bread").Text);
+			Assert.Contains("50.00)", node(tree.Nodes, "Bread").Text);
+			Assert.Equal(2, node(tree.Nodes, "Bread").Nodes.Count);
+			ContactTests.dialog(Semper.Find<Button>(recipes, "RecipeCostingButton"), "SolberexRecipesCosting", f =>
+			{
+				DataGridView grid = Semper.Find<DataGridView>(f, "RecipesDataGrid");
+				Assert.Equal(50m, Convert.ToDecimal(row(grid, "Bread", "hdrRecipeProduct").Cells["hdrRecipeCostPrice"].Value));
+			});
+		}
+
+		// The stock list: "area: product units" of each line.
+		private static string[] stockOnHand()
+		{
+			Form form = Semper.Open("StockOnHand");
+			string[] lines = Semper.Find<ListView>(form, "StockListView").Items.Cast<ListViewItem>().Select(i => i.Text + ": " + i.SubItems[1].Text + " " + i.SubItems[3].Text).OrderBy(l => l).ToArray();
+			form.Close();
+			return lines;
+		}
+
+		[Fact]
+		public void StockIsIssuedToAUser()
+		{
+			stocked();
+			Form issue = Semper.Open("StockIssueProductsControl");
+			Button issueButton = Semper.Find<Button>(issue, "IssueButton");
+			Assert.Equal("Semper", Semper.Click(issueButton));
+			DataGridView grid = Semper.Find<DataGridView>(issue, "StockGridView");
+			typeCell(grid, row(grid, "Flour"), "hdrUnitsIssue", "2");
+			ContactTests.whileOpen("IssueReasons", r =>
+			{
+				Semper.Type(r, "ReasonTextBox", "Kitchen");
+				Semper.Find<Button>(r, "OKButton").PerformClick();
+			}, () => Semper.Answer(issueButton, "Yes"));
+			Assert.Equal(8m, onHand(1000, 1));
+			Assert.Equal(new[] { "Main Store: Flour 8 x Units", "Main Store: Sugar 5 x Units" }, stockOnHand());
+		}
 	}
 }

@@ -168,6 +168,7 @@ namespace WelroVex
             object[] cells = null;
             String lMasterUnitH = String.Empty;
             String lSmallUnitH = String.Empty;
+            StockGridView.CellValueChanged -= StockGridView_CellValueChanged; // Mono's grid raises CellValueChanged for the rows added, .NET's does not
             foreach (ProductDetailsStruct lProdStruct in mProductsList)
             {
                 cells = new object[StockGridView.ColumnCount];
@@ -233,6 +234,7 @@ namespace WelroVex
                     StockGridView.Rows[StockGridView.Rows.Count - 1].Cells[hdrSmallerUnitsToIssue.Index].ReadOnly = true;
                 }
             }
+            StockGridView.CellValueChanged += StockGridView_CellValueChanged;
             StockGridView.Sort((DataGridViewColumn)hdrProduct, System.ComponentModel.ListSortDirection.Ascending);
 
             Cursor = Cursors.Default;
