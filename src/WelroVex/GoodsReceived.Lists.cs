@@ -45,7 +45,8 @@ namespace WelroVex
 			foreach (DataRow row in pTable.Rows)
 			{
 				ListViewItem item = new ListViewItem(SdlDB.SQLGetString(row[0])) { Tag = SdlDB.SQLGetString(row[0]) };
-				item.SubItems.Add(SdlDB.SQLGetDateTime(row[1]).ToString("dd/MM/yyyy HH:mm"));
+				// In the user's own format: the price comparison reads it back (Convert.ToDateTime).
+				item.SubItems.Add(SdlDB.SQLGetDateTime(row[1]).ToString("g"));
 				item.SubItems.Add(SdlCache.GetAccountName(SdlDB.SQLGetId(row[2])));
 				item.SubItems.Add(SdlDB.SQLGetString(row[3]));
 				item.SubItems.Add(SdlDB.SQLGetDecimal(row[4]).ToString(SdlCache.ActiveVenueCurrencySymbol + " 0.00"));

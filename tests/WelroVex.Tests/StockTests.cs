@@ -70,6 +70,9 @@ namespace WelroVex.Tests
 				pRow.Cells[pColumn].Value = pValue;
 			pGrid.EndEdit();
 			pGrid.CurrentCell = pRow.Cells[pGrid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible && c.Name != pColumn).Index];
+			// Mono's grid validates a cell left by a click, not one left in code: as the click would.
+			typeof(DataGridView).GetMethod("OnCellValidated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(pGrid, new object[] { new DataGridViewCellEventArgs(pGrid.Columns[pColumn].Index, pRow.Index) });
 			Application.DoEvents();
 		}
 
@@ -290,6 +293,106 @@ namespace WelroVex.Tests
 			}, () => Semper.Answer(issueButton, "Yes"));
 			Assert.Equal(8m, onHand(1000, 1));
 			Assert.Equal(new[] { "Main Store: Flour 8 x Units", "Main Store: Sugar 5 x Units" }, stockOnHand());
+		}
+
+		[Fact]
+		public void GoodsReceivedAreListedAndTheirPricesCompared()
+		{
+			stocked();
+			order("FF-200", "Flour", 10m, "25.30");
+			receive("FF-200", "Flour", "10");
+			Form list = Semper.Open("GoodsReceived");
+			ListView received = Semper.Find<ListView>(list, "GoodsReceivedListView");
+			Assert.Equal(new[] { "FF-100", "FF-200" }, received.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+			received.Items.Cast<ListViewItem>().Single(i => i.Text == "FF-200").Selected = true;
+			Application.DoEvents();
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(list, "priceComparisonBtn")));
+			// Flour at 22.00 a unit (tax excluded), 2.00 more than at the last delivery.
+			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("GRV Price Comparison FF-200*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			Assert.Equal(new[] { "Product,Units,UnitPrice,PreviousPrice,Difference", "Flour,10.00,22.00,20.00,2.00" }, lines);
+		}
+
+		// A sale of the product at the POS (another program): its stock taken from no storage area yet, or taken (pStockUpdated).
+		private static void posSale(int pProductID, int pQuantity, bool pStockUpdated)
+		{
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (ProductID, Quantity, StockUpdated, StorageAreaID, IsPOSPrinted, DateEffective, DateChanged, VenueID) VALUES ("
+				+ pProductID + ", " + pQuantity + ", " + (pStockUpdated ? "1, 1" : "0, NULL") + ", 1, datetime('now', 'localtime', '-1 minute'), datetime('now', 'localtime', '-1 minute'), " + SdlCache.ActiveVenueID + ")");
+		}
+
+		private static void check(Form pForm, string pProduct)
+		{
+			Semper.Find<ListView>(pForm, "StockListView").Items.Cast<ListViewItem>().Single(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == pProduct)).Checked = true;
+		}
+
+		[Fact]
+		public void SalesWithoutAStorageAreaAreGivenOneAndTheirStockTaken()
+		{
+			stocked();
+			posSale(1000, 3, false);
+			Form status = Semper.Open("SulStockStatus", 3);
+			check(status, "Flour");
+			Semper.Edit<ComboBox>(status, "StorageAreaComboBox", c => c.SelectedIndex = c.FindStringExact("Main Store"));
+			Semper.Find<Button>(status, "buttonStorageArea").PerformClick();
+			Assert.Empty(Semper.Find<ListView>(status, "StockListView").Items);
+			Semper.Find<RadioButton>(status, "radioButtonUnprocessed").Checked = true;
+			check(status, "Flour");
+			Assert.Null(Semper.Click(Semper.Find<Button>(status, "buttonProcess")));
+			Assert.Empty(Semper.Find<ListView>(status, "StockListView").Items);
+			Assert.Equal(7m, onHand(1000, 1));
+		}
+
+		[Fact]
+		public void StockIsVerifiedAndCorrected()
+		{
+			stocked();
+			Form verify = Semper.Open("SolberexVerifyStock");
+			Assert.Empty(Semper.Find<ListView>(verify, "ProductsListView").Items);
+			verify.Close();
+			// 3 Flour sold, but their stock was never taken: the 10 counted are 3 more than the books hold.
+			posSale(1000, 3, true);
+			verify = Semper.Open("SolberexVerifyStock");
+			ListViewItem flour = Semper.Find<ListView>(verify, "ProductsListView").Items.Cast<ListViewItem>().Single();
+			Assert.Equal(new[] { "Flour", "10", "3" }, new[] { flour.Text, flour.SubItems[5].Text, flour.SubItems[12].Text });
+			Assert.Equal("Verify Stock", Semper.Click(Semper.Find<Button>(verify, "CorrectButton")));
+			Assert.Empty(Semper.Find<ListView>(verify, "ProductsListView").Items);
+			Assert.Equal(10m, onHand(1000, 1));
+		}
+
+		[Fact]
+		public void StockIsPlannedMovedAndOrdered()
+		{
+			stocked();
+			Form planner = Semper.Open("StockPlanner");
+			DataGridView grid = Semper.Find<DataGridView>(planner, "ProductsDataGridView");
+			ContactTests.whileOpen("StockPlannerTransfer", t =>
+			{
+				DataGridView areas = Semper.Find<DataGridView>(t, "ProductsDataGridView");
+				DataGridViewRow main = row(areas, "Main Store", "hdrFromStorageArea");
+				main.Cells["hdrToStorageAreaCombo"].Value = 2;
+				typeCell(areas, main, "hdrTransferQty", "4");
+				Semper.Answer(Semper.Find<Button>(t, "TransferBtn"), "OK");
+			}, () => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["hdrTransferBtn"].Index, row(grid, "Flour", "hdrProductCode").Index) }));
+			Assert.Equal(6m, onHand(1000, 1));
+			Assert.Equal(4m, onHand(1000, 2));
+
+			typeCell(grid, grid.Rows.Cast<DataGridViewRow>().First(r => Convert.ToString(r.Cells["hdrProductCode"].Value) == "Sugar"), "hdrOrderQty", "20");
+			ContactTests.dialog(Semper.Find<Button>(planner, "OrderBtn"), "PurchaseOrder", po =>
+			{
+				Semper.Type(po, "SupplierRefNoTextBox", "FF-300");
+				ContactTests.dialog(Semper.Find<Button>(po, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+				{
+					Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
+					Semper.Find<Button>(accounts, "SelectButton").PerformClick();
+				});
+				Assert.Null(Semper.Click(Semper.Find<Button>(po, "SaveHeaderBtn")));
+				Semper.Answer(Semper.Find<Button>(po, "ContinueBtn"), "Yes");
+			});
+			Assert.Equal(new[] { "1001:20" }, SdlDB.DBServer.LoadPurchaseOrderDetails("FF-300").Select(d => d.ProductID + ":" + d.UnitsOrdered.ToString("0")));
+
+			Semper.Click(Semper.Find<Button>(planner, "ExportBtn"));
+			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Stock Planner*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			Assert.Equal(new[] { "Pantry,Flour,Flour,\"Main Store, Bar Store\",10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
 		}
 	}
 }
