@@ -204,9 +204,7 @@ namespace WelroVex.Tests
 			TreeView to = Semper.Find<TreeView>(transfer, "ToTreeView");
 			to.SelectedNode = to.Nodes.Cast<TreeNode>().Single(n => n.Text == "Bar Store");
 			Semper.Answer(Semper.Find<Button>(transfer, "TransferButton"), "Yes");
-			Assert.Equal(7m, onHand(1000, 1));
-			Assert.Equal(3m, onHand(1000, 2));
-			Assert.Equal(5m, onHand(1001, 1));
+			Assert.Equal(new[] { "Bar Store: Flour 3 x Units", "Main Store: Flour 7 x Units", "Main Store: Sugar 5 x Units" }, stockOnHand());
 		}
 
 		// The products' tree holds the products under their categories.
@@ -393,6 +391,70 @@ namespace WelroVex.Tests
 			Semper.Click(Semper.Find<Button>(planner, "ExportBtn"));
 			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Stock Planner*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
 			Assert.Equal(new[] { "Pantry,Flour,Flour,\"Main Store, Bar Store\",10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
+		}
+
+		[Fact]
+		public void GoodsAreReturnedFromTheStorageAreasThatHoldThem()
+		{
+			stocked();
+			Form transfer = Semper.Open("StockTransfer");
+			DataGridView grid = Semper.Find<DataGridView>(transfer, "ProductsDataGrid");
+			typeCell(grid, row(grid, "Flour"), "hdrMasterUnitsToTransfer", "3");
+			TreeView to = Semper.Find<TreeView>(transfer, "ToTreeView");
+			to.SelectedNode = to.Nodes.Cast<TreeNode>().Single(n => n.Text == "Bar Store");
+			Semper.Answer(Semper.Find<Button>(transfer, "TransferButton"), "Yes");
+			transfer.Close();
+
+			// 9 Flour sent back: more than the 7 left in the Main Store, so they are taken from both areas.
+			Form list = Semper.Open("GoodsReceived");
+			Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Single(i => i.Text == "FF-100").Selected = true;
+			Application.DoEvents();
+			ContactTests.dialog(Semper.Find<Button>(list, "ReturnButton"), "GoodsReceive", g =>
+			{
+				DataGridView lines = Semper.Find<DataGridView>(g, "OrderDataGrid");
+				typeCell(lines, row(lines, "Flour"), "hdrUnitsToReturn", "9");
+				ContactTests.whileOpen("GoodsReturnByStorageArea", r =>
+				{
+					DataGridView areas = Semper.Find<DataGridView>(r, "ProductsDataGridView");
+					typeCell(areas, row(areas, "Main Store", "hdrStorageArea"), "hdrUnitsToReturn", "7");
+					typeCell(areas, row(areas, "Bar Store", "hdrStorageArea"), "hdrUnitsToReturn", "2");
+					Semper.Find<Button>(r, "SaveCloseBtn").PerformClick();
+				}, () => Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes"));
+			});
+			Assert.Equal(0m, onHand(1000, 1));
+			Assert.Equal(1m, onHand(1000, 2));
+			Assert.Equal(9m, SdlDB.SQLGetDecimal(SdlDB.DBServer.GetDataSet1("SELECT NumUnitsReturned FROM SdlGoodsReceivedDetail WHERE ProductID = 1000").Tables[0].Rows[0][0]));
+		}
+
+		[Fact]
+		public void GoodsAreReceivedWithoutAnOrder()
+		{
+			setUp();
+			Form list = Semper.Open("GoodsReceived");
+			// The new entry opens beside the list.
+			Semper.Find<Button>(list, "NewButton").PerformClick();
+			Form g = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "GoodsReceive");
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(g, "SaveHeaderButton")));
+			ContactTests.dialog(Semper.Find<Button>(g, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+			{
+				Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
+				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
+			});
+			Semper.Type(g, "RefNoTextBox", "INV-1");
+			// The products are chosen as the lines open: 6 Flour for 138.00 (tax included).
+			ContactTests.whileOpen("GoodsRecieveProductSelect", p =>
+			{
+				DataGridView products = Semper.Find<DataGridView>(p, "ProductsDataGridView");
+				typeCell(products, row(products, "Flour"), "hdrNumUnits", "6");
+				typeCell(products, row(products, "Flour"), "hdrTotal", "138.00");
+				row(products, "Flour").Cells["Selected"].Value = true;
+				Semper.Find<Button>(p, "AddButton").PerformClick();
+			}, () => Semper.Find<Button>(g, "SaveHeaderButton").PerformClick());
+			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
+			Assert.True(g.IsDisposed);
+			Assert.Equal(6m, onHand(1000, 1));
+			Assert.Equal(20m, SdlDB.DBServer.GetProductLastPrice(1000));
+			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 	}
 }

@@ -39,7 +39,7 @@ namespace WelroVex
 
             if (mViewPrevEntry || mSupplierReturn)
             {
-                // What was received stands: only its reference may be corrected, or goods sent back.
+                // What was received stands: only its reference may be corrected, or goods sent back (saved and closed).
                 RefNoTextBox.Enabled = OrderNoTextBox.Enabled = ChangeSupplierButton.Enabled = InvTaxPercTextBox.Enabled = SupplierDiscountTextBox.Enabled
                     = DiscountIncludeTaxCheckBox.Enabled = DeliveryTextBox.Enabled = DeliveryIncludeTaxCheckBox.Enabled = StorageAreaComboBox.Enabled
                     = UsersComboBox.Enabled = DeliveryDatedateTimePicker.Enabled = comboBoxForeignCurrency.Enabled = VenueAccountTextBox.Enabled = false;
@@ -49,6 +49,7 @@ namespace WelroVex
                 if (mSupplierReturn)
                 {
                     Text = "Goods Return - " + pOrderNumber;
+                    SaveCloseButton.Enabled = true;
                     OrderDataGrid.Columns["hdrUnitsToReturn"].Visible = true;
                     OrderDataGrid.Columns["hdrUnitsToReturn"].ReadOnly = false;
                 }
