@@ -357,6 +357,24 @@ namespace WelroVex.Tests
 		}
 
 		[Fact]
+		public void StockVariancesWithoutACostAreGivenTheLastCostPrice()
+		{
+			stocked();
+			// 2 Flour found over at a stock take of the main program, recorded without a cost.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (Stock_ProductID, Quantity, Amount, Comments, AccountID, VenueID) VALUES (1000, 2, 0, 'Stock Variance', "
+				+ SdlCache.ActiveVenueAccountID + ", " + SdlCache.ActiveVenueID + ")");
+			Form verify = Semper.Open("SolberexVerifyStock");
+			Semper.Find<Button>(verify, "FixButton").PerformClick();
+			ListView fix = Semper.Find<ListView>(verify, "FixListView");
+			Assert.Equal(new[] { "Flour", "20.00", "2" }, new[] { fix.Items[0].Text, fix.Items[0].SubItems[3].Text, fix.Items[0].SubItems[5].Text });
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(verify, "UpdateCostButton")));
+			Semper.Find<Button>(verify, "CopyCostPriceButton").PerformClick();
+			Assert.Equal("Verify Stock", Semper.Click(Semper.Find<Button>(verify, "UpdateCostButton")));
+			Assert.Empty(fix.Items);
+			Assert.Equal(20m, SdlDB.SQLGetDecimal(SdlDB.DBServer.GetDataSet1("SELECT CostPrice FROM SdTransactions WHERE Comments = 'Stock Variance'").Tables[0].Rows[0][0]));
+		}
+
+		[Fact]
 		public void StockIsPlannedMovedAndOrdered()
 		{
 			stocked();
