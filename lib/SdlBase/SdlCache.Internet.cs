@@ -26,11 +26,6 @@ namespace SdlBase
 			return rate != null && rate.IsPackage;
 		}
 
-		public static TaxInfo GetTaxInfo(int pTaxID)
-		{
-			return Taxes.First(t => t.mTaxID == pTaxID);
-		}
-
 		// The venue's tax: its first active one.
 		public static int GetDefaultTaxID()
 		{

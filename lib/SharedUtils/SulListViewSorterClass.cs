@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text,
-			number = 1, INT = number, tInt = number, integer = number,
-			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME,
+			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text, String = text, DATATYPE_STRING = text,
+			number = 1, INT = number, tInt = number, integer = number, Int = number,
+			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME, DATATYPE_DATE_TIME = DATETIME,
 		}
 
 		private readonly int mColumn;
