@@ -104,6 +104,12 @@ namespace WelroVex
 			{ "SulGroupCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.GroupReservationFolio > 0 ? res.GroupReservationFolio : res.ReservationID, true)) },
 			{ "TimeEditingControl", n => SulReservationEntries.timeGrid() },
 			// F. Invoices, payments and transactions
+			// Products charged to an account (its number); the payments the account made, with its expenses.
+			{ "SolberexCharge", n => new SolberexCharge(SdlDB.DBServer.LoadAccount(n)) },
+			{ "SolberexPayments", n => new SolberexPayments(n, SdlDB.DBServer.GetAccountPayments(n).ToArray()) },
+			// The payments of an account (its number), or of a reservation's guest (Reservation: its number), allocated to their invoices.
+			{ "SolberexPayAllocate", n => new SolberexPayAllocate(n) },
+			{ "SolberexPayAllocate/Reservation", n => SulReservationEntries.reservation(n, res => new SolberexPayAllocate(res.ReservationID, res.ContactID, -1)) },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

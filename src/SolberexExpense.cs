@@ -34,13 +34,18 @@ namespace WelroVex
 		private Button SaveButton;
 		private Button CloseButton;
 
+		// An expense of the account, on no reservation.
+		public SolberexExpense(int pAccountID) : this(null, pAccountID)
+		{
+		}
+
 		public SolberexExpense(SdhReservation pRes, int pAccountID)
 		{
 			InitializeComponent();
 
 			mRes = pRes;
 			mAccountID = pAccountID;
-			ExpenseOfLabel.Text = "Expense on reservation #" + mRes.ReservationID + " of " + (mAccountID > 0 ? SdlDB.DBServer.GetAccountName(mAccountID) : SdlDB.DBServer.GetContactNameSurname(mRes.ContactID));
+			ExpenseOfLabel.Text = (mRes == null ? "Expense" : "Expense on reservation #" + mRes.ReservationID) + " of " + (mAccountID > 0 ? SdlDB.DBServer.GetAccountName(mAccountID) : SdlDB.DBServer.GetContactNameSurname(mRes.ContactID));
 			foreach (SdlExpenseType expenseType in SdlCache.ExpenseTypes)
 				if (expenseType.IsActive)
 					ExpenseTypeComboBox.Items.Add(new ExpenseTypeStruct { mExpenseTypeID = expenseType.ExpenseTypeID, mName = expenseType.Name, mIsCredit = expenseType.IsCredit });
@@ -85,7 +90,8 @@ namespace WelroVex
 			}
 			ExpenseTypeStruct expenseType = (ExpenseTypeStruct)ExpenseTypeComboBox.SelectedItem;
 			SdhTransaction tran = SdlDB.DBServer.LoadTransaction(TransactionTypes.RECEIPT);
-			tran.ReservationID = mRes.ReservationID;
+			if (mRes != null)
+				tran.ReservationID = mRes.ReservationID;
 			tran.ExpenseTypeID = expenseType.mExpenseTypeID;
 			tran.Amount = expenseType.mIsCredit ? -amount : amount;
 			tran.Comments = CommentsTextBox.Text.Trim();
@@ -96,7 +102,7 @@ namespace WelroVex
 				tran.ContactID = mRes.ContactID;
 			if (SdlDB.DBServer.SaveReservationTransaction(ref tran, SdlCache.ActiveUserID))
 			{
-				SdlDB.DBServer.AddActivity("User posted an expense of " + amount.ToString("0.00") + " on reservation #" + mRes.ReservationID, ActivityCategory.Transaction, mRes.ReservationID, SdlCache.ActiveUserID);
+				SdlDB.DBServer.AddActivity("User posted an expense of " + amount.ToString("0.00") + (mRes == null ? " on account #" + mAccountID : " on reservation #" + mRes.ReservationID), ActivityCategory.Transaction, mRes == null ? mAccountID : mRes.ReservationID, SdlCache.ActiveUserID);
 				DialogResult = DialogResult.OK;
 				Close();
 			}

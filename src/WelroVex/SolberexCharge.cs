@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SdlBase;
-using SdlBase.SdlDB;
-using SdlBase.LordaliaWCF;
-using SdlBase.LordaliaWCF.Enums;
-using SdlBase.LordaliaWCF.Structs;
+using static SdlBase.SdlDB;
+using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {

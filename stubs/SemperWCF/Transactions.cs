@@ -379,7 +379,7 @@ namespace SdlBase.SemperWCF
 			nullUnsetIDs("SdInvoices", "InvoiceID", pInvoice.InvoiceID, "ReservationID", "ContactID", "AccountID");
 			foreach (SdhTransaction tran in pInvoice.Transactions)
 				SetDataSet2("INSERT INTO SxInvoiceTransaction (InvoiceID, TransactionID, Amount, IsPayment, IsAllocated) VALUES (" + pInvoice.InvoiceID + ", " + tran.TransactionID + ", @Amount, "
-					+ SdlDB.SQLBoolean(tran.PaymentTypeID > 0) + ", 1)", new List<DBParam> { param("@Amount", tran.Amount) });
+					+ SdlDB.SQLBoolean(tran.PaymentTypeID > 0) + ", 0)", new List<DBParam> { param("@Amount", tran.Amount) });
 			AddActivity("User made invoice #" + pInvoice.InvoiceID + " of reservation #" + pInvoice.ReservationID, ActivityCategory.Invoice, pInvoice.InvoiceID, pUserID);
 			return true;
 		}

@@ -19,7 +19,7 @@ namespace WelroVex.Tests
 		}
 
 		// Drinks with Cola and Coke, sold at the terminal Bar Till from the bar store.
-		private static void drinks()
+		internal static void drinks()
 		{
 			Form setup = Semper.Open("ExtraProductSetup");
 			ProductTests.addCategory(setup, "Drinks", false);

@@ -8,7 +8,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace SdlBase.SemperWCF
 {
 	// A charge (a product or a levy), payment or expense of a reservation or account.
-	public class SdhTransaction
+	public partial class SdhTransaction
 	{
 		// Which number of a transaction UpdateID changes.
 		public enum UpdateType
@@ -43,7 +43,7 @@ namespace SdlBase.SemperWCF
 	}
 
 	// What the charges of a terminal are made with: the terminal they are made at.
-	public class SdhTransactionGenerate
+	public partial class SdhTransactionGenerate
 	{
 		public string TerminalNo { get; set; } = "";
 		public int POSTerminalID { get; set; } = -1;
@@ -84,10 +84,10 @@ namespace SdlBase.SemperWCF.Enums
 	// What a transaction is loaded for.
 	public enum TransactionTypes
 	{
-		None = 0, Basic = None,
-		Reservation = 1,
+		None = 0, Basic = None, REGULAR = None,
+		Reservation = 1, Product = Reservation,
 		Invoice = 2,
-		RECEIPT = 3,
+		RECEIPT = 3, Payment = RECEIPT,
 	}
 
 	// Whose transactions an invoice takes: a guest's or an account's, final or pro forma.

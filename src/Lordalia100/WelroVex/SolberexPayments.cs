@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using SdlBase;
-using LordaliaWCF = SdlBase.LordaliaWCF;
+using LordaliaWCF = SdlBase.SemperWCF;
 
 namespace WelroVex 
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Structs;
+using Enums = SdlBase.SemperWCF.Enums;
 using SharedUtils;
 using SuReports;
 

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SdlBase;
+using SdlBase.SemperWCF;
+using Xunit;
+
+namespace WelroVex.Tests
+{
+	// Charges, payments, their allocation and transfer, and the tax and commission forms, as the start opens them.
+	public class ChargeTests : SemperTest, IDisposable
+	{
+		public new void Dispose()
+		{
+			ProductTests.disposeDialogs();
+			base.Dispose();
+		}
+
+		private static void doubleClick(Control pControl)
+		{
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pControl, new object[] { EventArgs.Empty });
+		}
+
+		// Charges the products (by their names in the charge tree) to the account in SolberexCharge.
+		internal static void charge(int pAccountID, params string[] pProducts)
+		{
+			Form form = Semper.Open("SolberexCharge", pAccountID);
+			TreeView tree = Semper.Find<SolberexTreeDisplay>(form, "ChargeTreeView").mTreeView;
+			foreach (string product in pProducts)
+			{
+				tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == product + " - " + product);
+				doubleClick(tree);
+			}
+			Semper.Find<Button>(form, "SaveButton").PerformClick();
+		}
+
+		// The amounts and comments of the transactions, in the order they were made.
+		private static List<string> transactions(string pWhere)
+		{
+			return SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Amount, Comments FROM SdTransactions " + pWhere + " ORDER BY TransactionID")).Rows
+				.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0]).ToString("0.00") + " " + r[1]).ToList();
+		}
+
+		[Fact]
+		public void AccountIsChargedTwoProducts()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			charge(1000, "Cola", "Coke");
+			Assert.Equal(new[] { "23.00 Cola", "11.50 Coke" }, transactions("WHERE AccountID = 1000"));
+		}
+
+		// A payment type "Cash", made in its form.
+		internal static void cash()
+		{
+			Form form = Semper.Open("SolberexPaymentTypes");
+			Semper.Type(form, "NameTextBox", "Cash");
+			Semper.Type(form, "DescTextBox", "Cash");
+			Semper.Click(Semper.OK(form));
+		}
+
+		// A payment of the amount on the reservation, by the account (or, without one, its guest) in cash, in
+		// SolberexPay as the reservation's menu opens it.
+		internal static void pay(int pReservationID, int pAccountID, string pAmount)
+		{
+			SolberexPay pay = (SolberexPay)ProductTests.keep(new SolberexPay(SdlDB.DBServer.LoadReservation1(pReservationID), pAccountID, 0));
+			pay.Show();
+			Semper.Edit<ComboBox>(pay, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+			Semper.Type(pay, "AmountTextBox", pAmount);
+			Semper.Find<Button>(pay, "PayButton").PerformClick();
+		}
+
+		private static void click(ListView pList, string pText)
+		{
+			ListViewItem item = pList.Items.Cast<ListViewItem>().Single(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == pText));
+			item.Selected = item.Focused = true;
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pList, new object[] { EventArgs.Empty });
+		}
+
+		private static List<string> rows(ListView pList)
+		{
+			return pList.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text))).ToList();
+		}
+
+		[Fact]
+		public void AccountPaymentIsAllocatedToItsInvoice()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			cash();
+			charge(1000, "Cola", "Coke");
+			// The account's charges invoiced, as the invoice forms do.
+			SdhInvoice invoice = SdlDB.DBServer.LoadInvoice();
+			invoice.AccountID = 1000;
+			invoice.Comments = "Drinks";
+			invoice.Transactions = SdlDB.DBServer.GetDataSet1("SELECT TransactionID FROM SdTransactions").Tables[0].Rows.Cast<System.Data.DataRow>()
+				.Select(r => { SdhTransaction t = null; SdlDB.DBServer.LoadTransaction1(ref t, SdlDB.SQLGetId(r[0])); return t; }).ToList();
+			string error = "";
+			Assert.True(SdlDB.DBServer.SaveInvoice(ref invoice, ref error, SdlCache.ActiveUserID));
+			// A guest's stay billed to the account, paid in part.
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			pay(1000, 1000, "20.00");
+
+			Form payments = Semper.Open("SolberexPayments", 1000);
+			Assert.Equal(new[] { "20.00" }, Semper.Find<ListView>(payments, "PayListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text.TrimStart('-')));
+
+			Form allocate = Semper.Open("SolberexPayAllocate", 1000);
+			ListView unallocated = Semper.Find<ListView>(allocate, "UnallocListView");
+			ListView invoices = Semper.Find<ListView>(allocate, "InvListView");
+			Assert.Equal(new[] { "Cash -20.00" }, rows(unallocated));
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 0.00 34.50" }, rows(invoices));
+			click(unallocated, "Cash");
+			click(invoices, "Drinks");
+			Assert.Equal("20.00", Semper.Find<TextBox>(allocate, "AllocateAmountTextBox").Text);
+			Semper.Find<Button>(allocate, "AllocateButton").PerformClick();
+			Assert.Empty(rows(unallocated));
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(invoices));
+
+			// Seen again: the invoice owes the rest.
+			allocate = Semper.Open("SolberexPayAllocate", 1000);
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(Semper.Find<ListView>(allocate, "InvListView")));
+		}
+	}
+}
