@@ -110,6 +110,8 @@ namespace WelroVex
 			// The payments of an account (its number), or of a reservation's guest (Reservation: its number), allocated to their invoices.
 			{ "SolberexPayAllocate", n => new SolberexPayAllocate(n) },
 			{ "SolberexPayAllocate/Reservation", n => SulReservationEntries.reservation(n, res => new SolberexPayAllocate(res.ReservationID, res.ContactID, -1)) },
+			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
+			{ "SolberexTransferForm", SulChargeEntries.transfer },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

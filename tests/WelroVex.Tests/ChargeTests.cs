@@ -125,5 +125,38 @@ namespace WelroVex.Tests
 			allocate = Semper.Open("SolberexPayAllocate", 1000);
 			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(Semper.Find<ListView>(allocate, "InvListView")));
 		}
+
+		// The balances of the reservations.
+		private static decimal[] balances(params int[] pReservationIDs)
+		{
+			return pReservationIDs.Select(r => SdlDB.DBServer.CalculateReservationBalance(r)).ToArray();
+		}
+
+		[Fact]
+		public void ChargeIsMovedToAnotherRoomOfTheGroup()
+		{
+			ReservationTests.rooms("101", "102");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			Semper.Find<DataGrid>(quick, "AvailDatagrid")[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			ReservationTests.book(quick, "Carl", "Dahl");
+			Form checkIn = Semper.Open("SolberexQuickCheckIn");
+			Semper.Find<Button>(checkIn, "SelectButton").PerformClick();
+			ReservationTests.messages(Semper.Find<Button>(checkIn, "CheckInButton").PerformClick, m => "No");
+			int master = SdlDB.DBServer.GetGroupReservations(1000)[0].GroupReservationFolio;
+			int other = SdlDB.DBServer.GetGroupReservations(1000).Single(r => r.ReservationID != master).ReservationID;
+			Assert.Equal(new[] { 600m, 0m }, balances(master, other));
+
+			// A transaction on no reservation is refused; one of the master is moved to the other room.
+			Assert.Equal(new[] { "There is no reservation chosen !" }, ReservationTests.messages(() => Semper.Open("SolberexTransferForm", 999), m => "OK"));
+			int tranID = SdlDB.DBServer.GetReservationGroupTransactions(null, master)[0].TransactionID;
+			Form transfer = Semper.Open("SolberexTransferForm", tranID);
+			ListView list = Semper.Find<ListView>(transfer, "ReservationlistView");
+			Assert.Equal(new[] { other.ToString() }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.Equal("Semper", Semper.Click(Semper.OK(transfer)));
+			list.Items[0].Selected = list.Items[0].Focused = true;
+			Semper.OK(transfer).PerformClick();
+			Assert.Equal(new[] { 300m, 300m }, balances(master, other));
+		}
 	}
 }

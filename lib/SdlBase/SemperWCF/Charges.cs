@@ -130,3 +130,12 @@ namespace SdlBase.SemperWCF.Enums
 		public const ExpenseTypes RoomCharge = ExpenseTypes.Accommodation;
 	}
 }
+
+namespace SdlBase
+{
+	// The statuses of reservations under the names the transfer of transactions gives them.
+	public static class ReservationState
+	{
+		public const SemperWCF.Enums.ReservationStatus GuestInHouse = SemperWCF.Enums.ReservationStatus.CheckedIn;
+	}
+}

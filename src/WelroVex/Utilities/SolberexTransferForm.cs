@@ -195,7 +195,7 @@ namespace WelroVex
 			{
 				string sql;
 				
-				sql = "SELECT R.Group_ReservationID, P.Name, C.Lastname " +
+				sql = "SELECT R.ReservationID, P.Name, C.Lastname " +
                       "FROM SdReservations R " +
                         "INNER JOIN " + SdlCache.GetSharedTableName("SdContacts") + " C ON R.ContactID=C.ContactID " +
                         "INNER JOIN SdlProducts P ON R.ProductID=P.ProductID " +
