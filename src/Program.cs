@@ -112,6 +112,8 @@ namespace WelroVex
 			{ "SolberexPayAllocate/Reservation", n => SulReservationEntries.reservation(n, res => new SolberexPayAllocate(res.ReservationID, res.ContactID, -1)) },
 			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
 			{ "SolberexTransferForm", SulChargeEntries.transfer },
+			// The transactions made today, this week or this month, with their totals, as they come in.
+			{ "SolberexTransactions", n => { SolberexTransactions control = new SolberexTransactions(); control.initialise(); Form form = host(control, "Transactions"); form.ClientSize = control.Size; return form; } },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

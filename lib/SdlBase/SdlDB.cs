@@ -8,7 +8,7 @@ using SdlBase.SemperWCF;
 
 namespace SdlBase
 {
-	public static class SdlDB
+	public static partial class SdlDB
 	{
 		public enum LogType
 		{

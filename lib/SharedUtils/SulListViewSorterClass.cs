@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text,
-			number = 1, INT = number, tInt = number, integer = number,
-			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME,
+			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text, sdtText = text, strcmp = text,
+			number = 1, INT = number, tInt = number, integer = number, sdtInteger = number, numeric = number,
+			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME, sdtDateTime = DATETIME, datetime = DATETIME,
 		}
 
 		private readonly int mColumn;

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using WelroVex;
 using SdlBase;
-using SdlBase.LordaliaWCF;
+using SdlBase.SemperWCF;
 using SharedUtils;
 
 namespace WelroVex
@@ -81,7 +81,7 @@ namespace WelroVex
 			InitializeComponent();
 			int titles=SdlCache.LuLookupTitles.list.Count;
 
-			SdlReservationStatus status=SdlCache.GetReservationStatus((int)SdlDB.ReservationStatus.InHouse);
+			SdlReservationStatus status=SdlCache.GetReservationStatus((int)SdlBase.SemperWCF.Enums.ReservationStatus.INHOUSE);
 			GuestsGroupBox.Text=string.Format(GuestsGroupBox.Text,status.Description);
 
 			TimeLabel.Text=string.Format(TimeLabel.Text,cRefreshTimeSeconds.ToString());
@@ -620,7 +620,7 @@ namespace WelroVex
 				+ " WHERE SdReservations.IsActive=" + SdlDB.SQLBoolean(true)
 				+ " AND SdReservations.VenueID=" + SdlCache.ActiveVenueID.ToString()
 				+ " AND SdReservations.ReservationStatusID="
-				+ (int)SdlDB.ReservationStatus.InHouse
+				+ (int)SdlBase.SemperWCF.Enums.ReservationStatus.INHOUSE
 				+ " ORDER BY " + SdlCache.GetSharedTableName("SdContacts")
 				+ ".Lastname," + "SdReservations.ReservationID";
 
@@ -687,8 +687,8 @@ namespace WelroVex
 
 			try
 			{
-				List<SdlBase.LordaliaWCF.Structs.DBParam> param = new List<SdlBase.LordaliaWCF.Structs.DBParam>();
-				SdlBase.LordaliaWCF.Structs.DBParam dbparam = new SdlBase.LordaliaWCF.Structs.DBParam();
+				List<SdlBase.SemperWCF.Structs.DBParam> param = new List<SdlBase.SemperWCF.Structs.DBParam>();
+				SdlBase.SemperWCF.Structs.DBParam dbparam = new SdlBase.SemperWCF.Structs.DBParam();
 				dbparam.Name = "@DateCreated";
 				dbparam.DBType = DbType.DateTime;
 				dbparam.Value = pFrom.Date;
@@ -887,12 +887,12 @@ namespace WelroVex
 
 		private void TransactsListView_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{			
-			FennolioListViewSorterClass.dataType sortType=FennolioListViewSorterClass.dataType.sdtText;
+			SulListViewSorterClass.dataType sortType=SulListViewSorterClass.dataType.sdtText;
 			if(e.Column==0 || e.Column==3)
-				sortType=FennolioListViewSorterClass.dataType.sdtInteger;
+				sortType=SulListViewSorterClass.dataType.sdtInteger;
 			else if(e.Column==1)
-				sortType=FennolioListViewSorterClass.dataType.sdtDateTime;
-			FennolioListViewSorterClass.SortListView(sender,e.Column,sortType);
+				sortType=SulListViewSorterClass.dataType.sdtDateTime;
+			SulListViewSorterClass.SortListView(sender,e.Column,sortType);
 		}
 
 		private void SolberexTransactions_Load(object sender, EventArgs e)

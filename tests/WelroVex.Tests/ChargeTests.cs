@@ -158,5 +158,27 @@ namespace WelroVex.Tests
 			Semper.OK(transfer).PerformClick();
 			Assert.Equal(new[] { 300m, 300m }, balances(master, other));
 		}
+
+		[Fact]
+		public void TransactionsOfTodayAreListedWithTheirTotals()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			cash();
+			charge(1000, "Cola", "Coke");
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			pay(1000, -1, "50.00");
+
+			Form form = Semper.Open("SolberexTransactions");
+			Assert.Equal("", Semper.Find<TextBox>(form, "ChargesTextBox").Text);
+			Semper.Edit<RadioButton>(form, "DayRadioButton", r => r.Checked = true);
+			// Each: its folio, who, product or payment type, comments and amount.
+			Assert.Equal(new[] { "Acme Cola Cola 23.00", "Acme Coke Coke 11.50", "1000 Mr. Berg Cash 50.00" },
+				rows(Semper.Find<ListView>(form, "TransactsListView")).Select(r => string.Join(" ", r.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(3))));
+			Assert.Equal(new[] { "R34.50", "R-50.00" }, new[] { "ChargesTextBox", "PaymentsTextBox" }.Select(b => Semper.Find<TextBox>(form, b).Text));
+		}
 	}
 }
