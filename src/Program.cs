@@ -113,6 +113,10 @@ namespace WelroVex
 			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
 			{ "SolberexTransferForm", SulChargeEntries.transfer },
 			// The transactions made today, this week or this month, with their totals, as they come in.
+			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
+			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
+			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.
+			{ "SolberexAccountTrack", n => new SolberexAccountTrack() },
 			{ "SolberexTransactions", n => { SolberexTransactions control = new SolberexTransactions(); control.initialise(); Form form = host(control, "Transactions"); form.ClientSize = control.Size; return form; } },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
@@ -126,6 +130,7 @@ namespace WelroVex
 		{
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
 			SulReservationEntries.hook();
+			SolberexAccountTrack.callerClickFunc += (pResID, pFormName) => SulReservationEntries.openMenu(pResID);
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.

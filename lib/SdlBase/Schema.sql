@@ -588,6 +588,7 @@ CREATE TABLE SdTransactions (
 	OriginalReservationID INT,
 	LevySource_TransactionID INT,
 	PackageID INT,
+	IsCashSale BIT NOT NULL DEFAULT 0,
 	Quantity DECIMAL(12, 2) NOT NULL DEFAULT 1,
 	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
 	Comments VARCHAR(200) NOT NULL DEFAULT '',
@@ -1563,6 +1564,9 @@ INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
 	(900, 'Products', 'Manage products', 'Change the stock, sales and measurement settings of products'),
 	(901, 'Products', 'Add products when charging', 'Add a new product from the tree of the charges'),
 	(919, 'Stock', 'Stock administration', 'Clear the stock history of a product');
+-- F. Invoices, payments and transactions
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(825, 'Transactions', 'Deposit tracking', 'Track the deposits of reservations and take them');
 
 -- Rows of the areas that a new database needs.
 -- C. Products, types and rates

@@ -21,6 +21,13 @@ namespace SdlBase
 			return type == null ? "" : type.Name;
 		}
 
+		// The condition that a payment of the table (a transaction of a reservation) is a deposit: made on
+		// or before the day its reservation arrives.
+		public static string GetIsDepositString(string pTable)
+		{
+			return "date(" + pTable + ".DateEffective) <= (SELECT date(D.DateArrival) FROM SdReservations D WHERE D.ReservationID = " + pTable + ".ReservationID)";
+		}
+
 		// The tax included in the amount at the tax's rate (pLongStay: the long-stay rate applied, never for a
 		// charge of no stay); pTaxLabel is given the tax's name.
 		public static decimal CalculateTax(ref bool pLongStay, decimal pAmount, int pTaxID, int pProductID, DateTime pDate, int pRateNameID, ref string pTaxLabel, decimal pQuantity, int pReservationID, bool pIsConference)

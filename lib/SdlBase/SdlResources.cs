@@ -194,6 +194,10 @@ namespace SdlBase
 			{ "strValidAmt", "Please enter a valid amount !" },
 			{ "warning", "Warning" },
 			// F. Invoices, payments and transactions
+			{ "strHFixTrans", "Fix Transactions" },
+			{ "strHRecalcDep", "Recalculate Deposits" },
+			{ "strSuccessFixTrans", "The transactions without reservations were reversed." },
+			{ "strRecalcDep", "The deposits of all the reservations still to arrive are recalculated at their accounts' or the venue's deposit percentage." },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			// I. Venue settings

@@ -86,6 +86,15 @@ namespace SdlBase.SemperWCF
 
 		#endregion
 
+		// Reverses the transaction (a transaction of the opposite amount), for the reason given.
+		public bool CancelTransaction(SdhTransaction pTran, string pReason, int pUserID)
+		{
+			if (pTran.TransactionID <= 0 || pTran.Cancel_TransactionID > 0)
+				return false;
+			reverse(pTran, pReason, pUserID);
+			return true;
+		}
+
 		#region Payments
 
 		// The payments made by the account (on its reservations or itself) that are not reversed.

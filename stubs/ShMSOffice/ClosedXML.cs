@@ -32,6 +32,14 @@ namespace ShMSOffice
 
 		public void setPageOrientation(bool pLandscape) { }
 
+		public void setRowFontSize(int pRow, int pSize) { }
+
+		public void setColFontSize(int pCol, int pSize) { }
+
+		public void setColAlignment(int pCol, HorizontalAlignment pAlignment) { }
+
+		public void setColFormat(int pCol, string pFormat) { }
+
 		// Writes the sheet and returns its path.
 		public string save()
 		{
@@ -76,12 +84,6 @@ namespace ShMSOffice
 			return mReportFormatType == ReportFormatTypes.mCSV ? pValue : base.cell(pValue);
 		}
 
-		public void setColFontSize(int pCol, int pSize) { }
-
-		public void setColAlignment(int pCol, HorizontalAlignment pAlignment) { }
-
 		public void setCellAlignment(int pRow, int pCol, HorizontalAlignment pAlignment) { }
-
-		public void setColFormat(int pCol, string pFormat) { }
 	}
 }

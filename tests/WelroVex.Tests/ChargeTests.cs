@@ -180,5 +180,62 @@ namespace WelroVex.Tests
 				rows(Semper.Find<ListView>(form, "TransactsListView")).Select(r => string.Join(" ", r.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(3))));
 			Assert.Equal(new[] { "R34.50", "R-50.00" }, new[] { "ChargesTextBox", "PaymentsTextBox" }.Select(b => Semper.Find<TextBox>(form, b).Text));
 		}
+
+		[Fact]
+		public void DepositIsTrackedAndPaidInPart()
+		{
+			Form venue = Semper.Open("SolberexVenueForm");
+			VenueTests.show(venue, "TabDeposits");
+			Semper.Type(venue, "PercTextBox", "50");
+			VenueTests.save(venue);
+			cash();
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today.AddDays(3), 2, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+
+			Form track = Semper.Open("SolberexAccountTrack");
+			ListView list = Semper.Find<ListView>(track, "DetailsListView");
+			string arrival = DateTime.Today.AddDays(3).ToShortDateString(), departure = DateTime.Today.AddDays(5).ToShortDateString();
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + DateTime.MinValue.ToShortDateString() + " 0.00 0.00 0.00 " + departure }, rows(list));
+			// Recalculated, the deposit asked is half the stay, due on arrival; paid in part, the rest is outstanding.
+			Semper.Answer(Semper.Find<Button>(track, "RecalcButton"), "Yes");
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + arrival + " 300.00 0.00 300.00 " + departure }, rows(list));
+			list.Items[0].Selected = list.Items[0].Focused = true;
+			Semper.Click(Semper.Find<Button>(track, "PaymentButton"), "SolberexPay", f =>
+			{
+				Semper.Edit<ComboBox>(f, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+				Semper.Type(f, "AmountTextBox", "100.00");
+				Semper.Find<Button>(f, "PayButton").PerformClick();
+			});
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + arrival + " 300.00 -100.00 200.00 " + departure }, rows(list));
+			Assert.Equal("Total Outstanding : 200.00", Semper.Find<Label>(track, "OutstandingLabel").Text);
+		}
+
+		[Fact]
+		public void StayChargesLeftWithoutTheirReservationAreReversed()
+		{
+			ReservationTests.rooms("101", "102");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			Semper.Find<DataGrid>(quick, "AvailDatagrid")[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			ReservationTests.book(quick, "Carl", "Dahl");
+			int master = SdlDB.DBServer.GetGroupReservations(1000)[0].GroupReservationFolio;
+			int other = SdlDB.DBServer.GetGroupReservations(1000).Single(r => r.ReservationID != master).ReservationID;
+			Assert.Equal(600m, SdlDB.DBServer.CalculateReservationBalance(master));
+			// The other room's booking taken off (as the main program's cancellation does): its stay stays charged on the master.
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(other);
+			res.IsActive = false;
+			Assert.True(SdlDB.DBServer.SaveReservation(ref res, SdlCache.ActiveUserID));
+
+			Form check = Semper.Open("SolberexCheckCharges");
+			Assert.StartsWith("There are 1 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
+			Assert.False(Semper.Find<Button>(check, "FixTransButton").Enabled);
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(check, "ReportButton")));
+			Assert.Equal("Fix Transactions", Semper.Click(Semper.Find<Button>(check, "FixTransButton")));
+			Assert.Equal(300m, SdlDB.DBServer.CalculateReservationBalance(master));
+			check = Semper.Open("SolberexCheckCharges");
+			Assert.Equal("There are 0 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
+		}
 	}
 }

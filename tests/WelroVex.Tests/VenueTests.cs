@@ -18,14 +18,14 @@ namespace WelroVex.Tests
 		}
 
 		// Shows the tab, as a user clicks it.
-		private static void show(Form pForm, string pTab)
+		internal static void show(Form pForm, string pTab)
 		{
 			Semper.Find<TabControl>(pForm, "VenueTabControl").SelectedTab = Semper.Find<TabPage>(pForm, pTab);
 			Application.DoEvents();
 		}
 
 		// Saves the settings; the form closes.
-		private static void save(Form pForm)
+		internal static void save(Form pForm)
 		{
 			Semper.OK(pForm).PerformClick();
 			Application.DoEvents();

@@ -117,6 +117,24 @@ namespace SdlBase.SemperWCF.Enums
 		SLIDING = 2,
 	}
 
+	// The kinds of product types under the name the check of charges gives them.
+	public static class ProductTypes
+	{
+		public const ProductTypeTypes Accommodation = ProductTypeTypes.Accommodation;
+	}
+
+	// The reports of the report form.
+	public enum ReportFilter
+	{
+		Solberex_Outstanding_Deposits = 0,
+	}
+
+	// The rights (SdlAppSecurities) of the options of the program that the forms check under these names.
+	public enum eOptions
+	{
+		Solberex_Dep_Track = 825,
+	}
+
 	// What a payment is allocated to.
 	public enum TransType
 	{

@@ -265,6 +265,8 @@ namespace SdlBase.SemperWCF.Enums
 	{
 		public const ReservationStatus MasterGroup = ReservationStatus.MasterGroup;
 		public const ReservationStatus Unconfirmed = ReservationStatus.Unconfirmed;
+		// A booking not yet arrived, as QuickBook saves it, whose deposit is tracked.
+		public const ReservationStatus Reservation = ReservationStatus.UnConfirmed;
 	}
 
 	// Whether a reservation may be checked out: its transactions settled (Txss), or checked out by hand with a balance (Manu, Active Out).
