@@ -113,6 +113,11 @@ namespace WelroVex
 			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
 			{ "SolberexTransferForm", SulChargeEntries.transfer },
 			// The transactions made today, this week or this month, with their totals, as they come in.
+			// A card payment of the amount typed through the bank switch (card terminal): declined, none is attached.
+			{ "SolberexBankSwitch", n => new SolberexBankSwitch((int)SolberexBankSwitch.TenderTypeConsts.CCard, n > 0 ? n : 0) },
+			// A card payment of what the guest of a reservation (its number) owes, on the VCS gateway's page: declined.
+			{ "SolberexVCSPayment", n => SulReservationEntries.reservation(n, res => new SolberexVCSPayment(res.ReservationID, -1, res.ContactID, "Folio " + res.ReservationID,
+				SdlDB.DBServer.CalculateReservationBalance(res.ReservationID), SdlDB.DBServer.LoadContact(res.ContactID).EmailAddress)) },
 			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
 			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
 			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.

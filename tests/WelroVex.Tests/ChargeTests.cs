@@ -237,5 +237,40 @@ namespace WelroVex.Tests
 			check = Semper.Open("SolberexCheckCharges");
 			Assert.Equal("There are 0 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
 		}
+
+		[Fact]
+		public void CardPaymentIsDeclinedWithoutATerminal()
+		{
+			Form card = Semper.Open("SolberexBankSwitch", 250);
+			Assert.Equal(new[] { "No card terminal answers: the payment is declined.\r\n" }, ReservationTests.messages(Semper.Find<Button>(card, "ProcessButton").PerformClick));
+			try
+			{
+				// A terminal that the test attaches approves only where the test says so.
+				BankSwitchTerminal.Attached = new BankSwitchTerminal();
+				Semper.Find<Button>(card, "ProcessButton").PerformClick();
+				Assert.False(((SolberexBankSwitch)card).Success);
+				Assert.Contains("Card payment of 250.00 sent.\r\nDeclined.", Semper.Find<TextBox>(card, "StatusTextBox").Text);
+				BankSwitchTerminal.Attached.Approves = true;
+				Semper.Find<Button>(card, "ProcessButton").PerformClick();
+				Assert.True(((SolberexBankSwitch)card).Success);
+			}
+			finally
+			{
+				BankSwitchTerminal.Attached = null;
+			}
+		}
+
+		[Fact]
+		public void VCSPaymentIsDeclined()
+		{
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			SolberexVCSPayment vcs = (SolberexVCSPayment)Semper.Open("SolberexVCSPayment", 1000);
+			Assert.StartsWith("V1-R1000-", vcs.Reference);
+			Semper.Find<Button>(vcs, "OKButton").PerformClick();
+			Assert.False(vcs.PaymentAccepted);
+		}
 	}
 }

@@ -157,3 +157,25 @@ namespace SdlBase
 		public const SemperWCF.Enums.ReservationStatus GuestInHouse = SemperWCF.Enums.ReservationStatus.CheckedIn;
 	}
 }
+
+namespace SdlBase.SemperWCF
+{
+	// A card payment through the bank switch (card terminal) as the server takes it: its amount and
+	// whether the bank approved it.
+	public class SdhBankSwitch
+	{
+		public int TransactionType { get; set; }
+		public decimal Amount { get; set; }
+		public bool SuccessfulTran { get; set; }
+	}
+}
+
+namespace SdlBase.SemperWCF.Structs
+{
+	// The answer of a step of the bank switch: whether it went through, and what to tell the user.
+	public struct ReturnMessage
+	{
+		public bool mSuccessfull { get; set; }
+		public string mMessage { get; set; }
+	}
+}
