@@ -118,6 +118,8 @@ namespace WelroVex
 			// A card payment of what the guest of a reservation (its number) owes, on the VCS gateway's page: declined.
 			{ "SolberexVCSPayment", n => SulReservationEntries.reservation(n, res => new SolberexVCSPayment(res.ReservationID, -1, res.ContactID, "Folio " + res.ReservationID,
 				SdlDB.DBServer.CalculateReservationBalance(res.ReservationID), SdlDB.DBServer.LoadContact(res.ContactID).EmailAddress)) },
+			// The charges whose tax is not what their product's tax gives now (after a change of VAT), corrected.
+			{ "SolberexTransactionTax", n => new SolberexTransactionTax() },
 			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
 			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
 			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.

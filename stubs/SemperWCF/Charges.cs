@@ -95,6 +95,35 @@ namespace SdlBase.SemperWCF
 			return true;
 		}
 
+		// The tax that the charge of the product carries now: its product type's first tax, included, at the
+		// tax's percentage in the database.
+		private decimal taxNow(SdhTransaction pTran, List<TaxInfo> pTaxes)
+		{
+			DataTable taxIDs = GetDataSet1("SELECT TaxID FROM SxProductTypeTax WHERE ProductTypeID = " + SdlCache.GetProductTypeID(pTran.ProductID) + " ORDER BY TaxID").Tables[0];
+			TaxInfo tax = taxIDs.Rows.Count == 0 ? new TaxInfo() : pTaxes.FirstOrDefault(t => t.mTaxID == SdlDB.SQLGetId(taxIDs.Rows[0][0]));
+			return !tax.mIsActive ? 0 : decimal.Round(pTran.Amount * (decimal)tax.mPercentage / (100 + (decimal)tax.mPercentage), 2);
+		}
+
+		// The charges of products, not reversed nor invoiced, whose tax is not what their product's tax gives now.
+		public List<SdhTransaction> GetTransactionTax()
+		{
+			List<TaxInfo> taxes = LoadAllTaxes();
+			return select<SdhTransaction>("SdTransactions", "WHERE ProductID IS NOT NULL AND Cancel_TransactionID IS NULL AND TransactionID NOT IN (SELECT TransactionID FROM SxInvoiceTransaction WHERE IsCancelled = 0) ORDER BY TransactionID")
+				.Where(t => t.Tax1 != taxNow(t, taxes)).ToList();
+		}
+
+		// Gives the charges the tax that their product's tax gives now.
+		public bool FixTransactionTax(ref List<SdhTransaction> pTrans, int pUserID)
+		{
+			List<TaxInfo> taxes = LoadAllTaxes();
+			foreach (SdhTransaction tran in pTrans)
+			{
+				tran.Tax1 = taxNow(tran, taxes);
+				SetDataSet2("UPDATE SdTransactions SET Tax1 = @Tax1 WHERE TransactionID = " + tran.TransactionID, new List<DBParam> { param("@Tax1", tran.Tax1) });
+			}
+			return true;
+		}
+
 		#region Payments
 
 		// The payments made by the account (on its reservations or itself) that are not reversed.

@@ -272,5 +272,26 @@ namespace WelroVex.Tests
 			Semper.Find<Button>(vcs, "OKButton").PerformClick();
 			Assert.False(vcs.PaymentAccepted);
 		}
+
+		[Fact]
+		public void ChargesAreTaxedAgainAfterAChangeOfVat()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			charge(1000, "Cola", "Coke");
+			Form tax = Semper.Open("SolberexTransactionTax");
+			Assert.Equal("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Assert.False(Semper.Find<Button>(tax, "RunButton").Enabled);
+
+			Form vat = Semper.Open("SolberexUpdateVat");
+			Semper.Type(vat, "textBoxOldTaxPercentage", "15");
+			Semper.Type(vat, "textBoxNewTaxPercentage", "16");
+			Semper.While("MessageBoxForm", m => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(), Semper.Find<Button>(vat, "buttonUpdateTaxPercentages").PerformClick);
+			tax = Semper.Open("SolberexTransactionTax");
+			Assert.StartsWith("There are 2 transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Semper.Find<Button>(tax, "RunButton").PerformClick();
+			Assert.EndsWith("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Assert.Equal(new[] { 3.17m, 1.59m }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])));
+		}
 	}
 }

@@ -88,6 +88,7 @@ namespace SdlBase.SemperWCF.Enums
 		Reservation = 1, Product = Reservation,
 		Invoice = 2,
 		RECEIPT = 3, Payment = RECEIPT,
+		Commission = 4, GetCommissionTransactions = Commission,
 	}
 
 	// Whose transactions an invoice takes: a guest's or an account's, final or pro forma.

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Sm;
+using static SdlSharedBasFuncs.Sm;
 using SdlBase.SemperWCF;
 using SdlSharedBasFuncs;
 using SdlBase;
