@@ -128,6 +128,27 @@ namespace WelroVex
 			{ "ConfInvoiceLayoutForm", n => new ConfInvoiceLayoutForm() },
 			// A credit note of lines of an invoice (its number).
 			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
+			// Products charged to an account (its number); the payments the account made, with its expenses.
+			{ "SolberexCharge", n => new SolberexCharge(SdlDB.DBServer.LoadAccount(n)) },
+			{ "SolberexPayments", n => new SolberexPayments(n, SdlDB.DBServer.GetAccountPayments(n).ToArray()) },
+			// The payments of an account (its number), or of a reservation's guest (Reservation: its number), allocated to their invoices.
+			{ "SolberexPayAllocate", n => new SolberexPayAllocate(n) },
+			{ "SolberexPayAllocate/Reservation", n => SulReservationEntries.reservation(n, res => new SolberexPayAllocate(res.ReservationID, res.ContactID, -1)) },
+			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
+			{ "SolberexTransferForm", SulChargeEntries.transfer },
+			// The transactions made today, this week or this month, with their totals, as they come in.
+			// A card payment of the amount typed through the bank switch (card terminal): declined, none is attached.
+			{ "SolberexBankSwitch", n => new SolberexBankSwitch((int)SolberexBankSwitch.TenderTypeConsts.CCard, n > 0 ? n : 0) },
+			// A card payment of what the guest of a reservation (its number) owes, on the VCS gateway's page: declined.
+			{ "SolberexVCSPayment", n => SulReservationEntries.reservation(n, res => new SolberexVCSPayment(res.ReservationID, -1, res.ContactID, "Folio " + res.ReservationID,
+				SdlDB.DBServer.CalculateReservationBalance(res.ReservationID), SdlDB.DBServer.LoadContact(res.ContactID).EmailAddress)) },
+			// The charges whose tax is not what their product's tax gives now (after a change of VAT), corrected.
+			{ "SolberexTransactionTax", n => new SolberexTransactionTax() },
+			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
+			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
+			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.
+			{ "SolberexAccountTrack", n => new SolberexAccountTrack() },
+			{ "SolberexTransactions", n => { SolberexTransactions control = new SolberexTransactions(); control.initialise(); Form form = host(control, "Transactions"); form.ClientSize = control.Size; return form; } },
 			// G. Stock, purchasing and recipes
 			{ "PurchasedOrders", n => new PurchasedOrders() },
 			// The goods received and the stock on hand are opened by the main menu.
@@ -158,6 +179,7 @@ namespace WelroVex
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
 			SulReservationEntries.hook();
 			SulInvoiceEntries.hook();
+			SolberexAccountTrack.callerClickFunc += (pResID, pFormName) => SulReservationEntries.openMenu(pResID);
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.

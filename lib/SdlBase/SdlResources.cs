@@ -208,6 +208,10 @@ namespace SdlBase
 			{ "strReasonRev", "Reason for voiding the invoice" },
 			{ "strVenSetCancInv", "The venue settings do not allow invoices to be cancelled." },
 			{ "strVoidInv", "Are you sure you want to void this invoice ?" },
+			{ "strHFixTrans", "Fix Transactions" },
+			{ "strHRecalcDep", "Recalculate Deposits" },
+			{ "strSuccessFixTrans", "The transactions without reservations were reversed." },
+			{ "strRecalcDep", "The deposits of all the reservations still to arrive are recalculated at their accounts' or the venue's deposit percentage." },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			{ "strRegVenue", "Please upload the venue's details first: the venue is not registered on the internet !" },

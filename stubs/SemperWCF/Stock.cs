@@ -522,22 +522,5 @@ namespace SdlBase.SemperWCF
 		}
 
 		#endregion
-
-		#region Transactions and invoices, as far as the stock forms reach them
-
-		// Cancels the transaction: a transaction of the opposite amount is made, and both are marked with it.
-		public bool CancelTransaction(SdhTransaction pTransaction, string pReason, int pUserID)
-		{
-			if (pTransaction == null || pTransaction.TransactionID <= 0)
-				return false;
-			int cancelID = Math.Max(FirstUserRecordID, Convert.ToInt32(GetDataSet1("SELECT IFNULL(MAX(TransactionID), 0) + 1 FROM SdTransactions").Tables[0].Rows[0][0]));
-			SetDataSet1("INSERT INTO SdTransactions (TransactionID, ProductID, ExpenseTypeID, Amount, Quantity, AccountID, Stock_ProductID, StorageAreaID, Comments, DateEffective, DateChanged, ChangeReason, Cancel_TransactionID)"
-				+ " SELECT " + cancelID + ", ProductID, ExpenseTypeID, -Amount, -Quantity, AccountID, Stock_ProductID, StorageAreaID, Comments, GETDATE(), GETDATE(), " + SdlDB.SQLString(pReason) + ", TransactionID"
-				+ " FROM SdTransactions WHERE TransactionID = " + pTransaction.TransactionID);
-			SetDataSet1("UPDATE SdTransactions SET Cancel_TransactionID = " + cancelID + ", DateChanged = GETDATE(), ChangeReason = " + SdlDB.SQLString(pReason) + " WHERE TransactionID = " + pTransaction.TransactionID);
-			return AddActivity("User cancelled the transaction " + pTransaction.TransactionID + ": " + pReason, ActivityCategory.Transaction, pTransaction.TransactionID, pUserID);
-		}
-
-		#endregion
 	}
 }

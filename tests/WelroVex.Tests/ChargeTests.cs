@@ -1,0 +1,297 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using SdlBase;
+using SdlBase.SemperWCF;
+using Xunit;
+
+namespace WelroVex.Tests
+{
+	// Charges, payments, their allocation and transfer, and the tax and commission forms, as the start opens them.
+	public class ChargeTests : SemperTest, IDisposable
+	{
+		public new void Dispose()
+		{
+			ProductTests.disposeDialogs();
+			base.Dispose();
+		}
+
+		private static void doubleClick(Control pControl)
+		{
+			typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pControl, new object[] { EventArgs.Empty });
+		}
+
+		// Charges the products (by their names in the charge tree) to the account in SolberexCharge.
+		internal static void charge(int pAccountID, params string[] pProducts)
+		{
+			Form form = Semper.Open("SolberexCharge", pAccountID);
+			TreeView tree = Semper.Find<SolberexTreeDisplay>(form, "ChargeTreeView").mTreeView;
+			foreach (string product in pProducts)
+			{
+				tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == product + " - " + product);
+				doubleClick(tree);
+			}
+			Semper.Find<Button>(form, "SaveButton").PerformClick();
+		}
+
+		// The amounts and comments of the transactions, in the order they were made.
+		private static List<string> transactions(string pWhere)
+		{
+			return SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Amount, Comments FROM SdTransactions " + pWhere + " ORDER BY TransactionID")).Rows
+				.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0]).ToString("0.00") + " " + r[1]).ToList();
+		}
+
+		[Fact]
+		public void AccountIsChargedTwoProducts()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			charge(1000, "Cola", "Coke");
+			Assert.Equal(new[] { "23.00 Cola", "11.50 Coke" }, transactions("WHERE AccountID = 1000"));
+		}
+
+		// A payment type "Cash", made in its form.
+		internal static void cash()
+		{
+			Form form = Semper.Open("SolberexPaymentTypes");
+			Semper.Type(form, "NameTextBox", "Cash");
+			Semper.Type(form, "DescTextBox", "Cash");
+			Semper.Click(Semper.OK(form));
+		}
+
+		// A payment of the amount on the reservation, by the account (or, without one, its guest) in cash, in
+		// SolberexPay as the reservation's menu opens it.
+		internal static void pay(int pReservationID, int pAccountID, string pAmount)
+		{
+			SolberexPay pay = (SolberexPay)ProductTests.keep(new SolberexPay(SdlDB.DBServer.LoadReservation1(pReservationID), pAccountID, 0));
+			pay.Show();
+			Semper.Edit<ComboBox>(pay, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+			Semper.Type(pay, "AmountTextBox", pAmount);
+			Semper.Find<Button>(pay, "PayButton").PerformClick();
+		}
+
+		private static void click(ListView pList, string pText)
+		{
+			ListViewItem item = pList.Items.Cast<ListViewItem>().Single(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == pText));
+			item.Selected = item.Focused = true;
+			typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pList, new object[] { EventArgs.Empty });
+		}
+
+		private static List<string> rows(ListView pList)
+		{
+			return pList.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Select(s => s.Text))).ToList();
+		}
+
+		[Fact]
+		public void AccountPaymentIsAllocatedToItsInvoice()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			cash();
+			charge(1000, "Cola", "Coke");
+			// The account's charges invoiced, as the invoice forms do.
+			SdhInvoice invoice = SdlDB.DBServer.LoadInvoice();
+			invoice.AccountID = 1000;
+			invoice.Comments = "Drinks";
+			invoice.Transactions = SdlDB.DBServer.GetDataSet1("SELECT TransactionID FROM SdTransactions").Tables[0].Rows.Cast<System.Data.DataRow>()
+				.Select(r => { SdhTransaction t = null; SdlDB.DBServer.LoadTransaction1(ref t, SdlDB.SQLGetId(r[0])); return t; }).ToList();
+			string error = "";
+			Assert.True(SdlDB.DBServer.SaveInvoice(ref invoice, ref error, SdlCache.ActiveUserID));
+			// A guest's stay billed to the account, paid in part.
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			pay(1000, 1000, "20.00");
+
+			Form payments = Semper.Open("SolberexPayments", 1000);
+			Assert.Equal(new[] { "20.00" }, Semper.Find<ListView>(payments, "PayListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text.TrimStart('-')));
+
+			Form allocate = Semper.Open("SolberexPayAllocate", 1000);
+			ListView unallocated = Semper.Find<ListView>(allocate, "UnallocListView");
+			ListView invoices = Semper.Find<ListView>(allocate, "InvListView");
+			Assert.Equal(new[] { "Cash -20.00" }, rows(unallocated));
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 0.00 34.50" }, rows(invoices));
+			click(unallocated, "Cash");
+			click(invoices, "Drinks");
+			Assert.Equal("20.00", Semper.Find<TextBox>(allocate, "AllocateAmountTextBox").Text);
+			Semper.Find<Button>(allocate, "AllocateButton").PerformClick();
+			Assert.Empty(rows(unallocated));
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(invoices));
+
+			// Seen again: the invoice owes the rest.
+			allocate = Semper.Open("SolberexPayAllocate", 1000);
+			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(Semper.Find<ListView>(allocate, "InvListView")));
+		}
+
+		// The balances of the reservations.
+		private static decimal[] balances(params int[] pReservationIDs)
+		{
+			return pReservationIDs.Select(r => SdlDB.DBServer.CalculateReservationBalance(r)).ToArray();
+		}
+
+		[Fact]
+		public void ChargeIsMovedToAnotherRoomOfTheGroup()
+		{
+			ReservationTests.rooms("101", "102");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			Semper.Find<DataGrid>(quick, "AvailDatagrid")[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			ReservationTests.book(quick, "Carl", "Dahl");
+			Form checkIn = Semper.Open("SolberexQuickCheckIn");
+			Semper.Find<Button>(checkIn, "SelectButton").PerformClick();
+			ReservationTests.messages(Semper.Find<Button>(checkIn, "CheckInButton").PerformClick, m => "No");
+			int master = SdlDB.DBServer.GetGroupReservations(1000)[0].GroupReservationFolio;
+			int other = SdlDB.DBServer.GetGroupReservations(1000).Single(r => r.ReservationID != master).ReservationID;
+			Assert.Equal(new[] { 600m, 0m }, balances(master, other));
+
+			// A transaction on no reservation is refused; one of the master is moved to the other room.
+			Assert.Equal(new[] { "There is no reservation chosen !" }, ReservationTests.messages(() => Semper.Open("SolberexTransferForm", 999), m => "OK"));
+			int tranID = SdlDB.DBServer.GetReservationGroupTransactions(null, master)[0].TransactionID;
+			Form transfer = Semper.Open("SolberexTransferForm", tranID);
+			ListView list = Semper.Find<ListView>(transfer, "ReservationlistView");
+			Assert.Equal(new[] { other.ToString() }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.Equal("Semper", Semper.Click(Semper.OK(transfer)));
+			list.Items[0].Selected = list.Items[0].Focused = true;
+			Semper.OK(transfer).PerformClick();
+			Assert.Equal(new[] { 300m, 300m }, balances(master, other));
+		}
+
+		[Fact]
+		public void TransactionsOfTodayAreListedWithTheirTotals()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			cash();
+			charge(1000, "Cola", "Coke");
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			pay(1000, -1, "50.00");
+
+			Form form = Semper.Open("SolberexTransactions");
+			Assert.Equal("", Semper.Find<TextBox>(form, "ChargesTextBox").Text);
+			Semper.Edit<RadioButton>(form, "DayRadioButton", r => r.Checked = true);
+			// Each: its folio, who, product or payment type, comments and amount.
+			Assert.Equal(new[] { "Acme Cola Cola 23.00", "Acme Coke Coke 11.50", "1000 Mr. Berg Cash 50.00" },
+				rows(Semper.Find<ListView>(form, "TransactsListView")).Select(r => string.Join(" ", r.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Skip(3))));
+			Assert.Equal(new[] { "R34.50", "R-50.00" }, new[] { "ChargesTextBox", "PaymentsTextBox" }.Select(b => Semper.Find<TextBox>(form, b).Text));
+		}
+
+		[Fact]
+		public void DepositIsTrackedAndPaidInPart()
+		{
+			Form venue = Semper.Open("SolberexVenueForm");
+			VenueTests.show(venue, "TabDeposits");
+			Semper.Type(venue, "PercTextBox", "50");
+			VenueTests.save(venue);
+			cash();
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today.AddDays(3), 2, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+
+			Form track = Semper.Open("SolberexAccountTrack");
+			ListView list = Semper.Find<ListView>(track, "DetailsListView");
+			string arrival = DateTime.Today.AddDays(3).ToShortDateString(), departure = DateTime.Today.AddDays(5).ToShortDateString();
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + DateTime.MinValue.ToShortDateString() + " 0.00 0.00 0.00 " + departure }, rows(list));
+			// Recalculated, the deposit asked is half the stay, due on arrival; paid in part, the rest is outstanding.
+			Semper.Answer(Semper.Find<Button>(track, "RecalcButton"), "Yes");
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + arrival + " 300.00 0.00 300.00 " + departure }, rows(list));
+			list.Items[0].Selected = list.Items[0].Focused = true;
+			Semper.Click(Semper.Find<Button>(track, "PaymentButton"), "SolberexPay", f =>
+			{
+				Semper.Edit<ComboBox>(f, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+				Semper.Type(f, "AmountTextBox", "100.00");
+				Semper.Find<Button>(f, "PayButton").PerformClick();
+			});
+			Assert.Equal(new[] { "Guest Anna Berg  " + arrival + " " + arrival + " 300.00 -100.00 200.00 " + departure }, rows(list));
+			Assert.Equal("Total Outstanding : 200.00", Semper.Find<Label>(track, "OutstandingLabel").Text);
+		}
+
+		[Fact]
+		public void StayChargesLeftWithoutTheirReservationAreReversed()
+		{
+			ReservationTests.rooms("101", "102");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			Semper.Find<DataGrid>(quick, "AvailDatagrid")[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			ReservationTests.book(quick, "Carl", "Dahl");
+			int master = SdlDB.DBServer.GetGroupReservations(1000)[0].GroupReservationFolio;
+			int other = SdlDB.DBServer.GetGroupReservations(1000).Single(r => r.ReservationID != master).ReservationID;
+			Assert.Equal(600m, SdlDB.DBServer.CalculateReservationBalance(master));
+			// The other room's booking taken off (as the main program's cancellation does): its stay stays charged on the master.
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(other);
+			res.IsActive = false;
+			Assert.True(SdlDB.DBServer.SaveReservation(ref res, SdlCache.ActiveUserID));
+
+			Form check = Semper.Open("SolberexCheckCharges");
+			Assert.StartsWith("There are 1 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
+			Assert.False(Semper.Find<Button>(check, "FixTransButton").Enabled);
+			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(check, "ReportButton")));
+			Assert.Equal("Fix Transactions", Semper.Click(Semper.Find<Button>(check, "FixTransButton")));
+			Assert.Equal(300m, SdlDB.DBServer.CalculateReservationBalance(master));
+			check = Semper.Open("SolberexCheckCharges");
+			Assert.Equal("There are 0 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
+		}
+
+		[Fact]
+		public void CardPaymentIsDeclinedWithoutATerminal()
+		{
+			Form card = Semper.Open("SolberexBankSwitch", 250);
+			Assert.Equal(new[] { "No card terminal answers: the payment is declined.\r\n" }, ReservationTests.messages(Semper.Find<Button>(card, "ProcessButton").PerformClick));
+			try
+			{
+				// A terminal that the test attaches approves only where the test says so.
+				BankSwitchTerminal.Attached = new BankSwitchTerminal();
+				Semper.Find<Button>(card, "ProcessButton").PerformClick();
+				Assert.False(((SolberexBankSwitch)card).Success);
+				Assert.Contains("Card payment of 250.00 sent.\r\nDeclined.", Semper.Find<TextBox>(card, "StatusTextBox").Text);
+				BankSwitchTerminal.Attached.Approves = true;
+				Semper.Find<Button>(card, "ProcessButton").PerformClick();
+				Assert.True(((SolberexBankSwitch)card).Success);
+			}
+			finally
+			{
+				BankSwitchTerminal.Attached = null;
+			}
+		}
+
+		[Fact]
+		public void VCSPaymentIsDeclined()
+		{
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			SolberexVCSPayment vcs = (SolberexVCSPayment)Semper.Open("SolberexVCSPayment", 1000);
+			Assert.StartsWith("V1-R1000-", vcs.Reference);
+			Semper.Find<Button>(vcs, "OKButton").PerformClick();
+			Assert.False(vcs.PaymentAccepted);
+		}
+
+		[Fact]
+		public void ChargesAreTaxedAgainAfterAChangeOfVat()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			charge(1000, "Cola", "Coke");
+			Form tax = Semper.Open("SolberexTransactionTax");
+			Assert.Equal("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Assert.False(Semper.Find<Button>(tax, "RunButton").Enabled);
+
+			Form vat = Semper.Open("SolberexUpdateVat");
+			Semper.Type(vat, "textBoxOldTaxPercentage", "15");
+			Semper.Type(vat, "textBoxNewTaxPercentage", "16");
+			Semper.While("MessageBoxForm", m => m.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick(), Semper.Find<Button>(vat, "buttonUpdateTaxPercentages").PerformClick);
+			tax = Semper.Open("SolberexTransactionTax");
+			Assert.StartsWith("There are 2 transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Semper.Find<Button>(tax, "RunButton").PerformClick();
+			Assert.EndsWith("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Assert.Equal(new[] { 3.17m, 1.59m }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])));
+		}
+	}
+}
