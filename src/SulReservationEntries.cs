@@ -101,6 +101,7 @@ namespace WelroVex
 			SolberexOnlineReservations.callerClickFunc += pResID => openMenu(pResID);
 			SulNoteForm.openResForm += pResID => openMenu(pResID);
 			SulReservationHistory.callerClickFunc += pResID => openMenu(pResID);
+			SulMoveRes.openRes += pResID => openMenu(pResID);
 			SulCustomContextMenu.callerGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerManageGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerMoveBookingFunc += () => move(SulReservationMenuForm.MenuReservationID);

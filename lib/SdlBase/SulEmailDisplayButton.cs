@@ -53,7 +53,7 @@ namespace WelroVex
 		protected override void OnSizeChanged(EventArgs e)
 		{
 			base.OnSizeChanged(e);
-			int choices = Math.Min(70, Width / 2);
+			int choices = Math.Min(80, Width * 55 / 100);
 			mButton.Size = new Size(Width - choices, Height);
 			mRadioButton1.SetBounds(Width - choices + 4, 0, choices - 4, Height / 2);
 			mRadioButton2.SetBounds(Width - choices + 4, Height / 2, choices - 4, Height / 2);

@@ -105,6 +105,122 @@ namespace WelroVex.Tests
 			}));
 		}
 
+		// Closes the popup menus that are shown (Mono's: its popup windows, each deactivating its menu).
+		private static void closePopups()
+		{
+			Type hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
+			System.Collections.Hashtable windows = (System.Collections.Hashtable)hwnd.GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			foreach (object window in windows.Values.Cast<object>().ToList())
+			{
+				Control popup = Control.FromHandle((IntPtr)hwnd.GetProperty("Handle").GetValue(window));
+				if (popup == null || popup.GetType().Name != "PopUpWindow")
+					continue;
+				Menu menu = (Menu)popup.GetType().GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
+				object tracker = typeof(Menu).GetField("tracker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+				tracker.GetType().GetMethod("Deactivate", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(tracker, null);
+			}
+		}
+
+		// Does pDo, the popup menus it shows closed as they show (Mono's popup loop runs no timers).
+		internal static void closingMenus(Action pDo)
+		{
+			using (Form poster = new Form())
+			{
+				IntPtr handle = poster.Handle;
+				bool done = false;
+				Thread closer = new Thread(() =>
+				{
+					while (!done)
+					{
+						Thread.Sleep(100);
+						poster.BeginInvoke((Action)closePopups);
+					}
+				}) { IsBackground = true };
+				closer.Start();
+				try
+				{
+					pDo();
+				}
+				finally
+				{
+					done = true;
+					closer.Join();
+					Application.DoEvents();
+				}
+			}
+		}
+
+		// The view of the reservation (of its group, where pGroup) with its menu, closed as it shows.
+		internal static Form view(int pReservationID, bool pGroup = false)
+		{
+			Form form = null;
+			closingMenus(() => form = Semper.Open(pGroup ? "SulGroupCustomContextMenu" : "SulCustomContextMenu", pReservationID));
+			return form;
+		}
+
+		// Clicks the item of the view's menu (its field's name).
+		internal static void menu(Form pView, string pItem)
+		{
+			object contextMenu = pView.GetType().GetField("mMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pView);
+			((MenuItem)contextMenu.GetType().GetField(pItem, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(contextMenu)).PerformClick();
+		}
+
+		internal static string details(Form pView)
+		{
+			return Semper.Find<Label>(pView, "DetailsLabel").Text;
+		}
+
+		// The venue's settings changed on its form, and saved.
+		private static void venue(Action<Form> pChange)
+		{
+			Form form = Semper.Open("SolberexVenueForm");
+			pChange(form);
+			Semper.OK(form).PerformClick();
+			Application.DoEvents();
+		}
+
+		// A payment type (Cash) and an expense type shown as a refund (Refund).
+		internal static void paymentAndRefund()
+		{
+			Form payment = Semper.Open("SolberexPaymentTypes");
+			Semper.Type(payment, "NameTextBox", "Cash");
+			Semper.Type(payment, "DescTextBox", "Cash");
+			Semper.Click(Semper.OK(payment));
+			Form expense = Semper.Open("SolberexExpenseTypes");
+			Semper.Type(expense, "NameTextBox", "Refund");
+			Semper.Type(expense, "DescTextBox", "Money paid back");
+			Semper.Edit<CheckBox>(expense, "RefundCheckBox", c => c.Checked = true);
+			Semper.Click(Semper.OK(expense));
+		}
+
+		// The guest pays the amount in cash on the reservation's menu.
+		internal static void pay(int pReservationID, string pAmount)
+		{
+			Form view = ReservationTests.view(pReservationID);
+			Semper.While("SolberexPay", f =>
+			{
+				Semper.Edit<ComboBox>(f, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+				Semper.Type(f, "AmountTextBox", pAmount);
+				Semper.Find<Button>(f, "PayButton").PerformClick();
+			}, () => menu(view, "menuItemPayGuest"));
+			view.Close();
+		}
+
+		// Cancels the reservation on its menu for the reason; its payments applied on the form, where it has any.
+		internal static List<string> cancel(int pReservationID, string pReason, Action<Form> pApply = null)
+		{
+			Form view = ReservationTests.view(pReservationID);
+			// The payments are applied once the reason is given and its form closed.
+			Action cancel = () => Semper.While("SolberexCancelReason", f =>
+			{
+				Semper.Type(f, "ReasonTextBox", pReason);
+				Semper.Find<Button>(f, "OKButton").PerformClick();
+			}, () => menu(view, "menuItemCancelRes"));
+			List<string> shown = messages(pApply == null ? cancel : () => Semper.While("SolberexCancelReservation", pApply, cancel));
+			view.Close();
+			return shown;
+		}
+
 		[Fact]
 		public void QuickBookBooksRoomsForAGuestAtACustomRate()
 		{
@@ -141,6 +257,228 @@ namespace WelroVex.Tests
 			Assert.All(group, r => Assert.Equal("Dahl", r.GroupName));
 			// The group's stays are charged on its master, at the custom rate.
 			Assert.Equal(600m, SdlDB.DBServer.CalculateReservationBalance(1001));
+		}
+	
+
+		[Fact]
+		public void GuestsAreCheckedInChargedPayAndAreCheckedOut()
+		{
+			rooms("101", "102");
+			// The venue charges the stays by itself: as its guests check in.
+			venue(f => Semper.Edit<RadioButton>(f, "radioButtonAutomateTransactionsAlways", r => r.Checked = true));
+			Form payment = Semper.Open("SolberexPaymentTypes");
+			Semper.Type(payment, "NameTextBox", "Cash");
+			Semper.Type(payment, "DescTextBox", "Cash");
+			Semper.Click(Semper.OK(payment));
+
+			DateTime yesterday = DateTime.Today.AddDays(-1);
+			Form quick = quickBook(yesterday, 1, 450m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+			quick = quickBook(yesterday, 2, 300m);
+			pick(quick, "102");
+			book(quick, "Ben", "Cole");
+			quick = quickBook(DateTime.Today.AddDays(1), 1, 300m);
+			pick(quick, "101");
+			book(quick, "Carl", "Dahl");
+
+			Form checkIn = Semper.Open("SolberexQuickCheckIn");
+			ListView arrivals = Semper.Find<ListView>(checkIn, "ReservationListView");
+			Assert.Empty(arrivals.Items);
+			// Carl arrives tomorrow: checked in today he is asked about, and left as he is.
+			Semper.Edit<DateTimePicker>(checkIn, "dateTimePickerCheckIn", d => d.Value = DateTime.Today.AddDays(1));
+			arrivals.Items[0].Checked = true;
+			Assert.StartsWith("Today is", messages(Semper.Find<Button>(checkIn, "CheckInButton").PerformClick, t => "No").Single());
+			Assert.Equal(new[] { "1002" }, arrivals.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+			Semper.Edit<DateTimePicker>(checkIn, "dateTimePickerCheckIn", d => d.Value = yesterday);
+			Assert.Equal(new[] { "1000 Anna Berg", "1001 Ben Cole" }, arrivals.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text));
+			Semper.Find<Button>(checkIn, "SelectButton").PerformClick();
+			Assert.Empty(messages(Semper.Find<Button>(checkIn, "CheckInButton").PerformClick));
+			Assert.Empty(arrivals.Items);
+			Assert.Equal(new[] { 2, 2, 0 }, new[] { 1000, 1001, 1002 }.Select(SdlDB.DBServer.GetReservationStatusID));
+			Assert.Equal(new[] { 450m, 600m }, new[] { 1000, 1001 }.Select(SdlDB.DBServer.CalculateReservationBalance));
+
+			// Anna leaves today: she pays what she owes on her reservation's menu, and is checked out.
+			Form checkOut = Semper.Open("SolberexQuickCheckOut");
+			ListView departures = Semper.Find<ListView>(checkOut, "ReservationListView");
+			Assert.Equal(new[] { "1000 Anna - Berg 450.00" }, departures.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text + " " + i.SubItems[6].Text));
+			Form anna = view(1000);
+			Assert.Contains("Checked In, balance 450.00", details(anna));
+			Semper.While("SolberexPay", f =>
+			{
+				Assert.Equal("450.00", Semper.Find<TextBox>(f, "AmountTextBox").Text);
+				Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(f, "PayButton")));
+				Semper.Edit<ComboBox>(f, "PaymentTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Cash"));
+				Semper.Find<Button>(f, "PayButton").PerformClick();
+			}, () => menu(anna, "menuItemPayGuest"));
+			Assert.Contains("balance 0.00", details(anna));
+			departures.Items[0].Checked = true;
+			Assert.Empty(messages(Semper.Find<Button>(checkOut, "CheckOutButton").PerformClick));
+			Assert.Empty(departures.Items);
+			Assert.Contains("Checked Out, balance 0.00", details(view(1000)));
+		}
+	
+
+		[Fact]
+		public void ReservationsAreCancelledTheirPaymentsAppliedAndRestored()
+		{
+			rooms("101", "102");
+			paymentAndRefund();
+			Form quick = quickBook(DateTime.Today.AddDays(5), 2, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+			quick = quickBook(DateTime.Today.AddDays(5), 2, 300m);
+			pick(quick, "102");
+			book(quick, "Ben", "Cole");
+			pay(1000, "500.00");
+			pay(1001, "200.00");
+
+			// Anna's payments: 20 % kept as the cancellation fee, the rest refunded now; the form asks for what is missing.
+			List<string> shown = cancel(1000, "Flight cancelled", f =>
+			{
+				Assert.Equal("-500.00", Semper.Find<TextBox>(f, "PayTotalTextBox").Text);
+				Button cancelButton = Semper.Find<Button>(f, "CancelResButton");
+				Semper.Type(f, "CancelTextBox", "");
+				cancelButton.PerformClick();
+				Semper.Type(f, "CancelPercTextBox", "20");
+				Assert.Equal(new[] { "100.00", "400.00", "-500.00" }, new[] { "CancelTextBox", "RefundTextBox", "TotalTextBox" }.Select(b => Semper.Find<TextBox>(f, b).Text));
+				cancelButton.PerformClick();
+				Semper.Edit<ComboBox>(f, "RefundTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Refund"));
+				cancelButton.PerformClick();
+			});
+			Assert.Equal(new[] { "Please enter a valid amount !", "Please select how the refund is paid !" }, shown);
+			// Ben's are kept on his reservation, to be allocated later.
+			cancel(1001, "Changed plans", f => Semper.Find<Button>(f, "buttonAllocateLater").PerformClick());
+			Assert.Equal(new[] { 0m, -200m }, new[] { 1000, 1001 }.Select(SdlDB.DBServer.CalculateReservationBalance));
+			Assert.Contains("Cancelled, balance 0.00", details(view(1000)));
+
+			Form cancelled = Semper.Open("SolberexCancelledRes");
+			ListView list = Semper.Find<ListView>(cancelled, "ResListView");
+			Assert.Equal(new[] { "1000  Flight cancelled", "1001  Changed plans" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text + " " + i.SubItems[8].Text));
+			// Anna was refunded: she may not be restored so.
+			list.Items[0].Selected = list.Items[0].Focused = true;
+			Assert.Equal(new[] { "A refund was made on this reservation: reverse the refund before it is restored !" }, messages(Semper.Find<Button>(cancelled, "RestoreButton").PerformClick));
+
+			// Ben is restored in his room, a reservation of his own that holds his payment.
+			list.Items[0].Selected = false;
+			list.Items[1].Selected = list.Items[1].Focused = true;
+			Semper.While("SolberexRestoreReservation", f =>
+			{
+				Assert.Equal(new[] { "102 - 102", "101 - 101" }, Semper.Find<ListView>(f, "RoomsListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+				Semper.Find<Button>(f, "RestoreButton").PerformClick();
+			}, Semper.Find<Button>(cancelled, "RestoreButton").PerformClick);
+			Assert.Equal("1002", list.Items[1].SubItems[1].Text);
+			Assert.Contains("Ben Cole, 102", details(view(1002)));
+			Assert.Contains("Provisional, balance -200.00", details(view(1002)));
+		}
+
+		[Fact]
+		public void AStayIsSplitOverTwoRoomsAndMoved()
+		{
+			rooms("101", "102", "103");
+			DateTime arrival = DateTime.Today.AddDays(3);
+			Form quick = quickBook(arrival, 3, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+
+			// From the second night Anna stays in 102; no room picked, the user is asked for one (the long stay tax, not forced).
+			Form split = Semper.Open("SolberexSplitRoom", 1000);
+			DataGrid grid = Semper.Find<DataGrid>(split, "ReservationsDataGrid");
+			Assert.Equal("Please select a room !", messages(Semper.Find<Button>(split, "MoveButton").PerformClick).Last());
+			Assert.Equal("102", grid[0, 3]);
+			grid[0, 0] = true;
+			Assert.Single(messages(Semper.Find<Button>(split, "MoveButton").PerformClick));
+			SdhReservation first = SdlDB.DBServer.LoadReservation1(1000), second = SdlDB.DBServer.LoadReservation1(1001);
+			Assert.Equal(new object[] { arrival, arrival.AddDays(1), arrival.AddDays(1), arrival.AddDays(3), roomID("102") },
+				new object[] { first.DateArrival, first.DateDeparture, second.DateArrival, second.DateDeparture, second.ProductID });
+			Assert.Contains("Group 'Berg' - Anna Berg, 101", details(view(1000)));
+
+			// Her last two nights are moved to 103, and seen on her reservation again.
+			string shown = null;
+			List<string> asked = messages(() => Semper.While("SulReservationMenuForm", f => shown = details(f), () =>
+			{
+				Form move = Semper.Open("SulMoveRes", 1001);
+				ListView free = Semper.Find<ListView>(move, "AvailProductsListView");
+				Assert.Equal(new[] { "101 - 101", "103 - 103" }, free.Items.Cast<ListViewItem>().Select(i => i.Text));
+				free.Items[1].Selected = true;
+				closingMenus(Semper.Find<Button>(move, "MoveBtn").PerformClick);
+			}), t => "Yes");
+			Assert.StartsWith("Move reservation #1001 from room 102", asked.Single());
+			Assert.Contains("Anna Berg, 103", shown);
+			Assert.Equal(roomID("103"), SdlDB.DBServer.LoadReservation1(1001).ProductID);
+		}
+
+		[Fact]
+		public void NoShowsAreListedCheckedOutAndRestored()
+		{
+			rooms("101", "102");
+			paymentAndRefund();
+			foreach (string[] guest in new[] { new[] { "101", "Anna", "Berg" }, new[] { "102", "Ben", "Cole" } })
+			{
+				Form quick = quickBook(DateTime.Today.AddDays(-2), 2, 300m);
+				pick(quick, guest[0]);
+				book(quick, guest[1], guest[2]);
+			}
+			pay(1001, "100.00");
+			// Neither came: each is made a no show on its menu.
+			foreach (int resID in new[] { 1000, 1001 })
+			{
+				Form view = ReservationTests.view(resID);
+				Assert.Equal(new[] { "Must this reservation be made a no show ?" }, messages(() => menu(view, "menuItemNoShow"), t => "Yes"));
+				Assert.Contains("(no show)", details(view));
+				view.Close();
+			}
+
+			Form noShows = Semper.Open("SolberexNoShow");
+			ListView list = Semper.Find<ListView>(noShows, "NoShowsListView");
+			// Those with a balance first: Ben's payment.
+			Assert.Equal(new[] { "1001 Ben Cole -100.00" }, list.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text + " " + i.SubItems[10].Text));
+			Semper.Edit<RadioButton>(noShows, "AllRadioButton", r => r.Checked = true);
+			Assert.Equal(new[] { "1000", "1001" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+
+			// Anna is checked out (not at the first answer).
+			list.Items[0].Selected = true;
+			Button checkOut = Semper.Find<Button>(noShows, "CheckOutButton");
+			Assert.Single(messages(checkOut.PerformClick, t => "Cancel"));
+			Assert.Equal(4, SdlDB.DBServer.GetReservationStatusID(1000));
+			Assert.Equal("The no show was checked out.", messages(checkOut.PerformClick, t => t.StartsWith("Must") ? "OK" : null).Last());
+			Assert.Equal(3, SdlDB.DBServer.GetReservationStatusID(1000));
+
+			// Ben is restored to his room.
+			list.Items.Cast<ListViewItem>().Single(i => i.Text == "1001").Selected = true;
+			Semper.While("SolberexRestoreReservation", f => Semper.Find<Button>(f, "RestoreButton").PerformClick(), Semper.Find<Button>(noShows, "RestoreButton").PerformClick);
+			Assert.DoesNotContain("1001", list.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.DoesNotContain("(no show)", details(view(1001)));
+		}
+
+		[Fact]
+		public void ANightOfTheStayIsGivenARateOfItsOwn()
+		{
+			rooms("101");
+			Form quick = quickBook(DateTime.Today.AddDays(3), 3, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+
+			// The second night: first at the rack rate, then at a custom rate of its own; the other nights are
+			// given theirs as the form completes.
+			Form form = Semper.Open("RatePerDayForm", 1000);
+			DataGridView grid = Semper.Find<DataGridView>(form, "dataGridViewRatesPerDay");
+			Assert.Equal(3, grid.Rows.Count);
+			grid.Rows[1].Cells["Rate"].Value = 2;
+			Action<Form, decimal> rate = (f, amount) =>
+			{
+				ProductTests.keep(f);
+				Semper.Find<DataGrid>(f, "RatesDataGrid")[1, 1] = amount;
+				Semper.OK(f).PerformClick();
+			};
+			Semper.While("SolberexCustomRate", f => rate(f, 500m), () => grid.Rows[1].Cells["Rate"].Value = 1);
+			Semper.While("SolberexCustomRate", f => rate(f, 400m), Semper.Find<Button>(form, "buttonComplete").PerformClick);
+			Application.DoEvents();
+
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(1000);
+			Assert.Equal(new[] { 400m, 500m, 400m }, res.ReservationRates.Select(r => SdlDB.DBServer.LoadCustomRates(r.CustomRateID).Adult2));
+			Assert.Equal(1300m, res.AccomodationTotal);
 		}
 	}
 }

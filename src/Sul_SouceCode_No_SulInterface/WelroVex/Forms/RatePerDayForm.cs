@@ -165,6 +165,8 @@ namespace WelroVex
             DateTime ResDate = mRes.DateArrival.Date;
             bool RRFound = false;
 
+            // Mono raises CellValueChanged for the rows added: the nights' rates are not chosen again as they are shown.
+            dataGridViewRatesPerDay.CellValueChanged -= dataGridViewRatesPerDay_CellValueChanged;
             for (int i = 0; i < NoNights; i++)
             {
                 if (mReservationRates != null)
@@ -187,6 +189,7 @@ namespace WelroVex
                 ResDate = ResDate.AddDays(1);
                 RRFound = false;
             }
+            dataGridViewRatesPerDay.CellValueChanged += dataGridViewRatesPerDay_CellValueChanged;
         }
 
         private void buttonReset_Click(object sender, EventArgs e)
