@@ -102,6 +102,7 @@ namespace WelroVex
 			SulNoteForm.openResForm += pResID => openMenu(pResID);
 			SulReservationHistory.callerClickFunc += pResID => openMenu(pResID);
 			SulMoveRes.openRes += pResID => openMenu(pResID);
+			SulCopyRes.callerOpenResFunc += pResID => openMenu(pResID);
 			SulCustomContextMenu.callerGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerManageGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerMoveBookingFunc += () => move(SulReservationMenuForm.MenuReservationID);

@@ -480,5 +480,45 @@ namespace WelroVex.Tests
 			Assert.Equal(new[] { 400m, 500m, 400m }, res.ReservationRates.Select(r => SdlDB.DBServer.LoadCustomRates(r.CustomRateID).Adult2));
 			Assert.Equal(1300m, res.AccomodationTotal);
 		}
+
+		[Fact]
+		public void AReservationIsCopiedToOtherDates()
+		{
+			rooms("101", "102");
+			DateTime arrival = DateTime.Today.AddDays(3);
+			Form quick = quickBook(arrival, 2, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+
+			// Over Anna's own dates only 102 is free; ten days on, she comes back for three nights in 101.
+			Form copy = Semper.Open("SulCopyRes", 1000);
+			ListView free = Semper.Find<ListView>(copy, "AvailProductsListView");
+			Semper.Edit<DateTimePicker>(copy, "ArrTimePicker", d => d.Value = arrival);
+			Assert.Equal(new[] { "102" }, free.Items.Cast<ListViewItem>().Select(i => i.Text.Split(' ')[0]));
+			Semper.Edit<DateTimePicker>(copy, "ArrTimePicker", d => d.Value = arrival.AddDays(10));
+			Semper.Type(copy, "NightsTextBox", "3");
+			free.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("101")).Selected = true;
+			string shown = null;
+			closingMenus(() => Semper.While("SulReservationMenuForm", f => shown = details(f), Semper.Find<SulOkCancel>(copy, "CopyResSulOkCancel").OKButton.PerformClick));
+			Assert.Contains("Anna Berg, 101", shown);
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(1001);
+			Assert.Equal(new object[] { arrival.AddDays(10), arrival.AddDays(13), SdlDB.DBServer.LoadReservation1(1000).ContactID }, new object[] { res.DateArrival, res.DateDeparture, res.ContactID });
+		}
+
+		[Fact]
+		public void AvailabilityShowsTheRoomsFreeEachNight()
+		{
+			rooms("101", "102");
+			DateTime arrival = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 10).AddMonths(2);
+			Form quick = quickBook(arrival, 2, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+
+			Form availability = Semper.Open("SolberexAvailability");
+			Semper.Find<Button>(availability, "MonthNextButton").PerformClick();
+			Semper.Find<Button>(availability, "MonthNextButton").PerformClick();
+			ListViewItem standard = Semper.Find<ListView>(availability, "AvailListView").Items.Cast<ListViewItem>().Single();
+			Assert.Equal(new[] { "Standard", "2", "1", "1", "2" }, new[] { 0, 9, 10, 11, 12 }.Select(i => standard.SubItems[i].Text));
+		}
 	}
 }
