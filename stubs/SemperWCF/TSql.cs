@@ -1,6 +1,6 @@
 // Part of the Semper server stand-in: turns the forms' T-SQL into SQLite, outside string literals:
 // TOP n to LIMIT n (at the end of its sub-query), ISNULL( to IFNULL(, GETDATE(), (NOLOCK) hints
-// dropped, + beside a string literal (or after a CONVERT to text) to ||, DATEADD / DATEDIFF / CONVERT
+// dropped, + beside a string literal (or after a CONVERT to text) to ||, DATEADD / DATEDIFF / DATEPART / CONVERT
 // as SQLite functions (their date part or type quoted), the statements of a batch that T-SQL runs one
 // after another without a ';' separated by one, a number written against AND / OR ("=1AND") parted
 // from it, and an aggregate of the outer query in a sub-query's WHERE written as a sub-query of its own.
@@ -32,7 +32,7 @@ namespace SdlBase.SemperWCF
 				s = Regex.Replace(s, @"\b(\d+)(AND|OR)\b", "$1 $2", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"\bGETDATE\s*\(\s*\)", "datetime('now', 'localtime')", RegexOptions.IgnoreCase);
 				s = Regex.Replace(s, @"(\bWITH\s*)?\(\s*NOLOCK\s*\)", "", RegexOptions.IgnoreCase);
-				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);
+				s = Regex.Replace(s, @"\b(DATEADD|DATEDIFF|DATEPART)\s*\(\s*(\w+)\s*,", "$1('$2',", RegexOptions.IgnoreCase);
 				s = Regex.Replace((i > 0 ? "'" : "") + s, @"(?<=[^\s;(]\s+)(?<!\bON\s+)(?=\b(UPDATE|DELETE|INSERT)\b)", "; ", RegexOptions.IgnoreCase).Substring(i > 0 ? 1 : 0);
 				s = Regex.Replace(s, @"\bCONVERT\s*\(\s*(\w+(?:\s*\(\s*\d+(?:\s*,\s*\d+)?\s*\))?)\s*,", "CONVERT('$1',", RegexOptions.IgnoreCase);
 				// + after a CONVERT to text joins text.
@@ -151,6 +151,7 @@ namespace SdlBase.SemperWCF
 		{
 			SqliteFunction.RegisterFunction(typeof(DateAdd));
 			SqliteFunction.RegisterFunction(typeof(DateDiff));
+			SqliteFunction.RegisterFunction(typeof(DatePart));
 			SqliteFunction.RegisterFunction(typeof(ConvertTo));
 			SqliteFunction.RegisterFunction(typeof(EncryptByPassPhrase));
 			SqliteFunction.RegisterFunction(typeof(DecryptByPassPhrase));
@@ -217,6 +218,12 @@ namespace SdlBase.SemperWCF
 			return pValue is DateTime ? (DateTime)pValue : DateTime.Parse(Convert.ToString(pValue, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 		}
 
+		// As in T-SQL, a date function of a NULL is NULL.
+		private static bool isNull(object[] pArgs)
+		{
+			return Array.Exists(pArgs, a => a == null || a is DBNull);
+		}
+
 		// The T-SQL date part's unit in ticks, for the parts shorter than a month.
 		private static long ticks(string pPart)
 		{
@@ -240,6 +247,8 @@ namespace SdlBase.SemperWCF
 		{
 			public override object Invoke(object[] args)
 			{
+				if (isNull(args))
+					return DBNull.Value;
 				string part = (string)args[0];
 				int n = Convert.ToInt32(args[1]);
 				DateTime d = date(args[2]);
@@ -254,6 +263,8 @@ namespace SdlBase.SemperWCF
 		{
 			public override object Invoke(object[] args)
 			{
+				if (isNull(args))
+					return DBNull.Value;
 				string part = (string)args[0];
 				DateTime start = date(args[1]), end = date(args[2]);
 				if (isYear(part))
@@ -261,6 +272,33 @@ namespace SdlBase.SemperWCF
 				if (isMonth(part))
 					return (long)((end.Year - start.Year) * 12 + end.Month - start.Month);
 				return end.Ticks / ticks(part) - start.Ticks / ticks(part);
+			}
+		}
+
+		// DATEPART(part, date): the part of the date as a number (the week day from Sunday, 1).
+		[SqliteFunction(Name = "DATEPART", Arguments = 2, FuncType = FunctionType.Scalar)]
+		private class DatePart : SqliteFunction
+		{
+			public override object Invoke(object[] args)
+			{
+				if (isNull(args))
+					return DBNull.Value;
+				string part = ((string)args[0]).ToLowerInvariant();
+				DateTime d = date(args[1]);
+				if (isYear(part))
+					return (long)d.Year;
+				if (isMonth(part))
+					return (long)d.Month;
+				switch (part)
+				{
+					case "day": case "dd": case "d": return (long)d.Day;
+					case "dayofyear": case "dy": case "y": return (long)d.DayOfYear;
+					case "weekday": case "dw": return (long)d.DayOfWeek + 1;
+					case "hour": case "hh": return (long)d.Hour;
+					case "minute": case "mi": case "n": return (long)d.Minute;
+					case "second": case "ss": case "s": return (long)d.Second;
+					default: throw new ArgumentException("Unknown date part " + part);
+				}
 			}
 		}
 

@@ -520,5 +520,47 @@ namespace WelroVex.Tests
 			ListViewItem standard = Semper.Find<ListView>(availability, "AvailListView").Items.Cast<ListViewItem>().Single();
 			Assert.Equal(new[] { "Standard", "2", "1", "1", "2" }, new[] { 0, 9, 10, 11, 12 }.Select(i => standard.SubItems[i].Text));
 		}
+
+		// The guest's card (found by her last name) with the date of the picker set, and saved.
+		private static void card(string pLastname, string pPicker, DateTime pDate)
+		{
+			Form search = Semper.Open("SolberexSearchContactForm");
+			Semper.Type(search, "GDSurnameTxt", pLastname);
+			Semper.Find<ListView>(search, "ContactListView").Items[0].Selected = true;
+			ContactTests.dialog(Semper.Find<Button>(search, "ShowButton"), "SolberexContact", f =>
+			{
+				Semper.Edit<DateTimePicker>(f, pPicker, p => { p.Checked = true; p.Value = pDate; });
+				Semper.Find<Button>(f, "button_SaveAndClose").PerformClick();
+			});
+		}
+
+		[Fact]
+		public void BirthdaysAndAnniversariesAreRemindedAndReported()
+		{
+			ContactTests.newGuest("Anna", "Berg");
+			ContactTests.newGuest("Ben", "Cole");
+			card("Berg", "BirthdayPicker", new DateTime(1980, DateTime.Today.Month, 1).AddDays(DateTime.Today.Day + 1));
+			card("Cole", "dateTimePicker_Anniversary", new DateTime(2010, DateTime.Today.Month, 1).AddDays(DateTime.Today.Day + 4));
+
+			Form reminders = Semper.Open("SolberexReminders");
+			Assert.Empty(Semper.Find<ListView>(reminders, "BirthdayListView").Items);
+			Semper.Edit<DateTimePicker>(reminders, "DateTimePickerEndDate", d => d.Value = DateTime.Today.AddDays(7));
+			ListView birthdays = Semper.Find<ListView>(reminders, "BirthdayListView");
+			Assert.Equal(new[] { "Anna Berg" }, birthdays.Items.Cast<ListViewItem>().Select(i => i.Text));
+			Assert.Equal(new[] { "Ben Cole" }, Semper.Find<ListView>(reminders, "AnniversaryListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+			// Anna has no e-mail address to be wished by.
+			birthdays.Items[0].Selected = birthdays.Items[0].Focused = true;
+			Assert.Equal(new[] { SdlResources.getValue("strNoEmail") }, messages(Semper.Find<Button>(reminders, "BirthdayEmailButton").PerformClick));
+
+			string path = null;
+			Semper.While("SulRemindersForm", f =>
+			{
+				Semper.Find<Button>(f, "MakeButton").PerformClick();
+				path = ((SuReports.SulReportWindow)f).ReportPath;
+			}, Semper.Find<Button>(reminders, "buttonReport").PerformClick);
+			string[] lines = System.IO.File.ReadAllLines(path);
+			Assert.Contains(lines, l => l.StartsWith("Birthday\t") && l.Contains("\tAnna\tBerg"));
+			Assert.Contains(lines, l => l.StartsWith("Anniversary\t") && l.Contains("\tBen\tCole"));
+		}
 	}
 }
