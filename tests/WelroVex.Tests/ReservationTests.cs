@@ -562,5 +562,50 @@ namespace WelroVex.Tests
 			Assert.Contains(lines, l => l.StartsWith("Birthday\t") && l.Contains("\tAnna\tBerg"));
 			Assert.Contains(lines, l => l.StartsWith("Anniversary\t") && l.Contains("\tBen\tCole"));
 		}
+
+		[Fact]
+		public void AReservationIsGivenItsForeignCurrencysRate()
+		{
+			rooms("101");
+			venue(f =>
+			{
+				TabControl tabs = Semper.Find<TabControl>(f, "VenueTabControl");
+				tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "TabSystem");
+				Application.DoEvents();
+				Semper.Edit<CheckBox>(f, "checkBoxActivateForeignCurrency", c => c.Checked = true);
+				Semper.Edit<ComboBox>(f, "AltCurrencyCodesCombo", c => c.SelectedItem = c.Items.Cast<object>().Single(i => i.ToString() == "US Dollar"));
+			});
+			Form quick = quickBook(DateTime.Today.AddDays(3), 2, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+
+			Form form = Semper.Open("ApplyExchangeRateForm", 1000);
+			Assert.Equal("$", Semper.Find<Label>(form, "rateSymbolLbl").Text);
+			Button save = Semper.Find<Button>(form, "SaveBtn");
+			Semper.Type(form, "rateInputTextBox", "");
+			Assert.Equal(new[] { "The rate may not be left empty!" }, messages(save.PerformClick));
+			Semper.Type(form, "rateInputTextBox", "18.5");
+			Assert.Equal("Saved Successfully !", messages(save.PerformClick, t => t.StartsWith("This will") ? "OK" : null).Last());
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(1000);
+			Assert.Equal(new object[] { 18.5m, 840 }, new object[] { res.CurrencyRate, res.CurrencyNumber });
+		}
+
+		[Fact]
+		public void TheTimeColumnIsEditedWithItsTimePicker()
+		{
+			Form form = Semper.Open("TimeEditingControl");
+			DataGridView grid = Semper.Find<DataGridView>(form, "TimesDataGridView");
+			grid.Rows[0].Cells["Description"].Value = "Breakfast";
+			foreach (string time in new[] { "07:30", "08:15" })
+			{
+				grid.CurrentCell = grid.Rows[0].Cells["Time"];
+				Assert.True(grid.BeginEdit(true));
+				Assert.Equal("TimeEditingControl", grid.EditingControl.GetType().Name);
+				DateTimePicker picker = (DateTimePicker)grid.EditingControl;
+				picker.Value = DateTime.Today.Add(TimeSpan.Parse(time));
+				Assert.True(grid.EndEdit());
+				Assert.Equal(TimeSpan.Parse(time), ((DateTime)grid.Rows[0].Cells["Time"].Value).TimeOfDay);
+			}
+		}
 	}
 }

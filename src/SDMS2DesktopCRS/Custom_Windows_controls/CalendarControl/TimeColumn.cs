@@ -22,8 +22,8 @@ namespace WelroVex
         }
     }
 
-    // A cell of a time column: a time, shown short.
-    public class TimeCell : DataGridViewTextBoxCell
+    // A cell of a time column: a time, shown short (not a text box cell: Mono edits those in a text box).
+    public class TimeCell : DataGridViewCell
     {
         public TimeCell()
         {
@@ -33,13 +33,23 @@ namespace WelroVex
         public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
         {
             base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+            // Mono gives the editing control its grid after this.
             TimeEditingControl control = DataGridView.EditingControl as TimeEditingControl;
-            control.Value = Value is DateTime ? (DateTime)Value : DateTime.Now;
+            if (control != null)
+            {
+                control.EditingControlDataGridView = DataGridView;
+                control.Value = Value is DateTime ? (DateTime)Value : DateTime.Now;
+            }
         }
 
         public override Type EditType
         {
             get { return typeof(TimeEditingControl); }
+        }
+
+        public override Type FormattedValueType
+        {
+            get { return typeof(string); }
         }
 
         public override Type ValueType
