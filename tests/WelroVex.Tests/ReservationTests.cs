@@ -607,5 +607,26 @@ namespace WelroVex.Tests
 				Assert.Equal(TimeSpan.Parse(time), ((DateTime)grid.Rows[0].Cells["Time"].Value).TimeOfDay);
 			}
 		}
+
+		[Fact]
+		public void AGroupsReservationIsTakenOffItsRoomOnTheGroupsMenu()
+		{
+			rooms("101", "102");
+			Form quick = quickBook(DateTime.Today.AddDays(3), 2, 300m);
+			DataGrid types = Semper.Find<DataGrid>(quick, "AvailDatagrid");
+			types[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			book(quick, "Carl", "Dahl");
+
+			// The second room of the group chosen, its menu shown again for it.
+			Form group = view(1000, true);
+			ListView rows = Semper.Find<ListView>(group, "GroupListView");
+			Assert.Equal(new[] { "1000 101", "1001 102" }, rows.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+			rows.Items[1].Selected = true;
+			closingMenus(Semper.Find<Button>(group, "MenuButton").PerformClick);
+			menu(group, "menuItemRemoveCalendar");
+			Assert.Equal(-1, SdlDB.DBServer.LoadReservation1(1001).ProductID);
+			Assert.Equal(new[] { "101", "" }, rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+		}
 	}
 }
