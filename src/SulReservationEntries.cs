@@ -103,6 +103,7 @@ namespace WelroVex
 			SulReservationHistory.callerClickFunc += pResID => openMenu(pResID);
 			SulMoveRes.openRes += pResID => openMenu(pResID);
 			SulCopyRes.callerOpenResFunc += pResID => openMenu(pResID);
+			QuickBook.callerOpenResFunc += (pResID, pIsGroup) => { if (pIsGroup) openGroupMenu(pResID); else openMenu(pResID); };
 			SulCustomContextMenu.callerGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerManageGroupFunc += pGroupID => openGroupMenu(pGroupID);
 			SulCustomContextMenu.callerMoveBookingFunc += () => move(SulReservationMenuForm.MenuReservationID);

@@ -94,16 +94,22 @@ namespace WelroVex.Tests
 			return texts;
 		}
 
-		// Books in QuickBook for a new guest, made in the contact search; the messages shown.
+		// Books in QuickBook for a new guest, made in the contact search; the messages shown. The reservation
+		// (or group) booked is shown: its details are kept in Booked.
 		internal static List<string> book(Form pQuickBook, string pFirstname, string pLastname)
 		{
-			return messages(() => Semper.Click(Semper.Find<Button>(pQuickBook, "buttonBook"), "SolberexSearchContactForm", f =>
-			{
-				Semper.Type(f, "GDFirstnameTxt", pFirstname);
-				Semper.Type(f, "GDSurnameTxt", pLastname);
-				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
-			}));
+			List<string> shown = null;
+			closingMenus(() => Semper.While("SulReservationMenuForm", f => Booked = details(f), () =>
+				shown = messages(() => Semper.Click(Semper.Find<Button>(pQuickBook, "buttonBook"), "SolberexSearchContactForm", f =>
+				{
+					Semper.Type(f, "GDFirstnameTxt", pFirstname);
+					Semper.Type(f, "GDSurnameTxt", pLastname);
+					Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+				}))));
+			return shown;
 		}
+
+		internal static string Booked;
 
 		// Closes the popup menus that are shown (Mono's: its popup windows, each deactivating its menu).
 		private static void closePopups()
@@ -238,6 +244,7 @@ namespace WelroVex.Tests
 			Assert.Equal("Custom Rate", Semper.Find<TextBox>(quick, "RateTextBox").Text);
 			Assert.Equal("R 900.00", Semper.Find<TextBox>(quick, "textBoxTotal").Text);
 			Assert.Equal(new[] { "Reservation saved successfully !" }, book(quick, "Anna", "Berg"));
+			Assert.Contains("Anna Berg, 102", Booked);
 
 			SdhReservation res = SdlDB.DBServer.LoadReservation1(1000);
 			Assert.Equal(new object[] { roomID("102"), arrival, arrival.AddDays(2), (short)2, 1 }, new object[] { res.ProductID, res.DateArrival, res.DateDeparture, res.Adults, res.RateNameID });
@@ -252,6 +259,7 @@ namespace WelroVex.Tests
 			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
 			Assert.Equal("R 600.00", Semper.Find<TextBox>(quick, "textBoxTotal").Text);
 			Assert.Equal(new[] { "Group saved successfully !" }, book(quick, "Carl", "Dahl"));
+			Assert.StartsWith("Group 'Dahl' - Carl Dahl", Booked);
 			List<SdhReservation> group = SdlDB.DBServer.GetGroupReservations(1001);
 			Assert.Equal(new[] { roomID("101"), roomID("103") }, group.Select(r => r.ProductID));
 			Assert.All(group, r => Assert.Equal("Dahl", r.GroupName));
