@@ -144,6 +144,10 @@ namespace WelroVex
 				SdlDB.DBServer.CalculateReservationBalance(res.ReservationID), SdlDB.DBServer.LoadContact(res.ContactID).EmailAddress)) },
 			// The charges whose tax is not what their product's tax gives now (after a change of VAT), corrected.
 			{ "SolberexTransactionTax", n => new SolberexTransactionTax() },
+			// The commissions posted to no account, each linked to its reservation's account (or one assigned).
+			{ "SolberexCommissionFix", n => new SolberexCommissionFix() },
+			// The commissions whose tax is not what their agent's account gives (taxed or not: its Agents Tax), corrected.
+			{ "SolberexCommissionTax", n => new SolberexCommissionTax() },
 			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
 			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
 			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.

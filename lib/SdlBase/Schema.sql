@@ -1933,6 +1933,8 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- D. Contacts, accounts, notes and profiles
 -- E. Reservations
 -- F. Invoices, payments and transactions
+-- The system's expense type 2: the commission of an agent, a credit to its account, taxed at VAT where the agent is taxed (SdAccounts.Taxed).
+INSERT INTO SdlExpenseTypes (ExpenseTypeID, Name, Description, IsCredit, IsActive, RepByEffDate, ShowAsRefund, IsTaxable, TaxID) VALUES (2, 'Commission', 'Agent commission', 1, 1, 0, 0, 1, 1);
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
 -- What the CRS (its stand-in) offers: the channels venues sell through, the facilities of room types, the specials.

@@ -212,6 +212,9 @@ namespace SdlBase
 			{ "strHRecalcDep", "Recalculate Deposits" },
 			{ "strSuccessFixTrans", "The transactions without reservations were reversed." },
 			{ "strRecalcDep", "The deposits of all the reservations still to arrive are recalculated at their accounts' or the venue's deposit percentage." },
+			{ "strAccUpdateSucc", "The accounts were updated." },
+			{ "strCouldntUpdate", "The accounts could not be updated !" },
+			{ "strSave", "Save" },
 			// G. Stock, purchasing and recipes
 			// H. Internet, channels and guest online
 			{ "strRegVenue", "Please upload the venue's details first: the venue is not registered on the internet !" },

@@ -15,6 +15,11 @@ namespace SharedUtils
 		public const SdlBase.SemperWCF.Enums.AccountType ACCOUNT_TYPE_BOAT = SdlBase.SemperWCF.Enums.AccountType.Boat;
 		public const SdlBase.SemperWCF.Enums.AccountType ACCOUNT_TYPE_RENTAL = SdlBase.SemperWCF.Enums.AccountType.Rental;
 		public const SdlBase.SemperWCF.Enums.AccountType ACCOUNT_TYPE_SUPPLIER = SdlBase.SemperWCF.Enums.AccountType.Supplier;
+		// The accounts that earn commission, as the tax of commissions names them: agents (of the merchant model too) and operators (contracted, gross or net).
+		public const SdlBase.SemperWCF.Enums.AccountType SolberexAgent = SdlBase.SemperWCF.Enums.AccountType.Agent;
+		public const SdlBase.SemperWCF.Enums.AccountType SolberexAgentMerc = SdlBase.SemperWCF.Enums.AccountType.Agent;
+		public const SdlBase.SemperWCF.Enums.AccountType SolberexContractor = SdlBase.SemperWCF.Enums.AccountType.Operator;
+		public const SdlBase.SemperWCF.Enums.AccountType SolberexContractorGross = SdlBase.SemperWCF.Enums.AccountType.Operator;
 
 		public const ContactType ACCOUNT_TYPE_CUSTOMER = ContactType.GuestCard;
 		public const ContactType ACCOUNT_TYPE_CONTACT = ContactType.Company;

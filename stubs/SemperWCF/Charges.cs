@@ -124,6 +124,44 @@ namespace SdlBase.SemperWCF
 			return true;
 		}
 
+		#region Commissions
+
+		public SdhCommission LoadCommission()
+		{
+			return new SdhCommission();
+		}
+
+		// The tax that a commission to the account carries: where the account is taxed, the commission expense
+		// type's tax, included, at its percentage in the database; else none.
+		private decimal commissionTax(decimal pAmount, int pAccountID, List<TaxInfo> pTaxes)
+		{
+			SdlExpenseType type = select<SdlExpenseType>("SdlExpenseTypes", "WHERE ExpenseTypeID = " + (int)ExpenseTypes.COMMISSION).FirstOrDefault();
+			TaxInfo tax = type == null || !type.IsTaxable ? new TaxInfo() : pTaxes.FirstOrDefault(t => t.mTaxID == type.TaxID);
+			if (!tax.mIsActive || CountRows("SdAccounts", "WHERE AccountID = " + pAccountID + " AND Taxed = 1") == 0)
+				return 0;
+			return decimal.Round(pAmount * (decimal)tax.mPercentage / (100 + (decimal)tax.mPercentage), 2);
+		}
+
+		// The commissions to accounts, not reversed nor invoiced, whose tax is not what their account gives them.
+		public List<CommFixTax> GetCommissionTransactions()
+		{
+			List<TaxInfo> taxes = LoadAllTaxes();
+			return select<SdhTransaction>("SdTransactions", "WHERE ExpenseTypeID = " + (int)ExpenseTypes.COMMISSION + " AND AccountID IS NOT NULL AND Cancel_TransactionID IS NULL"
+				+ " AND TransactionID NOT IN (SELECT TransactionID FROM SxInvoiceTransaction WHERE IsCancelled = 0) ORDER BY TransactionID")
+				.Where(t => t.Tax1 != commissionTax(t.Amount, t.AccountID, taxes))
+				.Select(t => new CommFixTax { mTransactionID = t.TransactionID, mAccountID = t.AccountID, mAmount = t.Amount, mTax1 = t.Tax1, mComments = t.Comments }).ToList();
+		}
+
+		// Gives the commission the tax that its account gives it; what was done, a line.
+		public string FixCommissionTax(CommFixTax pComm, int pUserID)
+		{
+			decimal tax = commissionTax(pComm.mAmount, pComm.mAccountID, LoadAllTaxes());
+			SetDataSet2("UPDATE SdTransactions SET Tax1 = @Tax1 WHERE TransactionID = " + pComm.mTransactionID, new List<DBParam> { param("@Tax1", tax) });
+			return "Commission #" + pComm.mTransactionID + " of " + GetAccountName(pComm.mAccountID) + ": tax " + pComm.mTax1.ToString("0.00") + " to " + tax.ToString("0.00") + "\n";
+		}
+
+		#endregion
+
 		#region Payments
 
 		// The payments made by the account (on its reservations or itself) that are not reversed.

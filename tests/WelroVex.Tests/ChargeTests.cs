@@ -293,5 +293,103 @@ namespace WelroVex.Tests
 			Assert.EndsWith("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
 			Assert.Equal(new[] { 3.17m, 1.59m }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])));
 		}
+
+		// A commission of the amount posted on the reservation to its guest, in SolberexExpense as the reservation's menu opens it.
+		private static void commission(int pReservationID, string pAmount)
+		{
+			SolberexExpense expense = (SolberexExpense)ProductTests.keep(new SolberexExpense(SdlDB.DBServer.LoadReservation1(pReservationID), -1));
+			expense.Show();
+			Semper.Edit<ComboBox>(expense, "ExpenseTypeComboBox", c => c.SelectedIndex = c.FindStringExact("Commission"));
+			Semper.Type(expense, "AmountTextBox", pAmount);
+			Semper.Find<Button>(expense, "SaveButton").PerformClick();
+		}
+
+		// The room booked by the agent Tours (in QuickBook, at a custom rate) for a new guest.
+		private static void bookedByTours(string pRoom)
+		{
+			Form quick = Semper.Open("QuickBook");
+			Semper.Click(Semper.Find<Button>(quick, "BookByChangeButton"), "SolberexAccountsContacts", f =>
+			{
+				ListView accounts = Semper.Find<ListView>(f, "AccountListView");
+				ListViewItem tours = accounts.Items.Cast<ListViewItem>().Single(i => i.Text == "Tours");
+				tours.Selected = tours.Focused = true;
+				Semper.Find<Button>(f, "SelectButton").PerformClick();
+			});
+			Semper.Click(Semper.Find<Button>(quick, "buttonCustom"), "SolberexCustomRate", f =>
+			{
+				ProductTests.keep(f);
+				Semper.Find<DataGrid>(f, "RatesDataGrid")[1, 1] = 300m;
+				Semper.OK(f).PerformClick();
+			});
+			ReservationTests.pick(quick, pRoom);
+			ReservationTests.book(quick, "Carl", "Dahl");
+		}
+
+		[Fact]
+		public void CommissionsAreLinkedToTheirAgents()
+		{
+			AccountTests.newAccount("Tours", "10", pType: "Travel Agent");
+			ReservationTests.rooms("101", "102");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			bookedByTours("102");
+			commission(1000, "20.00");
+			commission(1001, "30.00");
+
+			Form form = Semper.Open("SolberexCommissionFix");
+			ListView list = Semper.Find<ListView>(form, "TransListView");
+			Assert.Equal(new[] { "1000  -1 -20.00", "1001 Tours 1000 -30.00" }, list.Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))));
+			// The guest's commission assigned to Tours (the agent chosen) too; the commission linked already is kept.
+			list.Items[0].Selected = list.Items[1].Selected = true;
+			Semper.Edit<ComboBox>(form, "AccountComboBox", c => c.SelectedIndex = c.FindStringExact("Tours"));
+			Semper.Find<Button>(form, "AssignButton").PerformClick();
+			Assert.Equal("1000 Tours 1000", list.Items[0].Text + " " + list.Items[0].SubItems[1].Text + " " + list.Items[0].SubItems[2].Text);
+			Semper.Find<Button>(form, "LinkButton").PerformClick();
+			Assert.Equal(new[] { "1000 -20.00", "1000 -30.00" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT AccountID, Amount FROM SdTransactions WHERE ExpenseTypeID = 2 ORDER BY TransactionID")).Rows
+				.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetId(r[0]) + " " + SdlDB.SQLGetDecimal(r[1]).ToString("0.00")));
+			Assert.Empty(Semper.Find<ListView>(Semper.Open("SolberexCommissionFix"), "TransListView").Items);
+		}
+
+		// A commission of the amount posted on the reservation, linked to its agent in SolberexCommissionFix.
+		private static void linkedCommission(int pReservationID, string pAmount)
+		{
+			commission(pReservationID, pAmount);
+			Semper.Find<Button>(Semper.Open("SolberexCommissionFix"), "LinkButton").PerformClick();
+		}
+
+		private static decimal[] commissionTaxes()
+		{
+			return SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions WHERE ExpenseTypeID = 2 ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])).ToArray();
+		}
+
+		[Fact]
+		public void CommissionsAreTaxedAsTheirAgentIs()
+		{
+			AccountTests.newAccount("Tours", "10", pType: "Travel Agent");
+			ReservationTests.rooms("101");
+			bookedByTours("101");
+			Form tax = Semper.Open("SolberexCommissionTax");
+			Assert.Equal("There are no commission transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Assert.False(Semper.Find<Button>(tax, "RunButton").Enabled);
+			// The agent is taxed: its commission carries VAT.
+			linkedCommission(1000, "30.00");
+			Semper.Find<Button>(tax, "RefreshButton").PerformClick();
+			Assert.StartsWith("There are 1 commission transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Semper.Find<Button>(tax, "RunButton").PerformClick();
+			Assert.Equal(new[] { -3.91m }, commissionTaxes());
+
+			// Not taxed any more (Agents Tax): the commissions carry none.
+			linkedCommission(1000, "20.00");
+			Semper.Click(Semper.Find<Button>(tax, "AgentButton"), "SolberexAgentsTax", f =>
+			{
+				Semper.Find<Button>(f, "NoneButton").PerformClick();
+				Assert.Equal("Save", Semper.Click(Semper.Find<Button>(f, "SaveButton")));
+			});
+			Semper.Find<Button>(tax, "RefreshButton").PerformClick();
+			Assert.StartsWith("There are 1 commission transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
+			Semper.Find<Button>(tax, "RunButton").PerformClick();
+			Assert.Equal(new[] { 0m, 0m }, commissionTaxes());
+		}
 	}
 }

@@ -40,14 +40,15 @@ namespace WelroVex.Tests
 			SdlDB.DBServer.SaveVenueInfo(ref venue);
 
 			DataGridView grid = codesOfAPaymentAndAnExpense();
-			Assert.Equal(new[] { "Voucher", "Laundry" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
+			Assert.Equal(new[] { "Voucher", "Commission", "Laundry" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[0].Value));
 			setCode(grid, "Voucher", "8400", "Vouchers");
+			setCode(grid, "Commission", "5200", "Commissions");
 			setCode(grid, "Laundry", "5100", "Laundry");
 			Form form = grid.FindForm();
 			Semper.Type(form, "GuestAccountTextBox", "9000");
 			Semper.Click(Semper.Find<Button>(form, "buttonSaveClose"));
 			Assert.True(form.IsDisposed);
-			Assert.Equal(new[] { "5100", "8400" }, SdlDB.DBServer.LoadGLCodes().Select(c => c.GLAccount).OrderBy(c => c));
+			Assert.Equal(new[] { "5100", "5200", "8400" }, SdlDB.DBServer.LoadGLCodes().Select(c => c.GLAccount).OrderBy(c => c));
 			Assert.Equal("9000", SdlDB.DBServer.GetActiveVenue().PastelGuestControlAccount);
 
 			form = Semper.Open("SolberexGLCodes");
@@ -63,8 +64,9 @@ namespace WelroVex.Tests
 			DataGridView grid = codesOfAPaymentAndAnExpense();
 			Form form = grid.FindForm();
 			setCode(grid, "Voucher", "8400", "Vouchers");
+			setCode(grid, "Commission", "5200", "Commissions");
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(form, "buttonSaveClose")));
-			Assert.Equal("All the products must have a GL Account Description specified.", grid.Rows[1].ErrorText);
+			Assert.Equal("All the products must have a GL Account Description specified.", grid.Rows[2].ErrorText);
 
 			// A payment and an expense may not share an account.
 			setCode(grid, "Laundry", "8400", "Vouchers");

@@ -57,7 +57,7 @@ namespace WelroVex.Tests
 			Semper.Edit<ComboBox>(form, "TaxComboBox", c => c.SelectedIndex = 0);
 			Semper.Click(Semper.OK(form));
 
-			var added = SdlCache.ExpenseTypes.Single();
+			var added = SdlCache.ExpenseTypes.Single(t => t.ExpenseTypeID == 1000);
 			Assert.True(added.IsTaxable);
 			Assert.Equal(1, added.TaxID);
 			Assert.Equal(1, SdlDB.DBServer.CountRows("SdActivities", "WHERE Description LIKE '%expense type named ' + 'Laundry'"));
@@ -66,7 +66,7 @@ namespace WelroVex.Tests
 			Assert.Equal("Laundry", Semper.Find<TextBox>(form, "NameTextBox").Text);
 			Semper.Edit<CheckBox>(form, "TaxCheckBox", c => c.Checked = false);
 			Semper.Click(Semper.OK(form));
-			added = SdlDB.DBServer.LoadAllExpenseTypes().Single();
+			added = SdlDB.DBServer.LoadAllExpenseTypes().Single(t => t.ExpenseTypeID == 1000);
 			Assert.False(added.IsTaxable);
 			Assert.Equal(-1, added.TaxID);
 		}

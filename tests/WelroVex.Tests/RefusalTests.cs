@@ -9,9 +9,10 @@ namespace WelroVex.Tests
 	{
 		private static void assertRefused(Form pForm, Button pButton, string pCaption, string pTable)
 		{
+			int rows = SdlDB.DBServer.CountRows(pTable, "");
 			Assert.Equal(pCaption, Semper.Click(pButton));
 			Assert.False(pForm.IsDisposed);
-			Assert.Equal(0, SdlDB.DBServer.CountRows(pTable, ""));
+			Assert.Equal(rows, SdlDB.DBServer.CountRows(pTable, ""));
 			pForm.Close();
 		}
 

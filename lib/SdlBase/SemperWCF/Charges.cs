@@ -177,3 +177,29 @@ namespace SdlBase.SemperWCF.Structs
 		public string mMessage { get; set; }
 	}
 }
+
+namespace SdlBase.SemperWCF
+{
+	// An agent's commission: an expense of the system's type Commission on a reservation, to the agent's account.
+	public class SdhCommission
+	{
+		public int TransactionID { get; set; } = -1;
+		public int ReservationID { get; set; } = -1;
+		public int AccountID { get; set; } = -1;
+		public decimal Amount { get; set; }
+		public decimal Tax1 { get; set; }
+	}
+}
+
+namespace SdlBase.SemperWCF.Structs
+{
+	// A commission whose tax is to be corrected: what it is, its amount and tax, and the account it is to.
+	public struct CommFixTax
+	{
+		public int mTransactionID { get; set; }
+		public int mAccountID { get; set; }
+		public decimal mAmount { get; set; }
+		public decimal mTax1 { get; set; }
+		public string mComments { get; set; }
+	}
+}

@@ -113,7 +113,7 @@ namespace SdlBase.SemperWCF.Enums
 	public enum ExpenseTypes
 	{
 		Accommodation = 1,
-		COMMISSION = 2, CommissionSale = COMMISSION, SaleCommission = COMMISSION,
+		COMMISSION = 2, CommissionSale = COMMISSION, SaleCommission = COMMISSION, Commission = COMMISSION,
 		CREDIT = 3,
 		CANCELLATION = 4,
 		SEMPER_BPAY_REFUND = 5,

@@ -8,6 +8,7 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 
 using SdlBase;
+using SharedUtils;
 
 
 namespace WelroVex
