@@ -148,6 +148,8 @@ namespace WelroVex
 			{ "SolberexCommissionFix", n => new SolberexCommissionFix() },
 			// The commissions whose tax is not what their agent's account gives (taxed or not: its Agents Tax), corrected.
 			{ "SolberexCommissionTax", n => new SolberexCommissionTax() },
+			// The payments of an account (its number) not allocated, one allocated to an open POS table (tab): it pays the table.
+			{ "SolberexOpenTables", n => new SolberexOpenTables(n) },
 			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
 			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
 			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.

@@ -637,7 +637,8 @@ CREATE TABLE SdPOSTabs (
 	Name VARCHAR(50) NOT NULL,
 	RoomName VARCHAR(50),
 	AccountID INT,
-	ContactID INT
+	ContactID INT,
+	Covers INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdTransactions (
@@ -681,7 +682,8 @@ CREATE TABLE SdTransactions (
 	IsPOSPrinted BIT NOT NULL DEFAULT 0,
 	CostPrice DECIMAL(12, 4),
 	DateChanged DATETIME,
-	ChangeReason VARCHAR(250)
+	ChangeReason VARCHAR(250),
+	POSTabID INT
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.

@@ -162,6 +162,23 @@ namespace SdlBase.SemperWCF
 
 		#endregion
 
+		#region POS tables
+
+		// The POS's tabs (tables) that are closed, or open, with what each owes: the sum of its transactions.
+		public List<SdhPosTab> GetPosTablesWeb(bool pClosed)
+		{
+			return select<SdhPosTab>("(SELECT P.POSTabID AS PosTabID, P.Name, P.Covers, P.Closed, COALESCE((SELECT SUM(T.Amount) FROM SdTransactions T"
+				+ " WHERE T.POSTabID = P.POSTabID AND T.Cancel_TransactionID IS NULL), 0) AS Total FROM SdPOSTabs P)", "WHERE Closed = " + (pClosed ? 1 : 0) + " ORDER BY Name");
+		}
+
+		// Moves the transactions (payments) from their account and reservation onto the POS's tab: they pay it.
+		public bool TransferTransactionToPOS(List<int> pTransactionIDs, int pPosTabID, int pUserID)
+		{
+			return SetDataSet1("UPDATE SdTransactions SET POSTabID = " + pPosTabID + ", AccountID = NULL, ReservationID = NULL WHERE TransactionID IN (" + string.Join(",", pTransactionIDs) + ")") > 0;
+		}
+
+		#endregion
+
 		#region Payments
 
 		// The payments made by the account (on its reservations or itself) that are not reversed.

@@ -391,5 +391,39 @@ namespace WelroVex.Tests
 			Semper.Find<Button>(tax, "RunButton").PerformClick();
 			Assert.Equal(new[] { 0m, 0m }, commissionTaxes());
 		}
+
+		[Fact]
+		public void PaymentIsMovedToAnOpenTable()
+		{
+			AccountTests.newAccount("Acme", "10");
+			cash();
+			ReservationTests.rooms("101");
+			Form quick = ReservationTests.quickBook(DateTime.Today, 1, 300m);
+			ReservationTests.pick(quick, "101");
+			ReservationTests.book(quick, "Anna", "Berg");
+			pay(1000, 1000, "20.00");
+			Assert.Equal(-20m, SdlDB.DBServer.CalculateReservationBalance(1000));
+			// The POS's tables (another program), as it makes them: one with a sale of 50.00, one empty, one closed.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdPOSTabs (POSTabID, Name, Covers, Closed) VALUES (1, 'Table 5', 2, 0), (2, 'Table 7', 4, 0), (3, 'Bar', 1, 1)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (VenueID, Amount, POSTabID, DateEffective) VALUES (1, 50, 1, '" + DateTime.Today.ToString("yyyy-MM-dd") + "')");
+
+			Form form = Semper.Open("SolberexOpenTables", 1000);
+			ListView payments = Semper.Find<ListView>(form, "UnallocListView"), tables = Semper.Find<ListView>(form, "TablesListView");
+			Assert.Equal(new[] { "Cash -20.00" }, rows(payments));
+			Assert.Equal(new[] { "2 50.00", "4 0.00" }, rows(tables));
+			payments.Items[0].Selected = payments.Items[0].Focused = true;
+			Assert.Equal("20.00", Semper.Find<TextBox>(form, "PayBalanceTextBox").Text);
+			// Two tables chosen are refused; one is paid.
+			Assert.Equal(new[] { "Payment can only be allocated to one table !" }, ReservationTests.messages(() => tables.Items[0].Selected = tables.Items[1].Selected = true, m => "OK"));
+			Assert.False(Semper.Find<Button>(form, "AllocateButton").Enabled);
+			tables.Items[1].Selected = false;
+			Assert.Equal("Allocate Complete", Semper.Click(Semper.Find<Button>(form, "AllocateButton")));
+			Assert.True(form.IsDisposed);
+
+			form = Semper.Open("SolberexOpenTables", 1000);
+			Assert.Empty(rows(Semper.Find<ListView>(form, "UnallocListView")));
+			Assert.Equal(new[] { "2 30.00", "4 0.00" }, rows(Semper.Find<ListView>(form, "TablesListView")));
+			Assert.Equal(0m, SdlDB.DBServer.CalculateReservationBalance(1000));
+		}
 	}
 }

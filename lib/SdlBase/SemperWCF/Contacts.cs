@@ -363,6 +363,9 @@ namespace SdlBase.SemperWCF
 	{
 		public int PosTabID { get; set; } = -1;
 		public string Name { get; set; } = "";
+		// Its guests, and what it owes: the sum of its transactions.
+		public int Covers { get; set; }
+		public decimal Total { get; set; }
 	}
 
 	// A value shown in a list by its text.
