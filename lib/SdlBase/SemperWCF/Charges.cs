@@ -180,14 +180,10 @@ namespace SdlBase.SemperWCF.Structs
 
 namespace SdlBase.SemperWCF
 {
-	// An agent's commission: an expense of the system's type Commission on a reservation, to the agent's account.
+	// An agent's commission: an expense of the system's type Commission on a reservation, to the agent's account
+	// (the tax of commissions loads one and reads none of it).
 	public class SdhCommission
 	{
-		public int TransactionID { get; set; } = -1;
-		public int ReservationID { get; set; } = -1;
-		public int AccountID { get; set; } = -1;
-		public decimal Amount { get; set; }
-		public decimal Tax1 { get; set; }
 	}
 }
 
