@@ -637,7 +637,8 @@ CREATE TABLE SdPOSTabs (
 	Name VARCHAR(50) NOT NULL,
 	RoomName VARCHAR(50),
 	AccountID INT,
-	ContactID INT
+	ContactID INT,
+	Covers INT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdTransactions (
@@ -681,7 +682,8 @@ CREATE TABLE SdTransactions (
 	IsPOSPrinted BIT NOT NULL DEFAULT 0,
 	CostPrice DECIMAL(12, 4),
 	DateChanged DATETIME,
-	ChangeReason VARCHAR(250)
+	ChangeReason VARCHAR(250),
+	POSTabID INT
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -1933,6 +1935,8 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- D. Contacts, accounts, notes and profiles
 -- E. Reservations
 -- F. Invoices, payments and transactions
+-- The system's expense type 2: the commission of an agent, a credit to its account, taxed at VAT where the agent is taxed (SdAccounts.Taxed).
+INSERT INTO SdlExpenseTypes (ExpenseTypeID, Name, Description, IsCredit, IsActive, RepByEffDate, ShowAsRefund, IsTaxable, TaxID) VALUES (2, 'Commission', 'Agent commission', 1, 1, 0, 0, 1, 1);
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
 -- What the CRS (its stand-in) offers: the channels venues sell through, the facilities of room types, the specials.

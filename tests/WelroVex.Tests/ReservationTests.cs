@@ -116,9 +116,10 @@ namespace WelroVex.Tests
 		{
 			Type hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
 			System.Collections.Hashtable windows = (System.Collections.Hashtable)hwnd.GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			PropertyInfo handle = hwnd.GetProperty("Handle");
 			foreach (object window in windows.Values.Cast<object>().ToList())
 			{
-				Control popup = Control.FromHandle((IntPtr)hwnd.GetProperty("Handle").GetValue(window));
+				Control popup = Control.FromHandle((IntPtr)handle.GetValue(window));
 				if (popup == null || popup.GetType().Name != "PopUpWindow")
 					continue;
 				Menu menu = (Menu)popup.GetType().GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
@@ -136,10 +137,14 @@ namespace WelroVex.Tests
 				bool done = false;
 				Thread closer = new Thread(() =>
 				{
+					// One call at a time, 100 ms after the last one ran: a call that outlasts the pause would
+					// keep Application.DoEvents from ever finding the queue empty.
 					while (!done)
 					{
 						Thread.Sleep(100);
-						poster.BeginInvoke((Action)closePopups);
+						IAsyncResult call = poster.BeginInvoke((Action)closePopups);
+						while (!call.IsCompleted && !done)
+							Thread.Sleep(10);
 					}
 				}) { IsBackground = true };
 				closer.Start();

@@ -25,6 +25,10 @@ namespace WelroVex.Tests
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				form.Dispose();
+			// What the test left to the finalizer (fonts above all) is freed now, while no form draws: libgdiplus
+			// frees a font from the finalizer's thread unsafely against one drawn at the same time.
+			GC.Collect();
+			GC.WaitForPendingFinalizers();
 		}
 	}
 

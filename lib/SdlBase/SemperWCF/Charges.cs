@@ -177,3 +177,25 @@ namespace SdlBase.SemperWCF.Structs
 		public string mMessage { get; set; }
 	}
 }
+
+namespace SdlBase.SemperWCF
+{
+	// An agent's commission: an expense of the system's type Commission on a reservation, to the agent's account
+	// (the tax of commissions loads one and reads none of it).
+	public class SdhCommission
+	{
+	}
+}
+
+namespace SdlBase.SemperWCF.Structs
+{
+	// A commission whose tax is to be corrected: what it is, its amount and tax, and the account it is to.
+	public struct CommFixTax
+	{
+		public int mTransactionID { get; set; }
+		public int mAccountID { get; set; }
+		public decimal mAmount { get; set; }
+		public decimal mTax1 { get; set; }
+		public string mComments { get; set; }
+	}
+}
