@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text,
-			number = 1, INT = number,
-			DATETIME = 2,
+			text = 0, STRING = text, mString = text, isString = text,
+			number = 1, INT = number, isNumber = number,
+			DATETIME = 2, isDate = DATETIME,
 		}
 
 		private readonly int mColumn;

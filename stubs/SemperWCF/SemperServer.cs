@@ -137,10 +137,10 @@ namespace SdlBase.SemperWCF
 			return pType.GetProperties().Where(p => p.GetCustomAttribute<NotMappedAttribute>() == null);
 		}
 
-		private List<T> select<T>(string pTable, string pWhere) where T : new()
+		private List<T> select<T>(string pTable, string pWhere, List<DBParam> pParams = null) where T : new()
 		{
 			List<T> list = new List<T>();
-			foreach (DataRow row in GetDataSet1("SELECT * FROM " + pTable + " " + pWhere).Tables[0].Rows)
+			foreach (DataRow row in GetDataSet2("SELECT * FROM " + pTable + " " + pWhere, pParams).Tables[0].Rows)
 			{
 				object item = new T();
 				foreach (PropertyInfo p in mapped(typeof(T)))

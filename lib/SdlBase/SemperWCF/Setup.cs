@@ -102,3 +102,19 @@ namespace SdlBase.SemperWCF
 		public int RuleValue { get; set; }
 	}
 }
+
+namespace SdlBase.SemperWCF
+{
+	// An activity of the log (SdActivities) with the name of the user who did it; Tag is the record it concerns.
+	public class ActivityDetails
+	{
+		public int ActivityID { get; set; }
+		public string Description { get; set; } = "";
+		public int Category { get; set; }
+		[Column("RefID")]
+		public int Tag { get; set; }
+		public int UserID { get; set; }
+		public string UserName { get; set; } = "";
+		public DateTime ActionDate { get; set; }
+	}
+}

@@ -428,7 +428,7 @@ namespace WelroVex
                 else if (listViewTag.Category == (int)SdlDict.ACTIVITY_CATEGORY.REVIEWS)
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    SulReviewForm sulReview = new SulReviewForm(reservationID);
+                    FennolioReviewForm sulReview = new FennolioReviewForm(reservationID);
                     if (sulReview.DoShow)
                         sulReview.ShowDialog();
                     else
