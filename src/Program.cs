@@ -39,6 +39,9 @@ namespace WelroVex
 			{ "SolberexGLCodes", n => new SolberexGLCodes() },
 			{ "SolberexAutomateCorrespondence", n => new SolberexAutomateCorrespondence() },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
+			{ "SulSemperSupport", n => new SulSemperSupport() },
+			// The activity log: of all records, or of the record of that number.
+			{ "SulActivityLog", n => n < 0 ? new SulActivityLog() : new SulActivityLog(n) },
 			// C. Products, types and rates
 			{ "ExtraProductSetup", n => new ExtraProductSetup() },
 			// A sub-category (its number) of its product type; a new one is given its product type with the form's Change.
@@ -90,7 +93,7 @@ namespace WelroVex
 		// The notes of an account open its account card.
 		static Program()
 		{
-			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
+			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(pAccountID).ShowDialog();
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.
