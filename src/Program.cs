@@ -82,18 +82,107 @@ namespace WelroVex
 			{ "SulNotesForm", n => new SulNotesForm() },
 			{ "SulNotesForm/Reminders", n => new SulNotesForm(true) },
 			// E. Reservations
+			{ "QuickBook", n => new QuickBook() },
+			{ "SolberexQuickCheckIn", n => new SolberexQuickCheckIn() },
+			{ "SolberexQuickCheckOut", n => new SolberexQuickCheckOut() },
+			{ "SolberexNoShow", n => new SolberexNoShow() },
+			{ "SolberexCancelledRes", n => new SolberexCancelledRes(false) },
+			{ "SolberexCancelledRes/Conferences", n => new SolberexCancelledRes(true) },
+			{ "SolberexAvailability", n => new SolberexAvailability() },
+			{ "SolberexReminders", n => new SolberexReminders() },
+			{ "SolberexOnlineReservations", n => new SolberexOnlineReservations() },
+			// The forms of a reservation (its number): cancelled as its menu cancels it (its payments applied on
+			// SolberexCancelReservation), split, moved, copied, its rates by night, its foreign currency's rate.
+			{ "SolberexCancelReservation", n => SulReservationEntries.reservation(n, SulReservationEntries.cancel) },
+			{ "SolberexSplitRoom", n => SulReservationEntries.reservation(n, res => new SolberexSplitRoom(res)) },
+			{ "SulMoveRes", n => new SulMoveRes(SdlDB.DBServer.LoadReservation1(n)) },
+			{ "SulCopyRes", n => new SulCopyRes(n, null) },
+			{ "RatePerDayForm", n => SulReservationEntries.reservation(n, SulReservationEntries.ratePerDay) },
+			{ "ApplyExchangeRateForm", n => SulReservationEntries.reservation(n, res => new ApplyExchangeRateForm(res)) },
+			// A conference (its number) copied; the conferences a group (its number) may be added to.
+			{ "SulCopyConf", n => new SulCopyConf(n, null) },
+			{ "SulConfList", n => SulReservationEntries.confList(n) },
+			// A reservation, or a group, as the calendar shows it with its menu.
+			{ "SulCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.ReservationID, false)) },
+			{ "SulGroupCustomContextMenu", n => SulReservationEntries.reservation(n, res => new SulReservationMenuForm(res.GroupReservationFolio > 0 ? res.GroupReservationFolio : res.ReservationID, true)) },
+			{ "TimeEditingControl", n => SulReservationEntries.timeGrid() },
 			// F. Invoices, payments and transactions
+			// The transactions of a reservation (its number) not yet invoiced, invoiced to its guest, or (Account) to its agent's account.
+			{ "SolberexInvoiceCreate", n => SulInvoiceEntries.create(n, false) },
+			{ "SolberexInvoiceCreate/Account", n => SulInvoiceEntries.create(n, true) },
+			// A new invoice of a reservation's transactions (its number) to its guest, its agent, another guest, its group; or of an account's (its number).
+			{ "SolberexInvoiceNew", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Contact) },
+			{ "SolberexInvoiceNew/Agent", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Agent) },
+			{ "SolberexInvoiceNew/Other", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Other) },
+			{ "SolberexInvoiceNew/Group", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Group) },
+			{ "SolberexInvoiceNew/Account", SulInvoiceEntries.invoiceNewAccount },
+			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log that opens it is not in the build.
+			{ "SolberexInvoiceSearch", n => n > 0 ? new SolberexInvoiceSearch(n) : new SolberexInvoiceSearch() },
+			{ "SolberexInvoiceSearch/CasualSales", n => new SolberexInvoiceSearch(true) },
+			{ "SolberexUninvoiced", n => new SolberexUninvoiced() },
+			// The options of an invoice (its number), or of a pro forma invoice of a reservation (its number).
+			{ "SolberexInvoiceOptions", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.INVOICE) },
+			{ "SolberexInvoiceOptions/Proforma", n => SulInvoiceEntries.options(n, SdlBase.SemperWCF.Enums.invType.PROFORMA) },
+			// The pro forma invoice of a reservation (its number) to its guest, or to its agent's account; of a conference (its number).
+			{ "SolberexInvoiceProforma", n => SulInvoiceEntries.proforma(n, false) },
+			{ "SolberexInvoiceProforma/Account", n => SulInvoiceEntries.proforma(n, true) },
+			{ "SolberexInvoiceProforma/Conference", n => new SolberexInvoiceProforma(n, new SdlBase.SemperWCF.Structs.BillAccount(), true) },
+			{ "SolberexInvoiceLayout", n => new SolberexInvoiceLayout() },
+			{ "ConfInvoiceLayoutForm", n => new ConfInvoiceLayoutForm() },
+			// A credit note of lines of an invoice (its number).
+			{ "SolberexCreditNotes", n => new SolberexCreditNotes(n) },
+			// Products charged to an account (its number); the payments the account made, with its expenses.
+			{ "SolberexCharge", n => new SolberexCharge(SdlDB.DBServer.LoadAccount(n)) },
+			{ "SolberexPayments", n => new SolberexPayments(n, SdlDB.DBServer.GetAccountPayments(n).ToArray()) },
+			// The payments of an account (its number), or of a reservation's guest (Reservation: its number), allocated to their invoices.
+			{ "SolberexPayAllocate", n => new SolberexPayAllocate(n) },
+			{ "SolberexPayAllocate/Reservation", n => SulReservationEntries.reservation(n, res => new SolberexPayAllocate(res.ReservationID, res.ContactID, -1)) },
+			// A transaction (its number) of a group's reservation moved to another of the group's reservations in house.
+			{ "SolberexTransferForm", SulChargeEntries.transfer },
+			// The transactions made today, this week or this month, with their totals, as they come in.
+			// A card payment of the amount typed through the bank switch (card terminal): declined, none is attached.
+			{ "SolberexBankSwitch", n => new SolberexBankSwitch((int)SolberexBankSwitch.TenderTypeConsts.CCard, n > 0 ? n : 0) },
+			// A card payment of what the guest of a reservation (its number) owes, on the VCS gateway's page: declined.
+			{ "SolberexVCSPayment", n => SulReservationEntries.reservation(n, res => new SolberexVCSPayment(res.ReservationID, -1, res.ContactID, "Folio " + res.ReservationID,
+				SdlDB.DBServer.CalculateReservationBalance(res.ReservationID), SdlDB.DBServer.LoadContact(res.ContactID).EmailAddress)) },
+			// The charges whose tax is not what their product's tax gives now (after a change of VAT), corrected.
+			{ "SolberexTransactionTax", n => new SolberexTransactionTax() },
+			// The stay charges of rooms that no reservation holds on their date, reported and reversed.
+			{ "SolberexCheckCharges", n => new SolberexCheckCharges() },
+			// The deposits of the reservations still to arrive: asked, received and outstanding; a payment taken on one.
+			{ "SolberexAccountTrack", n => new SolberexAccountTrack() },
+			{ "SolberexTransactions", n => { SolberexTransactions control = new SolberexTransactions(); control.initialise(); Form form = host(control, "Transactions"); form.ClientSize = control.Size; return form; } },
 			// G. Stock, purchasing and recipes
+			{ "PurchasedOrders", n => new PurchasedOrders() },
+			// The goods received and the stock on hand are opened by the main menu.
+			{ "GoodsReceived", n => new GoodsReceived() },
+			{ "StockOnHand", n => new StockOnHand() },
+			// The stock of sales: unprocessed (1), reversed (2) or without a storage area (3).
+			{ "SulStockStatus", n => new SulStockStatus(n) },
+			{ "StockTransfer", n => new StockTransfer() },
+			// Stock issued to a user (the number; none: the user signed in).
+			{ "StockIssueProductsControl", issueStock },
+			{ "SolberexVerifyStock", n => new SolberexVerifyStock() },
+			{ "StockPlanner", n => new StockPlanner() },
+			{ "ManageRecipes", n => new ManageRecipes() },
 			// H. Internet, channels and guest online
+			{ "SolberexInternetForm", n => new SolberexInternetForm() },
+			{ "GuestOnlineService", n => new GuestOnlineService() },
+			// The venue's online registration of guests (eGuest), or (GOS) the activation message of the guest online service.
+			{ "eGuestSetup", n => new eGuestSetup(false) },
+			{ "eGuestSetup/GOS", n => new eGuestSetup(true) },
 			// I. Venue settings
 			{ "SolberexVenueForm", n => new SolberexVenueForm() },
 			{ "SolberexStatusBar", n => host(new SolberexStatusBar() { UserName = SdlCache.GetUserFirstLastName(SdlCache.ActiveUserID), IsSuperUser = SdlCache.ActiveUser.IsSuperUser, Dock = DockStyle.Bottom }, "Status Bar") },
 		};
 
-		// The notes of an account open its account card.
+		// The notes of an account open its account card; the forms that open a reservation, its view on the calendar.
 		static Program()
 		{
 			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(pAccountID).ShowDialog();
+			SulReservationEntries.hook();
+			SulInvoiceEntries.hook();
+			SolberexAccountTrack.callerClickFunc += (pResID, pFormName) => SulReservationEntries.openMenu(pResID);
 		}
 
 		// A form that decides in its constructor whether it is shown: where not, it closes as it opens.
@@ -131,6 +220,18 @@ namespace WelroVex
 		{
 			Form form = new FormTemplate() { Text = pTitle, ClientSize = new Size(600, 400), StartPosition = FormStartPosition.CenterScreen };
 			form.Controls.Add(pControl);
+			return form;
+		}
+
+		// The products in stock, hosted with the button that issues what is entered to the user.
+		private static Form issueStock(int pUserID)
+		{
+			StockIssueProductsControl issue = new StockIssueProductsControl { Dock = DockStyle.Fill };
+			issue.initialize();
+			Form form = host(issue, "Issue Stock");
+			Button issueButton = new Button { Name = "IssueButton", Text = "Issue", Dock = DockStyle.Bottom };
+			issueButton.Click += (s, e) => issue.IssueStock(pUserID > 0 ? pUserID : SdlCache.ActiveUserID);
+			form.Controls.Add(issueButton);
 			return form;
 		}
 

@@ -31,8 +31,8 @@ CREATE TABLE SdVenues (
 	TelAfterHours VARCHAR(20) NOT NULL DEFAULT '',
 	TelBusiness VARCHAR(20) NOT NULL DEFAULT '',
 	TelFax VARCHAR(20) NOT NULL DEFAULT '',
-	Longitude VARCHAR(10) NOT NULL DEFAULT '',
-	Latitude VARCHAR(10) NOT NULL DEFAULT '',
+	Longitude FLOAT NOT NULL DEFAULT 0,
+	Latitude FLOAT NOT NULL DEFAULT 0,
 	SkinType INT NOT NULL DEFAULT 0,
 	DefaultCountryID INT NOT NULL DEFAULT -1,
 	DefaultTitleID INT NOT NULL DEFAULT -1,
@@ -239,7 +239,57 @@ CREATE TABLE SdVenues (
 	AddressWorkCity VARCHAR(50) NOT NULL DEFAULT '',
 	AddressWorkCntryID INT,
 	AddressWorkProv VARCHAR(50) NOT NULL DEFAULT '',
-	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT ''
+	AddressWorkCode VARCHAR(10) NOT NULL DEFAULT '',
+	-- H. Internet: what the venue shows on the internet (lists are kept a line an item).
+	DefaultReservationRateNameID INT NOT NULL DEFAULT 2,
+	Location VARCHAR(1000) NOT NULL DEFAULT '',
+	FacilitiesProvided VARCHAR(2000) NOT NULL DEFAULT '',
+	ExtWebsites VARCHAR(1000) NOT NULL DEFAULT '',
+	SinglesFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	DormsFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	SharingFrom DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	StarGrading INT NOT NULL DEFAULT -1,
+	MainImageID INT NOT NULL DEFAULT -1,
+	SmallImageID INT NOT NULL DEFAULT -1,
+	RoomsImageID INT NOT NULL DEFAULT -1,
+	FacilitiesImageID INT NOT NULL DEFAULT -1,
+	WebDescription VARCHAR(4000) NOT NULL DEFAULT '',
+	TermsAndConditions VARCHAR(4000) NOT NULL DEFAULT '',
+	WebCancellationPolicy VARCHAR(2000) NOT NULL DEFAULT '',
+	ChildPolicy VARCHAR(1000) NOT NULL DEFAULT '',
+	WebDescriptionShort VARCHAR(500) NOT NULL DEFAULT '',
+	LanguagesSpoken VARCHAR(500) NOT NULL DEFAULT '',
+	Attractions VARCHAR(2000) NOT NULL DEFAULT '',
+	EventsActivities VARCHAR(2000) NOT NULL DEFAULT '',
+	Directions VARCHAR(4000) NOT NULL DEFAULT '',
+	AirportName VARCHAR(50) NOT NULL DEFAULT '',
+	DistFromAirport VARCHAR(10) NOT NULL DEFAULT '',
+	MaxGuests INT NOT NULL DEFAULT 0,
+	EnforceOnlineModeOfTravel BIT NOT NULL DEFAULT 0,
+	EnforceOnlineBusinessSource BIT NOT NULL DEFAULT 0,
+	eGuestTextLordalia VARCHAR(2000) NOT NULL DEFAULT '',
+	PromptReason BIT NOT NULL DEFAULT 0,
+	InvoiceDescAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceDescNonAcc VARCHAR(100) NOT NULL DEFAULT '',
+	InvoiceShowRateNameAcc BIT NOT NULL DEFAULT 0,
+	InvoiceShowRateNameNonAcc BIT NOT NULL DEFAULT 0,
+	InvoiceSummariseAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummariseNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePayExp INT NOT NULL DEFAULT 0,
+	InvoiceDisplayAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayNonAcc INT NOT NULL DEFAULT 0,
+	InvoiceDisplayPayExp INT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackages BIT NOT NULL DEFAULT 0,
+	InvoiceExclLevyFromPackage BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByDay BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByReservation BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePackagesByPax BIT NOT NULL DEFAULT 0,
+	InvoiceDetailedAccConfDesc BIT NOT NULL DEFAULT 0,
+	InvoiceSummarisePOSTrans BIT NOT NULL DEFAULT 0,
+	AllowGOA BIT NOT NULL DEFAULT 0,
+	SurveyActive BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	SemperBPayClient BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdUsers (
@@ -321,7 +371,9 @@ CREATE TABLE SdlTaxes (
 	TaxID INTEGER PRIMARY KEY,
 	Name VARCHAR(15) NOT NULL,
 	Percentage FLOAT NOT NULL,
-	IsActive BIT NOT NULL
+	IsActive BIT NOT NULL,
+	RuleDays INT NOT NULL DEFAULT 0,
+	RulePercentage FLOAT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlReservationTypes (
@@ -477,7 +529,19 @@ CREATE TABLE SdlProductTypes (
 	CustomReportPath VARCHAR(250) NOT NULL DEFAULT '',
 	MaxPax INT NOT NULL DEFAULT 0,
 	Grading INT NOT NULL DEFAULT 2,
-	ImageIndex INT NOT NULL DEFAULT 0
+	ImageIndex INT NOT NULL DEFAULT 0,
+	-- H. Internet: a room type as the internet shows it, and its codes at the In1 and eRes systems.
+	InternetDescription VARCHAR(1000) NOT NULL DEFAULT '',
+	DisplayDateTime DATETIME NOT NULL DEFAULT '2000-01-01 06:00:00',
+	AlwaysVisible BIT NOT NULL DEFAULT 0,
+	ChildPolicy VARCHAR(1000) NOT NULL DEFAULT '',
+	VideoLink VARCHAR(250) NOT NULL DEFAULT '',
+	Image1ID INT NOT NULL DEFAULT -1,
+	Image2ID INT NOT NULL DEFAULT -1,
+	Image3ID INT NOT NULL DEFAULT -1,
+	Image4ID INT NOT NULL DEFAULT -1,
+	In1RoomCode VARCHAR(20) NOT NULL DEFAULT '',
+	eResRoomCode VARCHAR(20) NOT NULL DEFAULT ''
 );
 
 CREATE TABLE SdlProducts (
@@ -536,7 +600,16 @@ CREATE TABLE SdlProducts (
 	BackColorR INT NOT NULL DEFAULT 255, BackColorG INT NOT NULL DEFAULT 255, BackColorB INT NOT NULL DEFAULT 255,
 	StartTime VARCHAR(5),
 	EndTime VARCHAR(5),
-	BookingIntervalID INT NOT NULL DEFAULT 0
+	BookingIntervalID INT NOT NULL DEFAULT 0,
+	-- H. Internet: the images of an extra product and the order rooms are shown in.
+	Image1ID INT NOT NULL DEFAULT -1,
+	Image2ID INT NOT NULL DEFAULT -1,
+	Image3ID INT NOT NULL DEFAULT -1,
+	Image4ID INT NOT NULL DEFAULT -1,
+	DisplaySequence INT NOT NULL DEFAULT 0,
+	CostPriceDate DATETIME,
+	StockItem BIT GENERATED ALWAYS AS (IsStockItem) VIRTUAL,
+	SmallUnitProductID INT GENERATED ALWAYS AS (SmallUnitsProductID) VIRTUAL
 );
 
 CREATE TABLE SdNotes (
@@ -561,7 +634,10 @@ CREATE TABLE SdPOSTabs (
 	POSTabID INTEGER PRIMARY KEY,
 	UserID INT,
 	Closed BIT NOT NULL DEFAULT 0,
-	Name VARCHAR(50) NOT NULL
+	Name VARCHAR(50) NOT NULL,
+	RoomName VARCHAR(50),
+	AccountID INT,
+	ContactID INT
 );
 
 CREATE TABLE SdTransactions (
@@ -575,7 +651,37 @@ CREATE TABLE SdTransactions (
 	VenueID INT,
 	ReservationID INT,
 	ContactID INT,
-	Cancel_TransactionID INT
+	Cancel_TransactionID INT,
+	AccountID INT,
+	OriginalReservationID INT,
+	LevySource_TransactionID INT,
+	PackageID INT,
+	IsCashSale BIT NOT NULL DEFAULT 0,
+	Quantity DECIMAL(12, 2) NOT NULL DEFAULT 1,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	UserID INT,
+	DateEffective DATETIME,
+	DateCreated DATETIME,
+	Conf_ReservationID INT,
+	TerminalID VARCHAR(20),
+	Tax1Perc FLOAT NOT NULL DEFAULT 0,
+	Tax2 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax3 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax4 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax5 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	WriteOff_InvoiceID INT,
+	CreditNote_InvoiceID INT,
+	MonthEndID INT,
+	CreditNoteID INT,
+	StorageAreaID INT,
+	Stock_ProductID INT,
+	StockUpdated BIT NOT NULL DEFAULT 0,
+	StockExcluded BIT NOT NULL DEFAULT 0,
+	IsPOSPrinted BIT NOT NULL DEFAULT 0,
+	CostPrice DECIMAL(12, 4),
+	DateChanged DATETIME,
+	ChangeReason VARCHAR(250)
 );
 
 -- The GL codes of what is posted, and the accounts that they map to for the accounting system.
@@ -647,7 +753,9 @@ CREATE TABLE SdlProductStatuses (
 	Description VARCHAR(100) NOT NULL,
 	IsActive BIT NOT NULL,
 	ForeColorR INT NOT NULL, ForeColorG INT NOT NULL, ForeColorB INT NOT NULL,
-	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL
+	BackColorR INT NOT NULL, BackColorG INT NOT NULL, BackColorB INT NOT NULL,
+	OnCheckIn BIT NOT NULL DEFAULT 0,
+	OnCheckOut BIT NOT NULL DEFAULT 0
 );
 
 -- The modifier rules and the rules applied to products.
@@ -764,17 +872,37 @@ CREATE TABLE SdTreeNodes (
 -- last cost price, its balance, clearing it) and the bookings of rooms that are merged.
 CREATE TABLE SdlGoodsReceivedHeader (
 	OrderNumber VARCHAR(20) PRIMARY KEY,
-	InvoiceAmount DECIMAL(12, 2) NOT NULL,
-	InvTaxTotal DECIMAL(12, 2) NOT NULL
+	InternalOrderNumber VARCHAR(20) NOT NULL DEFAULT '',
+	VenueAccountNumber VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierID INT,
+	StorageAreaID INT,
+	UserID INT,
+	DateTimeReceived DATETIME,
+	TaxPercentage DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	DeliveryCost DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryTaxAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryIncludeTax BIT NOT NULL DEFAULT 1,
+	SupplierDiscount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DiscountInclTax BIT NOT NULL DEFAULT 1,
+	InvoiceInclTax BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT NOT NULL DEFAULT -1,
+	ExchangeRate DECIMAL(12, 6) NOT NULL DEFAULT 1,
+	InvoiceAmount DECIMAL(12, 2),
+	InvTaxTotal DECIMAL(12, 2)
 );
 
 CREATE TABLE SdlGoodsReceivedDetail (
-	GoodsReceivedDetailID INTEGER PRIMARY KEY,
+	GoodsID INTEGER PRIMARY KEY,
 	OrderNumber VARCHAR(20) NOT NULL,
 	ProductID INT NOT NULL,
-	NumUnitsReceived DECIMAL(12, 2) NOT NULL,
-	UnitPrice DECIMAL(12, 2) NOT NULL,
-	TaxPerc DECIMAL(5, 2) NOT NULL
+	NumUnitsReceived DECIMAL(12, 4) NOT NULL,
+	TotUnitsReceived DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	GoodsOnHand DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	NumUnitsReturned DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitPrice DECIMAL(12, 4) NOT NULL,
+	TaxPerc DECIMAL(5, 2) NOT NULL,
+	MeasurementID INT NOT NULL DEFAULT 0,
+	Discount DECIMAL(12, 4) NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlGoodsOnHand (
@@ -788,7 +916,15 @@ CREATE TABLE SdlGoodsOnHand (
 
 CREATE TABLE SdlIssuedStock (
 	IssuedStockID INTEGER PRIMARY KEY,
-	ProductID INT NOT NULL
+	ProductID INT NOT NULL,
+	StorageAreaID INT,
+	Quantity DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	Measurement VARCHAR(50),
+	RecipeID INT,
+	UserID INT,
+	IssuedByUserID INT,
+	Reason VARCHAR(250),
+	DateIssued DATETIME
 );
 
 CREATE TABLE SdlStockSchedule (
@@ -798,13 +934,20 @@ CREATE TABLE SdlStockSchedule (
 CREATE TABLE SdlStockTake (
 	StockTakeID INTEGER PRIMARY KEY,
 	ScheduleId INT NOT NULL,
-	ProductId INT NOT NULL
+	ProductId INT NOT NULL,
+	StorageAreaID INT,
+	StockTakeDateTime DATETIME,
+	BalanceAvailable DECIMAL(14, 4),
+	UnitsRecorded DECIMAL(14, 4),
+	IsTransCreated BIT NOT NULL DEFAULT 0
 );
 
 CREATE TABLE SdlRecipeProductsQty (
 	RecipeID INT NOT NULL,
 	ProductID INT NOT NULL,
-	Quantity DECIMAL(12, 3) NOT NULL
+	Quantity DECIMAL(12, 3) NOT NULL,
+	Units DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	CostPrice DECIMAL(12, 4)
 );
 
 CREATE TABLE SdReservations (
@@ -827,13 +970,71 @@ CREATE TABLE SdReservations (
 	RateNameID INT,
 	Remarks VARCHAR(1000),
 	IsActive BIT NOT NULL DEFAULT 1,
-	NoShow BIT NOT NULL DEFAULT 0
+	NoShow BIT NOT NULL DEFAULT 0,
+	Agent_AccountID INT,
+	Agent2_AccountID INT,
+	AgentAsked BIT NOT NULL DEFAULT 0,
+	BookedByContactID INT,
+	PaymentContactID INT,
+	IntTourOperatorID INT,
+	InterNationalGroundHandler INT,
+	Account_ContactID INT,
+	CustomRateID INT,
+	AccomodationTotal DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ReservationStatusID INT NOT NULL DEFAULT 0,
+	ResTypeID INT,
+	ResReasonID INT,
+	ReferalID INT,
+	MarketCatID INT,
+	IsTentative BIT NOT NULL DEFAULT 0,
+	Voucher VARCHAR(50) NOT NULL DEFAULT '',
+	UserText1 VARCHAR(50) NOT NULL DEFAULT '',
+	ReservationText3ID INT,
+	UserText3 VARCHAR(50) NOT NULL DEFAULT '',
+	NoMove BIT NOT NULL DEFAULT 0,
+	Group_ReservationID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	ChargeMaster BIT NOT NULL DEFAULT 0,
+	Conf_ReservationID INT,
+	IsConference BIT NOT NULL DEFAULT 0,
+	IsConfRoom BIT NOT NULL DEFAULT 0,
+	ChargeConference BIT NOT NULL DEFAULT 0,
+	ConferenceTypeID INT,
+	DisableDates BIT NOT NULL DEFAULT 0,
+	DisableMovingRooms BIT NOT NULL DEFAULT 0,
+	DisableCancelRooms BIT NOT NULL DEFAULT 0,
+	DisableSplitRooms BIT NOT NULL DEFAULT 0,
+	DisableRemoveFromGroup BIT NOT NULL DEFAULT 0,
+	TempStorage BIT NOT NULL DEFAULT 0,
+	Split_ReservationID INT,
+	Restored_ReservationID INT,
+	CancelDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Cancel_UserID INT,
+	DepositDate DATETIME,
+	DepositPercentage FLOAT NOT NULL DEFAULT 0,
+	DepositAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CustomDeposit BIT NOT NULL DEFAULT 0,
+	CurrencyNumber INT,
+	CurrencyRate DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	ExcludeLocalPricePDF BIT NOT NULL DEFAULT 0,
+	WebResNumber VARCHAR(50),
+	IntChecked BIT NOT NULL DEFAULT 0,
+	CRSFolio INT,
+	SurveyUploaded BIT NOT NULL DEFAULT 0,
+	SurveyManualControl BIT NOT NULL DEFAULT 0,
+	ConfirmationSent BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME
 );
 
--- The rooms that the CRS stand-in (stubs/PMS2WEB) has online.
+-- The rooms that the CRS stand-in (stubs/PMS2WEB) has online (RoomID its number there, Data the room as uploaded).
 CREATE TABLE PMS2WEBRooms (
+	RoomID INTEGER PRIMARY KEY,
 	VenueID INT NOT NULL,
-	ProductID INT NOT NULL
+	ProductID INT NOT NULL,
+	ProductTypeID INT,
+	Data BLOB
 );
 
 -- The scripts of the database's meta-data, run again after products are merged.
@@ -857,6 +1058,180 @@ CREATE TABLE SxProductTypeTax (
 -- G. Stock, purchasing and recipes
 
 -- H. Internet, channels and guest online
+-- The statuses of reservations and their colours (ARGB).
+CREATE TABLE SdlReservationStatuses (
+	ReservationStatusID INTEGER PRIMARY KEY,
+	Description VARCHAR(50) NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	FontColorR INT NOT NULL DEFAULT 0, FontColorG INT NOT NULL DEFAULT 0, FontColorB INT NOT NULL DEFAULT 0,
+	FillColorR INT NOT NULL DEFAULT 255, FillColorG INT NOT NULL DEFAULT 255, FillColorB INT NOT NULL DEFAULT 255
+);
+
+-- The requests that guests send through the guest online service (GOS), and who saw to them.
+CREATE TABLE GuestOnlineComments (
+	CommentID INTEGER PRIMARY KEY,
+	ContactID INT,
+	ReservationID INT,
+	DateCreated DATETIME NOT NULL,
+	Comments VARCHAR(2000) NOT NULL DEFAULT '',
+	IsActive BIT NOT NULL DEFAULT 1,
+	ActionedByUserID INT,
+	ActionedDate DATETIME
+);
+
+-- Stand-in of the CRS (stubs/PMS2WEB): what venues upload (Data: the item as it was sent, serialised),
+-- the channels and specials that it offers, the rate rules of the venues' channels.
+CREATE TABLE CrsVenues (
+	VenueID INTEGER PRIMARY KEY,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsImages (
+	VenueID INT NOT NULL,
+	TableName VARCHAR(50) NOT NULL,
+	FieldName VARCHAR(50) NOT NULL,
+	RefID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, TableName, FieldName, RefID)
+);
+
+CREATE TABLE CrsGalleryImages (
+	VenueID INT NOT NULL,
+	ImageID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, ImageID)
+);
+
+CREATE TABLE CrsRoomTypes (
+	RoomTypeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsRoomTypeFacilities (
+	RoomTypeFacilityID INTEGER PRIMARY KEY,
+	Description VARCHAR(50) NOT NULL
+);
+
+CREATE TABLE CrsChannels (
+	ChannelID INTEGER PRIMARY KEY,
+	IntegratorID INT NOT NULL,
+	Name VARCHAR(50) NOT NULL,
+	OwnWebsiteChannel BIT NOT NULL DEFAULT 0,
+	CommissionDeducted BIT NOT NULL DEFAULT 0,
+	CommissionPerc FLOAT NOT NULL DEFAULT 0,
+	CurrencySymbol VARCHAR(5) NOT NULL DEFAULT 'R',
+	Terms VARCHAR(2000) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE CrsVenueChannels (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, ChannelID)
+);
+
+CREATE TABLE CrsContracts (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	DateAccepted DATETIME NOT NULL,
+	Remarks VARCHAR(250) NOT NULL DEFAULT '',
+	PRIMARY KEY (VenueID, ChannelID)
+);
+
+CREATE TABLE CrsRoomChannels (
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	RoomID INT NOT NULL,
+	ProductID INT NOT NULL,
+	PRIMARY KEY (VenueID, ChannelID, RoomID)
+);
+
+CREATE TABLE CrsRates (
+	VenueID INT NOT NULL,
+	RateNameID INT NOT NULL,
+	RateMonth DATETIME NOT NULL,
+	Data BLOB NOT NULL,
+	PRIMARY KEY (VenueID, RateNameID, RateMonth)
+);
+
+CREATE TABLE CrsProductTypes (
+	ProductTypeID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	Type VARCHAR(50) NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsProducts (
+	ProductID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	Code VARCHAR(50) NOT NULL,
+	Data BLOB NOT NULL
+);
+
+CREATE TABLE CrsSpecials (
+	SpecialID INTEGER PRIMARY KEY,
+	Description VARCHAR(250) NOT NULL
+);
+
+CREATE TABLE CrsVenueSpecials (
+	ChannelVenueSpecialID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	SpecialID INT NOT NULL,
+	Description VARCHAR(500) NOT NULL,
+	StartDate DATETIME NOT NULL,
+	EndDate DATETIME NOT NULL,
+	Value1 VARCHAR(50) NOT NULL DEFAULT '',
+	Value2 VARCHAR(50) NOT NULL DEFAULT '',
+	Voucher VARCHAR(50) NOT NULL DEFAULT ''
+);
+
+CREATE TABLE CrsRateRules (
+	RateRuleID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ChannelID INT NOT NULL,
+	ProductTypeID INT NOT NULL,
+	PublicRateID INT NOT NULL,
+	CompanyRateID INT NOT NULL DEFAULT -1,
+	RuleType INT NOT NULL,
+	RuleValue INT NOT NULL,
+	OffsetType VARCHAR(1),
+	FromDate DATETIME NOT NULL,
+	ToDate DATETIME NOT NULL,
+	DateCreated DATETIME NOT NULL,
+	DateUpdated DATETIME NOT NULL,
+	IsActive BIT NOT NULL DEFAULT 1,
+	Updated BIT NOT NULL DEFAULT 0
+);
+
+-- The rooms of each room code that the CRS has available, and the reservations it was sent.
+CREATE TABLE CrsAvailability (
+	VenueID INT NOT NULL,
+	In1RoomCode VARCHAR(20) NOT NULL,
+	eResRoomCode VARCHAR(20) NOT NULL,
+	Rooms INT NOT NULL,
+	PRIMARY KEY (VenueID, In1RoomCode, eResRoomCode)
+);
+
+CREATE TABLE CrsReservations (
+	VenueID INT NOT NULL,
+	ReservationID INT NOT NULL,
+	ProductID INT NOT NULL,
+	DateArrival DATETIME NOT NULL,
+	DateDepart DATETIME NOT NULL,
+	PRIMARY KEY (VenueID, ReservationID)
+);
+
+-- Stand-in of the eGuest guest API (stubs/GuestAPI): the venue's online registration form, serialised.
+CREATE TABLE GuestRegistrationSetups (
+	VenueID INTEGER PRIMARY KEY,
+	Data BLOB NOT NULL
+);
 
 -- I. Venue settings
 
@@ -883,7 +1258,9 @@ CREATE TABLE SdInterfaces (
 	RevinatePassword VARCHAR(50) NOT NULL DEFAULT '',
 	EverlyticUserName VARCHAR(100) NOT NULL DEFAULT '',
 	EverlyticAPIKey VARCHAR(100) NOT NULL DEFAULT '',
-	BDCReviewUserID INT NOT NULL DEFAULT -1
+	BDCReviewUserID INT NOT NULL DEFAULT -1,
+	PreventNonZeroCutCard BIT NOT NULL DEFAULT 0,
+	KeyCardProvider INT NOT NULL DEFAULT 0
 );
 
 -- The venue's currencies (its foreign currency) and the ISO 4217 list they are chosen from.
@@ -905,7 +1282,8 @@ CREATE TABLE SlCurrencyCodes (
 -- Images (the venue's logo, map, brochure and watermark), kept as PNG.
 CREATE TABLE SdImages (
 	ImageID INTEGER PRIMARY KEY,
-	Image BLOB NOT NULL
+	Image BLOB NOT NULL,
+	IsGalleryImage BIT NOT NULL DEFAULT 0
 );
 
 -- How many days after its deposit's due date a provisional reservation is cancelled by itself.
@@ -1053,7 +1431,8 @@ CREATE TABLE SdContacts (
 	BuyerLPONumber VARCHAR(50) NOT NULL DEFAULT '',
 	BuyerRegName VARCHAR(100) NOT NULL DEFAULT '',
 	BuyerTaxAccName VARCHAR(100) NOT NULL DEFAULT '',
-	BuyerTPIN VARCHAR(50) NOT NULL DEFAULT ''
+	BuyerTPIN VARCHAR(50) NOT NULL DEFAULT '',
+	AnniversaryDate DATETIME
 );
 
 -- Accounts, their types, the rates they book at and an employee's POS account.
@@ -1155,6 +1534,7 @@ CREATE TABLE SdlPastelMappings (
 CREATE TABLE SxReservationContacts (
 	ReservationID INT NOT NULL,
 	ContactID INT NOT NULL,
+	HaveAccount BIT NOT NULL DEFAULT 1,
 	PRIMARY KEY (ReservationID, ContactID)
 );
 
@@ -1275,6 +1655,249 @@ CREATE TABLE CrsBilkers (
 	Data BLOB NOT NULL
 );
 
+-- A reservation's rates by night, where they differ from its own.
+CREATE TABLE SxReservationRates (
+	LinkID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	RateDate DATETIME NOT NULL,
+	RateNameID INT,
+	RateName VARCHAR(50) NOT NULL DEFAULT '',
+	CustomRateID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The accounts and guests of a conference that are billed on their own.
+CREATE TABLE SxReservationBillAccounts (
+	ReservationID INT NOT NULL,
+	ContactID INT,
+	AccountID INT
+);
+
+-- Quotes of rooms for a contact.
+CREATE TABLE SdQuotes (
+	QuoteID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ContactID INT,
+	Other_AccountID INT,
+	UserID INT,
+	RateNameID INT,
+	CustomRateID INT,
+	GroupName VARCHAR(50) NOT NULL DEFAULT '',
+	IsActive BIT NOT NULL DEFAULT 1,
+	IsConference BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	DateArrival DATETIME,
+	DateDepart DATETIME,
+	AccomArrivalDateTime DATETIME,
+	AccomDepartureDateTime DATETIME
+);
+
+CREATE TABLE SxQuoteProducts (
+	QuoteID INT NOT NULL,
+	ProductID INT NOT NULL,
+	ArrivalDate DATETIME NOT NULL,
+	DepartureDate DATETIME NOT NULL,
+	RateNameID INT,
+	CustomRateNameID INT,
+	Adults INT NOT NULL DEFAULT 0,
+	Child1 INT NOT NULL DEFAULT 0,
+	Child2 INT NOT NULL DEFAULT 0,
+	Child3 INT NOT NULL DEFAULT 0
+);
+
+-- The invoices of reservations' transactions, and the transactions each holds.
+CREATE TABLE SdInvoices (
+	InvoiceID INTEGER PRIMARY KEY,
+	VenueID INT,
+	ReservationID INT,
+	ContactID INT,
+	AccountID INT,
+	Comments VARCHAR(200) NOT NULL DEFAULT '',
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	UseGroupPax BIT NOT NULL DEFAULT 0,
+	UserID INT,
+	DateCreated DATETIME,
+	Conf_ReservationID INT,
+	IssueDate DATETIME,
+	CancelReason VARCHAR(200) NOT NULL DEFAULT '',
+	Pastel_ExportID INT
+);
+
+CREATE TABLE SxInvoiceTransaction (
+	InvoiceID INT NOT NULL,
+	TransactionID INT NOT NULL,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	IsPayment BIT NOT NULL DEFAULT 0,
+	IsAllocated BIT NOT NULL DEFAULT 1,
+	IsCancelled BIT NOT NULL DEFAULT 0,
+	DateCreated DATETIME,
+	Pastel_ExportID INT
+);
+
+-- The guests invited to the venue's guest online account, by e-mail or SMS, with their activation code.
+CREATE TABLE GOAActivations (
+	ActivationID INTEGER PRIMARY KEY,
+	ReservationID INT NOT NULL,
+	ContactID INT NOT NULL,
+	BySMS BIT NOT NULL DEFAULT 0,
+	SentTo VARCHAR(100) NOT NULL,
+	ActivationCode VARCHAR(36) NOT NULL,
+	UserID INT,
+	DateSent DATETIME NOT NULL
+);
+
+-- F. Invoices, payments and transactions
+-- The credit notes of lines of invoices.
+CREATE TABLE SdCreditNotes (
+	CreditNoteID INTEGER PRIMARY KEY,
+	InvoiceID INT NOT NULL,
+	VenueID INT,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Tax1 DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	Comments VARCHAR(255) NOT NULL DEFAULT '',
+	UserID INT,
+	DateCreated DATETIME
+);
+
+-- The products and product types that invoices show one by one (SolberexInvoiceLayout).
+CREATE TABLE SdInvoiceLayouts (
+	InvoiceLayoutID INTEGER PRIMARY KEY,
+	VenueID INT NOT NULL,
+	ProductID INT,
+	ProductTypeID INT
+);
+
+-- How the invoices of conferences show their lines, a row a venue (ConfInvoiceLayoutForm).
+CREATE TABLE SdConfInvoiceSetup (
+	VenueID INTEGER PRIMARY KEY,
+	ConfDetailedDesc BIT NOT NULL DEFAULT 0,
+	ConfPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	ConfPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	ConfSummariseBy INT NOT NULL DEFAULT 0,
+	ConfDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	ConfShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	ConfCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	AccomDetailedDesc BIT NOT NULL DEFAULT 0,
+	SummarisePOSTrans BIT NOT NULL DEFAULT 0,
+	AccomPackagesSummariseBy INT NOT NULL DEFAULT -1,
+	AccomPackagesExclLevy BIT NOT NULL DEFAULT 0,
+	AccomSummariseBy INT NOT NULL DEFAULT 0,
+	AccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	AccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	AccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	NonAccomSummariseBy INT NOT NULL DEFAULT 0,
+	NonAccomDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	NonAccomShowRateNameIfPackage BIT NOT NULL DEFAULT 0,
+	NonAccomCustomDescription VARCHAR(100) NOT NULL DEFAULT '',
+	PayExpSummariseBy INT NOT NULL DEFAULT 0,
+	PayExpDisplayInvoiceLineAs INT NOT NULL DEFAULT 0,
+	PDFShowSubTotal BIT NOT NULL DEFAULT 0,
+	PDFShowCustomHeader BIT NOT NULL DEFAULT 0,
+	PDFShowSummary BIT NOT NULL DEFAULT 0
+);
+
+-- The month ends closed in the accounting system: no invoice may be dated on or before the last.
+CREATE TABLE SdlMonthEnds (
+	MonthEndID INTEGER PRIMARY KEY,
+	MonthEndDate DATETIME NOT NULL,
+	GLOpenBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLCloseBalance DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	GLDateCreated DATETIME
+);
+
+-- D. Contacts, accounts, notes and profiles
+
+-- E. Reservations
+
+-- F. Invoices, payments and transactions
+
+-- G. Stock, purchasing and recipes
+-- Purchase orders: the supplier's reference is the order's number; CompletedIndicator 0 outstanding,
+-- 1 partly received, 2 received in full, 3 cancelled.
+CREATE TABLE SdlPurchaseOrderHeader (
+	OrderNumber VARCHAR(20) PRIMARY KEY,
+	InternalOrderNumber VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierID INT NOT NULL,
+	SupplierContactID INT,
+	SupplierContacTelNo VARCHAR(20) NOT NULL DEFAULT '',
+	SupplierContacCellNo VARCHAR(20) NOT NULL DEFAULT '',
+	UserID INT,
+	StorageAreaID INT,
+	CaptureDateTime DATETIME,
+	DeliveryDateTime DATETIME,
+	TaxPercent DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	DeliveryCost DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DeliveryInclTax BIT NOT NULL DEFAULT 1,
+	SupplierDiscount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	DiscountInclTax BIT NOT NULL DEFAULT 1,
+	TotalAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	TotalTax DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	CompletedIndicator INT NOT NULL DEFAULT 0
+);
+
+CREATE TABLE SdlPurchaseOrderDetail (
+	PurchaseOrderDetailID INTEGER PRIMARY KEY,
+	OrderNumber VARCHAR(20) NOT NULL,
+	ProductID INT NOT NULL,
+	UnitsOrdered DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitsReceived DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitPriceIncl DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	PriceIncl DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	PriceExcl DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ExclVat BIT NOT NULL DEFAULT 0,
+	Remarks VARCHAR(250) NOT NULL DEFAULT ''
+);
+
+-- Goods sent back to the supplier from a line of a delivery (StorageAreaID -1: not a stock item).
+CREATE TABLE SdlGoodsReturnedDetail (
+	GoodsReturnedID INTEGER PRIMARY KEY,
+	GoodsID INT,
+	OrderNumber VARCHAR(20) NOT NULL,
+	ProductID INT NOT NULL,
+	UnitsReturned DECIMAL(12, 4) NOT NULL,
+	UnitPrice DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	TaxPerc DECIMAL(5, 2) NOT NULL DEFAULT 0,
+	MeasurementID INT NOT NULL DEFAULT 0,
+	TotalGoodsOnHand DECIMAL(14, 4) NOT NULL DEFAULT 0,
+	StorageAreaID INT,
+	UserID INT,
+	DateReturned DATETIME
+);
+
+-- Stock moved from one storage area to another (units as sold).
+CREATE TABLE SdlStockTransfer (
+	StockTransferID INTEGER PRIMARY KEY,
+	TransferDate DATETIME NOT NULL,
+	UserID INT,
+	ProductID INT NOT NULL,
+	FromStorageAreaID INT NOT NULL,
+	ToStorageAreaID INT NOT NULL,
+	Units DECIMAL(12, 4) NOT NULL
+);
+
+-- Stock lost: written off, or found short when stock is verified.
+CREATE TABLE SdlStockLoss (
+	StockLossID INTEGER PRIMARY KEY,
+	TransactionID INT,
+	ProductID INT NOT NULL,
+	StorageAreaID INT,
+	ReservationID INT,
+	UserID INT,
+	Quantity DECIMAL(14, 4) NOT NULL,
+	Reason VARCHAR(250),
+	DateLost DATETIME
+);
+
+-- The days up to which stock is closed: no goods may be received on them.
+CREATE TABLE SdClosingStock (
+	ClosingStockID INTEGER PRIMARY KEY,
+	DateClosed DATETIME NOT NULL
+);
+
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and
 -- what the forms choose from but cannot make.
 INSERT INTO SdVenues (VenueID, CompanyName) VALUES (1, 'Semper Hotel');
@@ -1312,6 +1935,35 @@ INSERT INTO SdlModifierRules (ModifierRuleID, Description, IsActive) VALUES
 -- F. Invoices, payments and transactions
 -- G. Stock, purchasing and recipes
 -- H. Internet, channels and guest online
+-- What the CRS (its stand-in) offers: the channels venues sell through, the facilities of room types, the specials.
+INSERT INTO CrsChannels (ChannelID, IntegratorID, Name, OwnWebsiteChannel, CommissionDeducted, CommissionPerc, Terms) VALUES
+	(1, 1, 'Own Website', 1, 0, 0, ''),
+	(12, 2, 'Travel Trade Portal', 0, 0, 10, ''),
+	(20, 3, 'Tour Operators Extranet', 0, 1, 20, ''),
+	(52, 4, 'Global Hotel Bookings', 0, 1, 15, ''),
+	(84, 5, 'AAA Travel', 0, 0, 10, ''),
+	(157, 6, 'Hotel Deals Online', 0, 1, 18, 'The venue sells its rooms through Hotel Deals Online at its public rate less the commission, and honours every booking made through it.'),
+	(293, 7, 'Holiday Rentals Direct', 0, 0, 12, '');
+INSERT INTO CrsRoomTypeFacilities (RoomTypeFacilityID, Description) VALUES
+	(1, 'Air conditioning'), (2, 'Bath'), (3, 'Shower'), (4, 'Television'), (5, 'Mini bar'), (6, 'Safe'), (7, 'Wireless internet'), (8, 'Tea and coffee'), (9, 'Balcony'), (10, 'Sea view');
+INSERT INTO CrsSpecials (SpecialID, Description) VALUES
+	(1, 'Stay early or stay late: enjoy up to {0}% off when you stay {1} nights or more'),
+	(2, 'Stay earlier, stay later: enjoy up to {0}% off when you stay {1} nights or more'),
+	(3, 'Stay early: enjoy up to {0}% off when you book {1} days ahead'),
+	(4, 'Stay late: enjoy up to {0}% off when you book within {1} days'),
+	(5, 'Enjoy {0}% off {1}'),
+	(6, 'Our cheapest room type {0} from {1}'),
+	(7, 'Dinner, bed and breakfast: stay {0} nights and save {1}%'),
+	(8, 'Breakfast package: stay {0} nights and save {1}%'),
+	(9, 'Lunch package: stay {0} nights and save {1}%'),
+	(10, '{0}% off our regular rate'),
+	(11, '{0} all inclusive'),
+	(12, 'Dinner package: stay {0} nights and save {1}%'),
+	(13, 'Meal plan package: stay {0} nights and save {1}%'),
+	(14, 'Self catering package: stay {0} nights and save {1}%'),
+	(15, 'Dinner, bed and breakfast: stay {0} and save {1}%'),
+	(16, 'Voucher: {0}% off stays from {d1} until {d2}'),
+	(17, 'Voucher {0}: valid for stays from {d1} until {d2}');
 -- I. Venue settings
 -- The venue's default country and title for new guests.
 UPDATE SdVenues SET DefaultCountryID = 1, DefaultTitleID = 1 WHERE VenueID = 1;
@@ -1373,6 +2025,9 @@ INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
 	(900, 'Products', 'Manage products', 'Change the stock, sales and measurement settings of products'),
 	(901, 'Products', 'Add products when charging', 'Add a new product from the tree of the charges'),
 	(919, 'Stock', 'Stock administration', 'Clear the stock history of a product');
+-- F. Invoices, payments and transactions
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(825, 'Transactions', 'Deposit tracking', 'Track the deposits of reservations and take them');
 
 -- Rows of the areas that a new database needs.
 -- C. Products, types and rates
@@ -1400,3 +2055,42 @@ INSERT INTO SlCities (CityID, CountryID, DivisionID, Name) VALUES
 	(6, 2, NULL, 'London'), (7, 2, NULL, 'Manchester'), (8, 3, NULL, 'Berlin'), (9, 4, NULL, 'New York');
 INSERT INTO SdlContactText1 (ContactText1ID, Name) VALUES (1, 'Leisure'), (2, 'Corporate');
 INSERT INTO SdlContactText2 (ContactText2ID, Name) VALUES (1, 'Walk-in'), (2, 'Internet'), (3, 'Referral');
+-- D. Contacts, accounts, notes and profiles
+-- E. Reservations
+INSERT INTO SdlReservationStatuses (ReservationStatusID, Description, FontColorR, FontColorG, FontColorB, FillColorR, FillColorG, FillColorB) VALUES
+	(0, 'Provisional', 0, 0, 0, 255, 255, 160),
+	(1, 'Confirmed', 0, 0, 0, 160, 208, 255),
+	(2, 'Checked In', 255, 255, 255, 0, 128, 0),
+	(3, 'Checked Out', 255, 255, 255, 128, 128, 128),
+	(4, 'Active Out', 255, 255, 255, 192, 0, 0),
+	(5, 'No Show', 0, 0, 0, 255, 192, 128),
+	(6, 'Cancelled', 0, 0, 0, 224, 224, 224),
+	(7, 'Wait List', 0, 0, 0, 255, 224, 255),
+	(8, 'Master Group', 0, 0, 0, 255, 255, 255),
+	(9, 'Conference', 0, 0, 0, 192, 255, 255),
+	(10, 'Conference Venue', 0, 0, 0, 192, 255, 255),
+	(11, 'Shared, Still In', 255, 255, 255, 0, 128, 0);
+-- A room that its guest has left is to be cleaned.
+UPDATE SdlProductStatuses SET OnCheckOut = 1 WHERE ProductStatusID = 2;
+
+-- The prices of the months (SdlRates) as the recipe forms read them: a product's row by month and
+-- year, its prices of the days (a price a day where only the month's price is kept).
+CREATE VIEW SdMonthRates AS SELECT RateID AS MonthRateID, RateNameID, ProductID, ProductTypeID,
+	CAST(strftime('%m', RateMonth) AS INTEGER) AS MonthVal, CAST(strftime('%Y', RateMonth) AS INTEGER) AS YearVal, RateType, IsActive,
+	CASE WHEN Unit <> '' THEN Unit ELSE replace(printf('%31s', ''), ' ', printf('%.2f,', Price)) END AS Unit, Adultpp
+	FROM SdlRates;
+-- (The server parts the statements of a T-SQL batch before UPDATE: the comments keep the trigger whole.)
+CREATE TRIGGER SdMonthRatesUpdate INSTEAD OF /**/UPDATE ON SdMonthRates BEGIN /**/UPDATE SdlRates SET Unit = NEW.Unit, Adultpp = NEW.Adultpp,
+		Price = CASE WHEN NEW.RateType = 1 THEN CAST(substr(NEW.Adultpp, 1, instr(NEW.Adultpp || ',', ',') - 1) AS REAL) ELSE CAST(substr(NEW.Unit, 1, instr(NEW.Unit || ',', ',') - 1) AS REAL) END
+		WHERE RateID = NEW.MonthRateID;
+END;
+-- D. Contacts, accounts, notes and profiles
+-- E. Reservations
+-- F. Invoices, payments and transactions
+-- G. Stock, purchasing and recipes
+INSERT INTO SdlAppSecurities (AppSecurityID, Header, Name, Description) VALUES
+	(920, 'Stock', 'Purchase orders', 'Order goods from suppliers'),
+	(921, 'Stock', 'Suppliers', 'Add and change the suppliers'),
+	(922, 'Stock', 'View goods received', 'View the goods received'),
+	(923, 'Stock', 'Void goods received', 'Void goods received of which no stock was used'),
+	(924, 'Stock', 'Stock status', 'Process, re-enter and write off the stock of sales');

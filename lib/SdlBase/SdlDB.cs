@@ -8,7 +8,7 @@ using SdlBase.SemperWCF;
 
 namespace SdlBase
 {
-	public static class SdlDB
+	public static partial class SdlDB
 	{
 		public enum LogType
 		{
@@ -25,9 +25,25 @@ namespace SdlBase
 		}
 
 		public static bool Active;
+		// Whether the calendar of the main program is drawn again as a form closes (the forms turn it off while they close).
+		public static bool RepaintCalendar = true;
 		public static SemperServer DBServer;
 		// The CRS web service (pms2web.asmx; its stand-in in stubs/PMS2WEB is in-process, so it is always reached).
 		public static PMS2WebService PMS2WEB;
+		// The guest API of the venue's online registration (eGuest; its stand-in is in stubs/GuestAPI).
+		public static GuestAPIService GuestAPI;
+
+		// The channels of the CRS that the forms know by name (their numbers at the CRS).
+		public enum Channel
+		{
+			OwnWebsite = 1,
+			AAA = 84,
+		}
+
+		public static class SourceOfBusiness
+		{
+			public const Channel AAA = Channel.AAA;
+		}
 
 		public static bool IsConnectedToInternet()
 		{
@@ -39,7 +55,16 @@ namespace SdlBase
 		{
 			DBServer = new SemperServer(pDatabase);
 			PMS2WEB = new PMS2WebService(DBServer);
+			GuestAPI = new GuestAPIService(DBServer);
 			Active = true;
+		}
+
+		// Brings the open form of that name to the front, where one is open.
+		public static void BringFormToFront(string pFormName)
+		{
+			foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+				if (form.Name == pFormName)
+					form.BringToFront();
 		}
 
 		// The first table of the data set; null where the statements returned none (an UPDATE, ...).
@@ -75,7 +100,7 @@ namespace SdlBase
 		// The kinds of venue that the venue settings offer.
 		public static string[] GetVenueTypes()
 		{
-			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpackers", "Conference Centre", "Activities" };
+			return new[] { "Hotel", "Guest House", "Lodge", "Bed & Breakfast", "Self Catering", "Backpacker", "Conference Centre", "Activities" };
 		}
 
 		#region SQL values

@@ -79,5 +79,41 @@ namespace SdlBase.SemperWCF
 		{
 			return CountRows("SdReservations", "WHERE ReservationID = " + pReservationID + " AND IsConference = 1") > 0;
 		}
+
+		// The transactions of the reservations that departed before the date, not invoiced, are invoiced.
+		public bool InvoiceAllHistoryTransactions(System.DateTime pDate, int pUserID)
+		{
+			return invoiceHistory("R.DateDepart < @Date", pDate, pUserID);
+		}
+
+		// The cancellation fees kept before the date, not invoiced, are invoiced.
+		public bool InvoiceAllHistoryCancellationFees(System.DateTime pDate, int pUserID)
+		{
+			return invoiceHistory("T.ExpenseTypeID = " + (int)Enums.ExpenseTypes.CANCELLATION + " AND T.DateEffective < @Date", pDate, pUserID);
+		}
+
+		// The transactions of reservations (those the condition picks) not reversed nor invoiced: an invoice for
+		// each reservation and payer (the account billed, or its guest).
+		private bool invoiceHistory(string pWhere, System.DateTime pDate, int pUserID)
+		{
+			DataTable rows = GetDataSet2("SELECT T.TransactionID, T.ReservationID, IFNULL(T.AccountID, -1), R.ContactID FROM SdTransactions T INNER JOIN SdReservations R ON R.ReservationID = T.ReservationID"
+				+ " WHERE " + pWhere + " AND T.Cancel_TransactionID IS NULL AND T.TransactionID NOT IN (SELECT TransactionID FROM SxInvoiceTransaction WHERE IsCancelled = 0)"
+				+ " ORDER BY T.ReservationID, T.TransactionID", new List<Structs.DBParam> { new Structs.DBParam { Name = "@Date", DBType = DbType.DateTime, Value = pDate.Date } }).Tables[0];
+			foreach (IGrouping<string, DataRow> bill in rows.Rows.Cast<DataRow>().GroupBy(r => r[1] + "/" + r[2]))
+			{
+				DataRow first = bill.First();
+				SdhInvoice invoice = LoadInvoice();
+				invoice.ReservationID = SdlDB.SQLGetId(first[1]);
+				if (SdlDB.SQLGetId(first[2]) > 0)
+					invoice.AccountID = SdlDB.SQLGetId(first[2]);
+				else
+					invoice.ContactID = SdlDB.SQLGetId(first[3]);
+				AddInvoiceTransactions(ref invoice, bill.Select(r => SdlDB.SQLGetId(r[0])).ToList());
+				string error = "";
+				if (!SaveInvoice(ref invoice, ref error, pUserID))
+					return false;
+			}
+			return true;
+		}
 	}
 }

@@ -23,6 +23,7 @@ namespace SdlBase.SemperWCF
 			SdlVenueInfo venue = select<SdlVenueInfo>("SdVenues", "WHERE VenueID = " + SdlCache.ActiveVenueID).First();
 			DataRow row = GetDataSet1("SELECT POSRemoteResIPAddress, POSRemoteResIPPort, POSRemoteResPostCasualSales FROM SdVenues WHERE VenueID = " + venue.VenueID).Tables[0].Rows[0];
 			venue.POSRemoteRes = new POSRemoteRes { IPAddressString = SdlDB.SQLGetString(row[0]), IPPort = SdlDB.SQLGetId(row[1]), PostCasualSales = SdlDB.SQLGetBoolean(row[2]) };
+			venue.ConfInvoiceSetup = select<ConfInvoiceSetup>("SdConfInvoiceSetup", "WHERE VenueID = " + venue.VenueID).FirstOrDefault() ?? new ConfInvoiceSetup { VenueID = venue.VenueID };
 			return venue;
 		}
 
@@ -34,6 +35,9 @@ namespace SdlBase.SemperWCF
 			if (code != null)
 				pVenue.CurrencySymbol = code.Symbol;
 			store("SdVenues", "VenueID", ref pVenue);
+			SetDataSet1("DELETE FROM SdConfInvoiceSetup WHERE VenueID = " + pVenue.VenueID);
+			pVenue.ConfInvoiceSetup.VenueID = pVenue.VenueID;
+			insert("SdConfInvoiceSetup", pVenue.ConfInvoiceSetup);
 			return 1 == SetDataSet2("UPDATE SdVenues SET POSRemoteResIPAddress = @Address, POSRemoteResIPPort = @Port, POSRemoteResPostCasualSales = @Casual WHERE VenueID = " + pVenue.VenueID,
 				new List<DBParam>
 				{
@@ -43,10 +47,11 @@ namespace SdlBase.SemperWCF
 				});
 		}
 
-		// When the venue's recurring charges are posted (the active venue's where none is given).
-		public AutomateTransConsts AutomateVenueTransactions(SdlVenueInfo pVenue)
+		// When the venue's recurring charges are posted (the active venue's where none is given, or a
+		// reservation of the venue is).
+		public AutomateTransConsts AutomateVenueTransactions(object pVenue)
 		{
-			return (pVenue ?? GetActiveVenue()).AutomateTrans;
+			return ((pVenue as SdlVenueInfo) ?? GetActiveVenue()).AutomateTrans;
 		}
 
 		#region Interfaces
@@ -121,11 +126,11 @@ namespace SdlBase.SemperWCF
 		// The image of that number, or a new one (without a picture) where there is none.
 		public SdlImage LoadImage(int pImageID)
 		{
-			DataTable table = GetDataSet1("SELECT ImageID, Image FROM SdImages WHERE ImageID = " + pImageID).Tables[0];
+			DataTable table = GetDataSet1("SELECT ImageID, Image, IsGalleryImage FROM SdImages WHERE ImageID = " + pImageID).Tables[0];
 			if (table.Rows.Count == 0)
 				return new SdlImage();
 			using (MemoryStream stream = new MemoryStream((byte[])table.Rows[0]["Image"]))
-				return new SdlImage { ImageID = pImageID, Image = new Bitmap(new Bitmap(stream)) };
+				return new SdlImage { ImageID = pImageID, Image = new Bitmap(new Bitmap(stream)), IsGalleryImage = SdlDB.SQLGetBoolean(table.Rows[0]["IsGalleryImage"]) };
 		}
 
 		// Kept as PNG.
@@ -139,8 +144,8 @@ namespace SdlBase.SemperWCF
 			}
 			if (pImage.ImageID <= 0)
 				pImage.ImageID = Math.Max(FirstUserRecordID, Convert.ToInt32(GetDataSet1("SELECT IFNULL(MAX(ImageID), 0) + 1 FROM SdImages").Tables[0].Rows[0][0]));
-			return 1 == SetDataSet2("INSERT OR REPLACE INTO SdImages (ImageID, Image) VALUES (" + pImage.ImageID + ", @Image)",
-				new List<DBParam> { new DBParam { Name = "@Image", Value = data } });
+			return 1 == SetDataSet2("INSERT OR REPLACE INTO SdImages (ImageID, Image, IsGalleryImage) VALUES (" + pImage.ImageID + ", @Image, @IsGalleryImage)",
+				new List<DBParam> { new DBParam { Name = "@Image", Value = data }, new DBParam { Name = "@IsGalleryImage", Value = pImage.IsGalleryImage } });
 		}
 
 		public bool DeleteImage(SdlImage pImage)

@@ -74,6 +74,7 @@ namespace SdlBase.SemperWCF
 		public string AddressPostalCode { get; set; } = "";
 		public DateTime Birthdate { get; set; } = DateTime.Today;
 		public bool birthDateKnown { get; set; }
+		[Column("AnniversaryDate")]
 		public DateTime anniversary { get; set; } = DateTime.Today;
 		public bool anniversaryKnown { get; set; }
 		public int language { get; set; } = -1;
@@ -88,6 +89,8 @@ namespace SdlBase.SemperWCF
 		public string BuyerRegName { get; set; } = "";
 		public string BuyerTaxAccName { get; set; } = "";
 		public string BuyerTPIN { get; set; } = "";
+		// A guest of a reservation who is billed on his own (SxReservationContacts).
+		public bool HaveAccount { get; set; }
 
 		// The countries of the addresses by name.
 		[NotMapped]
@@ -310,6 +313,8 @@ namespace SdlBase.SemperWCF
 	{
 		public int ImageID { get; set; } = -1;
 		public Bitmap Image { get; set; }
+		// An image of the venue's gallery on the internet.
+		public bool IsGalleryImage { get; set; }
 	}
 
 	// A note or reminder: on a reservation, contact, account, quote or group, for a user or a group.

@@ -49,8 +49,8 @@ namespace SdlBase.SemperWCF
 		public string TelAfterHours { get; set; } = "";
 		public string TelBusiness { get; set; } = "";
 		public string TelFax { get; set; } = "";
-		public string Longitude { get; set; } = "";
-		public string Latitude { get; set; } = "";
+		public double Longitude { get; set; }
+		public double Latitude { get; set; }
 		public string VenueType { get; set; } = "";
 		public SkinTypes SkinType { get; set; }
 		public int DefaultCountryID { get; set; } = -1;
@@ -160,6 +160,29 @@ namespace SdlBase.SemperWCF
 		public bool AllowTransReverseAny { get; set; }
 		public bool AllowTransEditAny { get; set; }
 		public bool AllowInvoiceCancel { get; set; }
+		// Whether a reason is asked when an invoice is voided.
+		public bool PromptReason { get; set; }
+		// How invoices show their lines (SolberexInvoiceLayout): summarised (0 none, 1 by day, 2 by category and price, 3 as one
+		// line, 4 by category, 5 by product and price), described (0 transaction, 1 product, 2 product type, 3 custom), packages.
+		public string InvoiceDescAcc { get; set; } = "";
+		public string InvoiceDescNonAcc { get; set; } = "";
+		public bool InvoiceShowRateNameAcc { get; set; }
+		public bool InvoiceShowRateNameNonAcc { get; set; }
+		public int InvoiceSummariseAcc { get; set; }
+		public int InvoiceSummariseNonAcc { get; set; }
+		public int InvoiceSummarisePayExp { get; set; }
+		public int InvoiceDisplayAcc { get; set; }
+		public int InvoiceDisplayNonAcc { get; set; }
+		public int InvoiceDisplayPayExp { get; set; }
+		public bool InvoiceSummarisePackages { get; set; }
+		public bool InvoiceExclLevyFromPackage { get; set; }
+		public bool InvoiceSummarisePackagesByDay { get; set; }
+		public bool InvoiceSummarisePackagesByReservation { get; set; }
+		public bool InvoiceSummarisePackagesByPax { get; set; }
+		public bool InvoiceDetailedAccConfDesc { get; set; }
+		public bool InvoiceSummarisePOSTrans { get; set; }
+		// How the invoices of conferences show their lines.
+		public ConfInvoiceSetup ConfInvoiceSetup { get; set; } = new ConfInvoiceSetup();
 		public bool CancelReservationWithPayments { get; set; }
 		public bool AllowCheckOutWithoutInvoice { get; set; }
 		public bool AllowCheckOutWithBalance { get; set; }
@@ -271,6 +294,40 @@ namespace SdlBase.SemperWCF
 		public int AddressWorkCntryID { get; set; } = -1;
 		public string AddressWorkProv { get; set; } = "";
 		public string AddressWorkCode { get; set; } = "";
+		// H. Internet: what the venue shows on the internet, and the rate that reservations and channels take by default.
+		public int DefaultReservationRateNameID { get; set; } = 2;
+		public List<string> Location { get; set; } = new List<string>();
+		public List<string> FacilitiesProvided { get; set; } = new List<string>();
+		// Its pages on Facebook, Twitter, MySpace, YouTube and another website.
+		public List<string> ExtWebsites { get; set; } = new List<string>();
+		public decimal SinglesFrom { get; set; }
+		public decimal DormsFrom { get; set; }
+		public decimal SharingFrom { get; set; }
+		public int StarGrading { get; set; } = -1;
+		public int MainImageID { get; set; } = -1;
+		public int SmallImageID { get; set; } = -1;
+		public int RoomsImageID { get; set; } = -1;
+		public int FacilitiesImageID { get; set; } = -1;
+		public string TermsAndConditions { get; set; } = "";
+		public string WebCancellationPolicy { get; set; } = "";
+		public string ChildPolicy { get; set; } = "";
+		public string WebDescriptionShort { get; set; } = "";
+		public string LanguagesSpoken { get; set; } = "";
+		public string Attractions { get; set; } = "";
+		public string EventsActivities { get; set; } = "";
+		public string Directions { get; set; } = "";
+		public string AirportName { get; set; } = "";
+		public string DistFromAirport { get; set; } = "";
+		public int MaxGuests { get; set; }
+		public bool EnforceOnlineModeOfTravel { get; set; }
+		public bool EnforceOnlineBusinessSource { get; set; }
+		// The message that guests are sent to register online (eGuest).
+		public string eGuestTextLordalia { get; set; } = "";
+		// The venue's subscriptions to Semper's guest online account, its surveys and its BPay payments.
+		public bool AllowGOA { get; set; }
+		public bool SurveyActive { get; set; }
+		public bool SurveyManualControl { get; set; }
+		public bool SemperBPayClient { get; set; }
 	}
 
 	// The POS of a remote reservations system that the venue's sales are posted to.
@@ -305,6 +362,9 @@ namespace SdlBase.SemperWCF
 		public string EverlyticUserName { get; set; } = "";
 		public string EverlyticAPIKey { get; set; } = "";
 		public int BDCReviewUserID { get; set; } = -1;
+		// The key card system rooms' keys are cut on (SignalType), and whether a guest who owes must pay first.
+		public int KeyCardProvider { get; set; }
+		public bool PreventNonZeroCutCard { get; set; }
 	}
 
 	// A currency of the venue (its foreign currency) with its rate of exchange.
@@ -362,7 +422,7 @@ namespace SdlBase.SemperWCF.Enums
 	public enum AutomateTransConsts
 	{
 		None = 0, NEVER = None,
-		Automate = 1, ALWAYS = Automate,
+		Automate = 1, ALWAYS = Automate, Accommodation = Automate, autYes = Automate, AutoTrans = Automate,
 		AutomateAtDayEnd = 2, DAY_END = AutomateAtDayEnd,
 	}
 
