@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,17 +13,31 @@ namespace WelroVex.Tests
 	// commands on the database; the activity log that records them.
 	public class SupportTests : SemperTest
 	{
-		// Does what asks for the support password, and gives it; the message boxes that follow are closed, their texts returned.
-		private static System.Collections.Generic.List<string> withPassword(Action pDo, string pPassword = "letmein")
+		// Clicks the button of the support form, gives the support password where it is asked for and answers
+		// its question Yes; the texts of the other message boxes are returned.
+		private static List<string> support(Form pForm, string pButton, string pPassword = "letmein")
 		{
-			System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
-			Semper.While("MessageBoxForm", f => messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))), () =>
-				Semper.While("SulSuperPassword", f =>
-				{
-					Semper.Type(f, "InputTextBox", pPassword);
-					Semper.Find<Button>(f, "OKButton").PerformClick();
-				}, pDo));
+			List<string> messages = new List<string>();
+			Semper.While("MessageBoxForm", f =>
+			{
+				Button yes = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+				if (yes != null)
+					yes.PerformClick();
+				else
+					messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+			}, () => Semper.While("SulSuperPassword", f =>
+			{
+				Semper.Type(f, "InputTextBox", pPassword);
+				Semper.Find<Button>(f, "OKButton").PerformClick();
+			}, Semper.Find<Button>(pForm, pButton).PerformClick));
 			return messages;
+		}
+
+		private static Form sql(string pCommand)
+		{
+			Form form = Semper.Open("SulSemperSupport");
+			Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = pCommand);
+			return form;
 		}
 
 		private static string companyName()
@@ -33,31 +48,45 @@ namespace WelroVex.Tests
 		[Fact]
 		public void SqlRunsWithThePasswordAndOnlySelectsShowTheirRows()
 		{
-			Form form = Semper.Open("SulSemperSupport");
-			Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = "UPDATE SdVenues SET CompanyName = 'Support Hotel'");
-			withPassword(Semper.Find<Button>(form, "SQLButton").PerformClick, "wrong");
+			Form form = sql("UPDATE SdVenues SET CompanyName = 'Support Hotel'");
+			support(form, "SQLButton", "wrong");
 			Assert.NotEqual("Support Hotel", companyName());
-			withPassword(Semper.Find<Button>(form, "SQLButton").PerformClick);
+			support(form, "SQLButton");
 			Assert.Equal("Support Hotel", companyName());
-
-			Assert.Contains(withPassword(Semper.Find<Button>(form, "TableButton").PerformClick), m => m.Contains("Only Select Statements are Allowed"));
+			Assert.Contains(support(form, "TableButton"), m => m.Contains("Only Select Statements are Allowed"));
 
 			Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = "SELECT CompanyName FROM SdVenues");
 			DataGridView rows = null;
-			Semper.While("SolberexTableForm", f => rows = Semper.Find<DataGridView>(f, "dataGridViewTable"), () => withPassword(Semper.Find<Button>(form, "TableButton").PerformClick));
+			Semper.While("SolberexTableForm", f => rows = Semper.Find<DataGridView>(f, "dataGridViewTable"), () => support(form, "TableButton"));
 			Assert.Equal("Support Hotel", rows.Rows[0].Cells[0].Value);
+		}
+
+		[Fact]
+		public void HistoryIsInvoicedUpToTheMonthChosen()
+		{
+			int past = InvoiceTests.chargedStay("Anna", "Berg", 2, 450).ReservationID;
+			int staying = InvoiceTests.chargedStay("Ben", "Cole", 40, 300).ReservationID;
+			Form form = Semper.Open("SulSemperSupport");
+			Semper.Edit<DateTimePicker>(form, "dateTimePickerHistory", p => p.Value = DateTime.Today.AddMonths(1));
+			Assert.Contains(support(form, "InvAllHistoryTransButton"), m => m.Contains("succesfully invoiced"));
+			decimal tax = 0;
+			Assert.Equal(900m, SdlDB.DBServer.GetInvoiceAmount(ref tax, invoiceOf(past), true));
+			Assert.Equal(-1, invoiceOf(staying));
+		}
+
+		private static int invoiceOf(int pReservationID)
+		{
+			return SdlDB.DBServer.GetInvoiceIDOnReservation(pReservationID, false);
 		}
 
 		[Fact]
 		public void ActivityLogShowsTheActivitiesOfTheCategoryAndRecordChosenAndReportsThem()
 		{
-			Form form = Semper.Open("SulSemperSupport");
-			Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = "UPDATE SdVenues SET CompanyName = 'Support Hotel'");
-			withPassword(Semper.Find<Button>(form, "SQLButton").PerformClick);
+			support(sql("UPDATE SdVenues SET CompanyName = 'Support Hotel'"), "SQLButton");
 			SdlDB.DBServer.AddActivity("Reservation 1000 was checked in", ActivityCategory.Reservation, 1000, SdlCache.ActiveUserID);
 			SdlDB.DBServer.AddActivity("Reservation 1001 was checked in", ActivityCategory.Reservation, 1001, SdlCache.ActiveUserID);
 
-			form = Semper.Open("SulActivityLog");
+			Form form = Semper.Open("SulActivityLog");
 			ListView list = Semper.Find<ListView>(form, "listViewActivities");
 			Func<string[]> shown = () => list.Items.Cast<ListViewItem>().Select(i => i.SubItems[4].Text).ToArray();
 			Assert.Equal(3, shown().Length);
