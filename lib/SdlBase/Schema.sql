@@ -560,8 +560,8 @@ CREATE TABLE SdlProducts (
 	Responsible_UserID INT,
 	ImageIndex INT NOT NULL DEFAULT 0,
 	IsTaxable BIT NOT NULL DEFAULT 1,
-	Price DECIMAL(10, 2) NOT NULL DEFAULT 0,
-	CostPrice DECIMAL(10, 2) NOT NULL DEFAULT 0,
+	Price DECIMAL(10, 2) DEFAULT 0,
+	CostPrice DECIMAL(10, 2) DEFAULT 0,
 	ProfitMargin DECIMAL(5, 2) NOT NULL DEFAULT 0,
 	RRP DECIMAL(10, 2) NOT NULL DEFAULT 0,
 	ReOrderLevel INT NOT NULL DEFAULT 0,
@@ -673,6 +673,15 @@ CREATE TABLE SdTransactions (
 	WriteOff_InvoiceID INT,
 	CreditNote_InvoiceID INT,
 	MonthEndID INT,
+	-- The closes that took it (day end, month end) or reversed it, its cash-up, and the reservation it was moved from.
+	SalesReconID INT,
+	Debtors_DayEnd INT NOT NULL DEFAULT 0,
+	InHouse_DayEnd INT NOT NULL DEFAULT 0,
+	Reversed_SalesReconID INT,
+	Reversed_MonthEndID INT,
+	CashUpNumber INT,
+	BankDate DATETIME,
+	Transferedfrom_ReservationID INT,
 	CreditNoteID INT,
 	StorageAreaID INT,
 	Stock_ProductID INT,
@@ -708,6 +717,80 @@ CREATE TABLE SdlGLAccounts (
 	GLAccountDescription VARCHAR(50) NOT NULL,
 	UserID INT,
 	DateUpdated DATETIME NOT NULL
+);
+
+-- Semper support (SulSemperSupport): the server's closes (day ends, month ends and their suspense,
+-- accounting exports, cash-ups, stock closes), its sequences, and the history that the support form
+-- clears. Other programs (the front office, the POS) write them.
+CREATE TABLE SdSalesRecon (
+	SalesReconID INTEGER PRIMARY KEY,
+	SalesReconDate DATETIME NOT NULL
+);
+CREATE TABLE SdlMonthlySuspense (
+	MonthlySuspenseID INTEGER PRIMARY KEY,
+	MonthEndID INT,
+	Amount DECIMAL(12, 2) NOT NULL DEFAULT 0
+);
+CREATE TABLE SdlAccountingExports (
+	AccountingExportID INTEGER PRIMARY KEY,
+	DateClosed DATETIME NOT NULL,
+	DateExported DATETIME
+);
+CREATE TABLE SxCashUps (
+	CashUpNumber INT NOT NULL,
+	DateCashedUp DATETIME
+);
+CREATE TABLE SxConsCashup (
+	CashUpNumber INT NOT NULL,
+	DateCashedUp DATETIME NOT NULL
+);
+CREATE TABLE SdClosingStockList (
+	ClosingStockListID INTEGER PRIMARY KEY,
+	DateClosed DATETIME NOT NULL
+);
+CREATE TABLE SdClosingStockData (
+	ClosingStockDataID INTEGER PRIMARY KEY,
+	ClosingStockListID INT NOT NULL,
+	ProductID INT,
+	Quantity DECIMAL(12, 4) NOT NULL DEFAULT 0
+);
+CREATE TABLE SsSequences (
+	TableName VARCHAR(50) PRIMARY KEY,
+	NextValue INT NOT NULL
+);
+CREATE TABLE SdPosTransactions (
+	PosTransactionID INTEGER PRIMARY KEY,
+	EffDate DATETIME NOT NULL
+);
+CREATE TABLE SdTelTransactions (
+	TelTransactionID INTEGER PRIMARY KEY,
+	EffDate DATETIME NOT NULL
+);
+CREATE TABLE SdReceipts (
+	ReceiptID INTEGER PRIMARY KEY,
+	TransactionID INT NOT NULL
+);
+CREATE TABLE SdCommissions (
+	CommissionID INTEGER PRIMARY KEY,
+	TransactionID INT NOT NULL
+);
+CREATE TABLE SdARInvoices (
+	ARInvoiceID INTEGER PRIMARY KEY,
+	InvoiceID INT NOT NULL
+);
+CREATE TABLE SdQuoteTransactions (
+	QuoteTransactionID INTEGER PRIMARY KEY,
+	PaymentTypeID INT,
+	BankDate DATETIME,
+	DateEffective DATETIME
+);
+CREATE TABLE SxReservationTransaction (
+	ReservationID INT NOT NULL,
+	TransactionID INT NOT NULL
+);
+CREATE TABLE SxTransactionInvoice (
+	TransactionID INT NOT NULL,
+	InvoiceID INT NOT NULL
 );
 
 -- C. Products, types and rates
@@ -1558,7 +1641,7 @@ CREATE TABLE SxContactProfileInstance (
 );
 
 -- Files attached to reservations, accounts and contacts, and pictures (contacts' photos).
-CREATE TABLE SdAttachments (
+CREATE TABLE SdFileAttachments (
 	AttachmentID INTEGER PRIMARY KEY,
 	ReservationID INT,
 	AccountID INT,
@@ -1895,7 +1978,9 @@ CREATE TABLE SdlStockLoss (
 -- The days up to which stock is closed: no goods may be received on them.
 CREATE TABLE SdClosingStock (
 	ClosingStockID INTEGER PRIMARY KEY,
-	DateClosed DATETIME NOT NULL
+	DateClosed DATETIME NOT NULL,
+	ClosingStockListID INT,
+	DayEndID INT
 );
 
 -- A new database: one venue, its super user, the tax that levies and expenses are taxed by, and

@@ -405,7 +405,7 @@ namespace SdlBase.SemperWCF
 
 		public SdlAttachment LoadAttachment(int pAttachmentID)
 		{
-			return select<SdlAttachment>("SdAttachments", "WHERE AttachmentID = " + pAttachmentID).FirstOrDefault() ?? new SdlAttachment();
+			return select<SdlAttachment>("SdFileAttachments", "WHERE AttachmentID = " + pAttachmentID).FirstOrDefault() ?? new SdlAttachment();
 		}
 
 		private static string attachmentsOf(int pReservationID, int pAccountID, int pContactID)
@@ -416,22 +416,22 @@ namespace SdlBase.SemperWCF
 		// The files attached to the reservation, the account or the contact.
 		public List<SdlAttachment> LoadAttachments(int pReservationID, int pAccountID, int pContactID)
 		{
-			return select<SdlAttachment>("SdAttachments", attachmentsOf(pReservationID, pAccountID, pContactID) + " ORDER BY DateCreated");
+			return select<SdlAttachment>("SdFileAttachments", attachmentsOf(pReservationID, pAccountID, pContactID) + " ORDER BY DateCreated");
 		}
 
 		public bool AttachmentExist(int pReservationID, int pAccountID, int pContactID)
 		{
-			return CountRows("SdAttachments", attachmentsOf(pReservationID, pAccountID, pContactID)) > 0;
+			return CountRows("SdFileAttachments", attachmentsOf(pReservationID, pAccountID, pContactID)) > 0;
 		}
 
 		public bool SaveAttachment(ref SdlAttachment pAttachment)
 		{
-			return store("SdAttachments", "AttachmentID", ref pAttachment);
+			return store("SdFileAttachments", "AttachmentID", ref pAttachment);
 		}
 
 		public bool DeleteAttachment(int pAttachmentID, int pReservationID, string pFileName, int pUserID)
 		{
-			return 1 == SetDataSet2("DELETE FROM SdAttachments WHERE AttachmentID = " + pAttachmentID + " AND FileName = @FileName", new List<DBParam> { param("@FileName", pFileName) });
+			return 1 == SetDataSet2("DELETE FROM SdFileAttachments WHERE AttachmentID = " + pAttachmentID + " AND FileName = @FileName", new List<DBParam> { param("@FileName", pFileName) });
 		}
 
 		public bool LoadPosTab1(ref SdhPosTab pTab, int pPosTabID)

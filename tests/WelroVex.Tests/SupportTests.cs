@@ -24,7 +24,7 @@ namespace WelroVex.Tests
 				if (yes != null)
 					yes.PerformClick();
 				else
-					messages.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)));
+					messages.Add(ReservationTests.text(f));
 			}, () => Semper.While("SulSuperPassword", f =>
 			{
 				Semper.Type(f, "InputTextBox", pPassword);
@@ -56,16 +56,18 @@ namespace WelroVex.Tests
 			Assert.Contains(support(form, "TableButton"), m => m.Contains("Only Select Statements are Allowed"));
 
 			Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = "SELECT CompanyName FROM SdVenues");
-			DataGridView rows = null;
-			Semper.While("SolberexTableForm", f => rows = Semper.Find<DataGridView>(f, "dataGridViewTable"), () => support(form, "TableButton"));
-			Assert.Equal("Support Hotel", rows.Rows[0].Cells[0].Value);
+			System.Data.DataTable rows = null;
+			Semper.While("SolberexTableForm", f => rows = (System.Data.DataTable)Semper.Find<DataGridView>(f, "dataGridViewTable").DataSource, () => support(form, "TableButton"));
+			Assert.Equal("Support Hotel", rows.Rows[0][0]);
 		}
 
 		[Fact]
 		public void HistoryIsInvoicedUpToTheMonthChosen()
 		{
+			// History is all before the first of the month chosen: next month's.
+			DateTime first = new DateTime(DateTime.Today.AddMonths(1).Year, DateTime.Today.AddMonths(1).Month, 1);
 			int past = InvoiceTests.chargedStay("Anna", "Berg", 2, 450).ReservationID;
-			int staying = InvoiceTests.chargedStay("Ben", "Cole", 40, 300).ReservationID;
+			int staying = InvoiceTests.chargedStay("Ben", "Cole", Math.Min(31, (first - DateTime.Today).Days + 1), 300).ReservationID;
 			Form form = Semper.Open("SulSemperSupport");
 			Semper.Edit<DateTimePicker>(form, "dateTimePickerHistory", p => p.Value = DateTime.Today.AddMonths(1));
 			Assert.Contains(support(form, "InvAllHistoryTransButton"), m => m.Contains("succesfully invoiced"));
