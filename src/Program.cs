@@ -39,6 +39,9 @@ namespace WelroVex
 			{ "SolberexGLCodes", n => new SolberexGLCodes() },
 			{ "SolberexAutomateCorrespondence", n => new SolberexAutomateCorrespondence() },
 			{ "SolberexUser", n => n < 0 ? new SolberexUser() : new SolberexUser(n) },
+			{ "SulSemperSupport", n => new SulSemperSupport() },
+			// The activity log: of all records, or of the record of that number.
+			{ "SulActivityLog", n => n < 0 ? new SulActivityLog() : new SulActivityLog(n) },
 			// C. Products, types and rates
 			{ "ExtraProductSetup", n => new ExtraProductSetup() },
 			// A sub-category (its number) of its product type; a new one is given its product type with the form's Change.
@@ -72,8 +75,8 @@ namespace WelroVex
 			{ "SulSearchProfiles", n => openSearchProfiles() },
 			// A Booking.com review (its survey number); the form tells itself when it is none.
 			{ "FennolioReviewForm", n => whenShown(new FennolioReviewForm(n), f => f.DoShow) },
-			// The contact search, the accounts list and the notes are opened by forms of reservations,
-			// purchasing and the main menu that are not in the build: here they are opened at once.
+			// The contact search, the accounts list and the notes, which the reservation and purchasing forms
+			// and the main program's menu open: here they are opened at once too.
 			{ "SolberexSearchContactForm", n => new SolberexSearchContactForm("", "") },
 			{ "SolberexAccountsContacts", n => new SolberexAccountsContacts() },
 			{ "SulNotesForm", n => new SulNotesForm() },
@@ -113,7 +116,7 @@ namespace WelroVex
 			{ "SolberexInvoiceNew/Other", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Other) },
 			{ "SolberexInvoiceNew/Group", n => SulInvoiceEntries.invoiceNew(n, SdlBase.SemperWCF.Enums.InvResp.Group) },
 			{ "SolberexInvoiceNew/Account", SulInvoiceEntries.invoiceNewAccount },
-			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log that opens it is not in the build.
+			// The invoices found (the one of the number typed), or (CasualSales) those of casual sales; the activity log opens it too.
 			{ "SolberexInvoiceSearch", n => n > 0 ? new SolberexInvoiceSearch(n) : new SolberexInvoiceSearch() },
 			{ "SolberexInvoiceSearch/CasualSales", n => new SolberexInvoiceSearch(true) },
 			{ "SolberexUninvoiced", n => new SolberexUninvoiced() },
@@ -182,7 +185,7 @@ namespace WelroVex
 		// The notes of an account open its account card; the forms that open a reservation, its view on the calendar.
 		static Program()
 		{
-			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(SdlDB.DBServer.LoadAccount(pAccountID)).ShowDialog();
+			SulNoteForm.openDebtorDetailForm += pAccountID => new SolberexAccount(pAccountID).ShowDialog();
 			SulReservationEntries.hook();
 			SulInvoiceEntries.hook();
 			SolberexAccountTrack.callerClickFunc += (pResID, pFormName) => SulReservationEntries.openMenu(pResID);

@@ -11,9 +11,9 @@ namespace SharedUtils
 	{
 		public enum dataType
 		{
-			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text, String = text, DATATYPE_STRING = text, sdtText = text, strcmp = text,
-			number = 1, INT = number, tInt = number, integer = number, Int = number, sdtInteger = number, numeric = number,
-			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME, DATATYPE_DATE_TIME = DATETIME, sdtDateTime = DATETIME, datetime = DATETIME,
+			text = 0, STRING = text, mString = text, tString = text, TEXT = text, EMAIL = text, String = text, DATATYPE_STRING = text, sdtText = text, strcmp = text, isString = text,
+			number = 1, INT = number, tInt = number, integer = number, Int = number, sdtInteger = number, numeric = number, isNumber = number,
+			DATETIME = 2, DATE = DATETIME, tDate = DATETIME, dateTime = DATETIME, DATATYPE_DATE_TIME = DATETIME, sdtDateTime = DATETIME, datetime = DATETIME, isDate = DATETIME,
 		}
 
 		private readonly int mColumn;

@@ -189,15 +189,15 @@ namespace WelroVex
 			//
 			// Venue: its details, contact, addresses, where it is and its policies
 			//
-			timePicker(this.dateTimePickerTimeArrive);
-			timePicker(this.dateTimePickerTimeDepart);
+			SolberexVenueForm.timePicker(this.dateTimePickerTimeArrive);
+			SolberexVenueForm.timePicker(this.dateTimePickerTimeDepart);
 			this.comboBoxVenueType.Items.AddRange(SdlBase.SdlDB.GetVenueTypes());
 			this.comboBoxStarGrading.Items.AddRange(new object[] { "Not graded", "1 Star", "2 Stars", "3 Stars", "4 Stars", "5 Stars" });
 			this.checkedListBoxLocation.Items.AddRange(new object[] { "City", "Town", "Countryside", "Beach", "Mountains", "Bushveld", "Winelands", "Lakeside", "Near an airport" });
 			this.SulPhyAddress.Size = new Size(280, 125);
 			this.SulPosAddress.Size = new Size(280, 125);
 			tab(this.tabPageVenue, "Venue",
-				group(new GroupBox(), "Details", 370,
+				SolberexVenueForm.group(new GroupBox(), "Details", 370,
 					"Name :", this.NameTxt,
 					"Type :", this.comboBoxVenueType,
 					"Star grading :", this.comboBoxStarGrading,
@@ -205,23 +205,23 @@ namespace WelroVex
 					"Arrival time :", this.dateTimePickerTimeArrive,
 					"Departure time :", this.dateTimePickerTimeDepart,
 					"Venue code :", this.LOLabel),
-				group(this.ContGroupBox, "Contact", 370,
+				SolberexVenueForm.group(this.ContGroupBox, "Contact", 370,
 					"Telephone :", this.WorkTelTextBox,
 					"Fax :", this.WorkFaxTextBox,
 					"After hours :", this.CelTextBox,
 					"E-mail (manager) :", this.EmailTextBox,
 					"Website :", this.WebsiteTextBox),
-				group(this.PhyGroupBox, "Physical Address", 300, null, this.SulPhyAddress),
-				group(this.PosGroupBox, "Postal Address", 300, null, this.SulPosAddress),
-				group(this.groupBoxLocation, "Location", 300,
+				SolberexVenueForm.group(this.PhyGroupBox, "Physical Address", 300, null, this.SulPhyAddress),
+				SolberexVenueForm.group(this.PosGroupBox, "Postal Address", 300, null, this.SulPosAddress),
+				SolberexVenueForm.group(this.groupBoxLocation, "Location", 300,
 					null, this.checkedListBoxLocation,
 					"Longitude :", this.LongTextBox,
 					"Latitude :", this.LatTextBox),
-				group(this.groupBox2, "Getting There", 300,
+				SolberexVenueForm.group(this.groupBox2, "Getting There", 300,
 					"Airport :", this.textBoxAirportName,
 					"Distance (km) :", this.textBoxDistFromAirport,
 					"Directions :", this.richTextBoxDirections),
-				group(new GroupBox(), "Policies", 300,
+				SolberexVenueForm.group(new GroupBox(), "Policies", 300,
 					"Children :", this.richTextBoxChildPolicy,
 					"Cancellation :", this.richTextBoxWebCancellationPolicy));
 			//
@@ -230,22 +230,22 @@ namespace WelroVex
 			this.checkedListBoxFacilitiesProvided.Items.AddRange(new object[] { "Restaurant", "Bar", "Swimming pool", "Spa", "Gym", "Conference facilities", "Secure parking",
 				"Wireless internet", "Laundry", "Airport shuttle", "Room service", "Wheelchair access" });
 			tab(this.tabPageInternet, "Internet",
-				group(this.groupBox1, "Short Description", 370, null, this.richTextBoxWebDescriptionShort),
-				group(this.TermsConditionsGroupBox, "Terms and Conditions", 370, null, this.TermsConditionsRichTextBox),
-				group(this.groupBoxRatesFrom, "Rates From", 370,
+				SolberexVenueForm.group(this.groupBox1, "Short Description", 370, null, this.richTextBoxWebDescriptionShort),
+				SolberexVenueForm.group(this.TermsConditionsGroupBox, "Terms and Conditions", 370, null, this.TermsConditionsRichTextBox),
+				SolberexVenueForm.group(this.groupBoxRatesFrom, "Rates From", 370,
 					"Singles from :", this.textBoxSinglesFrom,
 					"Sharing from :", this.textBoxSharingFrom,
 					"Dorms from :", this.textBoxDormsFrom),
-				group(this.groupBoxFacilitiesProvided, "Facilities Provided", 300, null, this.checkedListBoxFacilitiesProvided),
-				group(this.groupBoxExtWebsites, "On Other Websites", 300,
+				SolberexVenueForm.group(this.groupBoxFacilitiesProvided, "Facilities Provided", 300, null, this.checkedListBoxFacilitiesProvided),
+				SolberexVenueForm.group(this.groupBoxExtWebsites, "On Other Websites", 300,
 					"Facebook :", this.textBoxFacebook,
 					"Twitter :", this.textBoxTwitter,
 					"MySpace :", this.textBoxMySpace,
 					"YouTube :", this.textBoxYouTube,
 					"Other :", this.textBoxOther),
-				group(this.groupBoxLanguagesSpoken, "Languages Spoken", 300, null, this.richTextBoxLanguagesSpoken),
-				group(this.groupBoxAttractions, "Attractions", 300, null, this.richTextBoxAttractions),
-				group(this.groupBoxEventsActivities, "Events and Activities", 300, null, this.richTextBoxEventsActivities));
+				SolberexVenueForm.group(this.groupBoxLanguagesSpoken, "Languages Spoken", 300, null, this.richTextBoxLanguagesSpoken),
+				SolberexVenueForm.group(this.groupBoxAttractions, "Attractions", 300, null, this.richTextBoxAttractions),
+				SolberexVenueForm.group(this.groupBoxEventsActivities, "Events and Activities", 300, null, this.richTextBoxEventsActivities));
 			//
 			// Room Setup: the room types as the internet shows them
 			//
@@ -293,12 +293,12 @@ namespace WelroVex
 			specialsList(this.listViewAvailSpecials, this.columnHeader1, new Point(8, 8));
 			specialsList(this.listViewActiveSpecials, this.columnHeader2, new Point(8, 330));
 			this.dateTimePickerSpecialValue2.Format = this.dateTimePickerSpecialStart.Format = this.dateTimePickerSpecialEnd.Format = DateTimePickerFormat.Short;
-			group(new GroupBox { Location = new Point(8, 186) }, "Special", 400,
+			SolberexVenueForm.group(new GroupBox { Location = new Point(8, 186) }, "Special", 400,
 				"Value 1 :", this.textBoxSpecialValue1,
 				"Value 2 :", this.textBoxSpecialValue2,
 				null, this.dateTimePickerSpecialValue2,
 				"Voucher code :", this.textBoxSpecialVoucher).Parent = this.tabPageSpecials;
-			group(new GroupBox { Location = new Point(416, 186) }, "Dates", 300,
+			SolberexVenueForm.group(new GroupBox { Location = new Point(416, 186) }, "Dates", 300,
 				this.labelSpecialDate1, this.dateTimePickerSpecialStart,
 				this.labelSpecialDate2, this.dateTimePickerSpecialEnd).Parent = this.tabPageSpecials;
 			this.buttonAddSpecial.Location = new Point(724, 196);
@@ -335,10 +335,10 @@ namespace WelroVex
 			// Upload: the venue's details, specials and availability to the CRS, and the venue off it
 			//
 			tab(this.tabPageUpload, "Upload",
-				group(this.groupBoxBookSettings, "Online Bookings", 400,
+				SolberexVenueForm.group(this.groupBoxBookSettings, "Online Bookings", 400,
 					null, this.checkBoxEnforceModeOfTravel,
 					null, this.checkBoxEnforceBusinessSource),
-				group(new GroupBox(), "Upload to the Internet", 400,
+				SolberexVenueForm.group(new GroupBox(), "Upload to the Internet", 400,
 					"Register the venue or update its details :", this.buttonUploadVenueDetails,
 					"Upload the specials offered :", this.buttonSpecials,
 					"Clear and reload the availability :", this.buttonAvailability,
@@ -347,7 +347,7 @@ namespace WelroVex
 			// CRS Settings: the address of the CRS and how often it is kept in step
 			//
 			tab(this.tabPageCRSSettings, "CRS Settings",
-				group(this.groupBoxCRSSettings, "CRS Settings", 500,
+				SolberexVenueForm.group(this.groupBoxCRSSettings, "CRS Settings", 500,
 					"Web server :", this.textBoxCRSWebServer,
 					null, this.buttonWebServerChange,
 					"Synchronise every :", this.CRSTimerSpeedComboBox,
@@ -430,43 +430,6 @@ namespace WelroVex
 			pPage.Controls.Add(panel);
 		}
 
-		// A group box of rows, each a caption (a text or a label; null: the control takes the whole row) and its control.
-		private static GroupBox group(GroupBox pBox, string pText, int pWidth, params object[] pRows)
-		{
-			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 45F));
-			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 55F));
-			int height = 0;
-			for (int i = 0; i < pRows.Length; i += 2)
-			{
-				Control control = (Control)pRows[i + 1];
-				int rowHeight = System.Math.Max(control.Height, 22) + 6;
-				table.RowStyles.Add(new RowStyle(SizeType.Absolute, rowHeight));
-				if (control is Button)
-					control.AutoSize = true;
-				else
-					control.Dock = DockStyle.Fill;
-				if (pRows[i] == null)
-				{
-					table.Controls.Add(control, 0, i / 2);
-					table.SetColumnSpan(control, 2);
-				}
-				else
-				{
-					Label label = pRows[i] as Label ?? new Label { Text = (string)pRows[i] };
-					label.Dock = DockStyle.Fill;
-					label.TextAlign = ContentAlignment.MiddleLeft;
-					table.Controls.Add(label, 0, i / 2);
-					table.Controls.Add(control, 1, i / 2);
-				}
-				height += rowHeight;
-			}
-			pBox.Text = pText;
-			pBox.Size = new Size(pWidth, height + 26);
-			pBox.Controls.Add(table);
-			return pBox;
-		}
-
 		// A grid of the columns (in the order the parts fill its rows), whose rows the parts add.
 		private static void grid(DataGridView pGrid, params DataGridViewColumn[] pColumns)
 		{
@@ -487,14 +450,6 @@ namespace WelroVex
 			pList.Location = pLocation;
 			pList.Size = new Size(992, 170);
 			this.tabPageSpecials.Controls.Add(pList);
-		}
-
-		// A picker of a time of day.
-		private static void timePicker(DateTimePicker pPicker)
-		{
-			pPicker.Format = DateTimePickerFormat.Custom;
-			pPicker.CustomFormat = "HH:mm";
-			pPicker.ShowUpDown = true;
 		}
 	}
 }

@@ -1228,7 +1228,7 @@ namespace WelroVex
 		}
 
 		// A group box of rows, each a caption (a text or a label; null: the control takes the whole row) and its control.
-		private static GroupBox group(GroupBox pBox, string pText, int pWidth, params object[] pRows)
+		internal static GroupBox group(GroupBox pBox, string pText, int pWidth, params object[] pRows)
 		{
 			TableLayoutPanel table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2 };
 			table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 45F));
@@ -1299,7 +1299,7 @@ namespace WelroVex
 		}
 
 		// A picker of a time of day.
-		private static void timePicker(DateTimePicker pPicker)
+		internal static void timePicker(DateTimePicker pPicker)
 		{
 			pPicker.Format = DateTimePickerFormat.Custom;
 			pPicker.CustomFormat = "HH:mm";
