@@ -271,6 +271,28 @@ namespace WelroVex.Tests
 			// The group's stays are charged on its master, at the custom rate.
 			Assert.Equal(600m, SdlDB.DBServer.CalculateReservationBalance(1001));
 		}
+
+		[Fact]
+		public void AGroupIsAddedToAConference()
+		{
+			rooms("101", "102");
+			Form quick = quickBook(DateTime.Today, 2, 300m);
+			DataGrid types = Semper.Find<DataGrid>(quick, "AvailDatagrid");
+			types[0, 7] = 2;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			book(quick, "Carl", "Dahl");
+			// A conference, and one that is over, as the main program's conference form makes them.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdReservations (ReservationID, VenueID, GroupName, DateArrival, DateDepart, IsConference) VALUES"
+				+ " (2000, 1, 'Wine Summit', date('now'), date('now', '+2 days'), 1), (2001, 1, 'Old Summit', date('now', '-9 days'), date('now', '-7 days'), 1)");
+
+			Form list = Semper.Open("SulConfList", 1000);
+			ListView conferences = Semper.Find<ListView>(list, "listViewConferences");
+			Assert.Equal(new[] { "2000 Wine Summit" }, conferences.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+			conferences.Items[0].Selected = true;
+			conferences.FocusedItem = conferences.Items[0];
+			Semper.Find<Button>(list, "AddButton").PerformClick();
+			Assert.Equal(new[] { 2000, 2000 }, SdlDB.DBServer.GetGroupReservations(1000).Select(r => r.ConfResID));
+		}
 	
 
 		[Fact]
