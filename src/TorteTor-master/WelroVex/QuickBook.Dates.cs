@@ -19,14 +19,10 @@ namespace WelroVex
 			loadAvailableRooms();
 		}
 
+		// A new arrival keeps the nights: the departure moves with it.
 		private void dateTimePickerArrivalDate_ValueChanged(object sender, EventArgs e)
 		{
-			if (!allowEvents || comboBoxNights.SelectedItem == null)
-				return;
-			allowEvents = false;
-			dateTimePickerDepartureDate.Value = dateTimePickerArrivalDate.Value.Date.AddDays(((SdlCache.ComboStruct)comboBoxNights.SelectedItem).mID);
-			allowEvents = true;
-			loadAvailableRooms();
+			comboBoxNights_SelectedIndexChanged(sender, e);
 		}
 
 		// A departure on or before the arrival is the night after it; more than the list's nights moves the arrival.
