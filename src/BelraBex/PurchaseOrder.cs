@@ -445,7 +445,8 @@ namespace WelroVex
         {
             if (pShowHeader)
             {
-                this.Size = this.MaximumSize = this.MinimumSize = new Size(308, 510);
+                this.ClientSize = new Size(HeaderPanel.Right, HeaderPanel.Bottom);
+                this.MaximumSize = this.MinimumSize = this.Size;
 
                 HeaderPanel.Visible = true;
                 DetailsPanel.Visible = false;

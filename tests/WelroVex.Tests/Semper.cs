@@ -48,6 +48,14 @@ namespace WelroVex.Tests
 			return (T)pForm.Controls.Find(pName, true).Single();
 		}
 
+		// Whether the part of the control (all of it where none is given) lies wholly inside its window, where the user reaches it.
+		public static bool Reachable(Control pControl, System.Drawing.Rectangle? pPart = null)
+		{
+			Form form = pControl.FindForm();
+			System.Drawing.Rectangle part = pPart ?? pControl.ClientRectangle;
+			return part.Width > 0 && form.ClientRectangle.Contains(form.RectangleToClient(pControl.RectangleToScreen(part)));
+		}
+
 		// Changes a control as a user does: it is entered, changed and left.
 		public static void Edit<T>(Form pForm, string pName, Action<T> pChange) where T : Control
 		{

@@ -108,7 +108,11 @@ namespace WelroVex.Tests
 			setUp();
 			Form list = Semper.Open("PurchasedOrders");
 			string refused = null;
-			ContactTests.dialog(Semper.Find<Button>(list, "NewBtn"), "PurchaseOrder", po => refused = Semper.Click(Semper.Find<Button>(po, "SaveHeaderBtn")));
+			ContactTests.dialog(Semper.Find<Button>(list, "NewBtn"), "PurchaseOrder", po =>
+			{
+				Assert.True(Semper.Reachable(Semper.Find<Button>(po, "SaveHeaderBtn")));
+				refused = Semper.Click(Semper.Find<Button>(po, "SaveHeaderBtn"));
+			});
 			Assert.Equal("Lordalia", refused);
 			list.Close();
 
@@ -156,7 +160,7 @@ namespace WelroVex.Tests
 				DataGridView grid = Semper.Find<DataGridView>(po, "ProductsDataGridView");
 				for (int i = 0; i < pProductsUnits.Length; i += 2)
 					typeCell(grid, row(grid, (string)pProductsUnits[i]), "hdrUnitsRecieved", pProductsUnits[i + 1]);
-				ContactTests.whileOpen("GoodsReceive", g => { }, () => Semper.Answer(Semper.Find<Button>(po, "RecieveBtn"), "Yes"));
+				ContactTests.whileOpen("GoodsReceive", g => Assert.True(Semper.Reachable(Semper.Find<Button>(g, "SaveHeaderButton"))), () => Semper.Answer(Semper.Find<Button>(po, "RecieveBtn"), "Yes"));
 			});
 			list.Close();
 		}

@@ -59,7 +59,7 @@ namespace WelroVex
             if (!mSupplierReturn)
             {
                 // The header first (as changeFormSize shows it); the products once it is filled in.
-                Size = new System.Drawing.Size(312, 429);
+                ClientSize = new System.Drawing.Size(HeaderGroupBox.Right + HeaderGroupBox.Left, HeaderGroupBox.Bottom + HeaderGroupBox.Left);
                 HeaderGroupBox.Visible = true;
                 DetailsPanel.Visible = false;
             }
