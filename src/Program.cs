@@ -234,10 +234,12 @@ namespace WelroVex
 		{
 			StockIssueProductsControl issue = new StockIssueProductsControl { Dock = DockStyle.Fill };
 			issue.initialize();
+			Size size = issue.Size;
 			Form form = host(issue, "Issue Stock");
 			Button issueButton = new Button { Name = "IssueButton", Text = "Issue", Dock = DockStyle.Bottom };
 			issueButton.Click += (s, e) => issue.IssueStock(pUserID > 0 ? pUserID : SdlCache.ActiveUserID);
 			form.Controls.Add(issueButton);
+			form.ClientSize = size + new Size(0, issueButton.Height);
 			return form;
 		}
 

@@ -287,6 +287,7 @@ namespace WelroVex.Tests
 			Button issueButton = Semper.Find<Button>(issue, "IssueButton");
 			Assert.Equal("Semper", Semper.Click(issueButton));
 			DataGridView grid = Semper.Find<DataGridView>(issue, "StockGridView");
+			Assert.True(Semper.Reachable(grid, grid.GetColumnDisplayRectangle(grid.Columns["hdrUnitsIssue"].Index, false)));
 			typeCell(grid, row(grid, "Flour"), "hdrUnitsIssue", "2");
 			ContactTests.whileOpen("IssueReasons", r =>
 			{
