@@ -190,6 +190,7 @@ namespace WelroVex.Tests
 			Button add = Semper.Find<Button>(form, "AddRuleButton");
 			ListView rules = Semper.Find<ListView>(form, "PosRateRulesListView");
 			ListView applied = Semper.Find<ListView>(form, "ActiveRulesListView");
+			Assert.True(new[] { "AddRuleButton", "SelectAllButton", "ReplaceValue3TextBox", "ReplaceValue4TextBox" }.All(n => Semper.Reachable(Semper.Find<Control>(form, n))));
 
 			// Cola sold at 20.00 all day: refused until its product is chosen, and then a second time.
 			rules.Items[2].Selected = true;

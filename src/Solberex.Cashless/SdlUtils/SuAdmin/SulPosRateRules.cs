@@ -69,7 +69,7 @@ namespace WelroVex
 			PosRateRules.Width = PosRateRulesListView.Width;
             ActiveRules.Width = ActiveRulesListView.Width - Terminal.Width;
 
-			this.Size = MinimumSize; // For Form resizing purpose to manage
+			this.MinimumSize = Size; // For Form resizing purpose to manage
 
 			this.FromDateTimePicker.Value = this.ToDateTimePicker.Value = DateTime.Now;
 
