@@ -103,6 +103,7 @@ namespace WelroVex.Tests
 				Semper.Type(card, "NameTxt", "First Bank");
 				showTab(card, "tabPage_General");
 				Semper.Type(card, "textBox_WebURL", "www.acme.example");
+				Assert.True(Semper.Reachable(Semper.Find<Button>(card, "SaveButton")));
 				Semper.Find<Button>(card, "SaveButton").PerformClick();
 			});
 			Assert.Equal("Carl Jones|Dana White", contacts);
