@@ -216,6 +216,19 @@ namespace WelroVex//SdlSolberexUtils
             cb2.ValueMember = "Value";
             cb2.DisplayMember = "Text";
             cb2.DataSource = rateTable;
+
+            // Mono does not parse the rate chosen into its cell (the edit then stays open): the combo's value is committed as it is chosen.
+            foreach (DataGridView grid in new DataGridView[] { dataGridViewSetupChannels, dataGridViewOwnWebsiteChannel })
+            {
+                grid.EditingControlShowing += (s, e) => { if (e.Control is ComboBox) { ((ComboBox)e.Control).SelectionChangeCommitted -= rateChosen; ((ComboBox)e.Control).SelectionChangeCommitted += rateChosen; } };
+                grid.DataError += (s, e) => { if (((DataGridView)s).Columns[e.ColumnIndex] is DataGridViewComboBoxColumn) ((DataGridView)s).CancelEdit(); };
+            }
+        }
+
+        private void rateChosen(object sender, EventArgs e)
+        {
+            DataGridViewComboBoxEditingControl combo = (DataGridViewComboBoxEditingControl)sender;
+            combo.EditingControlDataGridView.CurrentCell.Value = combo.SelectedValue;
         }
 
         private void AddMenuItem_Click(object sender, System.EventArgs e)

@@ -53,6 +53,19 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 		}
 
+		// Chooses the value in the combo of the grid's cell, as a user does: the cell edited, the value picked, the edit ended.
+		internal static void choose(Form pForm, string pGrid, int pRow, string pColumn, object pValue)
+		{
+			DataGridView grid = Semper.Find<DataGridView>(pForm, pGrid);
+			grid.CurrentCell = grid.Rows[pRow].Cells[pColumn];
+			grid.BeginEdit(true);
+			ComboBox combo = (ComboBox)grid.EditingControl;
+			combo.SelectedValue = pValue;
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+			grid.EndEdit();
+			Application.DoEvents();
+		}
+
 		private static int row(Form pForm, string pGrid, string pColumn, object pValue)
 		{
 			return Semper.Find<DataGridView>(pForm, pGrid).Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[pColumn].Value?.ToString(), pValue.ToString())).Index;
@@ -141,8 +154,8 @@ namespace WelroVex.Tests
 			Assert.Equal("Result: Details uploaded successfully !", click(form, "buttonUploadRooms").Last());
 
 			// The channel sells at bed and breakfast, and so does the own website's first public rate.
-			Semper.Find<DataGridView>(form, "dataGridViewSetupChannels").Rows[channel].Cells["SelectRate"].Value = 1000;
-			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwSelectRate"].Value = 1000;
+			choose(form, "dataGridViewSetupChannels", channel, "SelectRate", 1000);
+			choose(form, "dataGridViewOwnWebsiteChannel", 0, "OwSelectRate", 1000);
 			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwIncludedPriceText"].Value = "Breakfast included";
 			Assert.Equal(new[] { "Result: Channel Rates uploaded successfully !" }, click(form, "buttonRate"));
 			form.Close();
