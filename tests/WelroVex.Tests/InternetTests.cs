@@ -59,6 +59,12 @@ namespace WelroVex.Tests
 			DataGridView grid = Semper.Find<DataGridView>(pForm, pGrid);
 			grid.CurrentCell = grid.Rows[pRow].Cells[pColumn];
 			grid.BeginEdit(true);
+			// Mono binds a form's first combo as it is edited, which makes the first cell current: the user clicks the cell again.
+			if (grid.CurrentCell != grid.Rows[pRow].Cells[pColumn])
+			{
+				grid.CurrentCell = grid.Rows[pRow].Cells[pColumn];
+				grid.BeginEdit(true);
+			}
 			ComboBox combo = (ComboBox)grid.EditingControl;
 			combo.SelectedValue = pValue;
 			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
@@ -111,7 +117,7 @@ namespace WelroVex.Tests
 		}
 
 		// The rack rate (2) and a rate of bed and breakfast of the room types, as the main program's rates keep them, this month and the next.
-		private static void rates()
+		internal static void rates()
 		{
 			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1000, 'Bed and Breakfast', 1)");
 			SdlCache.RateNames = SdlDB.DBServer.LoadAllRateNames();

@@ -495,25 +495,27 @@ namespace WelroVex.Tests
 			pick(quick, "101");
 			book(quick, "Anna", "Berg");
 
-			// The second night: first at the rack rate, then at a custom rate of its own; the other nights are
-			// given theirs as the form completes.
+			// The rates chosen in the nights' combos (those of the room type): the second night first at the rack rate, then at a
+			// custom rate of its own; the last at the rack rate; the first is given its custom rate as the form completes.
+			InternetTests.rates();
 			Form form = Semper.Open("RatePerDayForm", 1000);
-			DataGridView grid = Semper.Find<DataGridView>(form, "dataGridViewRatesPerDay");
-			Assert.Equal(3, grid.Rows.Count);
-			grid.Rows[1].Cells["Rate"].Value = 2;
+			Assert.Equal(3, Semper.Find<DataGridView>(form, "dataGridViewRatesPerDay").Rows.Count);
+			InternetTests.choose(form, "dataGridViewRatesPerDay", 1, "Rate", 2);
 			Action<Form, decimal> rate = (f, amount) =>
 			{
 				ProductTests.keep(f);
 				Semper.Find<DataGrid>(f, "RatesDataGrid")[1, 1] = amount;
 				Semper.OK(f).PerformClick();
 			};
-			Semper.While("SolberexCustomRate", f => rate(f, 500m), () => grid.Rows[1].Cells["Rate"].Value = 1);
+			Semper.While("SolberexCustomRate", f => rate(f, 500m), () => InternetTests.choose(form, "dataGridViewRatesPerDay", 1, "Rate", 1));
+			InternetTests.choose(form, "dataGridViewRatesPerDay", 2, "Rate", 2);
 			Semper.While("SolberexCustomRate", f => rate(f, 400m), Semper.Find<Button>(form, "buttonComplete").PerformClick);
 			Application.DoEvents();
 
 			SdhReservation res = SdlDB.DBServer.LoadReservation1(1000);
-			Assert.Equal(new[] { 400m, 500m, 400m }, res.ReservationRates.Select(r => SdlDB.DBServer.LoadCustomRates(r.CustomRateID).Adult2));
-			Assert.Equal(1300m, res.AccomodationTotal);
+			Assert.Equal(new[] { 1, 1, 2 }, res.ReservationRates.Select(r => r.RateNameID));
+			Assert.Equal("Rack Rate", res.ReservationRates[2].RateName);
+			Assert.Equal(new[] { 400m, 500m }, res.ReservationRates.Take(2).Select(r => SdlDB.DBServer.LoadCustomRates(r.CustomRateID).Adult2));
 		}
 
 		[Fact]

@@ -26,6 +26,9 @@ namespace WelroVex
         public RatePerDayForm(SdhReservation pRes)
         {
             InitializeComponent();
+            // Mono does not parse the rate chosen into its cell (the edit then stays open): the combo's value is committed as it is chosen.
+            dataGridViewRatesPerDay.EditingControlShowing += (s, e) => { if (e.Control is ComboBox) { ((ComboBox)e.Control).SelectionChangeCommitted -= rateChosen; ((ComboBox)e.Control).SelectionChangeCommitted += rateChosen; } };
+            dataGridViewRatesPerDay.DataError += (s, e) => { if (dataGridViewRatesPerDay.Columns[e.ColumnIndex].Name == "Rate") dataGridViewRatesPerDay.CancelEdit(); };
 
             if (!SdlDB.Active)
                 return;
@@ -335,7 +338,7 @@ namespace WelroVex
                 {
                     RR.RateNameID = Convert.ToInt32(dr.Cells["Rate"].Value);
                     RR.CustomRateID = -1;   //Custom Rate is not used if any other RateName selected
-                    RR.RateName = dr.Cells["Rate"].FormattedValue.ToString();
+                    RR.RateName = SdlCache.GetRateName(RR.RateNameID);   // Mono formats the combo's cell as its value, not the rate's name
                     RR.RateChanged = false;
                 }
             }
@@ -371,6 +374,11 @@ namespace WelroVex
                     dataGridViewRatesPerDay.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
             }
+        }
+
+        private void rateChosen(object sender, EventArgs e)
+        {
+            dataGridViewRatesPerDay.CurrentCell.Value = ((ComboBox)sender).SelectedValue;
         }
 
         private void dataGridViewRatesPerDay_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
