@@ -38,18 +38,20 @@ namespace WelroVex.Tests
 			return Semper.Find<ListView>(pInvoices, "InvoicesListView").Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
 		}
 
-		// Invoices the reservation's transactions (all, or those of the dates given) in SolberexInvoiceCreate, e-mailed; the
-		// invoices list that it opens is handed to pInvoices.
-		internal static void invoice(int pReservationID, Action<Form> pInvoices, params DateTime[] pDates)
+		// Invoices the reservation's transactions in SolberexInvoiceCreate, e-mailed: all, or those ticked by clicks on their boxes
+		// (the boxes of the dates given, in turn); the invoices list that it opens is handed to pInvoices.
+		internal static void invoice(int pReservationID, Action<Form> pInvoices, params DateTime[] pClicks)
 		{
 			Form create = Semper.Open("SolberexInvoiceCreate", pReservationID);
 			DataGrid grid = Semper.Find<DataGrid>(create, "dataGrid");
 			System.Data.DataTable table = ((System.Data.DataView)grid.DataSource).Table;
-			if (pDates.Length == 0)
+			if (pClicks.Length == 0)
 				Semper.Find<Button>(create, "SelectAllButton").PerformClick();
-			else
-				foreach (System.Data.DataRow row in table.Rows)
-					row[1] = pDates.Contains((DateTime)row[4]);
+			foreach (DateTime date in pClicks)
+			{
+				System.Drawing.Rectangle box = grid.GetCellBounds(table.Rows.IndexOf(table.Rows.Cast<System.Data.DataRow>().First(r => (DateTime)r[4] == date)), 1);
+				typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
+			}
 			Semper.While("SolberexInvoices", f => { ProductTests.keep(f); pInvoices(f); }, () => Semper.Find<Button>(create, "Button").PerformClick());
 		}
 
@@ -121,6 +123,8 @@ namespace WelroVex.Tests
 		[Fact]
 		public void AnInvoiceIsWrittenOffInPartAndAnotherCredited()
 		{
+			// The first night is invoiced by its tick: both nights are ticked, and the second's tick is taken off again (its box goes
+			// grey, then clear); the second night is invoiced after it.
 			SdhReservation res = chargedStay("Anna", "Berg", 2, 450m);
 			invoice(1000, f =>
 			{
@@ -141,7 +145,7 @@ namespace WelroVex.Tests
 					Semper.Find<CheckBox>(v, "checkBoxShowAllocations").Checked = true;
 					Assert.Equal(new[] { "Write Off (1000)", "-100.00" }, Semper.Find<ListView>(v, "TranListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text + "|" + i.SubItems[4].Text).Single().Split('|'));
 				});
-			}, DateTime.Today);
+			}, DateTime.Today, DateTime.Today.AddDays(1), DateTime.Today.AddDays(1), DateTime.Today.AddDays(1));
 			invoice(1000, f =>
 			{
 				select(f, "InvoicesListView", "1001");

@@ -424,6 +424,8 @@ public class SolberexInvoiceCreate : SdlBase.FormTemplate
 
           lInvoice.UseGroupPax = checkBoxUseGroupPax.Checked;
           lInvoice.Comments = DescriptionLabel.Text;
+          // A tick changed last on Mono stays in the grid's edit until the grid commits it: it is committed before the ticks are read.
+          dataGrid.EndEdit(dataGrid.TableStyles[0].GridColumnStyles[dataGrid.CurrentCell.ColumnNumber], dataGrid.CurrentCell.RowNumber, false);
           lInvoice.Transactions = invoiceTranArr();
 
           if (lInvoice.Transactions != null)
