@@ -53,6 +53,25 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 		}
 
+		// Chooses the value in the combo of the grid's cell, as a user does: the cell edited, the value picked, the edit ended.
+		internal static void choose(Form pForm, string pGrid, int pRow, string pColumn, object pValue)
+		{
+			DataGridView grid = Semper.Find<DataGridView>(pForm, pGrid);
+			grid.CurrentCell = grid.Rows[pRow].Cells[pColumn];
+			grid.BeginEdit(true);
+			// Mono binds a form's first combo as it is edited, which makes the first cell current: the user clicks the cell again.
+			if (grid.CurrentCell != grid.Rows[pRow].Cells[pColumn])
+			{
+				grid.CurrentCell = grid.Rows[pRow].Cells[pColumn];
+				grid.BeginEdit(true);
+			}
+			ComboBox combo = (ComboBox)grid.EditingControl;
+			combo.SelectedValue = pValue;
+			typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+			grid.EndEdit();
+			Application.DoEvents();
+		}
+
 		private static int row(Form pForm, string pGrid, string pColumn, object pValue)
 		{
 			return Semper.Find<DataGridView>(pForm, pGrid).Rows.Cast<DataGridViewRow>().Single(r => Equals(r.Cells[pColumn].Value?.ToString(), pValue.ToString())).Index;
@@ -98,7 +117,7 @@ namespace WelroVex.Tests
 		}
 
 		// The rack rate (2) and a rate of bed and breakfast of the room types, as the main program's rates keep them, this month and the next.
-		private static void rates()
+		internal static void rates()
 		{
 			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1000, 'Bed and Breakfast', 1)");
 			SdlCache.RateNames = SdlDB.DBServer.LoadAllRateNames();
@@ -141,8 +160,8 @@ namespace WelroVex.Tests
 			Assert.Equal("Result: Details uploaded successfully !", click(form, "buttonUploadRooms").Last());
 
 			// The channel sells at bed and breakfast, and so does the own website's first public rate.
-			Semper.Find<DataGridView>(form, "dataGridViewSetupChannels").Rows[channel].Cells["SelectRate"].Value = 1000;
-			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwSelectRate"].Value = 1000;
+			choose(form, "dataGridViewSetupChannels", channel, "SelectRate", 1000);
+			choose(form, "dataGridViewOwnWebsiteChannel", 0, "OwSelectRate", 1000);
 			Semper.Find<DataGridView>(form, "dataGridViewOwnWebsiteChannel").Rows[0].Cells["OwIncludedPriceText"].Value = "Breakfast included";
 			Assert.Equal(new[] { "Result: Channel Rates uploaded successfully !" }, click(form, "buttonRate"));
 			form.Close();
