@@ -91,7 +91,8 @@ namespace WelroVex
 			return form;
 		}
 
-		// Where the forms open a reservation, a group, or the move of a booking, the calendar's views of them are opened.
+		// Where the forms open a reservation, a group, or the move of a booking, the calendar's views of them are opened; the group
+		// menu's changes of dates, their forms.
 		public static void hook()
 		{
 			SolberexQuickCheckIn.callerClickFunc += pResID => openMenu(pResID);
@@ -114,6 +115,7 @@ namespace WelroVex
 			SulGroupCustomContextMenu.callerCancelResFunc1 += pResID => cancelReservations(new List<int> { pResID });
 			SulGroupCustomContextMenu.callerCancelSelectedFunc1 += pResIDs => cancelReservations(pResIDs);
 			SulGroupCustomContextMenu.callerRemoveBookingFunc1 += pResIDs => unallocate(pResIDs);
+			SulGroupCustomContextMenu.callerChangeDatesFunc1 += pResIDs => changeDates(pResIDs);
 		}
 
 		public static void openMenu(int pReservationID)
@@ -132,6 +134,18 @@ namespace WelroVex
 		{
 			using (SulMoveRes form = new SulMoveRes(SdlDB.DBServer.LoadReservation1(pReservationID)))
 				form.ShowDialog();
+			SulReservationMenuForm.refreshAll();
+		}
+
+		// The dates of the reservations chosen: each moved on its own, or the whole group's together.
+		private static void changeDates(List<int> pReservationIDs)
+		{
+			SdhReservation res = SdlDB.DBServer.LoadReservation1(pReservationIDs[0]);
+			if (pReservationIDs.Count < SdlDB.DBServer.GetGroupReservations(res.GroupReservationFolio).Count)
+				pReservationIDs.ForEach(move);
+			else
+				using (SolberexMoveGroupRes form = new SolberexMoveGroupRes(res))
+					form.ShowDialog();
 			SulReservationMenuForm.refreshAll();
 		}
 

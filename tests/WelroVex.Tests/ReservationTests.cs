@@ -663,5 +663,42 @@ namespace WelroVex.Tests
 			Assert.Equal(-1, SdlDB.DBServer.LoadReservation1(1001).ProductID);
 			Assert.Equal(new[] { "101", "" }, rows.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
 		}
+
+		[Fact]
+		public void TheDatesOfAGroupsReservationsChosenAreChanged()
+		{
+			rooms("101", "102", "103");
+			DateTime arrival = DateTime.Today.AddDays(3);
+			Form quick = quickBook(arrival, 2, 300m);
+			Semper.Find<DataGrid>(quick, "AvailDatagrid")[0, 7] = 3;
+			Semper.Find<Button>(quick, "buttonRefresh").PerformClick();
+			book(quick, "Carl", "Dahl");
+			Func<IEnumerable<DateTime>> arrivals = () => SdlDB.DBServer.GetGroupReservations(1000).Select(r => r.DateArrival);
+
+			// Two of the three chosen: each is moved two days on in its own form, in its own room, and shown.
+			Form group = view(1000, true);
+			ListView rows = Semper.Find<ListView>(group, "GroupListView");
+			rows.Items[1].Selected = rows.Items[2].Selected = true;
+			closingMenus(Semper.Find<Button>(group, "MenuButton").PerformClick);
+			Queue<int> chosen = new Queue<int>(new[] { 1001, 1002 });
+			closingMenus(() => Semper.While("SulReservationMenuForm", f => { }, () => Semper.While("SulMoveRes", f =>
+			{
+				Semper.Edit<DateTimePicker>(f, "ArrTimePicker", d => d.Value = arrival.AddDays(2));
+				int room = SdlDB.DBServer.LoadReservation1(chosen.Dequeue()).ProductID;
+				Semper.Find<ListView>(f, "AvailProductsListView").Items.Cast<ListViewItem>().Single(i => (int)i.Tag == room).Selected = true;
+				Semper.Find<Button>(f, "MoveBtn").PerformClick();
+			}, () => menu(group, "menuItemChangeDates"))));
+			Assert.Equal(new[] { arrival, arrival.AddDays(2), arrival.AddDays(2) }, arrivals());
+
+			// The whole group chosen: it is moved together, a day on from its first arrival.
+			rows.Items[0].Selected = true;
+			closingMenus(Semper.Find<Button>(group, "MenuButton").PerformClick);
+			Semper.While("SolberexMoveGroupRes", f =>
+			{
+				Semper.Edit<DateTimePicker>(f, "ArrTimePicker", d => d.Value = arrival.AddDays(1));
+				Semper.Find<Button>(f, "MoveButton").PerformClick();
+			}, () => menu(group, "menuItemChangeDates"));
+			Assert.Equal(new[] { arrival.AddDays(1), arrival.AddDays(3), arrival.AddDays(3) }, arrivals());
+		}
 	}
 }
