@@ -91,8 +91,8 @@ namespace WelroVex
 			return form;
 		}
 
-		// Where the forms open a reservation, a group, or the move of a booking, the calendar's views of them are opened; the group
-		// menu's changes of dates, their forms.
+		// Where the forms open a reservation, a group, or the move of a booking, the calendar's views of them are opened; the menus'
+		// changes of dates and charges of the agent, their forms.
 		public static void hook()
 		{
 			SolberexQuickCheckIn.callerClickFunc += pResID => openMenu(pResID);
@@ -116,6 +116,7 @@ namespace WelroVex
 			SulGroupCustomContextMenu.callerCancelSelectedFunc1 += pResIDs => cancelReservations(pResIDs);
 			SulGroupCustomContextMenu.callerRemoveBookingFunc1 += pResIDs => unallocate(pResIDs);
 			SulGroupCustomContextMenu.callerChangeDatesFunc1 += pResIDs => changeDates(pResIDs);
+			SulCustomContextMenu.callerChargeFunc += (pRes, pAccountID, pAutoCharge) => { if (pAccountID > 0) charge(pAccountID); };
 		}
 
 		public static void openMenu(int pReservationID)
@@ -147,6 +148,13 @@ namespace WelroVex
 				using (SolberexMoveGroupRes form = new SolberexMoveGroupRes(res))
 					form.ShowDialog();
 			SulReservationMenuForm.refreshAll();
+		}
+
+		// The charges of the account (the reservation's agent); the guest's charge form is the main program's.
+		private static void charge(int pAccountID)
+		{
+			using (SolberexCharge form = new SolberexCharge(SdlDB.DBServer.LoadAccount(pAccountID)))
+				form.ShowDialog();
 		}
 
 		private static void cancelReservations(List<int> pReservationIDs)

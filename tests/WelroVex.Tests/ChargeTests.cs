@@ -26,7 +26,11 @@ namespace WelroVex.Tests
 		// Charges the products (by their names in the charge tree) to the account in SolberexCharge.
 		internal static void charge(int pAccountID, params string[] pProducts)
 		{
-			Form form = Semper.Open("SolberexCharge", pAccountID);
+			charge(Semper.Open("SolberexCharge", pAccountID), pProducts);
+		}
+
+		private static void charge(Form form, params string[] pProducts)
+		{
 			TreeView tree = Semper.Find<SolberexTreeDisplay>(form, "ChargeTreeView").mTreeView;
 			foreach (string product in pProducts)
 			{
@@ -50,6 +54,18 @@ namespace WelroVex.Tests
 			AccountTests.newAccount("Acme", "10");
 			charge(1000, "Cola", "Coke");
 			Assert.Equal(new[] { "23.00 Cola", "11.50 Coke" }, transactions("WHERE AccountID = 1000"));
+		}
+
+		[Fact]
+		public void AReservationsAgentIsChargedOnItsMenu()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			InvoiceTests.chargedStay("Anna", "Berg", 1, 300m, 1000);
+			// Anna's agent (her stay charged to it) is charged a cola on her reservation's menu (Charge, Company).
+			Form view = ReservationTests.view(1000);
+			Semper.While("SolberexCharge", f => charge(f, "Cola"), () => ReservationTests.menu(view, "menuItemChgComp"));
+			Assert.Equal(new[] { "300.00 101", "23.00 Cola" }, transactions("WHERE AccountID = 1000"));
 		}
 
 		// A payment type "Cash", made in its form.

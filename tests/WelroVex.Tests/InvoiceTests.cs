@@ -18,14 +18,16 @@ namespace WelroVex.Tests
 			base.Dispose();
 		}
 
-		// A guest's reservation (1000 the first) of pNights nights from today in room 101 at pAmount a night, its stay charged.
-		internal static SdhReservation chargedStay(string pFirstname, string pLastname, int pNights, decimal pAmount)
+		// A guest's reservation (1000 the first) of pNights nights from today in room 101 at pAmount a night, its stay charged
+		// (to its agent's account, where pAgentID: set as the main program's reservation form sets it).
+		internal static SdhReservation chargedStay(string pFirstname, string pLastname, int pNights, decimal pAmount, int pAgentID = -1)
 		{
 			if (!SdlCache.Products.Any(p => p.Name == "101"))
 				ReservationTests.rooms("101", "102");
 			Form quick = ReservationTests.quickBook(DateTime.Today, pNights, pAmount);
 			ReservationTests.pick(quick, SdlDB.DBServer.CountRows("SdReservations", "") == 0 ? "101" : "102");
 			ReservationTests.book(quick, pFirstname, pLastname);
+			SdlDB.DBServer.SetDataSet1("UPDATE SdReservations SET Agent_AccountID = " + pAgentID + " WHERE ReservationID = (SELECT MAX(ReservationID) FROM SdReservations)");
 			SdhReservation res = SdlDB.DBServer.LoadReservation1(SdlDB.SQLGetId(SdlDB.DBServer.GetDataSet1("SELECT MAX(ReservationID) FROM SdReservations").Tables[0].Rows[0][0]));
 			SdhTransactionGenerate generate = SdlDB.DBServer.LoadTransactionGenerate(SdlCache.ActiveTerminal.TerminalNo);
 			SdlDB.DBServer.ChargeReservation(ref generate, res, SdlCache.ActiveUserID);
