@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
 using SdlBase.SemperWCF.Enums;
+using SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {
@@ -44,7 +45,8 @@ namespace WelroVex
 		}
 
 		// The options of an invoice (its number), reproduced when they are run; or of a pro forma invoice of a reservation
-		// (its number): run, its guest's transactions not invoiced are written as a pro forma invoice to the one chosen.
+		// (its number): run, the transactions not invoiced of the one chosen (its guest, or an account) are written as a pro
+		// forma invoice; either to the one chosen, at the address typed, in the layout chosen.
 		public static Form options(int pNumber, invType pType)
 		{
 			SolberexInvoiceOptions form = new SolberexInvoiceOptions(pType);
@@ -56,16 +58,18 @@ namespace WelroVex
 			{
 				if (form.DialogResult != DialogResult.OK)
 					return;
+				toStruct to = form.InvoiceTo;
 				if (pType == invType.INVOICE)
 				{
-					SolberexInvoices.ReproduceInvoice(false, pNumber);
+					SolberexInvoices.ReproduceInvoice(false, pNumber, to, form.Address, form.Summarised);
 					return;
 				}
 				SdhReservation res = SdlDB.DBServer.LoadReservation1(pNumber);
 				List<SdhTransaction> trans = null;
-				SdlDB.DBServer.FilterTransactionArray(SdlDB.DBServer.GetReservationGroupTransactions(SdlDB.DBServer.LoadTransaction(TransactionTypes.Invoice), pNumber, false), ref trans, res, true, res.ContactID, -1);
+				SdlDB.DBServer.FilterTransactionArray(SdlDB.DBServer.GetReservationGroupTransactions(SdlDB.DBServer.LoadTransaction(TransactionTypes.Invoice), pNumber, false), ref trans, res, to.mAccountID <= 0, res.ContactID, to.mAccountID);
 				form.tranArr = trans;
-				new ShMSOffice.SulWordInvoiceClass(-1, true, false, res, res.ContactID, null, form.tranArr, null, InvoiceTypeConsts.Guest, false, false);
+				new ShMSOffice.SulWordInvoiceClass(-1, true, false, res, res.ContactID, to.mAccountID > 0 ? SdlDB.DBServer.LoadAccount(to.mAccountID) : null, form.tranArr, null,
+					to.mAccountID > 0 ? InvoiceTypeConsts.Account : InvoiceTypeConsts.Guest, false, false, form.Address, form.Summarised);
 			};
 			return form;
 		}

@@ -69,7 +69,8 @@ namespace WelroVex
         }
 
 
-        public static void ReproduceInvoice(bool pEmail, int pInvoiceID)
+        // pTo, pAddress, pSummarised: the one chosen (none: to whom it was made), the address and the layout of SolberexInvoiceOptions.
+        public static void ReproduceInvoice(bool pEmail, int pInvoiceID, toStruct pTo = default(toStruct), string pAddress = "", bool pSummarised = false)
         {
             Cursor lTmpCursor;
             ShMSOffice.SulWordInvoiceClass lGenerateList;
@@ -96,13 +97,15 @@ namespace WelroVex
             {
                 lAcc = SdlDB.DBServer.LoadAccount(lInvoice.AccountID);
             }
+            if (pTo.mReservationID > 0 || pTo.mAccountID > 0)
+                lAcc = pTo.mAccountID > 0 ? SdlDB.DBServer.LoadAccount(pTo.mAccountID) : null;
             
             if (lInvoice.Transactions != null)
             {
 
                 if (lInvoice.ReservationID <= 0 && lInvoice.AccountID > 0)
                 {
-                    lGenerateList = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, null, SemperWCF.Enums.InvoiceTypeConsts.Account, pEmail, lInvoice.UseGroupPax);
+                    lGenerateList = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, null, SemperWCF.Enums.InvoiceTypeConsts.Account, pEmail, lInvoice.UseGroupPax, pAddress, pSummarised);
                 }
                 else
                 {
@@ -112,11 +115,11 @@ namespace WelroVex
 
                         lGroupResList = getGroupInfo(lReservation.GroupReservationFolio);
 
-                        ShMSOffice.SulWordInvoiceClass lGroupInvoice = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, lGroupResList, lInvoice.AccountID > 0 ? SemperWCF.Enums.InvoiceTypeConsts.SubAccount : SemperWCF.Enums.InvoiceTypeConsts.Group, pEmail, lInvoice.UseGroupPax);
+                        ShMSOffice.SulWordInvoiceClass lGroupInvoice = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, lGroupResList, lInvoice.AccountID > 0 ? SemperWCF.Enums.InvoiceTypeConsts.SubAccount : SemperWCF.Enums.InvoiceTypeConsts.Group, pEmail, lInvoice.UseGroupPax, pAddress, pSummarised);
                     }
                     else
                     {
-                        lGenerateList = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, null, lInvoice.AccountID > 0 ? SemperWCF.Enums.InvoiceTypeConsts.IndiAccount : SemperWCF.Enums.InvoiceTypeConsts.Individual, pEmail, lInvoice.UseGroupPax);
+                        lGenerateList = new ShMSOffice.SulWordInvoiceClass(lInvoice.InvoiceID, false, false, lReservation, lContactID, lAcc, lInvoice.Transactions, null, lInvoice.AccountID > 0 ? SemperWCF.Enums.InvoiceTypeConsts.IndiAccount : SemperWCF.Enums.InvoiceTypeConsts.Individual, pEmail, lInvoice.UseGroupPax, pAddress, pSummarised);
                     }
 
                 }

@@ -1,12 +1,17 @@
 using System;
 using System.Windows.Forms;
+using SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
 {
 	// The logic part of SolberexInvoiceOptions (its designer file is SolberexInvoiceOptions.Designer.cs): run, the
-	// invoice is to go to the one chosen at the address typed (Address, DialogResult OK); closed, to none.
+	// invoice is to go to the one chosen (InvoiceTo) at the address typed (Address), in the layout chosen (DialogResult OK); closed, to none.
 	public partial class SolberexInvoiceOptions
 	{
+		// The one chosen to invoice (none: neither a reservation nor an account), and whether the lines are summarised.
+		public toStruct InvoiceTo { get { return ToComboBox.SelectedIndex != -1 ? (toStruct)ToComboBox.SelectedItem : initToStruct(); } }
+		public bool Summarised { get { return SummerizeRadioButton.Checked; } }
+
 		protected override void OnLoad(EventArgs e)
 		{
 			base.OnLoad(e);

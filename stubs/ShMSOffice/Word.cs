@@ -52,12 +52,14 @@ namespace ShMSOffice
 			return pFields.Select(f => f.Key + ": " + f.Value).ToList();
 		}
 
-		// The lines of the transactions with their total.
-		public static List<string> Lines(List<SdhTransaction> pTrans)
+		// The lines of the transactions (summarised: one a description, with the number of its lines) with their total.
+		public static List<string> Lines(List<SdhTransaction> pTrans, bool pSummarised = false)
 		{
 			List<string> lines = new List<string>();
 			foreach (SdhTransaction tran in pTrans ?? new List<SdhTransaction>())
 				lines.Add(tran.DateEffective.ToString("dd/MM/yyyy") + "\t" + description(tran) + "\t" + tran.Amount.ToString("0.00"));
+			if (pSummarised)
+				lines = (pTrans ?? new List<SdhTransaction>()).GroupBy(description).Select(g => g.Count() + " x\t" + g.Key + "\t" + g.Sum(t => t.Amount).ToString("0.00")).ToList();
 			lines.Add("Total\t\t" + (pTrans ?? new List<SdhTransaction>()).Sum(t => t.Amount).ToString("0.00"));
 			return lines;
 		}
@@ -93,23 +95,25 @@ namespace ShMSOffice
 	}
 
 	// An invoice (or, without a number, a pro forma invoice) of a reservation's (or its group's) transactions,
-	// for the guest or the account.
+	// for the guest or the account (at the address given), its lines in detail or summarised.
 	public class SulWordInvoiceClass
 	{
 		public string DocumentPath { get; private set; }
 
 		public SulWordInvoiceClass(int pInvoiceID, bool pIsProforma, bool pIsCopy, SdhReservation pRes, int pContactID, SdlAccount pAccount, List<SdhTransaction> pTrans,
-			List<SdhReservation> pGroupReservations, InvoiceTypeConsts pType, bool pEmail, bool pUseGroupPax)
+			List<SdhReservation> pGroupReservations, InvoiceTypeConsts pType, bool pEmail, bool pUseGroupPax, string pAddress = "", bool pSummarised = false)
 		{
 			string title = pIsProforma || pInvoiceID <= 0 ? "Pro forma invoice" : "Invoice " + pInvoiceID;
 			List<string> lines = new List<string> { SdlCache.ActiveVenueName, title, "" };
 			if (pAccount != null && pAccount.accountID > 0)
 				lines.Add("Account: " + pAccount.name);
+			if (!string.IsNullOrEmpty(pAddress))
+				lines.AddRange(pAddress.Replace("\r\n", "\n").Split('\n'));
 			lines.AddRange(SulWordDocument.Merge(null, SulWordDocument.Fields(pRes, pContactID)));
 			if (pGroupReservations != null)
 				lines.Add("Group: " + pRes.GroupName + " (" + string.Join(", ", pGroupReservations.Select(r => r.ReservationID)) + ")");
 			lines.Add("");
-			lines.AddRange(SulWordDocument.Lines(pTrans));
+			lines.AddRange(SulWordDocument.Lines(pTrans, pSummarised));
 			DocumentPath = SulWordDocument.Write(title + " " + pRes.ReservationID, lines);
 			SulWordDocument.Deliver(DocumentPath, pEmail, pAccount != null && pAccount.accountID > 0 ? pAccount.emailAddress : SdlDB.DBServer.GetContactEmail(pContactID), SdlCache.ActiveVenueName + " " + title);
 		}

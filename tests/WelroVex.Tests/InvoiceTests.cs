@@ -240,15 +240,29 @@ namespace WelroVex.Tests
 		[Fact]
 		public void AnInvoiceIsReproducedToWhomItsOptionsSay()
 		{
-			chargedStay("Anna", "Berg", 1, 300m);
+			chargedStay("Anna", "Berg", 2, 300m);
 			invoice(1000, f => { });
 			Form options = Semper.Open("SolberexInvoiceOptions", 1000);
 			Semper.Edit<ComboBox>(options, "ToComboBox", c => c.SelectedIndex = c.FindStringExact("Anna Berg"));
-			Semper.Type(options, "AddressTextBox", "1 Long Street, Cape Town");
+			Semper.Type(options, "AddressTextBox", "1 Long Street\r\nCape Town");
 			List<string> messages = ReservationTests.messages(Semper.Find<Button>(options, "RunButton").PerformClick, m => "OK");
 			Assert.StartsWith("The document was saved as ", messages.Single());
-			Assert.Equal("1 Long Street, Cape Town", ((SolberexInvoiceOptions)options).Address);
-			Assert.EndsWith("Total\t\t300.00", document(1000).Trim());
+			// To Anna at the address typed, summarised (as the form opens): her two nights are one line.
+			List<string> lines = document(1000).Trim().Split('\n').ToList();
+			Assert.Equal(new[] { "1 Long Street", "Cape Town" }, lines.Skip(3).Take(2));
+			Assert.Equal(new[] { "2 x\t101 101\t600.00", "Total\t\t600.00" }, lines.Skip(lines.Count - 2));
+
+			// The pro forma of Carl's stay, charged to his agent: to the agent at the address typed, in detail.
+			AccountTests.newAccount("Acme", "10");
+			chargedStay("Carl", "Dahl", 2, 300m, 1000);
+			options = Semper.Open("SolberexInvoiceOptions/Proforma", 1001);
+			Semper.Edit<ComboBox>(options, "ToComboBox", c => c.SelectedIndex = c.FindStringExact("Acme"));
+			Semper.Type(options, "AddressTextBox", "PO Box 5, Durban");
+			Semper.Edit<RadioButton>(options, "DetailedRadioButton", r => r.Checked = true);
+			ReservationTests.messages(Semper.Find<Button>(options, "RunButton").PerformClick, m => "OK");
+			lines = document(1001, "Pro forma invoice").Trim().Split('\n').ToList();
+			Assert.Equal(new[] { "Account: Acme", "PO Box 5, Durban" }, lines.Skip(3).Take(2));
+			Assert.Equal(new[] { DateTime.Today, DateTime.Today.AddDays(1) }.Select(d => d.ToString("dd/MM/yyyy") + "\t102 102\t300.00").Concat(new[] { "Total\t\t600.00" }), lines.Skip(lines.Count - 3));
 		}
 
 		// Adds the product type to the invoice layout's list of those shown one by one.
