@@ -22,7 +22,7 @@ namespace WelroVex {
 		///*****************************  Fields   *************************************/
 		///*****************************************************************************/
 		private ClosedXML mExcelView = null;
-		int mRow = 0;
+		int mRow = 1;
 		int mCol = 0;
 		SdhReservation mReservation = SdlBase.SdlDB.DBServer.LoadReservation();
 		decimal mTotalProducts = 0;

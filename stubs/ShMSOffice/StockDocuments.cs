@@ -1,7 +1,7 @@
 // Stand-in for Microsoft Word and Excel as the maker's ShMSOffice library drives them for purchasing:
 // a purchase order is written as a text document in the folder Documents beside the exe (e-mailed
 // through the mail client's stand-in, SdlMapiEmail, which puts it in Outbox), and the stock planner's
-// grid as a CSV sheet (ClosedXML). Their paths are shown.
+// grid as a sheet (ClosedXML). Their paths are shown.
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,5 +1,5 @@
 // Stand-in for the maker's report renderer SuReports, for the stock and purchasing reports: a report's
-// rows are written as a CSV sheet (ClosedXML) in the folder Documents beside the exe, and its path is
+// rows are written as a sheet (ClosedXML) in the folder Documents beside the exe, and its path is
 // shown; the stock control viewer lists the rows of its report in a window as well.
 using System;
 using System.Collections.Generic;

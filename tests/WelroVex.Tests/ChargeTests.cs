@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using SdlBase;
 using SdlBase.SemperWCF;
 using Xunit;
@@ -232,6 +233,11 @@ namespace WelroVex.Tests
 			Assert.StartsWith("There are 1 transactions without reservations.", Semper.Find<Label>(check, "DescriptionLabel").Text);
 			Assert.False(Semper.Find<Button>(check, "FixTransButton").Enabled);
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(check, "ReportButton")));
+			// The charge in a workbook, under its heading, its amount in the column's format.
+			IXLWorksheet sheet = Semper.Sheet("Transactions without reservations");
+			Assert.Equal("Amount", sheet.Cell(3, 9).GetString());
+			Assert.Equal(300m, sheet.Cell(4, 9).GetValue<decimal>());
+			Assert.Equal("0.00", sheet.Cell(4, 9).Style.NumberFormat.Format);
 			Assert.Equal("Fix Transactions", Semper.Click(Semper.Find<Button>(check, "FixTransButton")));
 			Assert.Equal(300m, SdlDB.DBServer.CalculateReservationBalance(master));
 			check = Semper.Open("SolberexCheckCharges");

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using SdlBase;
 using WelroVex;
 using Xunit;
@@ -123,6 +124,19 @@ namespace WelroVex.Tests
 					form.Dispose();
 			if (failure != null)
 				throw failure;
+		}
+
+		// The last file written under that title (in Documents beside the exe), opened as a workbook.
+		public static IXLWorksheet Sheet(string pTitle)
+		{
+			return new XLWorkbook(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles(pTitle + " *").OrderBy(f => f.LastWriteTime).Last().FullName).Worksheet(1);
+		}
+
+		// The rows of the sheet that hold values, each as its cells shown, parted by commas.
+		public static string[] Lines(IXLWorksheet pSheet)
+		{
+			int columns = pSheet.LastColumnUsed().ColumnNumber();
+			return pSheet.RowsUsed().Select(r => string.Join(",", Enumerable.Range(1, columns).Select(c => r.Cell(c).GetFormattedString()))).ToArray();
 		}
 
 		// Clicks the button and answers the question of the message box that it shows with that button ("Yes", "No").

@@ -306,8 +306,8 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(list, "priceComparisonBtn")));
 			// Flour at 22.00 a unit (tax excluded), 2.00 more than at the last delivery.
-			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("GRV Price Comparison FF-200*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
-			Assert.Equal(new[] { "Product,Units,UnitPrice,PreviousPrice,Difference", "Flour,10.00,22.00,20.00,2.00" }, lines);
+			string[] lines = Semper.Lines(Semper.Sheet("GRV Price Comparison FF-200"));
+			Assert.Equal(new[] { "Product,Units,UnitPrice,PreviousPrice,Difference", "Flour,10,22,20,2" }, lines);
 		}
 
 		// A sale of the product at the POS (another program): its stock taken from no storage area yet, or taken (pStockUpdated).
@@ -407,8 +407,8 @@ namespace WelroVex.Tests
 			Assert.Equal(new[] { "1001:20" }, SdlDB.DBServer.LoadPurchaseOrderDetails("FF-300").Select(d => d.ProductID + ":" + d.UnitsOrdered.ToString("0")));
 
 			Semper.Click(Semper.Find<Button>(planner, "ExportBtn"));
-			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Stock Planner*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
-			Assert.Equal(new[] { "Pantry,Flour,Flour,\"Main Store, Bar Store\",10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
+			string[] lines = Semper.Lines(Semper.Sheet("Stock Planner"));
+			Assert.Equal(new[] { "Pantry,Flour,Flour,Main Store, Bar Store,10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
 		}
 
 		[Fact]

@@ -38,7 +38,7 @@ namespace WelroVex.Tests
 			form = Semper.Open("SulTimeAndAttendance");
 			Assert.Equal("9 H, 30 M", Semper.Find<DataGridView>(form, "dataGridView").Rows[0].Cells[6].Value);
 			Semper.Click(Semper.Find<Button>(form, "GenerateReportButton"));
-			string[] lines = File.ReadAllLines(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Time & Attendance*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			string[] lines = Semper.Lines(Semper.Sheet("Time & Attendance"));
 			Assert.Contains(lines, l => l.StartsWith("Anna Smith,") && l.Contains("9 hours, 30 minutes") && l.EndsWith(",R40.00,R380.00"));
 			Assert.Contains(lines, l => l.Contains("Total Wage,R380.00"));
 		}

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using ClosedXML.Excel;
 using SdlBase;
 using Xunit;
 
@@ -81,12 +82,15 @@ namespace WelroVex.Tests
 		[Fact]
 		public void RightsAreExportedToASheet()
 		{
-			Form form = new SolberexUserSecurity(1);
-			form.Show();
-			Semper.Click(Semper.Find<Button>(form, "PrintButton"));
-			string[] lines = File.ReadAllLines(new DirectoryInfo(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Employee Security*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			ContactTests.dialog(Semper.Find<Button>(Semper.Open("SolberexUser", 1), "buttonSecurity"), "SolberexUserSecurity", f => Semper.Click(Semper.Find<Button>(f, "PrintButton")));
+			IXLWorksheet sheet = Semper.Sheet("Employee Security");
+			string[] lines = Semper.Lines(sheet);
 			Assert.Equal("Security settings for Employee : Super User,,,", lines[0]);
 			Assert.Contains("Yes,714,Clock out users,Clock other users out", lines);
+			// A workbook with the look set: the headings bold, the descriptions' column wide, the page landscape.
+			Assert.True(sheet.Cell(3, 4).Style.Font.Bold);
+			Assert.Equal(90, sheet.Column(4).Width);
+			Assert.Equal(XLPageOrientation.Landscape, sheet.PageSetup.PageOrientation);
 		}
 
 		[Fact]

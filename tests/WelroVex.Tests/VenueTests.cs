@@ -83,7 +83,7 @@ namespace WelroVex.Tests
 			SdlDB.DBServer.SaveUserTimeAndAttendance(new TimeAndAttendance { UserID = 1000, DateTimeClockin = DateTime.Today.AddHours(8) }, false);
 			form = Semper.Open("SulTimeAndAttendance");
 			Semper.Click(Semper.Find<Button>(form, "GenerateReportButton"));
-			string[] lines = File.ReadAllLines(new DirectoryInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Time & Attendance*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
+			string[] lines = Semper.Lines(Semper.Sheet("Time & Attendance"));
 			Assert.Equal("Seaview Lodge", lines[0].Split(',')[0]);
 			Assert.Contains(lines, l => l.StartsWith("Anna Smith,") && l.EndsWith(",€40.00,"));
 		}
