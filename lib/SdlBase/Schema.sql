@@ -1718,6 +1718,22 @@ CREATE TABLE BDCReviews (
 	DateReplied DATETIME
 );
 
+-- What Bidfoods holds of its deliveries waiting for a venue's reference (a supplier account's
+-- VenueReference): a row a line of the delivery of that invoice number.
+CREATE TABLE BidfoodsGRVs (
+	GRVLineID INTEGER PRIMARY KEY,
+	VenueReference VARCHAR(20) NOT NULL,
+	InvoiceNumber VARCHAR(50) NOT NULL,
+	ProductName VARCHAR(100) NOT NULL,
+	UOM VARCHAR(20) NOT NULL DEFAULT '',
+	Qty DECIMAL(12, 4) NOT NULL,
+	UnitpriceExcl DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	UnitpriceIncl DECIMAL(12, 4) NOT NULL DEFAULT 0,
+	VatAmount DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ExtendedCostExcl DECIMAL(12, 2) NOT NULL DEFAULT 0,
+	ExtendedCostIncl DECIMAL(12, 2) NOT NULL DEFAULT 0
+);
+
 CREATE TABLE CrsContacts (
 	CrsContactID INTEGER PRIMARY KEY,
 	VenueID INT NOT NULL,

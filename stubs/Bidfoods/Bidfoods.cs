@@ -1,8 +1,15 @@
 // Stand-in for Bidfoods, the online supplier whose deliveries the maker's ShInterface fetches for the
-// goods received of a supplier account that has a venue reference with it: a remote service that
-// can't be reached here, so it hands back no deliveries (GRVs is null). No network address is called.
+// goods received of a supplier account that has a venue reference with it: a remote service that can't
+// be had here. What Bidfoods holds of the deliveries waiting for a venue's reference is kept in its own
+// table BidfoodsGRVs of the same database (put in by Bidfoods, or by a test's own call), a row a line,
+// and handed back to the account with that reference. No network address is called.
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using SdlBase;
 using SdlBase.SemperWCF;
+using SdlBase.SemperWCF.Structs;
 
 namespace ShInterface
 {
@@ -34,10 +41,32 @@ namespace ShInterface
 			mAccount = pAccount;
 		}
 
-		// The deliveries waiting for the venue's reference (mAccount.VenueReference): the service can't be reached.
+		// The deliveries waiting for the venue's reference (mAccount.VenueReference), each of its invoice number's lines.
 		public List<GRV> GRVs
 		{
-			get { return null; }
+			get
+			{
+				List<GRV> grvs = new List<GRV>();
+				foreach (DataRow row in SdlDB.DBServer.GetDataSet2("SELECT * FROM BidfoodsGRVs WHERE VenueReference = @VenueReference ORDER BY GRVLineID",
+					new List<DBParam> { new DBParam { Name = "@VenueReference", Value = mAccount.VenueReference } }).Tables[0].Rows)
+				{
+					GRV grv = grvs.FirstOrDefault(g => g.InvoiceNumber == (string)row["InvoiceNumber"]);
+					if (grv == null)
+						grvs.Add(grv = new GRV { InvoiceNumber = (string)row["InvoiceNumber"] });
+					grv.LineItems.Add(new GRVLine
+					{
+						ProductName = (string)row["ProductName"],
+						UOM = (string)row["UOM"],
+						Qty = Convert.ToDecimal(row["Qty"]),
+						UnitpriceExcl = Convert.ToDecimal(row["UnitpriceExcl"]),
+						UnitpriceIncl = Convert.ToDecimal(row["UnitpriceIncl"]),
+						VatAmount = Convert.ToDecimal(row["VatAmount"]),
+						ExtendedCostExcl = Convert.ToDecimal(row["ExtendedCostExcl"]),
+						ExtendedCostIncl = Convert.ToDecimal(row["ExtendedCostIncl"])
+					});
+				}
+				return grvs;
+			}
 		}
 	}
 }

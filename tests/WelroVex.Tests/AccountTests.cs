@@ -30,7 +30,7 @@ namespace WelroVex.Tests
 		}
 
 		// Opens the card of the account (its row in the merge list) by double-clicking it.
-		private static void openCard(string pName, System.Action<Form> pOnCard)
+		internal static void openCard(string pName, System.Action<Form> pOnCard)
 		{
 			Form merge = Semper.Open("SolberexMergeAccounts");
 			ListView list = Semper.Find<ListView>(merge, "AccountListView");

@@ -474,5 +474,34 @@ namespace WelroVex.Tests
 			Assert.Equal(20m, SdlDB.DBServer.GetProductLastPrice(1000));
 			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
+
+		[Fact]
+		public void DeliveryOfAnOnlineSupplierIsFilledInAndReceived()
+		{
+			setUp();
+			// Fresh Foods delivers through Bidfoods, which holds a delivery of 5 Sugar for the venue's reference (and one for another's).
+			AccountTests.openCard("Fresh Foods", card =>
+			{
+				Semper.Type(card, "textBoxVenueRef", "VEN-7");
+				Semper.Find<Button>(card, "SaveButton").PerformClick();
+			});
+			SdlDB.DBServer.SetDataSet1("INSERT INTO BidfoodsGRVs (VenueReference, InvoiceNumber, ProductName, UOM, Qty, UnitpriceExcl, UnitpriceIncl, VatAmount, ExtendedCostExcl, ExtendedCostIncl) VALUES " +
+				"('VEN-7', 'BF-1', 'Sugar', 'kg', 5, 10, 11.5, 7.5, 50, 57.5), ('VEN-9', 'BF-2', 'Flour', 'kg', 9, 1, 1.15, 1.35, 9, 10.35)");
+			Form list = Semper.Open("GoodsReceived");
+			Semper.Find<Button>(list, "NewButton").PerformClick();
+			Form g = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "GoodsReceive");
+			ContactTests.dialog(Semper.Find<Button>(g, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+			{
+				Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
+				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
+			});
+			Semper.Type(g, "RefNoTextBox", "BF-1");
+			Semper.Find<Button>(g, "SaveHeaderButton").PerformClick();
+			Assert.Equal(new[] { "Sugar 5 50 57.5" }, Semper.Find<DataGridView>(g, "OrderDataGrid").Rows.Cast<DataGridViewRow>()
+				.Select(r => string.Join(" ", new[] { "hdrProduct", "hdrNumUnits", "hdrTotalExcl", "hdrTotal" }.Select(c => r.Cells[c].Value))));
+			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
+			Assert.Equal(5m, onHand(1001, 1));
+			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1001));
+		}
 	}
 }

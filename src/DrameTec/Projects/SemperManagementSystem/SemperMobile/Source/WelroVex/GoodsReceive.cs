@@ -331,8 +331,8 @@ namespace WelroVex
                                         UnitPriceTaxExcl = line.UnitpriceExcl.ToString(),
                                         UnitPriceTaxIncl = line.UnitpriceIncl.ToString(),
                                         TaxAmmount = line.VatAmount.ToString(),
-                                        TotalExcl = line.ExtendedCostIncl.ToString(),
-                                        TotalIncl = line.ExtendedCostExcl.ToString(),
+                                        TotalExcl = line.ExtendedCostExcl.ToString(),
+                                        TotalIncl = line.ExtendedCostIncl.ToString(),
                                         TotalUnits = "0",
                                         Discount = "0",
                                         ExVatTick = false,
@@ -1619,7 +1619,6 @@ namespace WelroVex
         {
             if (pSelectedProducts == null || pSelectedProducts.Count <= 0)
                 return;
-            var rnd = new Random();
             this.mDoDataChangeCheck = false;
             foreach (GoodsRecieveProductSelect.ProductDetails product in pSelectedProducts)
             {
@@ -1631,8 +1630,8 @@ namespace WelroVex
                 {
                     if (product.ProdID > 0)
                         prdouctDetails = SdlCache.GetProduct(product.ProdID);
-                    else while (prdouctDetails == null) //Achieve a random hardcoded online product
-                            prdouctDetails = SdlCache.GetProduct(rnd.Next(1078, 1292));
+                    else //The venue's product of the supplier's product name
+                        prdouctDetails = SdlCache.Products.FirstOrDefault(p => p.Name == product.SupplierProduct);
                 }
                 else
                 {
