@@ -311,8 +311,8 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(list, "priceComparisonBtn")));
 			// Flour at 22.00 a unit (tax excluded), 2.00 more than at the last delivery.
-			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("GRV Price Comparison FF-200*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
-			Assert.Equal(new[] { "Product,Units,UnitPrice,PreviousPrice,Difference", "Flour,10.00,22.00,20.00,2.00" }, lines);
+			string[] lines = Semper.Lines(Semper.Sheet("GRV Price Comparison FF-200"));
+			Assert.Equal(new[] { "Product,Units,UnitPrice,PreviousPrice,Difference", "Flour,10,22,20,2" }, lines);
 		}
 
 		// A sale of the product at the POS (another program): its stock taken from no storage area yet, or taken (pStockUpdated).
@@ -412,8 +412,8 @@ namespace WelroVex.Tests
 			Assert.Equal(new[] { "1001:20" }, SdlDB.DBServer.LoadPurchaseOrderDetails("FF-300").Select(d => d.ProductID + ":" + d.UnitsOrdered.ToString("0")));
 
 			Semper.Click(Semper.Find<Button>(planner, "ExportBtn"));
-			string[] lines = System.IO.File.ReadAllLines(new System.IO.DirectoryInfo(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents")).GetFiles("Stock Planner*.csv").OrderBy(f => f.LastWriteTime).Last().FullName);
-			Assert.Equal(new[] { "Pantry,Flour,Flour,\"Main Store, Bar Store\",10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
+			string[] lines = Semper.Lines(Semper.Sheet("Stock Planner"));
+			Assert.Equal(new[] { "Pantry,Flour,Flour,Main Store, Bar Store,10,0,0", "Pantry,Sugar,Sugar,Main Store,5,0,0" }, lines.Skip(1));
 		}
 
 		[Fact]
@@ -478,6 +478,35 @@ namespace WelroVex.Tests
 			Assert.Equal(6m, onHand(1000, 1));
 			Assert.Equal(20m, SdlDB.DBServer.GetProductLastPrice(1000));
 			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
+		}
+
+		[Fact]
+		public void DeliveryOfAnOnlineSupplierIsFilledInAndReceived()
+		{
+			setUp();
+			// Fresh Foods delivers through Bidfoods, which holds a delivery of 5 Sugar for the venue's reference (and one for another's).
+			AccountTests.openCard("Fresh Foods", card =>
+			{
+				Semper.Type(card, "textBoxVenueRef", "VEN-7");
+				Semper.Find<Button>(card, "SaveButton").PerformClick();
+			});
+			SdlDB.DBServer.SetDataSet1("INSERT INTO BidfoodsGRVs (VenueReference, InvoiceNumber, ProductName, UOM, Qty, UnitpriceExcl, UnitpriceIncl, VatAmount, ExtendedCostExcl, ExtendedCostIncl) VALUES " +
+				"('VEN-7', 'BF-1', 'Sugar', 'kg', 5, 10, 11.5, 7.5, 50, 57.5), ('VEN-9', 'BF-2', 'Flour', 'kg', 9, 1, 1.15, 1.35, 9, 10.35)");
+			Form list = Semper.Open("GoodsReceived");
+			Semper.Find<Button>(list, "NewButton").PerformClick();
+			Form g = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "GoodsReceive");
+			ContactTests.dialog(Semper.Find<Button>(g, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+			{
+				Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
+				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
+			});
+			Semper.Type(g, "RefNoTextBox", "BF-1");
+			Semper.Find<Button>(g, "SaveHeaderButton").PerformClick();
+			Assert.Equal(new[] { "Sugar 5 50 57.5" }, Semper.Find<DataGridView>(g, "OrderDataGrid").Rows.Cast<DataGridViewRow>()
+				.Select(r => string.Join(" ", new[] { "hdrProduct", "hdrNumUnits", "hdrTotalExcl", "hdrTotal" }.Select(c => r.Cells[c].Value))));
+			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
+			Assert.Equal(5m, onHand(1001, 1));
+			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1001));
 		}
 	}
 }
