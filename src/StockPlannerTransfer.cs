@@ -88,10 +88,10 @@ namespace WelroVex
             }
 
             pComboCell.Items.Clear();
-            pComboCell.ValueMember = "Value";
+            pComboCell.ValueMember = "Text";
             pComboCell.DisplayMember = "Text";
             pComboCell.DataSource = dt;
-            pComboCell.Value = -1;
+            pComboCell.Value = "<None>";
         }
 
 
@@ -117,7 +117,7 @@ namespace WelroVex
 
             if (dg.Rows[e.RowIndex].Cells[e.ColumnIndex].ReadOnly == false)
             {
-                string s = dg.Rows[e.RowIndex].Cells[e.ColumnIndex].Value.ToString();
+                string s = dg.Rows[e.RowIndex].Cells[e.ColumnIndex].EditedFormattedValue.ToString();
                 decimal val;
                 if (!decimal.TryParse(s, out val) || val <= 0)
                 {
@@ -173,8 +173,9 @@ namespace WelroVex
                 if (!decimal.TryParse(enteredQtyText, out enteredQty) || enteredQty <= 0)
                     continue;
 
-                if (!int.TryParse(row.Cells[hdrToStorageAreaCombo.Index].Value.ToString(), out toStorageAreaID)
-                    || toStorageAreaID <= 0)
+                StorageArea toStorageArea = SdlCache.StorageAreas.Find(a => a.Name == row.Cells[hdrToStorageAreaCombo.Index].Value.ToString());
+                if (toStorageArea == null
+                    || (toStorageAreaID = toStorageArea.AreaID) <= 0)
                     continue;
 
                 if (!int.TryParse(row.Cells[hdrFromStorageArea.Index].Tag.ToString(), out fromStorageAreaID)

@@ -76,6 +76,15 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 		}
 
+		// Edits the cell through the grid's editing control and ends the edit, which Mono's grid validates before it sets the value.
+		private static void editCell(DataGridView pGrid, DataGridViewCell pCell, string pText)
+		{
+			pGrid.CurrentCell = pCell;
+			pGrid.BeginEdit(true);
+			pGrid.EditingControl.Text = pText;
+			pGrid.EndEdit();
+		}
+
 		// Orders the units of each product at its unit price (incl.) from Fresh Foods, under the supplier's reference.
 		internal static void order(string pReference, params object[] pProductsUnitsPrices)
 		{
@@ -384,8 +393,13 @@ namespace WelroVex.Tests
 			{
 				DataGridView areas = Semper.Find<DataGridView>(t, "ProductsDataGridView");
 				DataGridViewRow main = row(areas, "Main Store", "hdrFromStorageArea");
-				main.Cells["hdrToStorageAreaCombo"].Value = 2;
-				typeCell(areas, main, "hdrTransferQty", "4");
+				string refused = null;
+				Semper.While("MessageBoxForm", f => refused = f.Text, () =>
+				{
+					editCell(areas, main.Cells["hdrToStorageAreaCombo"], "Bar Store");
+					editCell(areas, main.Cells["hdrTransferQty"], "4");
+				});
+				Assert.Null(refused);
 				Semper.Answer(Semper.Find<Button>(t, "TransferBtn"), "OK");
 			}, () => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 				.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["hdrTransferBtn"].Index, row(grid, "Flour", "hdrProductCode").Index) }));
