@@ -473,19 +473,21 @@ namespace WelroVex.Tests
 				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
 			});
 			Semper.Type(g, "RefNoTextBox", "INV-1");
-			// The products are chosen as the lines open: 6 Flour for 138.00 (tax included).
+			// The products are chosen as the lines open: 6 Flour at 11.50 a unit (tax included).
 			ContactTests.whileOpen("GoodsRecieveProductSelect", p =>
 			{
 				DataGridView products = Semper.Find<DataGridView>(p, "ProductsDataGridView");
 				typeCell(products, row(products, "Flour"), "hdrNumUnits", "6");
-				typeCell(products, row(products, "Flour"), "hdrTotal", "138.00");
+				string refused = null;
+				Semper.While("MessageBoxForm", f => refused = f.Text, () => typeCell(products, row(products, "Flour"), "hdrUnitPriceIncl", "11.50"));
+				Assert.Null(refused);
 				row(products, "Flour").Cells["Selected"].Value = true;
 				Semper.Find<Button>(p, "AddButton").PerformClick();
 			}, () => Semper.Find<Button>(g, "SaveHeaderButton").PerformClick());
 			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
 			Assert.True(g.IsDisposed);
 			Assert.Equal(6m, onHand(1000, 1));
-			Assert.Equal(20m, SdlDB.DBServer.GetProductLastPrice(1000));
+			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1000));
 			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 	}

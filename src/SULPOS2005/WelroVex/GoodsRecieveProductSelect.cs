@@ -115,9 +115,9 @@ namespace WelroVex
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrDescription"].Value = lProd.Description;
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrNumUnits"].Value =
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrMeasurement"].Value =
-                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTotNumUnits"].Value =
+                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTotNumUnits"].Value = 0;
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrUnitPrice"].Value =
-                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrUnitPriceIncl"].Value = 0;
+                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrUnitPriceIncl"].Value = 0m;
 
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTaxPerc"].Value = mTax;
 
