@@ -210,6 +210,7 @@ namespace WelroVex
             this.checkbox.FillWeight = 50F;
             this.checkbox.HeaderText = "";
             this.checkbox.Name = "checkbox";
+            this.checkbox.ReadOnly = true;
             this.checkbox.Width = 40;
             // 
             // employeeName

@@ -48,12 +48,12 @@ namespace WelroVex
             this.dataGridView.Controls.Add(dtp);
             dtp.Visible = false;
             dtp.Format = DateTimePickerFormat.Time;
-            dtp.TextChanged += new EventHandler(dtp_TextChange);
+            dtp.ValueChanged += new EventHandler(dtp_TextChange);
 
             this.dataGridView.Controls.Add(dtp1);
             dtp1.Visible = false;
             dtp1.Format = DateTimePickerFormat.Time;
-            dtp1.TextChanged += new EventHandler(dtp1_TextChange);
+            dtp1.ValueChanged += new EventHandler(dtp1_TextChange);
 
             ClockOutButton.Enabled = false;
             ExcelRadioButton.Checked = true; // Default 
@@ -500,9 +500,9 @@ namespace WelroVex
 
                     dtp1.Visible = true;
                     dtp1.Enabled = false;
-                    dtp1.TextChanged -= new EventHandler(dtp1_TextChange);
+                    dtp1.ValueChanged -= new EventHandler(dtp1_TextChange);
                     dtp1.Text = dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString();
-                    dtp1.TextChanged += new EventHandler(dtp1_TextChange);
+                    dtp1.ValueChanged += new EventHandler(dtp1_TextChange);
                 }
 
                 // Clock In Time Select
@@ -514,9 +514,9 @@ namespace WelroVex
 
                     dtp.Visible = true;
                     dtp.Enabled = false;
-                    dtp.TextChanged -= new EventHandler(dtp_TextChange);
+                    dtp.ValueChanged -= new EventHandler(dtp_TextChange);
                     dtp.Text = dataGridView.Rows[e.RowIndex].Cells[4].Value.ToString();
-                    dtp.TextChanged += new EventHandler(dtp_TextChange);
+                    dtp.ValueChanged += new EventHandler(dtp_TextChange);
                 }
             }
             else if (dataGridView.Columns[e.ColumnIndex].Name == "clockOut")
@@ -526,9 +526,9 @@ namespace WelroVex
                 dtp1.Location = new Point(rectangle.X, rectangle.Y);
 
                 dtp1.Visible = true;
-                dtp1.TextChanged -= new EventHandler(dtp1_TextChange);
+                dtp1.ValueChanged -= new EventHandler(dtp1_TextChange);
                 dtp1.Text = dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString();
-                dtp1.TextChanged += new EventHandler(dtp1_TextChange);
+                dtp1.ValueChanged += new EventHandler(dtp1_TextChange);
             }
             else if (dataGridView.Columns[e.ColumnIndex].Name == "clockIn")
             {
@@ -537,9 +537,9 @@ namespace WelroVex
                 dtp.Location = new Point(rectangle.X, rectangle.Y);
 
                 dtp.Visible = true;
-                dtp.TextChanged -= new EventHandler(dtp_TextChange);
+                dtp.ValueChanged -= new EventHandler(dtp_TextChange);
                 dtp.Text = dataGridView.Rows[e.RowIndex].Cells[4].Value.ToString();
-                dtp.TextChanged += new EventHandler(dtp_TextChange);
+                dtp.ValueChanged += new EventHandler(dtp_TextChange);
             }
 
         }

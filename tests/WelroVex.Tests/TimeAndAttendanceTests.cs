@@ -12,6 +12,16 @@ namespace WelroVex.Tests
 	// Time and attendance: users clocked out, and the hours they worked exported with their wages.
 	public class TimeAndAttendanceTests : SemperTest
 	{
+		// Clicks the middle of the grid's cell as Mono delivers a click: the button pressed, released and clicked.
+		private static void click(DataGridView pGrid, int pColumn, int pRow)
+		{
+			System.Drawing.Rectangle cell = pGrid.GetCellDisplayRectangle(pColumn, pRow, false);
+			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+			foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+				typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null).Invoke(pGrid, new object[] { e });
+			Application.DoEvents();
+		}
+
 		[Fact]
 		public void UserIsClockedOutAndTheHoursExported()
 		{
@@ -26,9 +36,12 @@ namespace WelroVex.Tests
 			DataGridView grid = Semper.Find<DataGridView>(form, "dataGridView");
 			Assert.Equal("Anna Smith", grid.Rows[0].Cells[3].Value);
 			Assert.Equal("", grid.Rows[0].Cells[5].Value);
-			typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(2, 0) });
+			click(grid, 2, 0);
 			Assert.True(Semper.Find<Button>(form, "ClockOutButton").Enabled);
-			grid.Rows[0].Cells[5].Value = today.AddHours(17.5).ToString("dd/MM/yyyy HH:mm:ss");
+			click(grid, 5, 0);
+			DateTimePicker clockOut = grid.Controls.OfType<DateTimePicker>().Single(p => p.Visible);
+			Assert.True(clockOut.Enabled);
+			clockOut.Value = today.AddHours(17.5);
 			Semper.Answer(Semper.Find<Button>(form, "ClockOutButton"), "Yes");
 
 			TimeAndAttendance clocked = SdlDB.DBServer.LoadAllClockedInUsers(today, today).Single();
