@@ -358,6 +358,17 @@ namespace WelroVex.Tests
 			Semper.Find<Button>(Semper.Open("SolberexCommissionFix"), "LinkButton").PerformClick();
 		}
 
+		// Whether the grid's row shows its first column ticked: the dark pixels of a tick drawn in the middle of the cell.
+		private static bool ticked(DataGrid pGrid, int pRow)
+		{
+			System.Drawing.Rectangle cell = pGrid.GetCellBounds(pRow, 0);
+			using (System.Drawing.Bitmap grid = new System.Drawing.Bitmap(pGrid.Width, pGrid.Height))
+			{
+				pGrid.DrawToBitmap(grid, new System.Drawing.Rectangle(0, 0, pGrid.Width, pGrid.Height));
+				return Enumerable.Range(-4, 8).Any(x => Enumerable.Range(-4, 8).Any(y => grid.GetPixel(cell.X + cell.Width / 2 + x, cell.Y + cell.Height / 2 + y).GetBrightness() < 0.3f));
+			}
+		}
+
 		private static decimal[] commissionTaxes()
 		{
 			return SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions WHERE ExpenseTypeID = 2 ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])).ToArray();
@@ -379,12 +390,19 @@ namespace WelroVex.Tests
 			Semper.Find<Button>(tax, "RunButton").PerformClick();
 			Assert.Equal(new[] { -3.91m }, commissionTaxes());
 
-			// Not taxed any more (Agents Tax): the commissions carry none.
+			// Not taxed any more (Agents Tax: its tick, shown, clicked off and saved): the commissions carry none.
 			linkedCommission(1000, "20.00");
 			Semper.Click(Semper.Find<Button>(tax, "AgentButton"), "SolberexAgentsTax", f =>
 			{
-				Semper.Find<Button>(f, "NoneButton").PerformClick();
-				Assert.Equal("Save", Semper.Click(Semper.Find<Button>(f, "SaveButton")));
+				DataGrid agents = Semper.Find<DataGrid>(f, "AccountDataGrid");
+				Assert.True(ticked(agents, 0));
+				System.Drawing.Rectangle tick = agents.GetCellBounds(0, 0);
+				for (int click = 0; click < 3; click++)
+					Semper.ClickAt(agents, tick.X + tick.Width / 2, tick.Y + tick.Height / 2);
+				Assert.False(ticked(agents, 0));
+				string saved = null;
+				Semper.While("MessageBoxForm", m => saved = m.Text, () => Semper.ClickAt(Semper.Find<Button>(f, "SaveButton"), 5, 5));
+				Assert.Equal("Save", saved);
 			});
 			Semper.Find<Button>(tax, "RefreshButton").PerformClick();
 			Assert.StartsWith("There are 1 commission transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);

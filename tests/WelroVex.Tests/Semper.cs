@@ -130,5 +130,13 @@ namespace WelroVex.Tests
 		{
 			Click(pButton, "MessageBoxForm", f => f.Controls.OfType<Button>().Single(b => b.Text.Replace("&", "") == pAnswer).PerformClick());
 		}
+
+		// Clicks the control at the point (client co-ordinates) as Mono delivers a click: the left button's messages, down and up.
+		public static void ClickAt(Control pControl, int pX, int pY)
+		{
+			foreach (int message in new[] { 0x0201, 0x0202 })
+				typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pControl, new object[] { Message.Create(pControl.Handle, message, (IntPtr)(message == 0x0201 ? 1 : 0), (IntPtr)((pY << 16) | pX)) });
+			Application.DoEvents();
+		}
 	}
 }

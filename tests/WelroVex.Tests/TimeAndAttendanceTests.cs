@@ -12,14 +12,11 @@ namespace WelroVex.Tests
 	// Time and attendance: users clocked out, and the hours they worked exported with their wages.
 	public class TimeAndAttendanceTests : SemperTest
 	{
-		// Clicks the middle of the grid's cell as Mono delivers a click: the button pressed, released and clicked.
+		// Clicks the middle of the grid's cell, as Mono delivers a click.
 		private static void click(DataGridView pGrid, int pColumn, int pRow)
 		{
 			System.Drawing.Rectangle cell = pGrid.GetCellDisplayRectangle(pColumn, pRow, false);
-			MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
-			foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
-				typeof(DataGridView).GetMethod(step, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(MouseEventArgs) }, null).Invoke(pGrid, new object[] { e });
-			Application.DoEvents();
+			Semper.ClickAt(pGrid, cell.X + cell.Width / 2, cell.Y + cell.Height / 2);
 		}
 
 		[Fact]

@@ -47,6 +47,7 @@ namespace WelroVex
 			fillTable();
 			AccountDataGrid.DataSource = mDataTable;
 			AccountDataGrid.SetDataBinding(mDataView, "");
+			ActiveControl = AccountDataGrid;
 
 			SaveButton.Text = "Save & Close";
 		}
@@ -184,6 +185,7 @@ namespace WelroVex
 			AccountDataGrid.TableStyles[0].GridColumnStyles[2].Width  = 0;
 
 			AccountDataGrid.TableStyles[0].GridColumnStyles[0].ReadOnly = false;
+			((DataGridBoolColumn)AccountDataGrid.TableStyles[0].GridColumnStyles[0]).AllowNull = false;
 			AccountDataGrid.TableStyles[0].GridColumnStyles[1].ReadOnly = true;
 			AccountDataGrid.TableStyles[0].GridColumnStyles[2].ReadOnly = true;
 
