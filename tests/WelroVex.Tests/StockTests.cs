@@ -76,6 +76,15 @@ namespace WelroVex.Tests
 			Application.DoEvents();
 		}
 
+		// Edits the cell through the grid's editing control and ends the edit, which Mono's grid validates before it sets the value.
+		private static void editCell(DataGridView pGrid, DataGridViewCell pCell, string pText)
+		{
+			pGrid.CurrentCell = pCell;
+			pGrid.BeginEdit(true);
+			pGrid.EditingControl.Text = pText;
+			pGrid.EndEdit();
+		}
+
 		// Orders the units of each product at its unit price (incl.) from Fresh Foods, under the supplier's reference.
 		internal static void order(string pReference, params object[] pProductsUnitsPrices)
 		{
@@ -389,8 +398,13 @@ namespace WelroVex.Tests
 			{
 				DataGridView areas = Semper.Find<DataGridView>(t, "ProductsDataGridView");
 				DataGridViewRow main = row(areas, "Main Store", "hdrFromStorageArea");
-				main.Cells["hdrToStorageAreaCombo"].Value = 2;
-				typeCell(areas, main, "hdrTransferQty", "4");
+				string refused = null;
+				Semper.While("MessageBoxForm", f => refused = f.Text, () =>
+				{
+					editCell(areas, main.Cells["hdrToStorageAreaCombo"], "Bar Store");
+					editCell(areas, main.Cells["hdrTransferQty"], "4");
+				});
+				Assert.Null(refused);
 				Semper.Answer(Semper.Find<Button>(t, "TransferBtn"), "OK");
 			}, () => typeof(DataGridView).GetMethod("OnCellContentClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
 				.Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["hdrTransferBtn"].Index, row(grid, "Flour", "hdrProductCode").Index) }));
@@ -464,19 +478,21 @@ namespace WelroVex.Tests
 				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
 			});
 			Semper.Type(g, "RefNoTextBox", "INV-1");
-			// The products are chosen as the lines open: 6 Flour for 138.00 (tax included).
+			// The products are chosen as the lines open: 6 Flour at 11.50 a unit (tax included).
 			ContactTests.whileOpen("GoodsRecieveProductSelect", p =>
 			{
 				DataGridView products = Semper.Find<DataGridView>(p, "ProductsDataGridView");
 				typeCell(products, row(products, "Flour"), "hdrNumUnits", "6");
-				typeCell(products, row(products, "Flour"), "hdrTotal", "138.00");
+				string refused = null;
+				Semper.While("MessageBoxForm", f => refused = f.Text, () => typeCell(products, row(products, "Flour"), "hdrUnitPriceIncl", "11.50"));
+				Assert.Null(refused);
 				row(products, "Flour").Cells["Selected"].Value = true;
 				Semper.Find<Button>(p, "AddButton").PerformClick();
 			}, () => Semper.Find<Button>(g, "SaveHeaderButton").PerformClick());
 			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
 			Assert.True(g.IsDisposed);
 			Assert.Equal(6m, onHand(1000, 1));
-			Assert.Equal(20m, SdlDB.DBServer.GetProductLastPrice(1000));
+			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1000));
 			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 
