@@ -98,7 +98,7 @@ namespace WelroVex
 			{ "SulMoveRes", n => new SulMoveRes(SdlDB.DBServer.LoadReservation1(n)) },
 			{ "SulCopyRes", n => new SulCopyRes(n, null) },
 			{ "RatePerDayForm", n => SulReservationEntries.reservation(n, SulReservationEntries.ratePerDay) },
-			{ "ApplyExchangeRateForm", n => SulReservationEntries.reservation(n, res => new ApplyExchangeRateForm(res)) },
+			{ "ApplyExchangeRateForm", n => SulReservationEntries.reservation(n, res => whenShown(new ApplyExchangeRateForm(res), f => f.Reservation != null)) },
 			// A conference (its number) copied; the conferences a group (its number) may be added to.
 			{ "SulCopyConf", n => new SulCopyConf(n, null) },
 			{ "SulConfList", n => SulReservationEntries.confList(n) },

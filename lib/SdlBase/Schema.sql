@@ -916,6 +916,12 @@ CREATE TABLE SxCustomRateProducts (
 	Unit DECIMAL(10, 2) NOT NULL
 );
 
+-- The internet rates (another program's): where there are some, a room is moved to another room type
+-- only once the user agrees.
+CREATE TABLE SdIntRates (
+	IntRateID INTEGER PRIMARY KEY
+);
+
 -- The POS rate rules and the rules applied.
 CREATE TABLE SdlPOSRateRules (
 	POSRateRuleID INTEGER PRIMARY KEY,

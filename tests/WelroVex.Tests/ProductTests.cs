@@ -123,9 +123,23 @@ namespace WelroVex.Tests
 			Assert.True(SdlCache.IsAccommodation(room.ProductID));
 			Semper.Click(Semper.Find<Button>(setup, "CloseButton"));
 
+			// Seen again, then moved to another room type with the form's Change.
 			setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Deluxe", true);
+			Semper.Edit<ComboBox>(setup, "CategoriesComboBox", c => c.SelectedIndex = c.FindStringExact("Standard"));
 			select(setup, "101A");
-			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f => Assert.True(keep(f) != null && Semper.Find<CheckBox>(f, "HideCheckBox").Checked));
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+			{
+				Assert.True(keep(f) != null && Semper.Find<CheckBox>(f, "HideCheckBox").Checked);
+				Semper.Click(Semper.Find<Button>(f, "ChangeButton"), "SulAddToGrid", g =>
+				{
+					keep(g);
+					Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = "Deluxe");
+					Semper.Find<Button>(g, "AddButton").PerformClick();
+				});
+				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+			});
+			Assert.Equal("Deluxe", SdlCache.GetProductTypesName(SdlDB.DBServer.LoadProduct(room.ProductID).ProductTypeID));
 		}
 
 		[Fact]

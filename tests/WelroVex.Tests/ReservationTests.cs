@@ -241,6 +241,8 @@ namespace WelroVex.Tests
 			// The venue's rack rate has no amounts of the rooms: none is offered until a custom rate is given.
 			Assert.True(Semper.Find<Label>(quick, "NoProductsLabel").Visible);
 			Assert.Empty(shown(quick));
+			Semper.Edit<CheckBox>(quick, "checkBoxIsType", c => c.Checked = false);
+			Assert.Empty(shown(quick));
 
 			quick = quickBook(arrival, 2, 450m);
 			Assert.Equal(new[] { "Standard" }, shown(quick));
@@ -602,6 +604,11 @@ namespace WelroVex.Tests
 		public void AReservationIsGivenItsForeignCurrencysRate()
 		{
 			rooms("101");
+			Form quick = quickBook(DateTime.Today.AddDays(3), 2, 400m);
+			pick(quick, "101");
+			book(quick, "Anna", "Berg");
+			// The venue has no foreign currency yet: the form closes as it opens.
+			Assert.False(Semper.Open("ApplyExchangeRateForm", 1000).Visible);
 			venue(f =>
 			{
 				TabControl tabs = Semper.Find<TabControl>(f, "VenueTabControl");
@@ -610,9 +617,6 @@ namespace WelroVex.Tests
 				Semper.Edit<CheckBox>(f, "checkBoxActivateForeignCurrency", c => c.Checked = true);
 				Semper.Edit<ComboBox>(f, "AltCurrencyCodesCombo", c => c.SelectedItem = c.Items.Cast<object>().Single(i => i.ToString() == "US Dollar"));
 			});
-			Form quick = quickBook(DateTime.Today.AddDays(3), 2, 400m);
-			pick(quick, "101");
-			book(quick, "Anna", "Berg");
 
 			Form form = Semper.Open("ApplyExchangeRateForm", 1000);
 			Assert.Equal("$", Semper.Find<Label>(form, "rateSymbolLbl").Text);

@@ -1047,7 +1047,8 @@ namespace WelroVex
 		{
 			Cursor = Cursors.WaitCursor;
 			foreach(DataGridColumnStyle Col in AvailDatagrid.TableStyles[0].GridColumnStyles) 
-				this.AvailDatagrid.EndEdit(Col, AvailDatagrid.CurrentRowIndex, false);
+				if (mDataView.Count > 0)
+					this.AvailDatagrid.EndEdit(Col, AvailDatagrid.CurrentRowIndex, false);
 
 
 			RoomVals rv = new RoomVals();
