@@ -23,7 +23,7 @@ namespace ShMSOffice
 			return new Dictionary<string, string>
 			{
 				{ "Folio", pRes.ReservationID.ToString() },
-				{ "Title", SdlDB.DBServer.GetContactTitleSurname(contact.ContactID).Replace(contact.Lastname, "").Trim() },
+				{ "Title", System.Text.RegularExpressions.Regex.Replace(SdlDB.DBServer.GetContactTitleSurname(contact.ContactID), System.Text.RegularExpressions.Regex.Escape(contact.Lastname) + "$", "").Trim() },
 				{ "Firstname", contact.Firstname },
 				{ "Lastname", contact.Lastname },
 				{ "Room", (SdlCache.GetProductName(pRes.ProductID) + " " + SdlCache.GetProductDescription(pRes.ProductID)).Trim() },

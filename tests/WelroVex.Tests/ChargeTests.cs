@@ -117,6 +117,12 @@ namespace WelroVex.Tests
 			click(unallocated, "Cash");
 			click(invoices, "Drinks");
 			Assert.Equal("20.00", Semper.Find<TextBox>(allocate, "AllocateAmountTextBox").Text);
+			// More than the payment is refused.
+			Semper.Type(allocate, "AllocateAmountTextBox", "30.00");
+			string refused = null;
+			Semper.Click(Semper.Find<Button>(allocate, "AllocateButton"), "MessageBoxForm", m => refused = m.Text + ": " + ReservationTests.text(m));
+			Assert.Equal("Allocate Payment: More than is left of the payment may not be allocated !", refused);
+			Semper.Type(allocate, "AllocateAmountTextBox", "20.00");
 			Semper.Find<Button>(allocate, "AllocateButton").PerformClick();
 			Assert.Empty(rows(unallocated));
 			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(invoices));
@@ -153,7 +159,7 @@ namespace WelroVex.Tests
 			Form transfer = Semper.Open("SolberexTransferForm", tranID);
 			ListView list = Semper.Find<ListView>(transfer, "ReservationlistView");
 			Assert.Equal(new[] { other.ToString() }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
-			Assert.Equal("Semper", Semper.Click(Semper.OK(transfer)));
+			Assert.Equal(new[] { "Please select the reservation to move the transaction to first !" }, ReservationTests.messages(Semper.OK(transfer).PerformClick));
 			list.Items[0].Selected = list.Items[0].Focused = true;
 			Semper.OK(transfer).PerformClick();
 			Assert.Equal(new[] { 300m, 300m }, balances(master, other));

@@ -175,6 +175,23 @@ namespace WelroVex.Tests
 		}
 
 		[Fact]
+		public void AnAccountsChargesAreInvoiced()
+		{
+			RateTests.drinks();
+			AccountTests.newAccount("Acme", "10");
+			ChargeTests.charge(1000, "Cola");
+			string folder = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Documents");
+			int written = System.IO.Directory.CreateDirectory(folder).GetFiles().Length;
+			Form form = Semper.Open("SolberexInvoiceNew/Account", 1000);
+			Semper.Find<ListView>(form, "ChargePayListView").Items[0].Checked = true;
+			ReservationTests.messages(((Button)Semper.Find<SulEmailDisplayButton>(form, "InvoiceSulEmailDisplayButton").Controls["Button"]).PerformClick, m => m.StartsWith("This will generate") ? "Yes" : "OK");
+			// The document is written by a thread of its own.
+			for (int i = 0; i < 100 && (System.IO.Directory.GetFiles(folder).Length == written || !document(1000).Contains("Total")); i++)
+				System.Threading.Thread.Sleep(100);
+			Assert.EndsWith("Total\t\t23.00", document(1000).Trim());
+		}
+
+		[Fact]
 		public void TheUninvoicedReservationsAreInvoicedFromTheirList()
 		{
 			chargedStay("Anna", "Berg", 2, 450m);
