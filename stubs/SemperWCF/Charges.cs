@@ -96,11 +96,12 @@ namespace SdlBase.SemperWCF
 		}
 
 		// The tax that the charge of the product carries now: its product type's first tax, included, at the
-		// tax's percentage in the database.
-		private decimal taxNow(SdhTransaction pTran, List<TaxInfo> pTaxes)
+		// tax's percentage in the database (pPercentage; 0 where it carries none).
+		private decimal taxNow(SdhTransaction pTran, List<TaxInfo> pTaxes, out double pPercentage)
 		{
 			DataTable taxIDs = GetDataSet1("SELECT TaxID FROM SxProductTypeTax WHERE ProductTypeID = " + SdlCache.GetProductTypeID(pTran.ProductID) + " ORDER BY TaxID").Tables[0];
 			TaxInfo tax = taxIDs.Rows.Count == 0 ? new TaxInfo() : pTaxes.FirstOrDefault(t => t.mTaxID == SdlDB.SQLGetId(taxIDs.Rows[0][0]));
+			pPercentage = !tax.mIsActive ? 0 : tax.mPercentage;
 			return !tax.mIsActive ? 0 : decimal.Round(pTran.Amount * (decimal)tax.mPercentage / (100 + (decimal)tax.mPercentage), 2);
 		}
 
@@ -109,17 +110,18 @@ namespace SdlBase.SemperWCF
 		{
 			List<TaxInfo> taxes = LoadAllTaxes();
 			return select<SdhTransaction>("SdTransactions", "WHERE ProductID IS NOT NULL AND Cancel_TransactionID IS NULL AND TransactionID NOT IN (SELECT TransactionID FROM SxInvoiceTransaction WHERE IsCancelled = 0) ORDER BY TransactionID")
-				.Where(t => t.Tax1 != taxNow(t, taxes)).ToList();
+				.Where(t => t.Tax1 != taxNow(t, taxes, out _)).ToList();
 		}
 
-		// Gives the charges the tax that their product's tax gives now.
+		// Gives the charges the tax (and its percentage) that their product's tax gives now.
 		public bool FixTransactionTax(ref List<SdhTransaction> pTrans, int pUserID)
 		{
 			List<TaxInfo> taxes = LoadAllTaxes();
 			foreach (SdhTransaction tran in pTrans)
 			{
-				tran.Tax1 = taxNow(tran, taxes);
-				SetDataSet2("UPDATE SdTransactions SET Tax1 = @Tax1 WHERE TransactionID = " + tran.TransactionID, new List<DBParam> { param("@Tax1", tran.Tax1) });
+				tran.Tax1 = taxNow(tran, taxes, out double percentage);
+				tran.Tax1Perc = percentage;
+				SetDataSet2("UPDATE SdTransactions SET Tax1 = @Tax1, Tax1Perc = @Tax1Perc WHERE TransactionID = " + tran.TransactionID, new List<DBParam> { param("@Tax1", tran.Tax1), param("@Tax1Perc", tran.Tax1Perc) });
 			}
 			return true;
 		}

@@ -312,15 +312,15 @@ namespace SdlBase.SemperWCF
 
 		#endregion
 
-		// The stored procedures that the forms call. ChangeVat: the taxes of the old percentages get
-		// the new ones (the long-stay tax likewise); its one row says "Success", or "No Tax" where no
-		// tax had an old percentage.
+		// The stored procedures that the forms call. ChangeVat: the taxes of the old percentage get
+		// the new one, those of the old long-stay percentage (RulePercentage) the new long-stay one;
+		// its one row says "Success", or "No Tax" where no tax had an old percentage.
 		public DataSet GetDataSetStoredProcedure2(string pProcedure, List<DBParam> pParams)
 		{
 			switch (pProcedure)
 			{
 				case "ChangeVat":
-					int changed = SetDataSet2("UPDATE SdlTaxes SET Percentage = CASE WHEN Percentage = @OldTaxPerc THEN @TaxPerc ELSE @LongTaxPerc END WHERE Percentage IN (@OldTaxPerc, @OldLongTaxPerc)",
+					int changed = SetDataSet2("UPDATE SdlTaxes SET Percentage = CASE WHEN Percentage = @OldTaxPerc THEN @TaxPerc ELSE Percentage END, RulePercentage = CASE WHEN RulePercentage = @OldLongTaxPerc THEN @LongTaxPerc ELSE RulePercentage END WHERE Percentage = @OldTaxPerc OR RulePercentage = @OldLongTaxPerc",
 						pParams.Where(p => p.Name != "@Date" && p.Name != "@ReturnValue").ToList());
 					return GetDataSet1("SELECT '" + (changed > 0 ? "Success" : "No Tax") + "' AS ReturnValue");
 				default:

@@ -297,7 +297,8 @@ namespace WelroVex.Tests
 			Assert.StartsWith("There are 2 transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
 			Semper.Find<Button>(tax, "RunButton").PerformClick();
 			Assert.EndsWith("There are no transactions to correct.", Semper.Find<RichTextBox>(tax, "richTextBox").Text);
-			Assert.Equal(new[] { 3.17m, 1.59m }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1 FROM SdTransactions ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDecimal(r[0])));
+			Assert.Equal(new[] { "3.17|16", "1.59|16" }, SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Tax1, Tax1Perc FROM SdTransactions ORDER BY TransactionID")).Rows.Cast<System.Data.DataRow>()
+				.Select(r => SdlDB.SQLGetDecimal(r[0]) + "|" + r[1]));
 		}
 
 		// A commission of the amount posted on the reservation to its guest, in SolberexExpense as the reservation's menu opens it.

@@ -280,6 +280,7 @@ namespace WelroVex.Tests
 					Semper.Type(u, "SalesQtyTextBox", "300");
 					Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(u, "SaveCloseButton")));
 					Semper.Type(u, "SalesQtyTextBox", "250");
+					Semper.Type(u, "textBoxPrice", "50.00");
 					Semper.Find<Button>(u, "SaveCloseButton").PerformClick();
 				});
 				Assert.Equal("Wine Glass", Semper.Find<TextBox>(f, "SmallestUnitTextBox").Text);
@@ -295,6 +296,8 @@ namespace WelroVex.Tests
 			Assert.Equal(glass.ProductID, wine.SmallUnitsProductID);
 			Assert.Equal(wine.ProductID, glass.MasterProductID);
 			Assert.Equal(250m, glass.SalesQuantity);
+			SulProductsList list = Semper.Open("SulProductsList").Controls.OfType<SulProductsList>().Single();
+			Assert.Equal("50.00", list.Items.Cast<ListViewItem>().Single(i => i.Text == "Wine Glass").SubItems[2].Text);
 		}
 
 		[Fact]
@@ -318,15 +321,18 @@ namespace WelroVex.Tests
 		[Fact]
 		public void VatRateIsChangedFromTheOldRate()
 		{
+			// VAT with a long-stay rate of 8.4 % (the main program's tax form sets it): the form's first change (14 to 15 %,
+			// 8.4 to 9 % for long stays) moves only the long-stay rate.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlTaxes SET RuleDays = 28, RulePercentage = 8.4");
 			Form form = Semper.Open("SolberexUpdateVat");
 			Semper.While("MessageBoxForm", m => answer(m, m.Controls.OfType<Button>().Any(b => b.Text == "Cancel") ? "OK" : "OK"),
 				Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
-			Assert.Equal(15, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+			Assert.Equal(new[] { 15.0, 9.0 }, SdlDB.DBServer.LoadAllTaxes().Select(t => new[] { t.mPercentage, t.mRulePercentage }).Single());
 
 			Semper.Type(form, "textBoxOldTaxPercentage", "15");
 			Semper.Type(form, "textBoxNewTaxPercentage", "16");
 			Semper.While("MessageBoxForm", m => answer(m, "OK"), Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
-			Assert.Equal(16, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+			Assert.Equal(new[] { 16.0, 9.0 }, SdlDB.DBServer.LoadAllTaxes().Select(t => new[] { t.mPercentage, t.mRulePercentage }).Single());
 		}
 
 		[Fact]

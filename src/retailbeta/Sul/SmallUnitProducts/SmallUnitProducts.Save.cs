@@ -55,6 +55,7 @@ namespace WelroVex
             mProduct.MeasurementTypeID = mMasterProduct.MeasurementTypeID;
             mProduct.IsSmallProduct = true;
             mProduct.MasterProductID = mMasterProduct.ProductID;
+            mProduct.Price = Convert.ToDecimal(textBoxPrice.Text);
             SdlDB.DBServer.SaveProduct(ref mProduct);
 
             SdhProduct master = SdlCache.GetProduct(mMasterProduct.ProductID) ?? mMasterProduct;
