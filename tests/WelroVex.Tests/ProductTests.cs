@@ -123,9 +123,23 @@ namespace WelroVex.Tests
 			Assert.True(SdlCache.IsAccommodation(room.ProductID));
 			Semper.Click(Semper.Find<Button>(setup, "CloseButton"));
 
+			// Seen again, then moved to another room type with the form's Change.
 			setup = Semper.Open("ExtraProductSetup");
+			addCategory(setup, "Deluxe", true);
+			Semper.Edit<ComboBox>(setup, "CategoriesComboBox", c => c.SelectedIndex = c.FindStringExact("Standard"));
 			select(setup, "101A");
-			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f => Assert.True(keep(f) != null && Semper.Find<CheckBox>(f, "HideCheckBox").Checked));
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+			{
+				Assert.True(keep(f) != null && Semper.Find<CheckBox>(f, "HideCheckBox").Checked);
+				Semper.Click(Semper.Find<Button>(f, "ChangeButton"), "SulAddToGrid", g =>
+				{
+					keep(g);
+					Semper.Edit<ComboBox>(g, "AddComboBox", c => c.SelectedItem = "Deluxe");
+					Semper.Find<Button>(g, "AddButton").PerformClick();
+				});
+				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+			});
+			Assert.Equal("Deluxe", SdlCache.GetProductTypesName(SdlDB.DBServer.LoadProduct(room.ProductID).ProductTypeID));
 		}
 
 		[Fact]
@@ -266,6 +280,7 @@ namespace WelroVex.Tests
 					Semper.Type(u, "SalesQtyTextBox", "300");
 					Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(u, "SaveCloseButton")));
 					Semper.Type(u, "SalesQtyTextBox", "250");
+					Semper.Type(u, "textBoxPrice", "50.00");
 					Semper.Find<Button>(u, "SaveCloseButton").PerformClick();
 				});
 				Assert.Equal("Wine Glass", Semper.Find<TextBox>(f, "SmallestUnitTextBox").Text);
@@ -281,6 +296,8 @@ namespace WelroVex.Tests
 			Assert.Equal(glass.ProductID, wine.SmallUnitsProductID);
 			Assert.Equal(wine.ProductID, glass.MasterProductID);
 			Assert.Equal(250m, glass.SalesQuantity);
+			SulProductsList list = Semper.Open("SulProductsList").Controls.OfType<SulProductsList>().Single();
+			Assert.Equal("50.00", list.Items.Cast<ListViewItem>().Single(i => i.Text == "Wine Glass").SubItems[2].Text);
 		}
 
 		[Fact]
@@ -304,15 +321,18 @@ namespace WelroVex.Tests
 		[Fact]
 		public void VatRateIsChangedFromTheOldRate()
 		{
+			// VAT with a long-stay rate of 8.4 % (the main program's tax form sets it): the form's first change (14 to 15 %,
+			// 8.4 to 9 % for long stays) moves only the long-stay rate.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlTaxes SET RuleDays = 28, RulePercentage = 8.4");
 			Form form = Semper.Open("SolberexUpdateVat");
 			Semper.While("MessageBoxForm", m => answer(m, m.Controls.OfType<Button>().Any(b => b.Text == "Cancel") ? "OK" : "OK"),
 				Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
-			Assert.Equal(15, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+			Assert.Equal(new[] { 15.0, 9.0 }, SdlDB.DBServer.LoadAllTaxes().Select(t => new[] { t.mPercentage, t.mRulePercentage }).Single());
 
 			Semper.Type(form, "textBoxOldTaxPercentage", "15");
 			Semper.Type(form, "textBoxNewTaxPercentage", "16");
 			Semper.While("MessageBoxForm", m => answer(m, "OK"), Semper.Find<Button>(form, "buttonUpdateTaxPercentages").PerformClick);
-			Assert.Equal(16, SdlDB.DBServer.LoadAllTaxes().Single().mPercentage);
+			Assert.Equal(new[] { 16.0, 9.0 }, SdlDB.DBServer.LoadAllTaxes().Select(t => new[] { t.mPercentage, t.mRulePercentage }).Single());
 		}
 
 		[Fact]
