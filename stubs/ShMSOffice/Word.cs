@@ -55,12 +55,11 @@ namespace ShMSOffice
 		// The lines of the transactions (summarised: one a description, with the number of its lines) with their total.
 		public static List<string> Lines(List<SdhTransaction> pTrans, bool pSummarised = false)
 		{
-			List<string> lines = new List<string>();
-			foreach (SdhTransaction tran in pTrans ?? new List<SdhTransaction>())
-				lines.Add(tran.DateEffective.ToString("dd/MM/yyyy") + "\t" + description(tran) + "\t" + tran.Amount.ToString("0.00"));
-			if (pSummarised)
-				lines = (pTrans ?? new List<SdhTransaction>()).GroupBy(description).Select(g => g.Count() + " x\t" + g.Key + "\t" + g.Sum(t => t.Amount).ToString("0.00")).ToList();
-			lines.Add("Total\t\t" + (pTrans ?? new List<SdhTransaction>()).Sum(t => t.Amount).ToString("0.00"));
+			pTrans = pTrans ?? new List<SdhTransaction>();
+			List<string> lines = pSummarised
+				? pTrans.GroupBy(description).Select(g => g.Count() + " x\t" + g.Key + "\t" + g.Sum(t => t.Amount).ToString("0.00")).ToList()
+				: pTrans.Select(t => t.DateEffective.ToString("dd/MM/yyyy") + "\t" + description(t) + "\t" + t.Amount.ToString("0.00")).ToList();
+			lines.Add("Total\t\t" + pTrans.Sum(t => t.Amount).ToString("0.00"));
 			return lines;
 		}
 

@@ -52,7 +52,7 @@ namespace WelroVex.Tests
 			foreach (DateTime date in pClicks)
 			{
 				System.Drawing.Rectangle box = grid.GetCellBounds(table.Rows.IndexOf(table.Rows.Cast<System.Data.DataRow>().First(r => (DateTime)r[4] == date)), 1);
-				typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
+				Semper.ClickAt(grid, box.X + box.Width / 2, box.Y + box.Height / 2);
 			}
 			Semper.While("SolberexInvoices", f => { ProductTests.keep(f); pInvoices(f); }, () => Semper.Find<Button>(create, "Button").PerformClick());
 		}
