@@ -501,7 +501,8 @@ namespace WelroVex
                     dtp1.Visible = true;
                     dtp1.Enabled = false;
                     dtp1.ValueChanged -= new EventHandler(dtp1_TextChange);
-                    dtp1.Text = dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString();
+                    if (dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString() == "") dtp1.Text = "";
+                    else dtp1.Value = Convert.ToDateTime(dataGridView.Rows[e.RowIndex].Cells[5].Value);
                     dtp1.ValueChanged += new EventHandler(dtp1_TextChange);
                 }
 
@@ -515,7 +516,7 @@ namespace WelroVex
                     dtp.Visible = true;
                     dtp.Enabled = false;
                     dtp.ValueChanged -= new EventHandler(dtp_TextChange);
-                    dtp.Text = dataGridView.Rows[e.RowIndex].Cells[4].Value.ToString();
+                    dtp.Value = Convert.ToDateTime(dataGridView.Rows[e.RowIndex].Cells[4].Value);
                     dtp.ValueChanged += new EventHandler(dtp_TextChange);
                 }
             }
@@ -527,7 +528,8 @@ namespace WelroVex
 
                 dtp1.Visible = true;
                 dtp1.ValueChanged -= new EventHandler(dtp1_TextChange);
-                dtp1.Text = dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString();
+                if (dataGridView.Rows[e.RowIndex].Cells[5].Value.ToString() == "") dtp1.Text = "";
+                else dtp1.Value = Convert.ToDateTime(dataGridView.Rows[e.RowIndex].Cells[5].Value);
                 dtp1.ValueChanged += new EventHandler(dtp1_TextChange);
             }
             else if (dataGridView.Columns[e.ColumnIndex].Name == "clockIn")
@@ -538,7 +540,7 @@ namespace WelroVex
 
                 dtp.Visible = true;
                 dtp.ValueChanged -= new EventHandler(dtp_TextChange);
-                dtp.Text = dataGridView.Rows[e.RowIndex].Cells[4].Value.ToString();
+                dtp.Value = Convert.ToDateTime(dataGridView.Rows[e.RowIndex].Cells[4].Value);
                 dtp.ValueChanged += new EventHandler(dtp_TextChange);
             }
 

@@ -41,13 +41,15 @@ namespace ShInterface
 			mAccount = pAccount;
 		}
 
-		// The deliveries waiting for the venue's reference (mAccount.VenueReference), each of its invoice number's lines.
+		// The deliveries waiting for the venue's reference (mAccount.VenueReference), each of its invoice number's lines;
+		// those whose invoice number stands as a received order's number are received already.
 		public List<GRV> GRVs
 		{
 			get
 			{
 				List<GRV> grvs = new List<GRV>();
-				foreach (DataRow row in SdlDB.DBServer.GetDataSet2("SELECT * FROM BidfoodsGRVs WHERE VenueReference = @VenueReference ORDER BY GRVLineID",
+				foreach (DataRow row in SdlDB.DBServer.GetDataSet2("SELECT * FROM BidfoodsGRVs WHERE VenueReference = @VenueReference"
+					+ " AND InvoiceNumber NOT IN (SELECT OrderNumber FROM SdlGoodsReceivedHeader) ORDER BY GRVLineID",
 					new List<DBParam> { new DBParam { Name = "@VenueReference", Value = mAccount.VenueReference } }).Tables[0].Rows)
 				{
 					GRV grv = grvs.FirstOrDefault(g => g.InvoiceNumber == (string)row["InvoiceNumber"]);

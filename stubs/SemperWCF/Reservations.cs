@@ -448,11 +448,7 @@ namespace SdlBase.SemperWCF
 			if (pMoveTransactions && charged)
 			{
 				if (pResetRate)
-				{
 					ReverseAccommodation(pRes, "Room was moved", pUserID);
-					SdhTransactionGenerate generate = LoadTransactionGenerate(SdlCache.ActiveTerminal.TerminalNo);
-					chargeStay(ref generate, pRes, pRes.ChargeMaster && pRes.GroupReservationFolio > 0 ? pRes.GroupReservationFolio : pRes.ReservationID, pUserID);
-				}
 				else
 				{
 					SetDataSet2("UPDATE SdTransactions SET ProductID = " + pProductID + ", Comments = @Comments WHERE (ReservationID = " + pRes.ReservationID + " OR OriginalReservationID = " + pRes.ReservationID
@@ -460,6 +456,9 @@ namespace SdlBase.SemperWCF
 					List<string> messages = null;
 					CheckTransactionDates(ref messages, pRes, pUserID, pArrival);
 				}
+				// The nights not charged yet: all of them where the rate is reset, the new ones where the charges moved with the stay.
+				SdhTransactionGenerate generate = LoadTransactionGenerate(SdlCache.ActiveTerminal.TerminalNo);
+				chargeStay(ref generate, pRes, pRes.ChargeMaster && pRes.GroupReservationFolio > 0 ? pRes.GroupReservationFolio : pRes.ReservationID, pUserID);
 			}
 			AddActivity("User moved reservation #" + pRes.ReservationID + " from " + SdlCache.GetProductName(oldProductID) + " to " + SdlCache.GetProductName(pProductID)
 				+ " (" + pRes.DateArrival.ToShortDateString() + " - " + pRes.DateDeparture.ToShortDateString() + ")", ActivityCategory.Reservation, pRes.ReservationID, pUserID);

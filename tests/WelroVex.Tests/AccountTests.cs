@@ -58,6 +58,7 @@ namespace WelroVex.Tests
 			{
 				refused = Semper.Click(Semper.Find<Button>(f, "SaveButton"));
 				Semper.Type(f, "textBox_Name", "Acme Travel");
+				Semper.Type(f, "textBox_CommPerc", "");
 				refused += Semper.Click(Semper.Find<Button>(f, "SaveButton"));
 				Semper.Type(f, "textBox_CommPerc", "10");
 				Semper.Type(f, "textBox_Firstname", "Carl");

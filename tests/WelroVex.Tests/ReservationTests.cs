@@ -681,7 +681,8 @@ namespace WelroVex.Tests
 			book(quick, "Carl", "Dahl");
 			Func<IEnumerable<DateTime>> arrivals = () => SdlDB.DBServer.GetGroupReservations(1000).Select(r => r.DateArrival);
 
-			// Two of the three chosen: each is moved two days on in its own form, in its own room, and shown.
+			// Two of the three chosen: each is moved two days on in its own form, in its own room, and shown; each is charged for its new nights.
+			decimal balance = SdlDB.DBServer.CalculateBalanceOnGroup(1000);
 			Form group = view(1000, true);
 			ListView rows = Semper.Find<ListView>(group, "GroupListView");
 			rows.Items[1].Selected = rows.Items[2].Selected = true;
@@ -695,6 +696,9 @@ namespace WelroVex.Tests
 				Semper.Find<Button>(f, "MoveBtn").PerformClick();
 			}, () => menu(group, "menuItemChangeDates"))));
 			Assert.Equal(new[] { arrival, arrival.AddDays(2), arrival.AddDays(2) }, arrivals());
+			Assert.Equal(balance, SdlDB.DBServer.CalculateBalanceOnGroup(1000));
+			Assert.Equal(new[] { arrival.AddDays(2), arrival.AddDays(3) }, SdlDB.DBServer.GetDataSet1("SELECT DateEffective FROM SdTransactions WHERE OriginalReservationID = 1001 AND Cancel_TransactionID IS NULL ORDER BY DateEffective")
+				.Tables[0].Rows.Cast<System.Data.DataRow>().Select(r => SdlDB.SQLGetDateTime(r[0])));
 
 			// The whole group chosen: it is moved together, a day on from its first arrival.
 			rows.Items[0].Selected = true;

@@ -149,6 +149,26 @@ namespace WelroVex.Tests
 			Assert.Equal(new[] { "FF-101" }, orders.Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 
+		[Fact]
+		public void ASupplierIsMadeFromThePurchaseOrder()
+		{
+			Form list = Semper.Open("PurchasedOrders");
+			string refused = "";
+			ContactTests.dialog(Semper.Find<Button>(list, "NewBtn"), "PurchaseOrder", po =>
+			{
+				ContactTests.dialog(Semper.Find<Button>(po, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+					ContactTests.dialog(Semper.Find<Button>(accounts, "NewAccountButton"), "SolberexAccountNew", f =>
+					{
+						Semper.Type(f, "textBox_Name", "Fresh Foods");
+						Semper.Type(f, "textBox_AccountNumber", "S001");
+						refused = Semper.Click(Semper.Find<Button>(f, "SaveButton"));
+					}));
+				Assert.Equal("Fresh Foods", Semper.Find<TextBox>(po, "SupplierNameTextBox").Text);
+			});
+			Assert.Null(refused);
+			list.Close();
+		}
+
 		// The order's item in the list, chosen, and the button of the list to press.
 		private static Button pick(Form pList, string pOrder, string pButton)
 		{
@@ -478,13 +498,17 @@ namespace WelroVex.Tests
 				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
 			});
 			Semper.Type(g, "RefNoTextBox", "INV-1");
-			// The products are chosen as the lines open: 6 Flour at 11.50 a unit (tax included).
+			// The products are chosen as the lines open: 6 Flour at 11.50 a unit (tax included), 1.25 off the line.
 			ContactTests.whileOpen("GoodsRecieveProductSelect", p =>
 			{
 				DataGridView products = Semper.Find<DataGridView>(p, "ProductsDataGridView");
 				typeCell(products, row(products, "Flour"), "hdrNumUnits", "6");
 				string refused = null;
-				Semper.While("MessageBoxForm", f => refused = f.Text, () => typeCell(products, row(products, "Flour"), "hdrUnitPriceIncl", "11.50"));
+				Semper.While("MessageBoxForm", f => refused = f.Text, () =>
+				{
+					typeCell(products, row(products, "Flour"), "hdrUnitPriceIncl", "11.50");
+					typeCell(products, row(products, "Flour"), "hdrLineItemDiscountIncl", "1.25");
+				});
 				Assert.Null(refused);
 				row(products, "Flour").Cells["Selected"].Value = true;
 				Semper.Find<Button>(p, "AddButton").PerformClick();
@@ -492,7 +516,8 @@ namespace WelroVex.Tests
 			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
 			Assert.True(g.IsDisposed);
 			Assert.Equal(6m, onHand(1000, 1));
-			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1000));
+			// A unit at 10.00 (tax excluded), less its share of the discount (1.25 less tax over 6).
+			Assert.Equal(9.82m, Math.Round(SdlDB.DBServer.GetProductLastPrice(1000), 2));
 			Assert.Equal(new[] { "INV-1" }, Semper.Find<ListView>(list, "GoodsReceivedListView").Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 
@@ -509,20 +534,30 @@ namespace WelroVex.Tests
 			SdlDB.DBServer.SetDataSet1("INSERT INTO BidfoodsGRVs (VenueReference, InvoiceNumber, ProductName, UOM, Qty, UnitpriceExcl, UnitpriceIncl, VatAmount, ExtendedCostExcl, ExtendedCostIncl) VALUES " +
 				"('VEN-7', 'BF-1', 'Sugar', 'kg', 5, 10, 11.5, 7.5, 50, 57.5), ('VEN-9', 'BF-2', 'Flour', 'kg', 9, 1, 1.15, 1.35, 9, 10.35)");
 			Form list = Semper.Open("GoodsReceived");
-			Semper.Find<Button>(list, "NewButton").PerformClick();
-			Form g = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "GoodsReceive");
-			ContactTests.dialog(Semper.Find<Button>(g, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+			// A new entry of Fresh Foods under the reference, its lines filled in.
+			Func<string, DataGridView> delivery = pReference =>
 			{
-				Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
-				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
-			});
-			Semper.Type(g, "RefNoTextBox", "BF-1");
-			Semper.Find<Button>(g, "SaveHeaderButton").PerformClick();
-			Assert.Equal(new[] { "Sugar 5 50 57.5" }, Semper.Find<DataGridView>(g, "OrderDataGrid").Rows.Cast<DataGridViewRow>()
+				Semper.Find<Button>(list, "NewButton").PerformClick();
+				Form entry = Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "GoodsReceive");
+				ContactTests.dialog(Semper.Find<Button>(entry, "ChangeSupplierButton"), "SolberexAccountsContacts", accounts =>
+				{
+					Semper.Find<ListView>(accounts, "AccountListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Fresh Foods").Selected = true;
+					Semper.Find<Button>(accounts, "SelectButton").PerformClick();
+				});
+				Semper.Type(entry, "RefNoTextBox", pReference);
+				Semper.Find<Button>(entry, "SaveHeaderButton").PerformClick();
+				return Semper.Find<DataGridView>(entry, "OrderDataGrid");
+			};
+			DataGridView lines = delivery("BF-1");
+			Assert.Equal(new[] { "Sugar 5 50 57.5" }, lines.Rows.Cast<DataGridViewRow>()
 				.Select(r => string.Join(" ", new[] { "hdrProduct", "hdrNumUnits", "hdrTotalExcl", "hdrTotal" }.Select(c => r.Cells[c].Value))));
-			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
+			Semper.Answer(Semper.Find<Button>(lines.FindForm(), "SaveCloseButton"), "Yes");
 			Assert.Equal(5m, onHand(1001, 1));
 			Assert.Equal(10m, SdlDB.DBServer.GetProductLastPrice(1001));
+			// Received, the delivery is not offered again.
+			lines = delivery("BF-3");
+			Assert.Equal(0, lines.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+			lines.FindForm().Dispose();
 		}
 	}
 }

@@ -124,10 +124,10 @@ namespace WelroVex
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTaxAmount"].Value =
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTotalExcl"].Value =
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTotal"].Value =
-                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrExclVat"].Value =
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrTotalUnits"].Value =
                 ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrLineItemDiscountIncl"].Value =
-                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrLineItemDiscountExcl"].Value = 0;
+                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrLineItemDiscountExcl"].Value = 0m;
+                ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrExclVat"].Value = 0;
                 
                 if (SdlCache.GetProduct(lProd.ProductID).MeasurementTypeID == 0)
                     ProductsDataGridView.Rows[ProductsDataGridView.Rows.Count - 1].Cells["hdrNumUnits"].ValueType = typeof(int);
