@@ -11,9 +11,14 @@ namespace WelroVex
 {
     public partial class SolberexGuestOnlineAccount : FormTemplate
     {
+        private List<int> mResIds;
+        private List<int> mContactIDs;
+
         public SolberexGuestOnlineAccount(List<int> pResIds = null, List<int> pContactIDs = null)
         {
             InitializeComponent();
+            mResIds = pResIds;
+            mContactIDs = pContactIDs;
             loadAllInhouseGuests(pResIds, pContactIDs);
             if (!SdlCache.ActiveVenueAllowSMSWebservice)
             {
@@ -147,12 +152,12 @@ namespace WelroVex
             if (!string.IsNullOrEmpty(lMessage))
             {
                 MessageBox.Show("The following guest(s) were unfortunately NOT informed: \n\n" + lMessage, "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                loadAllInhouseGuests();
+                loadAllInhouseGuests(mResIds, mContactIDs);
             }
             else
             {
                 MessageBox.Show("Selected Guest(s) were informed successfully !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                loadAllInhouseGuests();
+                loadAllInhouseGuests(mResIds, mContactIDs);
             }
         }
 
