@@ -128,7 +128,7 @@ namespace WelroVex
             // always sort the rate names
             mRatesListView.Sorting = SortOrder.Ascending;
 
-            if (mRatesListView.Items.Count >= 1)
+            if (mRatesListView.Items.Count >= 1 && mRatesListView.SelectedItems.Count == 0)
             {
                 mRatesListView.Items[0].Selected = true;
                 mRatesListView.Items[0].Focused = true;
