@@ -1287,6 +1287,7 @@ namespace WelroVex
                 e.SuppressKeyPress = true;
 
                 int i = ProductsDataGridView.FirstDisplayedScrollingRowIndex;
+                if (i < 0) return;
                 this.ProductsDataGridView.CurrentCell = this.ProductsDataGridView.Rows[i].Cells[hdrUnitsOrdered.Index];
                 this.ProductsDataGridView.BeginEdit(true);
             }
