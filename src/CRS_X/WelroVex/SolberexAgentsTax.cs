@@ -256,7 +256,7 @@ namespace WelroVex
             DataGrid grid = (DataGrid)sender;
 
             // Row Number
-            int rownum = grid.CurrentCell.RowNumber;
+            int rownum = mDataTable.Rows.IndexOf(mDataView[grid.CurrentCell.RowNumber].Row);
             int colnum = grid.CurrentCell.ColumnNumber;
 
 
