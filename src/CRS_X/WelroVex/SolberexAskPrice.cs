@@ -135,11 +135,12 @@ namespace WelroVex
         /// </summary>
         private void OKClicked()
         {
+			decimal parsedAmount;
 			if (amountTextBox.Text != "")
-				if (Convert.ToDecimal(amountTextBox.Text) >= 0.00M)
+				if (decimal.TryParse(amountTextBox.Text, out parsedAmount) && parsedAmount >= 0.00M)
 				{
 					mOK = true;
-					mAmount = Convert.ToDecimal(amountTextBox.Text);
+					mAmount = parsedAmount;
 				}
 				else
 				{
