@@ -264,8 +264,11 @@ namespace WelroVex
 			{
 				if (MonthCombo.SelectedIndex ==11)
 				{
-					MonthCombo.SelectedIndex = 0;
-					YearCombo.SelectedIndex++;
+					if (YearCombo.SelectedIndex < YearCombo.Items.Count - 1)
+					{
+						MonthCombo.SelectedIndex = 0;
+						YearCombo.SelectedIndex++;
+					}
 				}
 				else
 				{
