@@ -237,6 +237,7 @@ namespace WelroVex
 				StatusTextBox.Text+="*************************\r\n\r\n";
 
 			mSuccess=mSwitch.SuccessfulTran;
+			ProcessButton.Enabled=ManualButton.Enabled=!mSuccess;
 
 			CloseButton.Enabled=true;
 		}
