@@ -132,7 +132,7 @@ public class SolberexInvoiceDate : SdlBase.FormTemplate
      {
           if (mSelectedDate != DateTime.MinValue)
           {
-               if (dateTimePicker.Value <= mSelectedDate)
+               if (dateTimePicker.Value.Date <= mSelectedDate.Date)
                {
                     MessageBox.Show(this, "The date you selected falls in a period that has already been closed in your accounting system.\n\nPlease select a date that falls after the last \"Close\" date.\n\nPlease refer to the Accounting Close & Post screen where you will find your last closing period.", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     dateTimePicker.Value = DateTime.Now;
