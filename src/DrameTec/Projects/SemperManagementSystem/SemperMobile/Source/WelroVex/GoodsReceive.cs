@@ -266,7 +266,7 @@ namespace WelroVex
         /// <param name="e"></param>
         private void SaveHeaderButton_Click(object sender, EventArgs e)
         {
-            this.mDeliveryTaxAmount = DeliveryIncludeTaxCheckBox.Checked ? Convert.ToDecimal(DeliveryTextBox.Text) * Convert.ToDecimal(this.InvTaxPercTextBox.Text.Trim()) / (100 + Convert.ToDecimal(this.InvTaxPercTextBox.Text.Trim())) : 0;
+            this.mDeliveryTaxAmount = DeliveryIncludeTaxCheckBox.Checked && !string.IsNullOrEmpty(DeliveryTextBox.Text) ? Convert.ToDecimal(DeliveryTextBox.Text) * Convert.ToDecimal(this.InvTaxPercTextBox.Text.Trim()) / (100 + Convert.ToDecimal(this.InvTaxPercTextBox.Text.Trim())) : 0;
 
             if (this.mAccount.accountID <= 0)
             {
@@ -304,7 +304,14 @@ namespace WelroVex
                         }
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    if (this.wait != null)
+                        this.wait.kill();
+                    Cursor = Cursors.Default;
+                    MessageBox.Show(this, "Could not update the reference number !\n" + ex.Message, "Semper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                    return;
+                }
                 this.updateOrderTotal();
                 changeFormSize(false);
             }
@@ -1705,7 +1712,7 @@ namespace WelroVex
                 if (prdouctDetails.MeasurementTypeID == 0)
                     OrderDataGrid.Rows[OrderDataGrid.Rows.Count - 1].Cells["hdrNumUnits"].ValueType = typeof(Int32);
 
-                switch (SdlCache.GetProductMeasurementType(product.ProdID))
+                switch (SdlCache.GetProductMeasurementType(prdouctDetails.ProductID))
                 {
                     case MeasurementTypes.Millilitre:
                         OrderDataGrid.Rows[OrderDataGrid.Rows.Count - 1].Cells["hdrMeasurementType"].Value = "ml";
