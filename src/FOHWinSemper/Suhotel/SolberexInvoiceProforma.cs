@@ -18,6 +18,7 @@ namespace WelroVex
 	{
         private BillAccount mBillAccount; 
         private int mID = -1;
+        private int mConfID = -1;
         private int mAccID;
         private bool mIsAccount = false;
         private string mDescription = "";
@@ -70,6 +71,7 @@ namespace WelroVex
 		{
             if( pIsConference )
             {
+                mConfID = pID;
                 mDescription = "Conference : " + pID.ToString() + " - " + DBServer.GetConferenceName(pID);
                 loadTrans(pID, proformaType.conference);
             }
@@ -425,13 +427,13 @@ namespace WelroVex
 
         private void GroupCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            loadTrans(mID, proformaType.reservation);
+            loadTrans(mConfID > 0 ? mConfID : mID, mConfID > 0 ? proformaType.conference : proformaType.reservation);
         }
 
 
         private void IncludeInvCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            loadTrans(mID, proformaType.reservation);
+            loadTrans(mConfID > 0 ? mConfID : mID, mConfID > 0 ? proformaType.conference : proformaType.reservation);
         }
 
         private void SulProformaEmailDisplayButton_evButtonClick(bool email)
