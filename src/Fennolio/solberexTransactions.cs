@@ -662,9 +662,9 @@ namespace WelroVex
 			if(mCheckedPeriod==1)
 				pFrom=DateTime.Today;
 			else if(mCheckedPeriod==2)
-				pFrom=DateTime.Today.AddDays(-7);
+				pFrom=DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek-(int)System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek+7)%7));
 			else if(mCheckedPeriod==3)
-				pFrom=DateTime.Now.AddMonths(-1);
+				pFrom=new DateTime(DateTime.Today.Year,DateTime.Today.Month,1);
 			else
 				return;
 
