@@ -87,23 +87,25 @@ namespace WelroVex
 				res.RateNameID = mRes.RateNameID;
 				
 				res.CRSFolio = -1;
+				bool sameGroup = false;
 				if (mRes.GroupReservationFolio > 0 && mRes.ConfResID <= 0)
 				{
 					if (MessageBox.Show(this, "Would you like to add this reservation to the same group?", "Semper", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 					{
+						sameGroup = true;
 						res.GroupReservationFolio = mRes.GroupReservationFolio;
 						res.GroupName = mRes.GroupName;
 						if (mRes.ReservationStatusID == (int)SdlBase.SemperWCF.Enums.ReservationStatuses.MasterGroup) res.ReservationStatusID = (int)SdlBase.SemperWCF.Enums.ReservationStatuses.Unconfirmed; else res.ReservationStatusID = mRes.ReservationStatusID;
                         if (res.RateNameID == 1) res.CustomRateID = mRes.CustomRateID;
 					}
-					else if (SdlDB.DBServer.SaveReservation(ref res, SdlCache.ActiveUserID) && res.RateNameID == 1)
-					{
-                        var cr = SdlDB.DBServer.LoadCustomRates(mRes.CustomRateID);
-						cr.CustomRateID = -1;
-                        SdlDB.DBServer.SaveCustomRates(ref cr);
-						res.CustomRateID = cr.CustomRateID;
-					}
 				} // end if (mRes.GroupReservationFolio > 0 && mRes.ConfResID <= 0)
+				if (!sameGroup && res.RateNameID == 1)
+				{
+                    var cr = SdlDB.DBServer.LoadCustomRates(mRes.CustomRateID);
+					cr.CustomRateID = -1;
+                    SdlDB.DBServer.SaveCustomRates(ref cr);
+					res.CustomRateID = cr.CustomRateID;
+				}
 
 
 				if (SdlDB.DBServer.SaveReservation(ref res, SdlCache.ActiveUserID))
