@@ -35,6 +35,7 @@ namespace WelroVex
 
             mInvID = pInvID;
             mAmount = pAmount;
+            mMaxAmount = pAmount;
 
             if (mAmount < 0) mAmount *= -1;
             if (mMaxAmount < 0) mMaxAmount *= -1;
