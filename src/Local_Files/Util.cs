@@ -289,8 +289,8 @@ namespace WelroVex
             {
                 if (SurveysListView.SelectedItems[0] != null)
                 {
-                    string source = SurveysListView.SelectedItems[0].SubItems[SourceColumnHeader.DisplayIndex].Text;
-                    string link = SurveysListView.SelectedItems[0].SubItems[LinkColumnHeader.DisplayIndex].Text;
+                    string source = SurveysListView.SelectedItems[0].SubItems[SourceColumnHeader.Index].Text;
+                    string link = SurveysListView.SelectedItems[0].SubItems[LinkColumnHeader.Index].Text;
 
                     if ((SurveysListView.SelectedItems[0].Tag != null) && (!string.IsNullOrEmpty(SurveysListView.SelectedItems[0].Tag.ToString())))
                     {
@@ -314,9 +314,9 @@ namespace WelroVex
         {
             SulListViewSorterClass.dataType dataType = SulListViewSorterClass.dataType.STRING;
 
-            if ((e.Column == 2) || (e.Column == 4) || (e.Column == 5) || (e.Column == 6))
+            if ((e.Column == 2) || (e.Column == 3) || (e.Column == 4) || (e.Column == 5))
                 dataType = SulListViewSorterClass.dataType.INT;
-            else if (e.Column == 3)
+            else if (e.Column == 1)
                 dataType = SulListViewSorterClass.dataType.DATETIME;
 
             SulListViewSorterClass.SortListView(sender, e.Column, dataType);
