@@ -478,7 +478,7 @@ namespace WelroVex
         private void ProductsDataGrid_DataError(object sender, DataGridViewDataErrorEventArgs e)
         {
             MessageBox.Show("Please enter full numbers when the measurement is in units !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
-            ProductsDataGrid.EditingControl.Text = "0";
+            if (ProductsDataGrid.EditingControl != null) ProductsDataGrid.EditingControl.Text = "0";
         }
 
 
@@ -566,7 +566,7 @@ namespace WelroVex
 
 
 
-                if (ProductsDataGrid.CurrentCell != null && mAllow)
+                if (ProductsDataGrid.CurrentCell != null && (ProductsDataGrid.CurrentCell.ColumnIndex == hdrMasterUnitsToTransfer.Index || ProductsDataGrid.CurrentCell.ColumnIndex == hdrSmallerUnitsToTransfer.Index))
                 {
                     int myRowindex = ProductsDataGrid.CurrentCell.RowIndex;
 
