@@ -70,25 +70,33 @@ namespace WelroVex
 			if (string.IsNullOrEmpty(textBoxName.Text))
 			{
 				System.Windows.Forms.MessageBox.Show(this, "Attraction name not specified", "Lordalia", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-				DialogResult = System.Windows.Forms.DialogResult.Cancel;
+				DialogResult = System.Windows.Forms.DialogResult.None;
 				return false;
 			}
 			else if (comboBoxType.SelectedItem == null || string.IsNullOrEmpty(comboBoxType.SelectedItem.ToString()))
 			{
 				System.Windows.Forms.MessageBox.Show(this, "Attraction type not selected", "Lordalia", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-				DialogResult = System.Windows.Forms.DialogResult.Cancel;
+				DialogResult = System.Windows.Forms.DialogResult.None;
 				return false;
 			}
 			else if (comboBoxUnit.SelectedItem == null || string.IsNullOrEmpty(comboBoxUnit.SelectedItem.ToString()))
 			{
 				System.Windows.Forms.MessageBox.Show(this, "Attraction distance unit not selected", "Lordalia", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-				DialogResult = System.Windows.Forms.DialogResult.Cancel;
+				DialogResult = System.Windows.Forms.DialogResult.None;
 				return false;
 			}
 			else if (string.IsNullOrEmpty(textBoxDistance.Text))
 			{
 				System.Windows.Forms.MessageBox.Show(this, "Attraction distance not specified", "Lordalia", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
-				DialogResult = System.Windows.Forms.DialogResult.Cancel;
+				DialogResult = System.Windows.Forms.DialogResult.None;
+				return false;
+			}
+
+			decimal distance;
+			if (!decimal.TryParse(textBoxDistance.Text, out distance))
+			{
+				System.Windows.Forms.MessageBox.Show(this, "Attraction distance is not a valid number", "Lordalia", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+				DialogResult = System.Windows.Forms.DialogResult.None;
 				return false;
 			}
 
@@ -96,7 +104,7 @@ namespace WelroVex
 			Attraction.AttractionID = AttractionID;
 			Attraction.Name = textBoxName.Text;
 			Attraction.Type = comboBoxType.SelectedItem.ToString();
-			Attraction.Distance = Convert.ToDecimal(textBoxDistance.Text);
+			Attraction.Distance = distance;
 			Attraction.DistanceUnit = comboBoxUnit.SelectedItem.ToString();
 			Attraction.IsActive = checkBoxIsActive.Checked;
 			Attraction.VenueID = SdlBase.SdlCache.ActiveVenueID;
