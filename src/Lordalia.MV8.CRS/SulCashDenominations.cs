@@ -100,7 +100,7 @@ namespace WelroVex
 				}
                 SdlBase.SdlCache.ComboStruct ss1 = (SdlBase.SdlCache.ComboStruct)this.DenominationTypeCombo.SelectedItem;
 
-				str = " WHERE CashDenominationType = "+ ss1.mID.ToString()+" AND Value = "+ Convert.ToDecimal(ValueTextBox.Text) +(mCashDemonination.CashDenominationID > 0 ? " AND CashDenominationID <> " + mCashDemonination.CashDenominationID.ToString() :"");
+				str = " WHERE CashDenominationType = "+ ss1.mID.ToString()+" AND Value = "+ Convert.ToDecimal(ValueTextBox.Text).ToString(System.Globalization.CultureInfo.InvariantCulture) +(mCashDemonination.CashDenominationID > 0 ? " AND CashDenominationID <> " + mCashDemonination.CashDenominationID.ToString() :"");
 
 				if (SdlBase.SdlDB.DBServer.CountRows("SdlCashDenominations",str) > 0)
 				{
