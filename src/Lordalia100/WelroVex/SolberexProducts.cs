@@ -51,6 +51,7 @@ namespace WelroVex
 		{
 			InitializeComponent();
 			if (!SdlDB.Active) return;
+			mIsNonAccommodation = true;
 			initializeSulProduct();
 			this.SulProduct.initialise();
 			this.Size = new System.Drawing.Size(708, 570);
