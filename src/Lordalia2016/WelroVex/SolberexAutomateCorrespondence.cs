@@ -652,7 +652,7 @@ namespace WelroVex
 
             if (doChecks())
             {
-                this.mActiveVenue.AutomatedEmailMessage = this.buttonEmailMessage.Tag.ToString();
+                this.mActiveVenue.AutomatedEmailMessage = this.buttonEmailMessage.Tag == null ? "" : this.buttonEmailMessage.Tag.ToString();
 
                 if (!mActiveVenue.AllowSMSWebservice && (checkBoxSMS1.Checked ||
                                                         checkBoxSMS2.Checked ||
