@@ -66,6 +66,23 @@ namespace WelroVex
 			if (!doForeignCurrencyChecks())
 				return;
 
+			int parsedInt;
+			long parsedLong;
+			if ((!string.IsNullOrEmpty(PastelCompanyIDTextBox.Text) && !int.TryParse(PastelCompanyIDTextBox.Text, out parsedInt))
+				|| (!string.IsNullOrEmpty(textBoxZapperMerchantID.Text) && !long.TryParse(textBoxZapperMerchantID.Text, out parsedLong))
+				|| (!string.IsNullOrEmpty(textBoxZapperSiteID.Text) && !long.TryParse(textBoxZapperSiteID.Text, out parsedLong))
+				|| (!string.IsNullOrEmpty(textBoxZapperPort.Text) && !int.TryParse(textBoxZapperPort.Text, out parsedInt))
+				|| !int.TryParse(DaysTextBox.Text, out parsedInt)
+				|| !int.TryParse(ConfDaysTextBox.Text, out parsedInt))
+			{
+				MessageBox.Show(this,
+					"Please enter valid numeric values.",
+					"Lordalia",
+					MessageBoxButtons.OK,
+					MessageBoxIcon.Error);
+				return;
+			}
+
 			SdlDB.DBServer.AddActivity("User updated venue settings", ActivityCategory.Sales, -1, SdlCache.ActiveUserID);
 
 			mActiveVenue.SkinType = SkinTypes.E;
@@ -506,7 +523,7 @@ namespace WelroVex
 			int temp;
 			int days = 0;
 
-			temp = Convert.ToInt32(DaysTextBox.Text);
+			int.TryParse(DaysTextBox.Text, out temp);
 
 			if (DepositArrivalRadioButton.Checked)
 			{
@@ -526,7 +543,7 @@ namespace WelroVex
 			int temp;
 			int days = 0;
 
-			temp = Convert.ToInt32(DaysTextBox.Text);
+			int.TryParse(DaysTextBox.Text, out temp);
 
 			if (DepositCreateRadioButton.Checked)
 			{
@@ -546,7 +563,7 @@ namespace WelroVex
 			int temp;
 			int days = 0;
 
-			temp = Convert.ToInt32(DaysTextBox.Text);
+			int.TryParse(DaysTextBox.Text, out temp);
 
 			if (rdoFirstTransCap.Checked)
 			{
@@ -565,7 +582,7 @@ namespace WelroVex
 			int temp;
 			int days = 0;
 
-			temp = Convert.ToInt32(ConfDaysTextBox.Text);
+			int.TryParse(ConfDaysTextBox.Text, out temp);
 
 			if (ConfDepositArrivalRadioButton.Checked)
 			{
@@ -583,7 +600,7 @@ namespace WelroVex
 			int temp;
 			int days = 0;
 
-			temp = Convert.ToInt32(ConfDaysTextBox.Text);
+			int.TryParse(ConfDaysTextBox.Text, out temp);
 
 			if (ConfDepositCreateRadioButton.Checked)
 			{
@@ -699,7 +716,7 @@ namespace WelroVex
 		{
 			float percent;
 
-			percent = Convert.ToSingle(ConfPercTextBox.Text);
+			float.TryParse(ConfPercTextBox.Text, out percent);
 			if (percent > 100.00F)
 			{
 				ConfPercTextBox.Text = "100";
@@ -711,7 +728,7 @@ namespace WelroVex
 		{
 			float percent;
 
-			percent = Convert.ToSingle(PercTextBox.Text);
+			float.TryParse(PercTextBox.Text, out percent);
 			if (percent > 100.00F)
 			{
 				PercTextBox.Text = "100";
