@@ -220,7 +220,7 @@ namespace WelroVex
                     SdlModifierRules mRule = (SdlModifierRules)SdlDB.DBServer.LoadModifierRule(-1);
                     mRule.ModifierRuleID = (int)ModifierRulesListView.SelectedItems[0].Tag;
                     mRule.ProductID = mProduct.ProductID;
-                    if (!EntireDayCheckBox.Checked)
+                    if (!EntireDayCheckBox.Checked && EntireDayCheckBox.Enabled)
                     {
                         mRule.ValueFrom = FromDateTimePicker.Value.ToString("HH:mm");
                         mRule.ValueTo = ToDateTimePicker.Value.ToString("HH:mm");
