@@ -114,7 +114,7 @@ namespace WelroVex
                                                 decimal storageAreaAvail = 0;
 
                                                 if (PT.IsMiniBar)
-                                                    if (!mayShow(Prod, SCnInfo.StorageAreaID, out storageAreaAvail, StockEnabled))
+                                                    if (!mayShow(Prod, lProduct.MiniBarStorageAreaID > 0 ? lProduct.MiniBarStorageAreaID : Prod.MiniBarStorageAreaID, out storageAreaAvail, StockEnabled))
                                                         continue;
 
                                                 NodeInfo itemInfo = new NodeInfo();
@@ -241,7 +241,7 @@ namespace WelroVex
                             decimal storageAreaAvail = 0;
 
                             if (PT.IsMiniBar)
-                                if (!mayShow(Prod, nInfo.StorageAreaID, out storageAreaAvail, StockEnabled))
+                                if (!mayShow(Prod, lProduct.MiniBarStorageAreaID > 0 ? lProduct.MiniBarStorageAreaID : Prod.MiniBarStorageAreaID, out storageAreaAvail, StockEnabled))
                                     continue;
 
 
@@ -690,6 +690,9 @@ namespace WelroVex
             {
                 mRatePricesForRateNameID = rateNameID;
             }
+
+            if (!(treeView.Nodes.Count > 0))
+                return;
 
             treeView.Nodes[0].Text = treeView.Nodes[0].Text + " using Rate '" + pName + "' on " + rateDate.Date.ToLongDateString();
 
