@@ -798,8 +798,9 @@ namespace WelroVex
                     }
                     if (maximumAmount < 0) maximumAmount *= -1;
                     if (paymentBalance < 0) paymentBalance *= -1;
+                    if (invoiceBalance < 0) invoiceBalance *= -1;
 
-                    if (maximumAmount > paymentBalance && !SdlCache.IsZero(invoiceBalance)) //over allocating a non-zero invoice
+                    if ((maximumAmount > paymentBalance || maximumAmount > invoiceBalance) && !SdlCache.IsZero(invoiceBalance)) //over allocating a non-zero invoice
                     {
                         MessageBox.Show(this, SdlResources.getValue("strNotAllMore"), SdlResources.getValue("strAllocate"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         AllocateAmountTextBox.Focus();
