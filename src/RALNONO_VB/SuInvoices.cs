@@ -409,7 +409,7 @@ namespace WelroVex
             }
             else if (isAccount)
             {
-                SQLString += ",SUM(SxInvoiceTransaction.Amount),(SELECT SUM(Amount) FROM SdTransactions (nolock) WHERE WriteOff_InvoiceID=SdInvoices.InvoiceID AND Cancel_TransactionID IS NULL) FROM SdInvoices (nolock) INNER JOIN SxInvoiceTransaction ON SdInvoices.InvoiceID=SxInvoiceTransaction.InvoiceID WHERE AccountID=" + pID.ToString() + " AND SxInvoiceTransaction.IsAllocated=" + SdlBase.SdlDB.SQLBoolean(false);
+                SQLString += ",SUM(SxInvoiceTransaction.Amount),(SELECT SUM(Amount) FROM SdTransactions (nolock) WHERE WriteOff_InvoiceID=SdInvoices.InvoiceID AND Cancel_TransactionID IS NULL)" + SQLCreditNoteInvoiceID + " FROM SdInvoices (nolock) INNER JOIN SxInvoiceTransaction ON SdInvoices.InvoiceID=SxInvoiceTransaction.InvoiceID WHERE AccountID=" + pID.ToString() + " AND SxInvoiceTransaction.IsAllocated=" + SdlBase.SdlDB.SQLBoolean(false);
             }
             else
             {
@@ -459,6 +459,8 @@ namespace WelroVex
                     lvi.SubItems.Add(SdlCache.IsZero(lWriteOff) ? "" : lWriteOff.ToString("0.00"));
 
                     SdlBase.SdlDB.DBServer.LoadInvoiceDetailsForGuestOrAcc(mIsAccount ? -1 : mIsGroup ? lResID : mID, -1, mIsAccount, ref lInvDetList, true, false);
+                    lPayments = 0;
+                    lAllocAmount = 0;
                     foreach (InvoiceDetailsStruct lInvoice in lInvDetList)
                     {
                         if (lInvoice.InvoiceID != lInvoiceID) continue;
@@ -976,7 +978,7 @@ namespace WelroVex
                 if (lAmt < decimal.Zero)
                     lAmt *= -1;
 
-                lAmt = lDlg.Amount * (lInvAmount < decimal.Zero ? 1 : -1);
+                lAmt = lAmt * (lInvAmount < decimal.Zero ? 1 : -1);
 
                 SemperWCF.SdhTransaction lTrans = SdlDB.DBServer.LoadTransaction(SemperWCF.Enums.TransactionTypes.Reservation);
                 lTrans.VenueID = lInv.VenueID;
