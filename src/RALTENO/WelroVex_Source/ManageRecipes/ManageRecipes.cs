@@ -320,6 +320,9 @@ namespace WelroVex
                     decimal lPrice = calculateTotalPrice(recipe.RecipeID);
 
                     lNode.Text = GetProductName(recipe.RecipeID) + " (Cost: " + lPrice.ToString(ActiveVenueCurrencySymbol + " 0.00") + ")";
+                    RecipeStruct lNodeTag = (RecipeStruct)lNode.Tag;
+                    lNodeTag.CostPrice = lPrice;
+                    lNode.Tag = lNodeTag;
 
                     if (pSave)
                     {
@@ -532,6 +535,9 @@ namespace WelroVex
             SolberexProduct u = new SolberexProduct(true);
             u.ShowDialog(this);
             LoadRecipes();
+            mRecipesTreeViewOriginal.Clear();
+            foreach (TreeNode node in RecipeTreeView.Nodes)
+                mRecipesTreeViewOriginal.Add(node);
         }
 
         private void RemoveRecipeButton_Click(object sender, EventArgs e)
@@ -554,6 +560,7 @@ namespace WelroVex
                 {
                     RecipeStruct lRecipe = (RecipeStruct)RecipeTreeView.SelectedNode.Tag;
                     DBServer.SaveRecipe(lRecipe);//calling save recipe to be able to delete the recipe
+                    mRecipesTreeViewOriginal.RemoveAll(A => A.Tag != null && ((RecipeStruct)A.Tag).RecipeID == lRecipe.RecipeID);
                     RecipeTreeView.SelectedNode.Remove();
                     Products = DBServer.LoadAllProducts();
                     DBServer.AddActivity("User removed a recipe product - " + GetProductName(lProductID), SdlBase.SemperWCF.Enums.ActivityCategory.Products,
@@ -573,6 +580,9 @@ namespace WelroVex
                     decimal lQty = Convert.ToDecimal(QtyTextBox.Text), lQtyBeforeAdd = lQty, lQtyInUnits = lQty, lCostPrice;
                     string lMeasurementType = "";
 
+                    // Get the cost price to calculate the selected recipe cost.
+                    if (getCostPrice(lProduct.ProductID, out lCostPrice) == false) return;
+
                     foreach (TreeNode lChildNode in RecipeTreeView.SelectedNode.Nodes)
                     {
                         RecipeProductDetails lChildTag = (RecipeProductDetails)lChildNode.Tag;
@@ -583,9 +593,6 @@ namespace WelroVex
                         lChildNode.Remove();
                         break;
                     }
-
-                    // Get the cost price to calculate the selected recipe cost.
-                    if (getCostPrice(lProduct.ProductID, out lCostPrice) == false) return;
 
                     switch (lProduct.MeasurementTypeID)
                     {
