@@ -148,7 +148,7 @@ namespace WelroVex
             {
                 double lReturn = 0;
                 bool isNumeric = double.TryParse(lRow.Cells[hdrUnitsToReturn.Index].Value.ToString(), out lReturn);
-                if (isNumeric)
+                if (isNumeric && lReturn > 0)
                     lReturnTotal += lReturn;
             }
 
