@@ -2073,6 +2073,8 @@ namespace WelroVex
                 {
                     if (!SdlDB.DBServer.MayDeactivateProduct(ref mProduct))
                     {
+                        this.mIgnoreDeleteCheckChanged = true;
+                        IsActiveCheckBox.Checked = mProduct.IsActive = true;
                         string error = "Product is active on a Recipe/s, Please remove it from the Recipe before making it inactive.";
 
                         error = "Product is active on Recipe/s\n";
@@ -2402,6 +2404,7 @@ namespace WelroVex
                 if (!mayChangeStockProduct())
                 {
                     UnitsOfMeasureComboBox.SelectedIndex = mProduct.MeasurementTypeID;
+                    mIgnore = false;
                     return;
                 }
                 mIgnore = false;
@@ -2863,11 +2866,16 @@ namespace WelroVex
             {
                 try
                 { mProduct.Price = Convert.ToDecimal(textBoxPrice.Text); }
-                catch { mProduct.Price = 0; }
+                catch
+                {
+                    MessageBox.Show(this, "Price must be a number !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
             }
 
             if (proceed)
             {
+                if (pCalculatePrice) textBoxPrice.Text = mProduct.Price.ToString("0.00");
                 doRates(false);
                 MessageBox.Show(this,
                     "Price has been set for the next 12 months.",
@@ -2927,7 +2935,7 @@ namespace WelroVex
 
             foreach (DataRow row in rateProdDT.Rows)
             {
-                if (SdlDB.SQLGetString(row[0]).Contains(mProduct.ProductID.ToString()))
+                if (SdlDB.SQLGetString(row[0]).Split(',').Contains(mProduct.ProductID.ToString()))
                     return true;
             }
 
@@ -3255,7 +3263,17 @@ namespace WelroVex
             try
             {
                 mLastCostPrice = Convert.ToDecimal(CostPriceTextBox.Text);
-                ProfitMarginTextBox.Text = (((Convert.ToDecimal(textBoxPrice.Text) / mLastCostPrice) - 1) * 100).ToString("0.00");
+                decimal income = 0M;
+                if (mProduct.IsTaxable)
+                {
+                    DataTable tbTaxPerc = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Percentage FROM SdlTaxes sdt INNER JOIN SxProductTypeTax sxt ON sdt.TaxID = sxt.TaxID WHERE sxt.ProductTypeID = " + mProduct.ProductTypeID.ToString()));
+                    foreach (DataRow row in tbTaxPerc.Rows)
+                    {
+                        income = row[0].ToString().Length > 0 ? Decimal.Parse(row[0].ToString()) : 0.00M;
+                    }
+                }
+                SdlCache.CalculationType calcResults = SdlCache.CalculateAmountsFromPriceIncl(Convert.ToDecimal(textBoxPrice.Text), mLastCostPrice, income, mProduct.IsTaxable);
+                ProfitMarginTextBox.Text = (calcResults.mGpPercentage > Convert.ToDecimal(99.99) ? Convert.ToDecimal(99.99) : calcResults.mGpPercentage).ToString("0.00");
                 ProfitMarginAmount.Text = (Convert.ToDecimal(textBoxPrice.Text) - mLastCostPrice).ToString("0.00");
             }
             catch
