@@ -372,14 +372,17 @@ namespace WelroVex
                 int NoOfRows = 1;
                 int RowIndex = pRowIndex;
                 if (FieldName.ToUpper().Contains("GALLERYIMAGE"))
+                {
                     NoOfRows = dataGridViewGallery.RowCount;
+                    RowIndex = pRowIndex = 0;
+                }
 
                 for (int i = 0; i < NoOfRows; i++)
                 {
-                    bmps.Add((Bitmap)pDataGridView.Rows[i].Cells[FieldName + "1"].Value);
-                    bmps.Add((Bitmap)pDataGridView.Rows[i].Cells[FieldName + "2"].Value);
-                    bmps.Add((Bitmap)pDataGridView.Rows[i].Cells[FieldName + "3"].Value);
-                    bmps.Add((Bitmap)pDataGridView.Rows[i].Cells[FieldName + "4"].Value);
+                    bmps.Add((Bitmap)pDataGridView.Rows[RowIndex + i].Cells[FieldName + "1"].Value);
+                    bmps.Add((Bitmap)pDataGridView.Rows[RowIndex + i].Cells[FieldName + "2"].Value);
+                    bmps.Add((Bitmap)pDataGridView.Rows[RowIndex + i].Cells[FieldName + "3"].Value);
+                    bmps.Add((Bitmap)pDataGridView.Rows[RowIndex + i].Cells[FieldName + "4"].Value);
                 }
 
                 SulImageViewer siv = new SulImageViewer(bmps);
@@ -394,7 +397,7 @@ namespace WelroVex
                         pRowIndex++;
                     }
 
-                    if (pRowIndex == NoOfRows)
+                    if (pRowIndex == RowIndex + NoOfRows)
                         break;
 
                     pDataGridView.Rows[pRowIndex].Cells[FieldName + sivd.ToString()].Value = siv.Images[i];
