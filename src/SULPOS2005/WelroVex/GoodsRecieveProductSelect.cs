@@ -455,7 +455,7 @@ namespace WelroVex
                         double liPrice = 0d;
                         double.TryParse(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrUnitPrice"].Value.ToString(), out liPrice);
                         ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotalExcl"].Value = (liUnits * liPrice).ToString();
-                        ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotal"].Value = addTax(mTax, Convert.ToDouble(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotalExcl"].Value)).ToString();
+                        ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotal"].Value = addTax(Convert.ToBoolean(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrExclVat"].Value) ? 0 : mTax, Convert.ToDouble(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotalExcl"].Value)).ToString();
                         ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTaxAmount"].Value = (Convert.ToBoolean(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrExclVat"].Value)
                                                                                          ? 0
                                                                                          : Convert.ToDouble(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotal"].Value) - Convert.ToDouble(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotalExcl"].Value)).ToString();
@@ -615,7 +615,7 @@ namespace WelroVex
 
                                     ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotal"].Value = Convert.ToDouble(ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTotalExcl"].Value).ToString();
 
-                                    ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTaxPerc"].Value = mTax;
+                                    ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTaxPerc"].Value = 0;
 
                                     ProductsDataGridView.Rows[e.RowIndex].Cells["hdrTaxAmount"].Value = 0;
 
