@@ -243,7 +243,15 @@ namespace WelroVex
                     }
                     else
                     {
-                        mUser.PerHourRate = Convert.ToDecimal(HourRateTextBox.Text);
+                        decimal aHourRate;
+                        if (!decimal.TryParse(HourRateTextBox.Text.Trim(), out aHourRate))
+                        {
+                            MessageBox.Show(this, "Please enter a valid per hour rate !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            HourRateTextBox.Focus();
+                            HourRateTextBox.SelectAll();
+                            return false;
+                        }
+                        mUser.PerHourRate = aHourRate;
                         foreach (SdlUser aUser in SdlCache.Users)
                         {
                             if (aUser.IsActive && aUser.UserID != mUser.UserID)
@@ -270,10 +278,10 @@ namespace WelroVex
                         mUser.AuthApps = (ShAppTypes)mAuthorisedApps;
 
                         mUser.CommCalculateExclTaxes = commExclTaxesCbx.Checked;
-                        mUser.CommDeductCCPerc = commDeductCC_Cbx.Checked && Convert.ToDouble(commDeductCCPercTxb.Text) > 0 ? Convert.ToDouble(commDeductCCPercTxb.Text) : 0;
-                        mUser.CommPercOnPosSales = Convert.ToDouble(commPercOnPosSalesTxb.Text);
-                        mUser.CommPercOnAccomSales = Convert.ToDouble(commPercOnAccomSalesTxb.Text);
-                        mUser.CommPercOnConfSales = Convert.ToDouble(commPercOnConfSalesTxb.Text);
+                        mUser.CommDeductCCPerc = commDeductCC_Cbx.Checked && percToDouble(commDeductCCPercTxb.Text) > 0 ? percToDouble(commDeductCCPercTxb.Text) : 0;
+                        mUser.CommPercOnPosSales = percToDouble(commPercOnPosSalesTxb.Text);
+                        mUser.CommPercOnAccomSales = percToDouble(commPercOnAccomSalesTxb.Text);
+                        mUser.CommPercOnConfSales = percToDouble(commPercOnConfSalesTxb.Text);
 
                         bool isSaved = SdlDB.DBServer.SaveUser(ref mUser);
                         buttonSecurity.Enabled = mUser.UserID > 0;
@@ -304,6 +312,13 @@ namespace WelroVex
 
         }
 
+        private static double percToDouble(string pText)
+        {
+            if (pText == null || pText.Trim() == "")
+                return 0;
+            return Convert.ToDouble(pText.Trim());
+        }
+
         private void SolberexUser_Load(object sender, EventArgs e)
         {
 
@@ -317,6 +332,7 @@ namespace WelroVex
                 if (aVenueDetails.EmployeeNotifyID == mUser.UserID && aVenueDetails.EmployeeDoNotify)
                 {
                     MessageBox.Show("This employee is selected as the Reservation Notification Employee." + "First select a different user under venue settings -> Deposits & Accounting before you can de-activating this one", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    checkBox_Active.Checked = true;
                 }
                 else
                 {
