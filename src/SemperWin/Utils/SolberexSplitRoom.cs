@@ -389,6 +389,8 @@ namespace WelroVex {
                     }
 
                 if (ok) {
+                    mRes.AccomodationTotal = SdlDB.DBServer.GetReservationRateAmount(ref hTG, mRes);
+                    SdlDB.DBServer.ChangeRateTotal(mRes.ReservationID, mRes.AccomodationTotal);
                     SdlDB.DBServer.AddActivity("User split the reservation", SdlBase.SemperWCF.Enums.ActivityCategory.Booking, mRes.ReservationID, SdlCache.ActiveUserID);
                     if (resIDs.Count > 0) {
                         if (SdlDB.DBServer.CreateNewSplitGroup(resIDs, ((mRes.GroupReservationFolio > 0) ? mRes.GroupReservationFolio : resIDs[resIDs.Count - 1]), SdlCache.GetContact(mRes.ContactID).Lastname)) {
