@@ -140,8 +140,10 @@ namespace WelroVex
 
 					for (int i = 0; i < lActiveRules.Count; i++)
 					{
-                        if ((lActiveRules[i].IsActive && pActive) || (!lActiveRules[i].IsActive && !pActive))
-                            lLinesMC.Add(new ListViewItem(setDescription(lActiveRules[i])) { Tag = lActiveRules[i].ActiveRuleID, ForeColor = pActive ? Color.Black : Color.Red  });
+                        if (!((lActiveRules[i].IsActive && pActive) || (!lActiveRules[i].IsActive && !pActive)))
+                            continue;
+
+                        lLinesMC.Add(new ListViewItem(setDescription(lActiveRules[i])) { Tag = lActiveRules[i].ActiveRuleID, ForeColor = pActive ? Color.Black : Color.Red  });
 
 						lTermName = "All";
 						
