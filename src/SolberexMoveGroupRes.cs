@@ -113,16 +113,27 @@ namespace WelroVex
 				return;
 			}
 			TimeSpan moveBy = shift();
+			List<Tuple<SdhReservation, DateTime, DateTime>> done = new List<Tuple<SdhReservation, DateTime, DateTime>>();
 			// The reservations move latest first, so that none is refused the room another of the group still holds.
 			foreach (SdhReservation res in (moveBy > TimeSpan.Zero ? mGroup.OrderByDescending(r => r.DateArrival) : mGroup.OrderBy(r => r.DateArrival)).ToList())
 			{
 				string message = "", title = "";
 				SdhReservation moved = res;
-				if (!SdlDB.DBServer.MoveReservationToWithDates(ref message, ref title, ref moved, res.DateArrival + moveBy, res.DateDeparture + moveBy, res.ProductID, true, false, SdlCache.ActiveUserID, true))
+				DateTime oldArrival = res.DateArrival, oldDeparture = res.DateDeparture;
+				if (!SdlDB.DBServer.MoveReservationToWithDates(ref message, ref title, ref moved, oldArrival + moveBy, oldDeparture + moveBy, res.ProductID, true, false, SdlCache.ActiveUserID, true))
 				{
 					MessageBox.Show(this, SdlResources.getValue(message), SdlResources.getValue(title), MessageBoxButtons.OK, MessageBoxIcon.Error);
+					for (int i = done.Count - 1; i >= 0; i--)
+					{
+						string backMessage = "", backTitle = "";
+						SdhReservation back = done[i].Item1;
+						SdlDB.DBServer.MoveReservationToWithDates(ref backMessage, ref backTitle, ref back, done[i].Item2, done[i].Item3, back.ProductID, true, false, SdlCache.ActiveUserID, true);
+					}
+					mGroup = SdlDB.DBServer.GetGroupReservations(mRes.GroupReservationFolio) ?? new List<SdhReservation>();
+					loadGroup();
 					return;
 				}
+				done.Add(Tuple.Create(moved, oldArrival, oldDeparture));
 			}
 			SdlDB.DBServer.AddActivity("User moved group #" + mRes.GroupReservationFolio + " to " + ArrTimePicker.Value.ToShortDateString(), ActivityCategory.Group, mRes.GroupReservationFolio, SdlCache.ActiveUserID);
 			DialogResult = DialogResult.OK;
