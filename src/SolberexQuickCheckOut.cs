@@ -852,6 +852,8 @@ namespace WelroVex
 								break;
 							}
 						}
+						if (theInvoice.Transactions == null)
+							return;
 						theInvoice.Transactions = SdlCache.CheckInvoicePayments(theInvoice.Transactions);
 
 						if (SdlDB.DBServer.SaveInvoice(ref theInvoice, ref errString, SdlCache.ActiveUserID))
