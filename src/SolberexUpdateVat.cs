@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 using SdlBase;
@@ -53,10 +54,15 @@ namespace WelroVex
 
 
             DateTime date = this.datePickerEffectiveDate.Value.Date;
-            Double oldTaxPercentage = Convert.ToDouble(this.textBoxOldTaxPercentage.Text);
-            Double newTaxPercentage = Convert.ToDouble(this.textBoxNewTaxPercentage.Text);
-            Double oldLongTaxPercentage = Convert.ToDouble(this.textBoxOldLongTaxPercentage.Text);
-            Double newLongTaxPercentage = Convert.ToDouble(this.textBoxNewLongTaxPercentage.Text);
+            Double oldTaxPercentage, newTaxPercentage, oldLongTaxPercentage, newLongTaxPercentage;
+            if (!tryParsePercentage(this.textBoxOldTaxPercentage.Text, out oldTaxPercentage) ||
+                !tryParsePercentage(this.textBoxNewTaxPercentage.Text, out newTaxPercentage) ||
+                !tryParsePercentage(this.textBoxOldLongTaxPercentage.Text, out oldLongTaxPercentage) ||
+                !tryParsePercentage(this.textBoxNewLongTaxPercentage.Text, out newLongTaxPercentage))
+            {
+                MessageBox.Show("Please enter valid tax percentages.", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             DialogResult resp = MessageBox.Show("This will update all tax (VAT) percentages effective from " + date.ToLongDateString(), "Semper",
                                                 MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
@@ -64,6 +70,11 @@ namespace WelroVex
                 return;
 
             updateTaxPercentages(date, oldTaxPercentage, newTaxPercentage, oldLongTaxPercentage, newLongTaxPercentage);
+        }
+
+        private static bool tryParsePercentage(String pText, out Double pValue)
+        {
+            return Double.TryParse(pText.Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out pValue);
         }
 
         private void updateTaxPercentages(DateTime pDate, Double pOldTaxPercentage, Double pNewTaxPercentage, Double pOldLongTaxPercentage, Double pNewLongTaxPercentage)
