@@ -373,7 +373,7 @@ namespace WelroVex
             {
                 foreach (SdlBase.SemperWCF.SdhProduct tempProdRow in SdlBase.SdlCache.Products)
                 {
-                    if (this.AddComboBox.SelectedItem.ToString() == tempProdRow.Name)
+                    if (tempProdRow.VenueID == SdlBase.SdlCache.ActiveVenueID && this.AddComboBox.SelectedItem.ToString() == tempProdRow.Name)
                     {
                         this.mSelectedID = tempProdRow.ProductID;
                         break;
@@ -384,7 +384,7 @@ namespace WelroVex
             {
                 foreach (SdlBase.SemperWCF.SdhProductType tempPTRow in SdlBase.SdlCache.ProductTypes)
                 {
-                    if (this.AddComboBox.SelectedItem.ToString() == tempPTRow.Name)
+                    if (tempPTRow.VenueID == SdlBase.SdlCache.ActiveVenueID && tempPTRow.ProductTypeID >= 1000 && this.AddComboBox.SelectedItem.ToString() == tempPTRow.Name)
                     {
                         this.mSelectedID = tempPTRow.ProductTypeID;
                         break;
