@@ -393,10 +393,12 @@ namespace WelroVex
                     {
                         updateResBalance(Convert.ToInt32(PayBalanceTextBox.Tag));
                         SdlBase.SdlDB.DBServer.AddActivity("Payment Amount of " + SdlBase.SdlCache.ActiveVenueCurrencySymbol + PayBalanceTextBox.Text + " Allocated to table : " + item.SubItems[0].Text, SdlBase.SemperWCF.Enums.ActivityCategory.fD, (int)item.Tag, SdlBase.SdlCache.ActiveUserID);
+                        MessageBox.Show("Payment Allocated successfully !", "Allocate Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        this.Close();
                     }
+                    else
+                        MessageBox.Show("Payment could not be allocated to the table !", "Allocate Notice", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
-                MessageBox.Show("Payment Allocated successfully !", "Allocate Complete", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                this.Close();
                 this.Cursor = Cursors.Default;
             }
             AllocateButton.Enabled = false;
