@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SdlBase;
 using SdlBase.SemperWCF;
 using System.Data;
+using System.Text.RegularExpressions;
 using Structs = SdlBase.SemperWCF.Structs;
 
 namespace WelroVex
@@ -55,7 +56,8 @@ namespace WelroVex
                         vals = SdlDB.SQLGetString(dr[2]).Split(Convert.ToChar(","));       //unit
 
                     recisTaxable = (SdlDB.SQLGetString(dr[3]).ToString().ToUpper());
-                    selPrice = Convert.ToDecimal(vals[DateTime.Now.Day - 1]);
+                    if (vals != null && vals.Length >= DateTime.Now.Day)
+                        selPrice = Convert.ToDecimal(vals[DateTime.Now.Day - 1]);
                 }
 
                 RecipesDataGrid.Rows.Add();
@@ -304,7 +306,7 @@ namespace WelroVex
             DataTable rnTable = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(sql));
             foreach (DataRow dr1 in rnTable.Rows)
             {
-                if (SdlDB.SQLGetString(dr1[0]).Contains(mProduct.ProductID.ToString()))
+                if (Regex.IsMatch(SdlDB.SQLGetString(dr1[0]), @"(?<!\d)" + mProduct.ProductID.ToString() + @"(?!\d)"))
                     return true;
             }
 
