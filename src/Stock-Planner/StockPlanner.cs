@@ -125,6 +125,7 @@ namespace WelroVex
             storageAreaIDStr = string.Empty;
             stockOnHand = 0.0M;
             stockOnHandDB = 0.0M;
+            if (pStorageAreas != null)
             foreach (StockPlannerStorageAreaInfo saInfo in pStorageAreas)
             {
                 storageAreaIDStr += saInfo.StorageAreaID.ToString() + ", ";
