@@ -483,7 +483,7 @@ namespace WelroVex
 				}
 				
 				#region Make the Transactions Checklistbox
-				string sStr = "SELECT SdTransactions.TransactionID,SdTransactions.DateEffective,SdTransactions.ProductID,SdTransactions.PaymentTypeID,SdTransactions.LevyID,SdTransactions.Comments,SdTransactions.Amount FROM SdTransactions LEFT OUTER JOIN SxInvoiceTransaction ON SdTransactions.TransactionID=SxInvoiceTransaction.TransactionID" + where + " ORDER BY SdTransactions.DateEffective";
+				string sStr = "SELECT DISTINCT SdTransactions.TransactionID,SdTransactions.DateEffective,SdTransactions.ProductID,SdTransactions.PaymentTypeID,SdTransactions.LevyID,SdTransactions.Comments,SdTransactions.Amount FROM SdTransactions LEFT OUTER JOIN SxInvoiceTransaction ON SdTransactions.TransactionID=SxInvoiceTransaction.TransactionID" + where + " ORDER BY SdTransactions.DateEffective";
 				
 				DataTable dt = SdlDB.GetDataSetTable(DBServer.GetDataSet1(sStr));
 				ChargePayListView.BeginUpdate();
@@ -773,6 +773,14 @@ namespace WelroVex
 								iRes = (int)GuestListView.CheckedItems[i].Tag;
 							}
 						}
+						if (iRes <= 0)
+						{
+							MessageBox.Show(this, "Please select a guest.", "Semper",
+								MessageBoxButtons.OK,
+								MessageBoxIcon.Hand);
+							Cursor.Current = cursor;
+							return;
+						}
 						inv.ReservationID = iRes;
 						inv.AccountID = -1;
 						inv.ContactID = SdlDB.DBServer.GetContactID (iRes);
@@ -840,7 +848,7 @@ namespace WelroVex
 
 				if (inv.Transactions != null)
 				{
-					SdlAccount acc = DBServer.LoadAccount(mAccountID);
+					SdlAccount acc = DBServer.LoadAccount(inv.AccountID);
 					Thread worker = new Thread(() =>new ShMSOffice.SulWordInvoiceClass(inv.InvoiceID, false, 
 						false, res, contactID, acc, inv.Transactions, null, inv.AccountID > 0 ? InvoiceTypeConsts.AccountInvoice : InvoiceTypeConsts.GuestInvoice,email ,inv.UseGroupPax));
 					worker.Start();
