@@ -217,7 +217,13 @@ namespace WelroVex
             mActiveVenue.EmailManager = EmailTextBox.Text;
             mActiveVenue.WebSite = WebsiteTextBox.Text;
             mActiveVenue.ChildPolicy = richTextBoxChildPolicy.Text;
-            mActiveVenue.MaxGuests = Convert.ToInt32(textBoxMaxGuests.Text);
+            int maxGuests;
+            if (!int.TryParse(textBoxMaxGuests.Text, out maxGuests))
+            {
+                MessageBox.Show(this, "Please enter a valid number for max guests !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            mActiveVenue.MaxGuests = maxGuests;
 
             mActiveVenue.WebDescriptionShort = richTextBoxWebDescriptionShort.Text;
             mActiveVenue.TermsAndConditions = TermsConditionsRichTextBox.Text;
@@ -232,8 +238,14 @@ namespace WelroVex
             mActiveVenue.DistFromAirport = textBoxDistFromAirport.Text;
             mActiveVenue.AirportName = textBoxAirportName.Text;
 
-            mActiveVenue.Longitude = Convert.ToDouble(LongTextBox.Text);
-            mActiveVenue.Latitude = Convert.ToDouble(LatTextBox.Text);
+            double longitude, latitude;
+            if (!double.TryParse(LongTextBox.Text, out longitude) || !double.TryParse(LatTextBox.Text, out latitude))
+            {
+                MessageBox.Show(this, "Please enter a valid longitude and latitude !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
+            }
+            mActiveVenue.Longitude = longitude;
+            mActiveVenue.Latitude = latitude;
             mActiveVenue.EnforceOnlineModeOfTravel = checkBoxEnforceModeOfTravel.Checked;
             mActiveVenue.EnforceBussinessSource = checkBoxEnforceBusinessSource.Checked;
             if (!checkCompulsoryFields(true))
