@@ -1144,7 +1144,7 @@ namespace WelroVex
 					if (mRes.GroupReservationFolio > 0)
 					{
 						System.Collections.Generic.List<SdhReservation> resArr = SdlDB.DBServer.GetGroupReservations(mRes.GroupReservationFolio);
-						new SulWordInvoiceClass(-1, true, false, mRes, mContact.ContactID, null, getResTrans(pIsGuest, (mRes.GroupReservationFolio > 0)), null, InvoiceTypeConsts.BatchGuest, true, invoice.UseGroupPax);
+						new SulWordInvoiceClass(-1, true, false, mRes, mContact.ContactID, null, getResTrans(pIsGuest, (mRes.GroupReservationFolio > 0)), resArr, InvoiceTypeConsts.BatchGuest, true, invoice.UseGroupPax);
 					}
 					else
 						new SulWordInvoiceClass(-1, true, false, mRes, mContact.ContactID, null, getResTrans(pIsGuest, (mRes.GroupReservationFolio > 0)), null, InvoiceTypeConsts.Guest, true, invoice.UseGroupPax);
