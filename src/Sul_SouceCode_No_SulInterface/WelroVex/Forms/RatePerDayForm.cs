@@ -290,7 +290,9 @@ namespace WelroVex
                             //Get Custom Rate
                             if (getCustomRateID(ref CustomRateID, ref RateChanged))
                             {
+                                RR.RateNameID = (int)Enums.RateNameIDConsts.CustomRate;
                                 RR.CustomRateID = CustomRateID;
+                                RR.RateName = Enums.RateNameIDConsts.CustomRate.ToString();
                                 RR.RateChanged = RateChanged;
                             }
                         }
