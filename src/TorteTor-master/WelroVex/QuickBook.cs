@@ -729,7 +729,7 @@ namespace WelroVex
                 int prodid;
                 foreach (DataRow rw in mDataTable.Rows)
                 {
-                    if (rw.ItemArray[8] != System.DBNull.Value && Convert.ToBoolean(rw.ItemArray[8]))
+                    if (rw.ItemArray[8] != System.DBNull.Value && Convert.ToBoolean(rw.ItemArray[8]) && Convert.ToBoolean(rw.ItemArray[10]))
                     {
                         prodid = Convert.ToInt32(rw.ItemArray[0]);
                         foreach (RoomVals rooms in mAvailRooms)
@@ -886,7 +886,7 @@ namespace WelroVex
 				int prodid;
                 foreach (DataRow rw in mDataTable.Rows)
 				{
-					if (rw.ItemArray[8] != System.DBNull.Value && Convert.ToBoolean(rw.ItemArray[8]))
+					if (rw.ItemArray[8] != System.DBNull.Value && Convert.ToBoolean(rw.ItemArray[8]) && Convert.ToBoolean(rw.ItemArray[10]))
 					{
 						prodid = Convert.ToInt32(rw.ItemArray[0]);
                         foreach (RoomVals rooms in mAvailRooms)
@@ -1120,7 +1120,7 @@ namespace WelroVex
                             rv.Child1 = getQTY(Arr[5]);
                             rv.Child2 = getQTY(Arr[6]);
                             rv.Child3 = getQTY(Arr[7]);
-                            if (Arr[8] != System.DBNull.Value && Convert.ToBoolean(Arr[8]))
+                            if (Arr[8] != System.DBNull.Value && Convert.ToBoolean(Arr[8]) && Convert.ToBoolean(Arr[10]))
                             {                                
                                 rv.Selected = true;
                                 allTotal += getRoomPrice(ref rv);
@@ -1180,6 +1180,7 @@ namespace WelroVex
 			int r = Grd.CurrentCell.RowNumber;
 			if (Grd.CurrentCell.ColumnNumber == 7)
 			{
+				r = mDataTable.Rows.IndexOf(mDataView[r].Row);
 
 				object[] Arr = mDataTable.Rows[r].ItemArray;
 				if (mDataTable.Rows[r].ItemArray[8] == System.DBNull.Value)
