@@ -1097,7 +1097,7 @@ namespace WelroVex
             {
                 int intDataGridViewRowIndex = CodesDataGrid.Rows[rowCount].Index;
 
-                if (intDataGridViewRowIndex > 0)
+                if (intDataGridViewRowIndex >= 0)
                 {
                     if ((int)CodesDataGrid.Rows[intDataGridViewRowIndex].Cells[FilterTag.DisplayIndex].Value == pFilterTag)
                     {
