@@ -418,7 +418,6 @@ namespace WelroVex
 
         private void SearchTextBox_TextChanged(object sender, EventArgs e)
         {
-            if (SearchTextBox.Text.Length <= 0) return;
             if (ViewDeletedCheckBox.Checked)
                 loadDeletedListViews();
             else
