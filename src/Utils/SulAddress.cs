@@ -527,7 +527,8 @@ namespace WelroVex
             if (mAddressType == AddressType.accountPostal)
             {
                 SdlCountry tmpCountry = (SdlCountry)CountrycomboBox.SelectedItem;
-                mAccount.AddressPostalCntryID = tmpCountry.ID;
+                if (tmpCountry != null)
+                    mAccount.AddressPostalCntryID = tmpCountry.ID;
             }
 
             ProvincecomboBox.Items.Clear();
