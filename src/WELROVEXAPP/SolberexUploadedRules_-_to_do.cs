@@ -57,7 +57,7 @@ namespace WelroVex
                 ProductTypeMap.Add(productType.Name, productType.ProductTypeID);
             }
 
-            cmbRoomTypes.SelectedIndex = string.IsNullOrEmpty(pProductTypeName) ? 0 : cmbRoomTypes.Items.IndexOf(pProductTypeName);
+            cmbRoomTypes.SelectedIndex = cmbRoomTypes.Items.Count == 0 ? -1 : Math.Max(0, string.IsNullOrEmpty(pProductTypeName) ? 0 : cmbRoomTypes.Items.IndexOf(pProductTypeName));
             cmbRoomTypes.Refresh();
             ResumeLayout();
         }
@@ -81,13 +81,12 @@ namespace WelroVex
                 }
             }
 
-            if (mRateRules == null || mRateRules.Length == 0)
+            if (mRateRules == null || mRateRules.Length == 0 || !ProductTypeMap.TryGetValue(cmbRoomTypes.Text, out var productTypeID))
             {
                 updateListview(new List<ListViewItem>());
                 return;
             }
 
-            var productTypeID = ProductTypeMap[cmbRoomTypes.Text];
             foreach (Rule rr in mRateRules)
             {
                 if (rr.ProductTypeID == productTypeID && rr.IsActive == pIsActive)
