@@ -294,14 +294,15 @@ namespace WelroVex
 		
         void buttonSave_Click(Object sender, EventArgs e)
         {
-            string itemErrorMessage;
+            string itemErrorMessage = string.Empty;
 
             if (!double.TryParse(textBoxSize.Text, out mFloorSize)) {
                 MessageBox.Show("Enter a valid value for room FloorSize", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
-            mRoomTypeSetup = this.getRoomTypeBedSetups(out itemErrorMessage);
+            if (canUploadBedSetups(mRoomType.BookingComRoomTypeID))
+                mRoomTypeSetup = this.getRoomTypeBedSetups(out itemErrorMessage);
             if (!string.IsNullOrEmpty(itemErrorMessage))
             {
                 MessageBox.Show(itemErrorMessage, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
