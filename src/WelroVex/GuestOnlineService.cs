@@ -43,7 +43,7 @@ namespace WelroVex
             {
                 whereCond = " IsActive=" + SdlDB.SQLBoolean(false) +
                     " AND ActionedByUserID IS NOT NULL AND DateCreated >= @startDate " +
-                    " AND DateCreated <= @endDate";
+                    " AND DateCreated < @endDate";
             }
             string sql = @"SELECT CommentID, ContactID, ReservationID, DateCreated, Comments, ActionedByUserID, ActionedDate 
                         FROM GuestOnlineComments 
@@ -53,7 +53,7 @@ namespace WelroVex
             DBParam fromDateParam = new DBParam() { DBType = DbType.DateTime, Name = "@startDate", Value = fromDateTimePicker.Value.Date };
             dbParams.Add(fromDateParam);
 
-            DBParam toDateParam = new DBParam() { DBType = DbType.DateTime, Name = "@endDate", Value = ToDateTimePicker.Value.Date };
+            DBParam toDateParam = new DBParam() { DBType = DbType.DateTime, Name = "@endDate", Value = ToDateTimePicker.Value.Date.AddDays(1) };
             dbParams.Add(toDateParam);
 
 
