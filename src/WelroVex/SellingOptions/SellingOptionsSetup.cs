@@ -251,6 +251,18 @@ namespace WelroVex
 
             #endregion
 
+            #region Check price is a number
+
+            decimal price;
+            if( PriceTextBox.Text.Length > 0 && !decimal.TryParse(PriceTextBox.Text, out price) )
+            {
+                MessageBox.Show("Please enter a valid price for the modifier !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                PriceTextBox.Focus();
+                return false;
+            }
+
+            #endregion
+
             #region Check modifier doesn't exist
 
             foreach (SdlBase.SemperWCF.SellingOptions origInfo in SdlCache.SellingOptions)
