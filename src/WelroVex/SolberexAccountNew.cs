@@ -463,9 +463,10 @@ namespace WelroVex
             {
                 MessageBox.Show(this, SdlResources.getValue("strSelectRate"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            else if (this.textBox_CommPerc.Text.Trim() == "")
+            else if (this.textBox_CommPerc.Text.Trim() == "" || !IsNumber(this.textBox_CommPerc.Text))
             {
                 MessageBox.Show(this, SdlResources.getValue("strEnterComm"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.textBox_CommPerc.Focus();
             }
             else
             {
@@ -569,6 +570,12 @@ namespace WelroVex
                     this.Close();
                 }
             }
+        }
+
+        private static bool IsNumber(string text)
+        {
+            double value;
+            return double.TryParse(text, out value);
         }
 
         private void TaxCheckBox_CheckedChanged(object sender, System.EventArgs e)
