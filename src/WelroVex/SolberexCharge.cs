@@ -405,6 +405,8 @@ namespace WelroVex
 				}
 				else if (rateType == RateTypeConsts.SLIDING)
 					DBServer.GetSlidingPrice(ref mGenTrans, rateNameID, productID, effectiveDate, 1,0,0,0,0, -1, -1);
+				else
+					return;
 
 				if (mGenTrans.mChargeTransactions != null)
 				{
@@ -535,6 +537,8 @@ namespace WelroVex
 
 		private void dataGrid_MouseLeave(object sender, System.EventArgs e)
 		{
+			if (dataGrid.TableStyles.Count == 0)
+				return;
 			foreach (DataGridColumnStyle col in dataGrid.TableStyles[0].GridColumnStyles)
 				dataGrid.EndEdit(col, dataGrid.CurrentRowIndex, false);
 		}
@@ -566,7 +570,10 @@ namespace WelroVex
             {
                 if (mDataTable.Rows.Count > 0)
                 {
-                    for (int i = 0; i < mDataTable.Rows.Count; i++)
+                    DataRow[] viewRows = new DataRow[mDataView.Count];
+                    for (int v = 0; v < mDataView.Count; v++)
+                        viewRows[v] = mDataView[v].Row;
+                    for (int i = 0; i < viewRows.Length; i++)
                     {
                         if (i >= row)
                         {
@@ -576,9 +583,9 @@ namespace WelroVex
                                 if (j == col)
                                     fldValues[col] = cellValue;
                                 else
-                                    fldValues[j] = mDataTable.Rows[i].ItemArray[j];
+                                    fldValues[j] = viewRows[i].ItemArray[j];
                             }
-                            mDataTable.Rows[i].ItemArray = fldValues;         // Set the (same) values back in to the row...
+                            viewRows[i].ItemArray = fldValues;         // Set the (same) values back in to the row...
                         }
                     }
                 }
@@ -597,7 +604,7 @@ namespace WelroVex
                     {
                         if (i == row)
                         {
-                            retVal = mDataTable.Rows[row].ItemArray[col];
+                            retVal = mDataView[row].Row.ItemArray[col];
                         }
                     }
                 }
