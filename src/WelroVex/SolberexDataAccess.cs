@@ -54,6 +54,7 @@ namespace WelroVex
 
 			// The payments of the guest, and of the account that pays, are applied.
 			List<SdhTransaction> trans = SdlDB.DBServer.GetReservationGroupTransactions(SdlDB.DBServer.LoadTransaction(TransactionTypes.RECEIPT), pRes.ReservationID, false);
+			List<Action> expenses = new List<Action>();
 			foreach (bool isAccount in new[] { false, true })
 			{
 				if (!trans.Any(t => t.PaymentTypeID > 0 && (isAccount ? t.AccountID > 0 : t.AccountID <= 0)))
@@ -63,12 +64,18 @@ namespace WelroVex
 					applyForm.ShowDialog(pOwner);
 					if (!applyForm.MayCancel)
 						return false;
-					if (applyForm.CanFeeAmount != 0)
-						addExpense(pRes, isAccount, (int)ExpenseTypes.CANCELLATION, applyForm.CanFeeAmount, "Cancellation fee");
-					if (applyForm.PayNow && applyForm.RefundAmount != 0)
-						addExpense(pRes, isAccount, applyForm.RefundTypeID, applyForm.RefundAmount, "Refund of the cancelled reservation");
+					bool account = isAccount;
+					var feeAmount = applyForm.CanFeeAmount;
+					var refundTypeID = applyForm.RefundTypeID;
+					var refundAmount = applyForm.RefundAmount;
+					if (feeAmount != 0)
+						expenses.Add(() => addExpense(pRes, account, (int)ExpenseTypes.CANCELLATION, feeAmount, "Cancellation fee"));
+					if (applyForm.PayNow && refundAmount != 0)
+						expenses.Add(() => addExpense(pRes, account, refundTypeID, refundAmount, "Refund of the cancelled reservation"));
 				}
 			}
+			foreach (Action expense in expenses)
+				expense();
 
 			SdlDB.DBServer.ReverseAccommodation(pRes, "Reservation was cancelled", SdlCache.ActiveUserID);
 			if (pVenue.SaveCancelAsNoShow)
