@@ -81,6 +81,11 @@ namespace WelroVex
 									}
 								}
 							}
+							else
+							{
+								MessageBox.Show(this, "Could not upload Extra Products, please try again !", "Result", MessageBoxButtons.OK, MessageBoxIcon.Exclamation) ;
+								dataOK = false ;
+							}
 	
 							if (dataOK)
 							{
