@@ -322,7 +322,8 @@ namespace WelroVex
 				DescTextBox.Focus();
 				return;
 			}
-			if (Convert.ToDouble(AmountTextBox.Text) == 0)
+			double amount;
+			if (!double.TryParse(AmountTextBox.Text, out amount) || amount == 0)
 			{
 				MessageBox.Show(this, "Please add an Amount for the Levy...",
 					SdlResources.getValue("strLevy"), MessageBoxButtons.OK, MessageBoxIcon.Error);
