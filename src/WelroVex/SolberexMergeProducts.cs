@@ -229,6 +229,8 @@ namespace WelroVex
             {
                 item = (defaultItem)DefaultComboBox.SelectedItem;
             }
+            if (SdlCache.Products == null)
+            { return; }
             DefaultComboBox.BeginUpdate();
             DefaultComboBox.Items.Clear();
             foreach (var p in SdlCache.Products)
