@@ -66,6 +66,11 @@ namespace WelroVex
  			{
 				++myDay ;
 				listViewRates.Columns.Add(pStartDate.AddDays(i).ToString("dd/MM"));
+				if ((myMR == null || myMR.mRateVals == null) && i > 0 && pStartDate.AddDays(i).Day == 1)
+				{
+					myMR = SdlDB.DBServer.LoadAllMonthRates1(pStartDate.AddDays(i).Month, pStartDate.AddDays(i).Year, pRateNameID);
+					myDay = 1 ;
+				}
 				if (myMR == null || myMR.mRateVals == null)
 					addEmptyValue() ;
 				else
