@@ -557,7 +557,7 @@ namespace WelroVex {
 
 		private void SelectedDateTimePicker_ValueChanged(object sender, System.EventArgs e) {
 			if(DateTimePickerStartDate.Value.Year != DateTime.Now.Year) {
-				DateTime dt = new DateTime(DateTime.Now.Year, DateTimePickerStartDate.Value.Month, DateTimePickerStartDate.Value.Day);
+				DateTime dt = new DateTime(DateTime.Now.Year, DateTimePickerStartDate.Value.Month, Math.Min(DateTimePickerStartDate.Value.Day, DateTime.DaysInMonth(DateTime.Now.Year, DateTimePickerStartDate.Value.Month)));
 				DateTimePickerStartDate.Value = dt;
 			}
 			if(DateTimePickerStartDate.Value > DateTimePickerEndDate.Value)
@@ -598,7 +598,7 @@ namespace WelroVex {
 
 		private void dateTimePickerEndDate_ValueChanged(object sender, System.EventArgs e) {
 			if(DateTimePickerEndDate.Value.Year != DateTime.Now.Year) {
-				DateTime dt = new DateTime(DateTime.Now.Year, DateTimePickerEndDate.Value.Month, DateTimePickerEndDate.Value.Day);
+				DateTime dt = new DateTime(DateTime.Now.Year, DateTimePickerEndDate.Value.Month, Math.Min(DateTimePickerEndDate.Value.Day, DateTime.DaysInMonth(DateTime.Now.Year, DateTimePickerEndDate.Value.Month)));
 				DateTimePickerEndDate.Value = dt;
 			}
 			if(DateTimePickerEndDate.Value < DateTimePickerStartDate.Value)
