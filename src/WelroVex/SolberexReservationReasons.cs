@@ -184,6 +184,7 @@ namespace WelroVex
 		////////////////////////////////////////////
 		private void doCancel()
 		{
+			SdlCache.ReservationReasons = SdlDB.DBServer.LoadAllReservationReasons();
 			this.Close();
 		}
 	}
