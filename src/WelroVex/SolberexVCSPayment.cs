@@ -52,7 +52,7 @@ namespace WelroVex
 
 			Reference += "-" + DateTime.Now.ToString("yyyy:MM:dd-HH:mm:ss");
 
-			uri += "?venueid=" + SdlBase.SdlCache.ActiveVenueID + "&amount=" + pAmount.ToString() + "&description=" + Uri.EscapeDataString(pDesc ?? "") +
+			uri += "?venueid=" + SdlBase.SdlCache.ActiveVenueID + "&amount=" + pAmount.ToString(System.Globalization.CultureInfo.InvariantCulture) + "&description=" + Uri.EscapeDataString(pDesc ?? "") +
 						"&resid=" + pResID + "&cntid=" + (pAccID > 0 ? -1 : pContactID) + "&accid=" + pAccID +
 						"&reference=" + Reference + "&email=" + Uri.EscapeDataString(pEmail ?? "") + "&download=true";
 			
