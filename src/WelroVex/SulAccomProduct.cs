@@ -102,8 +102,13 @@ namespace WelroVex
         }
         public void initialise(Int32 prodTypeID, Int32 prodID, Int32 pSubCategoryID)
         {
-            if (prodID < 0)
+            if (prodID <= 0)
                 mProduct = SdlDB.DBServer.LoadProduct(-1);
+            else
+            {
+                mProduct = SdlCache.GetProduct(prodID);
+                mClonedProduct = SdlDB.DBServer.ShallowCloseProduct(ref mProduct);
+            }
             mProduct.ProductTypeID = prodTypeID;
             mProduct.SubCategoryID = pSubCategoryID;
             initProduct();
