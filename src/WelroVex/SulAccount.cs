@@ -1941,7 +1941,13 @@ namespace WelroVex
 			accountRatesInfo.mRateNameID = SulRateNames.getActiveRateNameID();
 			accountRatesInfo.mCommDeducted = false;
 			accountRatesInfo.mIsDefaultRate = false;
-			accountRatesInfo.mCommission = Convert.ToDouble(CommissionTextBox.Text);
+			double commission;
+			if (!double.TryParse(CommissionTextBox.Text, out commission))
+			{
+				MessageBox.Show (this, SdlResources.getValue("strSelComm"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			accountRatesInfo.mCommission = commission;
 					
 			mAccountRates.AccountID = mAccount.accountID;
 					
