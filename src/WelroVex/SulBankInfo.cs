@@ -156,7 +156,7 @@ namespace WelroVex
             }
 
             // Swift Code
-            SulValidate.mSulValidate.IsInteger(SwiftCodeTxt, ref result);
+            SulValidate.mSulValidate.IsName(SwiftCodeTxt, ref result);
             if (!result)
             {
                 MessageBox.Show(this, SdlResources.getValue("strInvalidCharField"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
