@@ -404,8 +404,7 @@ namespace WelroVex
             pOutForceLongStayRule = false;
 
             int resNights = (this.mRes.DateDeparture - this.mRes.DateArrival).Days;
-            int newNights = this.mRes.DateArrival == this.ArrTimePicker.Value ? (this.DepTimePicker.Value - this.ArrTimePicker.Value).Days :
-                resNights;
+            int newNights = (this.DepTimePicker.Value - this.ArrTimePicker.Value).Days;
 
             bool hasLongStay = false;
 
