@@ -118,7 +118,7 @@ namespace WelroVex
 
             doCheck();
             mRateComboBox.EndUpdate();
-            if (mRateComboBox.Items.Count >= 1)
+            if (mRateComboBox.Items.Count >= 1 && mRateComboBox.SelectedIndex < 0)
                 mRateComboBox.SelectedIndex = 0;
 
             return mRateComboBox.Items.Count > 0;
