@@ -281,7 +281,7 @@ namespace WelroVex
 						lItem.SubItems.Add((lSi.ReservationID > 0) ? lDateArr.ToString("yyyy/MM/dd") : "");
 						lItem.SubItems.Add((lProd.IsRecipe)?lProd.Name + " (R)":lProd.Name);
                         lItem.SubItems.Add(SdlCache.GetStorageAreaName(lSi.StorageAreaID));
-						lItem.SubItems.Add((lProd.IsRecipe)?lSi.Quantity.ToString():((lProd.MeasurementTypeID == 0)?lSi.Quantity.ToString() + " / " + Math.Round(SdlDB.DBServer.GetProductBalanceInStorageArea(lSi.ProductID,lSi.StorageAreaID),2).ToString():lSi.Quantity.ToString() + " / " + Math.Round((SdlDB.DBServer.GetProductBalanceInStorageArea(((lProd.IsSmallProduct)?lProd.MasterProductID:lSi.ProductID),lSi.StorageAreaID)/lProd.SalesQuantity),2).ToString()));
+						lItem.SubItems.Add((lProd.IsRecipe)?lSi.Quantity.ToString():((lProd.MeasurementTypeID == 0)?lSi.Quantity.ToString() + " / " + Math.Round(SdlDB.DBServer.GetProductBalanceInStorageArea(lSi.ProductID,lSi.StorageAreaID),2).ToString():lSi.Quantity.ToString() + " / " + Math.Round((SdlDB.DBServer.GetProductBalanceInStorageArea(((lProd.IsSmallProduct)?lProd.MasterProductID:lSi.ProductID),lSi.StorageAreaID)/((lProd.SalesQuantity > 0) ? lProd.SalesQuantity : 1)),2).ToString()));
                         lItem.Tag = lSi;
 						StockListView.Items.Add(lItem);
 					}
@@ -516,7 +516,7 @@ namespace WelroVex
                                     lQtyEntered = lQtyEntered - lGoodsOnHand;
                                 }
                                 //
-                                if (lGoodsOnHand > lQtyEntered && lQtyEntered > 0)
+                                else if (lGoodsOnHand > lQtyEntered && lQtyEntered > 0)
                                 {
                                     lSql = "UPDATE SdlGoodsReceivedDetail SET GoodsOnHand=(GoodsOnHand + " + lQtyEntered.ToString() + ") WHERE ProductID=" + SdlDB.SQLSetIdStr((lProduct.IsSmallProduct && lProduct.MasterProductID > 0) ? lProduct.MasterProductID : lProduct.ProductID) + " AND TotUnitsReceived > GoodsOnHand" + ((lTrans.CostPrice > 0) ? " AND UnitPrice=" + lTrans.CostPrice.ToString() : "") + " AND GoodsID = (SELECT TOP 1 GoodsID FROM SdlGoodsReceivedDetail WHERE ProductID=" + SdlDB.SQLSetIdStr((lProduct.IsSmallProduct && lProduct.MasterProductID > 0) ? lProduct.MasterProductID : lProduct.ProductID) + ((lTrans.CostPrice > 0) ? " AND UnitPrice=" + lTrans.CostPrice.ToString() : "") + " AND TotUnitsReceived > GoodsOnHand ORDER BY GoodsID DESC)";
                                     SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(lSql));
@@ -568,7 +568,8 @@ namespace WelroVex
                         {
                             int lProdId = lProd;
                             SemperWCF.SdhProduct lProd2 = SdlCache.GetProduct(lProdId);
-                            lQtyEntered = SdlDB.DBServer.GetRecipeProductQuantity(lProduct.ProductID, lProdId, DateTime.Now);
+                            lParentProduct2 = null;
+                            lQtyEntered = lItem.Quantity * SdlDB.DBServer.GetRecipeProductQuantity(lProduct.ProductID, lProdId, DateTime.Now);
 
                             if (lProd2 != null)
                             {
@@ -598,7 +599,7 @@ namespace WelroVex
                                         lQtyEntered = lQtyEntered - lGoodsOnHand;
                                     }
                                     //
-                                    if (lGoodsOnHand > lQtyEntered && lQtyEntered > 0)
+                                    else if (lGoodsOnHand > lQtyEntered && lQtyEntered > 0)
                                     {
                                         lSql = "UPDATE SdlGoodsReceivedDetail SET GoodsOnHand=(GoodsOnHand + " + lQtyEntered.ToString() + ") WHERE ProductID=" + SdlDB.SQLSetIdStr(lProdId) + " AND TotUnitsReceived > GoodsOnHand AND GoodsID = (SELECT TOP 1 GoodsID FROM SdlGoodsReceivedDetail WHERE ProductID=" + SdlDB.SQLSetIdStr(lProdId) + " AND TotUnitsReceived > GoodsOnHand ORDER BY GoodsID DESC)";
                                         SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(lSql));
@@ -613,7 +614,6 @@ namespace WelroVex
                                 //
                                 lDetail.ProductID = lProdId;
 								lDetail.TaxPercentage = lTrans.Tax1Perc;
-								lQtyEntered = lItem.Quantity * lQtyEntered;
 								lDetail.TotalGoodsOnHand = lQtyEntered;
                                 lSql2 = "SELECT TOP 1 UnitPrice FROM SdlGoodsReceivedDetail WHERE ProductID= " + SdlDB.SQLSetIdStr(lProdId) + " ORDER BY GoodsID DESC";
                                 DataTable dt2 = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(lSql2));
@@ -719,6 +719,8 @@ namespace WelroVex
 
                         if (radioButtonReversed.Checked)
                             SdlDB.DBServer.SaveStockLoss(lSi.TransactionID, lSi.ProductID, lSi.StorageAreaID, -1, -1, lSi.Quantity, "Write Off");
+                        else if (radioButtonStorageArea.Checked)
+                            SdlDB.DBServer.SetDataSet1("UPDATE SdTransactions SET StockExcluded=" + SdlDB.SQLBoolean(true) + " WHERE" + this.getUnProcessedSQL(false, false) + " AND (SdTransactions.Cancel_TransactionID IS NULL) AND (SdTransactions.DateEffective<=GETDATE()) AND ProductID=" + lSi.ProductID.ToString());
                     }
                     lList = lList.Substring(1);
                     //
