@@ -112,7 +112,7 @@ namespace WelroVex
             // 
             // GenerateReportButton
             // 
-            this.GenerateReportButton.Location = new System.Drawing.Point(247, 515);
+            this.GenerateReportButton.Location = new System.Drawing.Point(356, 515);
             this.GenerateReportButton.Name = "GenerateReportButton";
             this.GenerateReportButton.Size = new System.Drawing.Size(114, 21);
             this.GenerateReportButton.TabIndex = 8;
