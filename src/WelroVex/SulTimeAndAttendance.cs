@@ -324,6 +324,7 @@ namespace WelroVex
                 if (MessageBox.Show(this, "The following user(s) " + names + " clock in/out times has been changed. Continue?",
                     "Semper", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes) return;
 
+                Boolean bAllSaved = true;
                 foreach (TimeAndAttendance savRow in savedRows)
                 {
                     foreach (TimeAndAttendance mTAAUser in mTAAUsers)
@@ -383,6 +384,7 @@ namespace WelroVex
                                     }
 
                                     Boolean bOK = SdlDB.DBServer.SaveUserTimeAndAttendance(savRow, true);
+                                    if (!bOK) bAllSaved = false;
 
                                     // Add activity
                                     if (bOK)
@@ -400,7 +402,8 @@ namespace WelroVex
                     }
                 }
 
-                this.Close();
+                if (bAllSaved) this.Close();
+                else MessageBox.Show(this, "Not all changes could be saved.", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             else
             {
@@ -433,7 +436,7 @@ namespace WelroVex
             dtp.Visible = false;
             dtp1.Visible = false;
 
-            if (dataGridView.Rows == null || dataGridView.Rows.Count <= 0 || e.RowIndex < 0) return;
+            if (dataGridView.Rows == null || dataGridView.Rows.Count <= 0 || e.RowIndex < 0 || e.ColumnIndex < 0) return;
 
             string UserID = dataGridView.Rows[e.RowIndex].Cells[1].Value.ToString();
 
@@ -457,7 +460,7 @@ namespace WelroVex
                     }
                 }
             }
-            else if (dataGridView.Columns[e.ColumnIndex].Name == "checkbox")
+            else if (dataGridView.Columns[e.ColumnIndex].Name == "checkbox" && SdlCache.ActiveUserMayExecute(714)) // Can clock out users
             {
                 Int32 newR = 0;
                 Int32 totalNewR;
@@ -809,17 +812,17 @@ namespace WelroVex
                         ts = t.DateTimeClockout - t.DateTimeClockin;
                     }
 
-                    if (ts.Hours == 0 && ts.Minutes == 0)
+                    if ((Int32)ts.TotalHours == 0 && ts.Minutes == 0)
                     {
                         time = "";
                     }
                     else
                     {
-                        time = string.Format("{0} hours, {1} minutes", ts.Hours, ts.Minutes);
+                        time = string.Format("{0} hours, {1} minutes", (Int32)ts.TotalHours, ts.Minutes);
                     }
 
                     // Add Time
-                    iTotHrs += ts.Hours;
+                    iTotHrs += (Int32)ts.TotalHours;
                     iTotMins += ts.Minutes;
 
                     Int32 lDaysConvert = 0;
