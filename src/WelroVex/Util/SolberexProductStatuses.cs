@@ -119,7 +119,7 @@ namespace WelroVex
                     {
                         if (product.ProductID == mProductID)
                         {
-                            product.ProductStatusID = (int) ProductStatusesListView.FocusedItem.Tag;
+                            product.ProductStatusID = (int) ProductStatusesListView.SelectedItems[0].Tag;
                             SdhProduct savedProduct = product;
                             SdlDB.DBServer.SaveProduct(ref savedProduct);
                             break;
