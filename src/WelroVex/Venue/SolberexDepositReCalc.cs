@@ -432,6 +432,13 @@ namespace WelroVex
 		/// </summary>
 		private void OK_Clicked()
 		{
+			decimal chkDue;
+			float chkPerc;
+			if(!decimal.TryParse(txtDue.Text, out chkDue) || !float.TryParse(txtPerc.Text, out chkPerc))
+			{
+				MessageBox.Show(this, "Please enter a valid deposit amount and percentage.", SdlResources.getValue("strDeposits"));
+				return;
+			}
 			SaveDepositValues();
 			this.Close();
 		}
@@ -450,8 +457,7 @@ namespace WelroVex
 			}
 			catch
 			{
-				depDue = 0;
-				depPerc = 0;
+				return;
 			}
 
 			// Update the reservation    
