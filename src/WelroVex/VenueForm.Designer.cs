@@ -1095,18 +1095,18 @@ namespace WelroVex
 			this.resGratuityRadio.Text = "Gratuities managed by reservations";
 			this.posGratuityRadio.Text = "Gratuities managed by the POS";
 			this.checkBoxAllocatePayToWaiter.Text = "Supervisors' payments to the waiter";
+			group(this.manageGratuityBox, "Gratuities", 320,
+				null, this.resGratuityRadio,
+				null, this.posGratuityRadio);
+			group(this.ProtectedPosGroupBox, "Protected values", 340,
+				null, this.manageGratuityBox,
+				null, this.checkBoxAllocatePayToWaiter);
 			tab(this.TabPosSettings, "POS",
 				group(this.groupBoxPOS, "POS", 370,
 					null, this.BlockPosCheckBox,
 					null, this.ActiveOutInPOSCheckBox,
 					null, this.ProtectedPosBtn,
 					null, this.ProtectedPosGroupBox));
-			group(this.ProtectedPosGroupBox, "Protected values", 340,
-				null, this.manageGratuityBox,
-				null, this.checkBoxAllocatePayToWaiter);
-			group(this.manageGratuityBox, "Gratuities", 320,
-				null, this.resGratuityRadio,
-				null, this.posGratuityRadio);
 			this.ProtectedPosGroupBox.Enabled = false;
 			//
 			// Interfaces: remote reservations, PMS links and payment gateways
@@ -1205,6 +1205,7 @@ namespace WelroVex
 			this.VenueTabControl.Location = new Point(4, 4);
 			this.VenueTabControl.Size = new Size(1016, 686);
 			this.SulOkCancel.Size = new Size(170, 25);
+			this.SulOkCancel.Location = new Point(this.VenueTabControl.Right - this.SulOkCancel.Width, this.VenueTabControl.Bottom + 8);
 			this.ClientSize = new Size(1024, 730);
 			this.Controls.Add(this.VenueTabControl);
 			this.Controls.Add(this.SulOkCancel);
