@@ -315,7 +315,7 @@ namespace WelroVex
             this.checkBoxAutomateConfAccom.Checked = !this.mActiveVenue.CMSAutomateAccomChg;
             this.checkBoxAutomateConfVenue.Checked = !this.mActiveVenue.CMSAutomateConfChg;
 
-            this.mOriginalSkin = this.mActiveVenue.SkinType = SkinTypes.LightGreen;
+            this.mOriginalSkin = this.mActiveVenue.SkinType;
             //Default User Fields 
             UserCatTextBox.BackColor = SulValidateText.BackcolorUserFields;
             UserText1TextBox.BackColor = SulValidateText.BackcolorUserFields;
