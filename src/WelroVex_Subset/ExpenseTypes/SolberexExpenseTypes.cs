@@ -500,6 +500,11 @@ namespace WelroVex
                     // Add entry to the activity log 
                     SdlDB.DBServer.AddActivity("User added new expense type named " + mExpenseType.Name, ActivityCategory.Report, -1, SdlCache.ActiveUserID);
                 }
+                else
+                {
+                    MessageBox.Show(this, "The expense type could not be saved.", SdlResources.getValue("strHExpType"));
+                    return;
+                }
             }
             
             Close();
