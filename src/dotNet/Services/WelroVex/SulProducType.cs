@@ -161,6 +161,8 @@ namespace WelroVex
             buttonBrowse.Enabled = checkBoxUseCustomReport.Checked;
 
 		productTypeTypeChecks();
+        if (mType.ProductTypeID > 0 && mType.ProductTypeID < 1000)
+            IsFullDayCheckBox.Enabled = checkBoxUseCustomReport.Enabled = buttonBrowse.Enabled = false;
 
         mIgnoreEvents = true;
         if (mType.ProductTypeID <= 0 )
