@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
@@ -452,7 +453,9 @@ namespace WelroVex
                 }
                 catch
                 {
-                    mProduct.Price = 0;
+                    MessageBox.Show(this, "Price must be a number !", "Semper",
+                           MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
                 }
             }
 
@@ -477,7 +480,10 @@ namespace WelroVex
             }
             catch
             {
-                lPriceExcl = 0;
+                lWD.kill();
+                MessageBox.Show(this, "Price must be a number !", "Semper",
+                       MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
             mPrice = lPriceExcl;
 
@@ -503,7 +509,7 @@ namespace WelroVex
                           "AND IsActive=" + SdlDB.SQLBoolean(true);
             DataTable lt = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(lSQL));
 
-            return lt.Rows.Cast<DataRow>().Any(IDs => SdlDB.SQLGetString(IDs[0]).Contains(mProduct.ProductID.ToString()));
+            return lt.Rows.Cast<DataRow>().Any(IDs => Regex.Split(SdlDB.SQLGetString(IDs[0]), @"\D+").Contains(mProduct.ProductID.ToString()));
         }
 
 
@@ -579,8 +585,7 @@ namespace WelroVex
                 {
                     if ((mLastCostPrice > 0) && (Convert.ToDecimal(textBoxPrice.Text) > 0))
                     {
-                        ProfitMarginTextBox.Text = ((Convert.ToDecimal(textBoxPrice.Text) / mLastCostPrice - 1) * 100).ToString
-                            ("0.00");
+                        textBoxPrice_TextChanged(textBoxPrice, EventArgs.Empty);
                     }
                     else
                     {
