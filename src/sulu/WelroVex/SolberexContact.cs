@@ -2193,7 +2193,7 @@ namespace WelroVex
                 }
             }
 
-            return true;
+            return saveSucceeded;
         }
   
         private void EmailButton_Click(object sender, System.EventArgs e)
