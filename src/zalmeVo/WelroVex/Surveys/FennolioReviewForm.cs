@@ -123,7 +123,7 @@ namespace WelroVex
 
         private void richTextBoxReply_TextChanged(object sender, System.EventArgs e)
         {
-            buttonReply.Enabled = !string.IsNullOrEmpty(richTextBoxReply.Text) && richTextBoxReply.Text != mReplyPlaceHolder && richTextBoxReply.Text != mReplyExistText;
+            buttonReply.Enabled = !richTextBoxReply.ReadOnly && !string.IsNullOrEmpty(richTextBoxReply.Text) && richTextBoxReply.Text != mReplyPlaceHolder && richTextBoxReply.Text != mReplyExistText;
         }
 
         public bool DoShow = true;
