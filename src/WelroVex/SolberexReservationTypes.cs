@@ -215,6 +215,7 @@ namespace WelroVex
 		
 		private void doCancel()
 		{
+			SdlCache.ResTypes = SdlDB.DBServer.LoadAllResTypes() ;
 			Close() ;
 		}
 	}
