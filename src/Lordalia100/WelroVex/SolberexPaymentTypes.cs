@@ -247,6 +247,7 @@ namespace WelroVex
 		}
 		private void doCancel()
 		{
+			SdlCache.Payments = SdlDB.DBServer.LoadAllPaymentTypes();
 			this.Close();
 		}
 		#endregion
