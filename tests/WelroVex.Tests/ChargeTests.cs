@@ -147,6 +147,15 @@ namespace WelroVex.Tests
 			// Seen again: the invoice owes the rest.
 			allocate = Semper.Open("SolberexPayAllocate", 1000);
 			Assert.Equal(new[] { DateTime.Today.ToShortDateString() + " Drinks 34.50 0.00 34.50 -20.00 14.50" }, rows(Semper.Find<ListView>(allocate, "InvListView")));
+			// More than the invoice owes is refused, though the payment holds it.
+			pay(1000, 1000, "20.00");
+			allocate = Semper.Open("SolberexPayAllocate", 1000);
+			click(Semper.Find<ListView>(allocate, "UnallocListView"), "Cash");
+			click(Semper.Find<ListView>(allocate, "InvListView"), "Drinks");
+			Semper.Type(allocate, "AllocateAmountTextBox", "20.00");
+			refused = null;
+			Semper.Click(Semper.Find<Button>(allocate, "AllocateButton"), "MessageBoxForm", m => refused = m.Text + ": " + ReservationTests.text(m));
+			Assert.Equal("Allocate Payment: More than is left of the payment may not be allocated !", refused);
 		}
 
 		// The balances of the reservations.
@@ -281,6 +290,7 @@ namespace WelroVex.Tests
 				BankSwitchTerminal.Attached.Approves = true;
 				Semper.Find<Button>(card, "ProcessButton").PerformClick();
 				Assert.True(((SolberexBankSwitch)card).Success);
+				Assert.False(Semper.Find<Button>(card, "ProcessButton").Enabled);
 			}
 			finally
 			{

@@ -431,6 +431,8 @@ namespace WelroVex.Tests
 			var survey = SdlDB.DBServer.GetSurvey1(1);
 			Assert.Equal("Thank you, Anna!", survey.Reply);
 			Assert.Equal("Thank you, Anna!", SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1("SELECT Reply FROM BDCReviews WHERE ReviewID = 'R1'")).Rows[0][0]);
+			// Opened again, the answered review can't be answered twice.
+			Assert.False(Semper.Find<Button>(Semper.Open("FennolioReviewForm", 1), "buttonReply").Enabled);
 
 			// The second was answered on Booking.com's extranet meanwhile.
 			SdlDB.DBServer.SetDataSet1("UPDATE BDCReviews SET Reply = 'Sorry about the noise' WHERE ReviewID = 'R2'");

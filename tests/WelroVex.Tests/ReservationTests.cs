@@ -429,6 +429,8 @@ namespace WelroVex.Tests
 			SdhReservation first = SdlDB.DBServer.LoadReservation1(1000), second = SdlDB.DBServer.LoadReservation1(1001);
 			Assert.Equal(new object[] { arrival, arrival.AddDays(1), arrival.AddDays(1), arrival.AddDays(3), roomID("102") },
 				new object[] { first.DateArrival, first.DateDeparture, second.DateArrival, second.DateDeparture, second.ProductID });
+			// Her first reservation is priced for its one night.
+			Assert.Equal(new[] { 400m, 800m }, new[] { first.AccomodationTotal, second.AccomodationTotal });
 			Assert.Contains("Group 'Berg' - Anna Berg, 101", details(view(1000)));
 
 			// Her last two nights are moved to 103, and seen on her reservation again.
@@ -542,6 +544,9 @@ namespace WelroVex.Tests
 			Assert.Contains("Anna Berg, 101", shown);
 			SdhReservation res = SdlDB.DBServer.LoadReservation1(1001);
 			Assert.Equal(new object[] { arrival.AddDays(10), arrival.AddDays(13), SdlDB.DBServer.LoadReservation1(1000).ContactID }, new object[] { res.DateArrival, res.DateDeparture, res.ContactID });
+			// Her custom rate is copied with her, as a rate of its own.
+			Assert.NotEqual(SdlDB.DBServer.LoadReservation1(1000).CustomRateID, res.CustomRateID);
+			Assert.Equal(400m, SdlDB.DBServer.LoadCustomRates(res.CustomRateID).Adult2);
 		}
 
 		[Fact]
