@@ -306,7 +306,7 @@ namespace WelroVex
             DataTable rnTable = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(sql));
             foreach (DataRow dr1 in rnTable.Rows)
             {
-                if (Regex.IsMatch(SdlDB.SQLGetString(dr1[0]), @"(?<!\d)" + mProduct.ProductID.ToString() + @"(?!\d)"))
+                if (Regex.Split(SdlDB.SQLGetString(dr1[0]), @"\D+").Contains(mProduct.ProductID.ToString()))
                     return true;
             }
 

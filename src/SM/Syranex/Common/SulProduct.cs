@@ -5,6 +5,7 @@ using System.Data;
 using System.Linq;
 using System.Net.Mail;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using System.Drawing;
@@ -2935,7 +2936,7 @@ namespace WelroVex
 
             foreach (DataRow row in rateProdDT.Rows)
             {
-                if (SdlDB.SQLGetString(row[0]).Split(',').Contains(mProduct.ProductID.ToString()))
+                if (Regex.Split(SdlDB.SQLGetString(row[0]), @"\D+").Contains(mProduct.ProductID.ToString()))
                     return true;
             }
 
