@@ -483,6 +483,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     mWebSpecials = (SdlSpecial[])binFormatter.Deserialize(memStream);
                     memStream.Close();
 
@@ -591,6 +592,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     pProdIDs = (List<int>)binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -657,6 +659,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     mWebRooms = (SdlRoom[])binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -690,6 +693,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     mWebProducts = (SdlProduct[])binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -710,6 +714,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     mVenueSpecials = (SdlChannelVenueSpecial[])binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -769,6 +774,7 @@ namespace WelroVex//SdlSolberexUtils
                 {
                     memStream = new MemoryStream(bytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     mChannels = (VenueChannelInfo[])binFormatter.Deserialize(memStream);
                     memStream.Close();
 

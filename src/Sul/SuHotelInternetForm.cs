@@ -275,6 +275,7 @@ namespace WelroVex
                 {
                     memStream = new MemoryStream(vBytes);
                     binFormatter = new BinaryFormatter();
+                    binFormatter.Binder = new DownloadBinder();
                     pInfo = (SdlVenue)binFormatter.Deserialize(memStream);
                 }
                 pInfo.VenueID = SdlCache.ActiveVenueID;

@@ -76,6 +76,7 @@ namespace WelroVex
                 {
                     var ms = new System.IO.MemoryStream(rRules);
                     var bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    bf.Binder = new DownloadBinder();
                     mRateRules = (Rule[])bf.Deserialize(ms);
                     ms.Close();
                 }

@@ -164,7 +164,7 @@ namespace WelroVex
 				{
 					MemoryStream stream = new MemoryStream(RegSetupInfo);
 					BinaryFormatter formatter = new BinaryFormatter();
-					formatter.Binder = new SetupInfoBinder();
+					formatter.Binder = new DownloadBinder();
 					mRegistrationSetupInfo = (GuestRegistrationSetup)formatter.Deserialize(stream);
 					stream.Close();
 				}
@@ -174,35 +174,6 @@ namespace WelroVex
 				mRegistrationSetupInfo = null;
 				SdlBase.SdlDB.WriteLog("Could not Download Guest Registration Setup Info !" + ex, SdlBase.SdlDB.LogType.Security);
 				MessageBox.Show(this, "Could not Download Guest Registration Setup Info !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
-			}
-		}
-
-		// only binds types the setup info is made of
-		private sealed class SetupInfoBinder : SerializationBinder
-		{
-			public override Type BindToType(string assemblyName, string typeName)
-			{
-				Type type = Type.GetType(typeName + ", " + assemblyName);
-				if (!isAllowed(type))
-					throw new SerializationException("Unexpected type in setup info: " + typeName);
-				return type;
-			}
-
-			private static bool isAllowed(Type t)
-			{
-				if (t == null)
-					return false;
-				if (t.IsArray)
-					return isAllowed(t.GetElementType());
-				if (t.Assembly == typeof(GuestRegistrationSetup).Assembly)
-					return true;
-				if (t.IsPrimitive || t.IsEnum || t == typeof(string) || t == typeof(decimal) ||
-					t == typeof(DateTime) || t == typeof(TimeSpan) || t == typeof(Guid))
-					return true;
-				if (t.IsGenericType && t.Assembly == typeof(List<>).Assembly &&
-					(t.Namespace == "System.Collections.Generic" || t.GetGenericTypeDefinition() == typeof(Nullable<>)))
-					return t.GetGenericArguments().All(isAllowed);
-				return false;
 			}
 		}
 

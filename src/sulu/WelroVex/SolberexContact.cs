@@ -2464,6 +2464,7 @@ namespace WelroVex
                     {
                         this.memStream = new MemoryStream(bArr);
                         this.binFormatter = new BinaryFormatter();
+                        this.binFormatter.Binder = new DownloadBinder();
                         this.mBilker = (SPMS2CRS.SdlBilkers)this.binFormatter.Deserialize(this.memStream);
                         this.memStream.Close();
                         if (this.mBilker == null)
