@@ -26,6 +26,7 @@ namespace WelroVex
 
         private DateTime mStartDate = SqlDateTime.MinValue.Value;
         private DateTime mEndDate   = SqlDateTime.MinValue.Value;
+        private int mContactID = -1;
 
         private System.ComponentModel.Container components = null;
 
@@ -165,6 +166,7 @@ namespace WelroVex
         {
             this.mStartDate = pFrom;
             this.mEndDate = pTo;
+            this.mContactID = pContactID;
             bool isVenueDatabase = !string.IsNullOrEmpty(SdlCache.ActiveVenueContactDatabaseName);
 
             if (!SdlDB.Active)
@@ -299,7 +301,7 @@ namespace WelroVex
                             FennolioReviewForm reviewForm = new FennolioReviewForm(SurveysListView.SelectedItems[0].Tag.ToString());
                             reviewForm.ShowDialog();  // Load BDCReviewID
 
-                            refreshList(-1, this.mStartDate, this.mEndDate);
+                            refreshList(this.mContactID, this.mStartDate, this.mEndDate);
                         }
                         else
                         { // Start TripAdvisor HTML

@@ -62,8 +62,8 @@ namespace WelroVex
             }
             else
             {
-                button_Instance_Delete.Enabled = true;
-                button_Instance_Rename.Enabled = true;
+                button_Instance_Delete.Enabled = listBox_Instances.Items.Count > 0;
+                button_Instance_Rename.Enabled = listBox_Instances.Items.Count > 0;
 
                 button_Add_Instances.Enabled = true;
                 button_Class_Rename.Enabled = true;
@@ -351,7 +351,7 @@ namespace WelroVex
 
         private void checkBox_MultiSelect_CheckedChanged(object sender, System.EventArgs e)
         {
-            if(listBox_Classes.SelectedIndex == -1)	return;
+            if(listBox_Classes.SelectedIndex == -1 || checkBox_MultiSelect.Checked == mClasses[listBox_Classes.SelectedIndex].mEnableMulti)	return;
             SdlDB.DBServer.Class_ChangeMulti(mClasses[listBox_Classes.SelectedIndex].mID, checkBox_MultiSelect.Checked);
             initClasses(2, listBox_Classes.SelectedIndex);
         }

@@ -370,6 +370,16 @@ namespace WelroVex.Tests
 			Assert.Null(addProfile(editor, false, "Interests"));
 			Assert.Equal("Class Exists", addProfile(editor, false, "Interests"));
 			Assert.Null(addProfile(editor, false, "Diet"));
+			// Neither class has values yet: they can't be renamed or deleted. Diet's multi-select, turned off by another desk,
+			// is not written on again when Diet is merely selected.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlProfileClasses SET EnableMulti = 1 WHERE Name = 'Diet'");
+			Form again = Semper.Open("SulProfileEdit");
+			Assert.False(Semper.Find<Button>(again, "button_Instance_Rename").Enabled);
+			Assert.False(Semper.Find<Button>(again, "button_Instance_Delete").Enabled);
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlProfileClasses SET EnableMulti = 0 WHERE Name = 'Diet'");
+			Semper.Find<ListBox>(again, "listBox_Classes").SelectedIndex = 1;
+			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlProfileClasses", "WHERE EnableMulti = 1"));
+			again.Dispose();
 			ListBox classes = Semper.Find<ListBox>(editor, "listBox_Classes");
 			classes.SelectedIndex = 0;
 			addProfile(editor, true, "Golf");
@@ -467,6 +477,7 @@ namespace WelroVex.Tests
 			SdlDB.DBServer.SetDataSet1("INSERT INTO SxReservationContacts (ReservationID, ContactID) VALUES (7, 1000)");
 			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (VenueID, ReservationID, ContactID, ProductID, Amount) VALUES (1, 7, 1000, 5, 1250.5)");
 			SdlDB.DBServer.SetDataSet1("INSERT INTO SdSurveys (ContactID, ReservationID, BDCReviewID, Source, Reviewer, CompletedDate, Result1, Result2, Result3) VALUES (1000, 7, 'R9', 'Booking.com', 'Anna', '2026-10-04', 0, 0, 0)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdSurveys (Source, Reviewer, CompletedDate, Result1) VALUES ('Tablet', 'Carl', '2026-10-05', 4)");
 			SdlBase.SemperWCF.SdlInterfaces interfaces = SdlDB.DBServer.LoadInterfaces();
 			interfaces.CRSSync = true;
 			SdlDB.DBServer.SaveInterfaces(ref interfaces);
@@ -481,7 +492,11 @@ namespace WelroVex.Tests
 				showTab(card, "GuestHistoryTab");
 				stays = string.Join("|", Semper.Find<ListView>(card, "HistoryListView").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(t => t.Text))));
 				showTab(card, "Surveys");
-				surveys = string.Join("|", Semper.Find<ListView>(card, "SurveysListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[7].Text));
+				// The review opened and closed, the list still shows her surveys alone.
+				ListView surveyList = Semper.Find<ListView>(card, "SurveysListView");
+				surveyList.Items[0].Selected = true;
+				whileOpen("FennolioReviewForm", f => { }, () => typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(surveyList, new object[] { System.EventArgs.Empty }));
+				surveys = string.Join("|", surveyList.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text + " " + i.SubItems[7].Text));
 				Semper.Find<Button>(card, "EmailButton").PerformClick();
 				dialog(Semper.Find<Button>(card, "SMSButton"), "SulSendSMS", sms =>
 				{

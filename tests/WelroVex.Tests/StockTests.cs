@@ -377,6 +377,8 @@ namespace WelroVex.Tests
 		public void StockIsVerifiedAndCorrected()
 		{
 			stocked();
+			// Sugar is also the small unit of Flour: its books agree, so neither is listed.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlProducts SET SmallUnitsProductID = 1001 WHERE ProductID = 1000");
 			Form verify = Semper.Open("SolberexVerifyStock");
 			Assert.Empty(Semper.Find<ListView>(verify, "ProductsListView").Items);
 			verify.Close();
@@ -394,18 +396,19 @@ namespace WelroVex.Tests
 		public void StockVariancesWithoutACostAreGivenTheLastCostPrice()
 		{
 			stocked();
-			// 2 Flour found over at a stock take of the main program, recorded without a cost.
-			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (Stock_ProductID, Quantity, Amount, Comments, AccountID, VenueID) VALUES (1000, 2, 0, 'Stock Variance', "
+			// 2.5 Flour found over at a stock take of the main program, recorded without a cost.
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdTransactions (Stock_ProductID, Quantity, Amount, Comments, AccountID, VenueID) VALUES (1000, 2.5, 0, 'Stock Variance', "
 				+ SdlCache.ActiveVenueAccountID + ", " + SdlCache.ActiveVenueID + ")");
 			Form verify = Semper.Open("SolberexVerifyStock");
 			Semper.Find<Button>(verify, "FixButton").PerformClick();
 			ListView fix = Semper.Find<ListView>(verify, "FixListView");
-			Assert.Equal(new[] { "Flour", "20.00", "2" }, new[] { fix.Items[0].Text, fix.Items[0].SubItems[3].Text, fix.Items[0].SubItems[5].Text });
+			Assert.Equal(new[] { "Flour", "20.00", "2.5" }, new[] { fix.Items[0].Text, fix.Items[0].SubItems[3].Text, fix.Items[0].SubItems[5].Text });
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(verify, "UpdateCostButton")));
 			Semper.Find<Button>(verify, "CopyCostPriceButton").PerformClick();
 			Assert.Equal("Verify Stock", Semper.Click(Semper.Find<Button>(verify, "UpdateCostButton")));
 			Assert.Empty(fix.Items);
 			Assert.Equal(20m, SdlDB.SQLGetDecimal(SdlDB.DBServer.GetDataSet1("SELECT CostPrice FROM SdTransactions WHERE Comments = 'Stock Variance'").Tables[0].Rows[0][0]));
+			Assert.Equal(2.5m, SdlDB.SQLGetDecimal(SdlDB.DBServer.GetDataSet1("SELECT NumUnitsReceived FROM SdlGoodsReceivedDetail WHERE OrderNumber LIKE 'SEMPER VERIFY STOCK%'").Tables[0].Rows[0][0]));
 		}
 
 		[Fact]

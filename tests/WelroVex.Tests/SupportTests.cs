@@ -59,6 +59,33 @@ namespace WelroVex.Tests
 			System.Data.DataTable rows = null;
 			Semper.While("SolberexTableForm", f => rows = (System.Data.DataTable)Semper.Find<DataGridView>(f, "dataGridViewTable").DataSource, () => support(form, "TableButton"));
 			Assert.Equal("Support Hotel", rows.Rows[0][0]);
+
+			// The support gestures (Alt-click on the PC's name, Ctrl+Alt hover on the date), then Ctrl held: the password is still asked.
+			System.Reflection.BindingFlags inner = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+			hold(Keys.Alt);
+			typeof(Control).GetMethod("OnMouseClick", inner).Invoke(Semper.Find<TextBox>(form, "PCNameTextBox"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+			hold(Keys.Control | Keys.Alt);
+			Semper.While("MessageBoxForm", f => { }, () => typeof(Control).GetMethod("OnMouseHover", inner).Invoke(Semper.Find<DateTimePicker>(form, "dateTimePickerHistory"), new object[] { EventArgs.Empty }));
+			hold(Keys.Control);
+			try
+			{
+				Semper.Edit<RichTextBox>(form, "SQLRichTextBox", b => b.Text = "UPDATE SdVenues SET CompanyName = 'Other Hotel'");
+				support(form, "SQLButton", "wrong");
+				Assert.Equal("Support Hotel", companyName());
+			}
+			finally
+			{
+				hold(Keys.None);
+			}
+		}
+
+		// Holds the modifier keys down, as Mono's keyboard state has them.
+		private static void hold(Keys pKeys)
+		{
+			object keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+			byte[] state = (byte[])keyboard.GetType().GetField("key_state_table", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(keyboard);
+			state[(int)Keys.ControlKey] = (byte)((pKeys & Keys.Control) != 0 ? 0x80 : 0);
+			state[(int)Keys.Menu] = (byte)((pKeys & Keys.Alt) != 0 ? 0x80 : 0);
 		}
 
 		[Fact]

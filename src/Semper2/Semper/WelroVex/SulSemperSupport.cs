@@ -55,14 +55,10 @@ namespace WelroVex
 
 		private void SQLButton_Click(object sender, EventArgs e)
 		{
-            //Check for password before performing this function. Ctrl is pressed
-            //  ignore password check and just SQL query without password
-            if (!(mSkipExPwrd1 && mSkipExPwrd2) || (Control.ModifierKeys != Keys.Control))
-            {
-                SupportExecutePassword pwrd = new SupportExecutePassword();
-                if (!pwrd.Accepted)
-                    return;
-            }
+            //Check for password before performing this function
+            SupportExecutePassword pwrd = new SupportExecutePassword();
+            if (!pwrd.Accepted)
+                return;
 
             if (SQLRichTextBox.Text.Trim().Length <= 0)
                 return;
@@ -124,14 +120,10 @@ namespace WelroVex
                 return;
             }
 
-            //Check for password before performing this function. Ctrl is pressed
-            //  ignore password check and just SQL query without password
-            if (!(mSkipExPwrd1 && mSkipExPwrd2) || (Control.ModifierKeys != Keys.Control))
-            {
-                SupportExecutePassword pwrd = new SupportExecutePassword();
-                if (!pwrd.Accepted)
-                    return;
-            }
+            //Check for password before performing this function
+            SupportExecutePassword pwrd = new SupportExecutePassword();
+            if (!pwrd.Accepted)
+                return;
 
             SolberexTableForm pTableForm = new SolberexTableForm(SQLRichTextBox.Text);
             pTableForm.ShowDialog(this);

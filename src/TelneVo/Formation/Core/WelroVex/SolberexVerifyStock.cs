@@ -69,7 +69,7 @@ namespace WelroVex
                     continue;
                 }
 
-                Sql = "INSERT INTO StockVerify(ProductID, GRV,Sales,Issued,StockTakeVariance,StockLoss,ReversedProcess,SmallProductID) ";
+                Sql = "DELETE FROM StockVerify WHERE ProductID=" + SdlDB.SQLGetId(ProductID).ToString() + " INSERT INTO StockVerify(ProductID, GRV,Sales,Issued,StockTakeVariance,StockLoss,ReversedProcess,SmallProductID) ";
                 Sql += "SELECT " + SdlDB.SQLGetId(ProductID).ToString() + ",";
                 Sql += "(SELECT SUM(NumUnitsReceived) FROM SdlGoodsReceivedDetail WHERE ProductID=" + SdlDB.SQLSetIdStr(ProductID) + " AND OrderNumber IN (SELECT OrderNumber FROM SdlGoodsReceivedHeader WHERE OrderNumber NOT LIKE 'SEMPER VARIANCE%')),";
                 Sql += "(SELECT SUM(Quantity) FROM SdTransactions WHERE ProductID=" + SdlDB.SQLSetIdStr(ProductID) + " AND Cancel_TransactionID IS NULL AND StockUpdated=" + SdlDB.SQLBoolean(true) + " AND IsPOSPrinted=" + SdlDB.SQLBoolean(true) + " AND Comments NOT LIKE 'Stock Issued%' AND Comments <> 'Stock Variance'),";
@@ -95,7 +95,7 @@ namespace WelroVex
 
                     if (SmallProductID > 0)
                     {
-                        Sql = "INSERT INTO StockVerify(ProductID, Sales,Issued,StockLoss,ReversedProcess) ";
+                        Sql = "DELETE FROM StockVerify WHERE ProductID=" + SdlDB.SQLGetId(SmallProductID).ToString() + " INSERT INTO StockVerify(ProductID, Sales,Issued,StockLoss,ReversedProcess) ";
                         Sql += "SELECT " + SdlDB.SQLGetId(SmallProductID).ToString() + ",";
                         Sql += "(SELECT SUM(Quantity) FROM SdTransactions WHERE ProductID=" + SdlDB.SQLSetIdStr(SmallProductID) + " AND Cancel_TransactionID IS NULL AND StockUpdated=" + SdlDB.SQLBoolean(true) + " AND IsPOSPrinted=" + SdlDB.SQLBoolean(true) + " AND Comments NOT LIKE 'Stock Issued%' AND Comments <> 'Stock Variance'),";
                         Sql += "(SELECT SUM(Quantity) FROM SdlIssuedStock WHERE ProductID=" + SdlDB.SQLSetIdStr(SmallProductID) + "),";
@@ -682,8 +682,8 @@ namespace WelroVex
                 LI.SubItems.Add("0.00");
                 LI.SubItems.Add(SdlDB.DBServer.GetProductLastPrice(Product.ProductID).ToString("0.00"));
                 LI.SubItems.Add("");
-                LI.SubItems.Add(SdlDB.SQLGetId(R1[1]).ToString());
-                LI.SubItems.Add(SdlDB.SQLGetId(R1[2]).ToString());
+                LI.SubItems.Add(SdlDB.SQLGetDecimal(R1[1]).ToString());
+                LI.SubItems.Add(SdlDB.SQLGetDecimal(R1[2]).ToString());
 
                 LI.Tag = Product.ProductID;
 
