@@ -391,52 +391,60 @@ namespace WelroVex
                 {
                     Cursor.Current = Cursors.WaitCursor;
                     enableControls(false);
-                    foreach (ListViewItem item in MergeListView.Items)
+                    try
                     {
-                        mergeID = (int)item.Tag;
-                        if (mergeID > 0)
+                        foreach (ListViewItem item in MergeListView.Items)
                         {
-                            if (mergeID != defID)
+                            mergeID = (int)item.Tag;
+                            if (mergeID > 0)
                             {
+                                if (mergeID != defID)
+                                {
 
-                                if (mIsAccommodation)
-                                {
-                                    changeDates(mergeID);
-                                    changeTimes(mergeID, item.SubItems[1].Text.Substring(0, 5), item.SubItems[1].Text.Substring(8, 5));
-                                }
-                                foreach (Table table in SdlCache.DatabaseTables)
-                                {
-                                    if (table.mName.Trim().ToUpper().Substring(0, 2) != "SV")
+                                    if (mIsAccommodation)
                                     {
-                                        var tempColumns = SdlDB.DBServer.TableColumns(table.mName);
-                                        foreach (var column in tempColumns)
+                                        changeDates(mergeID);
+                                        changeTimes(mergeID, item.SubItems[1].Text.Substring(0, 5), item.SubItems[1].Text.Substring(8, 5));
+                                    }
+                                    foreach (Table table in SdlCache.DatabaseTables)
+                                    {
+                                        if (table.mName.Trim().ToUpper().Substring(0, 2) != "SV")
                                         {
-                                            if (column.mName == "PRODUCTID" || column.mName.IndexOf("_PRODUCTID") >= 0)
+                                            var tempColumns = SdlDB.DBServer.TableColumns(table.mName);
+                                            foreach (var column in tempColumns)
                                             {
-                                                if (table.mName != "SDLPRODUCTS")
+                                                if (column.mName == "PRODUCTID" || column.mName.IndexOf("_PRODUCTID") >= 0)
                                                 {
-                                                    changeID(table.mName, column.mName, defID, mergeID);
-                                                }
-                                                else
-                                                {
-                                                    if (column.mName.IndexOf("_PRODUCTID") >= 0)
+                                                    if (table.mName != "SDLPRODUCTS")
                                                     {
-                                                        if (changeID(table.mName, column.mName, defID, mergeID))
+                                                        changeID(table.mName, column.mName, defID, mergeID);
+                                                    }
+                                                    else
+                                                    {
+                                                        if (column.mName.IndexOf("_PRODUCTID") >= 0)
                                                         {
-                                                            SdlDB.DBServer.AddActivity("User merged two products: " + SdlCache.GetProductName(mergeID) + " and " + SdlCache.GetProductName(defID), ActivityCategory.UserPreference, -1, SdlCache.ActiveUserID);
+                                                            if (changeID(table.mName, column.mName, defID, mergeID))
+                                                            {
+                                                                SdlDB.DBServer.AddActivity("User merged two products: " + SdlCache.GetProductName(mergeID) + " and " + SdlCache.GetProductName(defID), ActivityCategory.UserPreference, -1, SdlCache.ActiveUserID);
+                                                            }
                                                         }
                                                     }
                                                 }
                                             }
                                         }
                                     }
+                                    deleteID("SDLPRODUCTS", "PRODUCTID", mergeID);
                                 }
-                                deleteID("SDLPRODUCTS", "PRODUCTID", mergeID);
                             }
                         }
+                        var tempDBScript = SdlDB.DBServer.LoadDBScripts();
+                        SdlDB.DBServer.DoMetaUpdate(ref tempDBScript);
                     }
-                    var tempDBScript = SdlDB.DBServer.LoadDBScripts();
-                    SdlDB.DBServer.DoMetaUpdate(ref tempDBScript);
+                    finally
+                    {
+                        enableControls(true);
+                        Cursor.Current = Cursors.Default;
+                    }
                     MessageBox.Show(this, SdlResources.getValue("strMergeComp"), "Semper", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     if (InvokeRequired)
                     {

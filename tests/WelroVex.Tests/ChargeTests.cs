@@ -288,6 +288,11 @@ namespace WelroVex.Tests
 				Assert.False(((SolberexBankSwitch)card).Success);
 				Assert.Contains("Card payment of 250.00 sent.\r\nDeclined.", Semper.Find<TextBox>(card, "StatusTextBox").Text);
 				BankSwitchTerminal.Attached.Approves = true;
+				// The card's form closed without OK: nothing is sent.
+				string status = Semper.Find<TextBox>(card, "StatusTextBox").Text;
+				Semper.Click(Semper.Find<Button>(card, "ManualButton"), "SolberexSwitchManual", f => { });
+				Assert.False(((SolberexBankSwitch)card).Success);
+				Assert.Equal(status, Semper.Find<TextBox>(card, "StatusTextBox").Text);
 				Semper.Find<Button>(card, "ProcessButton").PerformClick();
 				Assert.True(((SolberexBankSwitch)card).Success);
 				Assert.False(Semper.Find<Button>(card, "ProcessButton").Enabled);

@@ -173,6 +173,11 @@ namespace WelroVex.Tests
 			Semper.Find<ListView>(merge, "ProductListView").Items.Cast<ListViewItem>().Single(i => i.Text == "Coke").Selected = true;
 			Semper.Find<Button>(merge, "AddButton").PerformClick();
 			Semper.Edit<ComboBox>(merge, "DefaultComboBox", c => c.SelectedIndex = c.FindStringExact("Cola"));
+			// An update that fails: the error is not hidden, and the form may be used again to finish the merge.
+			SdlDB.DBServer.SetDataSet1("CREATE UNIQUE INDEX NoMerge ON SdlRates (RateNameID, RateMonth, ProductID)");
+			Assert.Equal("Could not change ID", Assert.Throws<Exception>(() => Semper.Find<Button>(merge, "MergeButton").PerformClick()).Message);
+			Assert.True(Semper.Find<Button>(merge, "CloseButton").Enabled);
+			SdlDB.DBServer.SetDataSet1("DROP INDEX NoMerge");
 			Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(merge, "MergeButton")));
 			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlProducts", "WHERE ProductID = " + coke.ProductID));
 			Assert.Equal(0, SdlDB.DBServer.CountRows("SdlRates", "WHERE ProductID = " + coke.ProductID));

@@ -501,6 +501,9 @@ namespace WelroVex.Tests
 				Semper.Find<Button>(accounts, "SelectButton").PerformClick();
 			});
 			Semper.Type(g, "RefNoTextBox", "INV-1");
+			// A delivery of 10.00, tax not included.
+			Semper.Type(g, "DeliveryTextBox", "10.00");
+			Semper.Edit<CheckBox>(g, "DeliveryIncludeTaxCheckBox", c => c.Checked = false);
 			// The products are chosen as the lines open: 6 Flour at 11.50 a unit (tax included), 1.25 off the line.
 			ContactTests.whileOpen("GoodsRecieveProductSelect", p =>
 			{
@@ -516,6 +519,9 @@ namespace WelroVex.Tests
 				row(products, "Flour").Cells["Selected"].Value = true;
 				Semper.Find<Button>(p, "AddButton").PerformClick();
 			}, () => Semper.Find<Button>(g, "SaveHeaderButton").PerformClick());
+			// 69.00 less 1.25, and the delivery with its 15 % tax; the tax of the lines less the discount's, and the delivery's.
+			Assert.Equal("R 79.25", Semper.Find<TextBox>(g, "InvoiceTotalTextBox").Text);
+			Assert.Equal("R 10.34", Semper.Find<TextBox>(g, "InvoiceTaxTextBox").Text);
 			Semper.Answer(Semper.Find<Button>(g, "SaveCloseButton"), "Yes");
 			Assert.True(g.IsDisposed);
 			Assert.Equal(6m, onHand(1000, 1));

@@ -255,7 +255,8 @@ namespace WelroVex
 		private void ManualButton_Click(object sender, System.EventArgs e)
 		{
 			mManualTran = new SolberexSwitchManual(this);
-			mManualTran.ShowDialog();
+			if (mManualTran.ShowDialog() != DialogResult.OK)
+				return;
 
 			initialise(true);
 		}

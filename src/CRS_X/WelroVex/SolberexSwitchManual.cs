@@ -50,6 +50,7 @@ namespace WelroVex
 			mSwitch.PanNum = PanTextBox.Text.Trim();
 			mSwitch.ExpDate = ExpDateTextBox.Text.Trim();
 			mSwitch.CVV = CVVTextBox.Text.Trim();
+			DialogResult = DialogResult.OK;
 			Close();
 		}
 	}

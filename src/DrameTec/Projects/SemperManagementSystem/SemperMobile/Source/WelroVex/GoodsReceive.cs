@@ -1012,7 +1012,7 @@ namespace WelroVex
             //Consider Tax totals on Delivery Tax
             if (!string.IsNullOrEmpty(DeliveryTextBox.Text) && !string.IsNullOrEmpty(InvTaxPercTextBox.Text))
             {
-                this.mDeliveryTaxAmount = DeliveryIncludeTaxCheckBox.Checked ? Convert.ToDecimal(DeliveryTextBox.Text) * Convert.ToDecimal(InvTaxPercTextBox.Text.Trim()) / (100 + Convert.ToDecimal(InvTaxPercTextBox.Text.Trim())) : 0;
+                this.mDeliveryTaxAmount = DeliveryIncludeTaxCheckBox.Checked ? Convert.ToDecimal(DeliveryTextBox.Text) * Convert.ToDecimal(InvTaxPercTextBox.Text.Trim()) / (100 + Convert.ToDecimal(InvTaxPercTextBox.Text.Trim())) : Convert.ToDecimal(DeliveryTextBox.Text) * Convert.ToDecimal(InvTaxPercTextBox.Text.Trim()) / 100;
             }
             this.DeliveryIncludingTaxTotalLabel.Text = "Line Tax (Incl Delivery Tax) : " + (Convert.ToDecimal(TaxAmount) + this.mDeliveryTaxAmount).ToString(orderCurrancySymbol + " 0.00");
 
@@ -1039,7 +1039,7 @@ namespace WelroVex
             //consider delivery discount below.
             if (this.DeliveryTextBox.Text.Length > 0)
             {
-                PlusDeliveryTextBox.Text = ((DeliveryIncludeTaxCheckBox.Checked ? Convert.ToDecimal(DeliveryTextBox.Text) : Convert.ToDecimal(DeliveryTextBox.Text) + mDeliveryTaxAmount)).ToString(orderCurrancySymbol + " 0.00");
+                PlusDeliveryTextBox.Text = Convert.ToDecimal(DeliveryTextBox.Text).ToString(orderCurrancySymbol + " 0.00");
             }
             else
             {
@@ -1057,7 +1057,7 @@ namespace WelroVex
             //calculated tax amount
             double invoiceTaxPercentage = Convert.ToDouble(InvTaxPercTextBox.Text) / (Convert.ToDouble(InvTaxPercTextBox.Text) + 100);
             TaxOnInvoiceDiscount = DiscountIncludeTaxCheckBox.Checked ? (getTotal(LessDiscountTextBox.Text) * (invoiceTaxPercentage) + LineTaxDiscountTotal) : 0;
-            InvoiceLineDiscountTaxAmount = DeliveryIncludeTaxCheckBox.Checked ? InvoiceLineDiscountExclTax * (invoiceTaxPercentage) : 0;
+            InvoiceLineDiscountTaxAmount = DeliveryIncludeTaxCheckBox.Checked ? InvoiceLineDiscountExclTax * (invoiceTaxPercentage) : Convert.ToDouble(this.mDeliveryTaxAmount);
             InvoiceLineDiscountExclTax = DeliveryIncludeTaxCheckBox.Checked ? (InvoiceLineDiscountExclTax - InvoiceLineDiscountTaxAmount) : InvoiceLineDiscountExclTax;
             InvoiceTaxAmountalculated = TaxAmount + InvoiceLineDiscountTaxAmount - TaxOnInvoiceDiscount;
             this.InvoiceTaxTextBox.Text = InvoiceTaxAmountalculated.ToString(orderCurrancySymbol + " 0.00");
