@@ -301,6 +301,17 @@ namespace WelroVex.Tests
 			Assert.Equal(glass.ProductID, wine.SmallUnitsProductID);
 			Assert.Equal(wine.ProductID, glass.MasterProductID);
 			Assert.Equal(250m, glass.SalesQuantity);
+
+			// Never sold as smaller units, but the user keeps the glass: the choice goes back to the glass.
+			select(setup, "Wine");
+			Semper.Click(Semper.Find<Button>(setup, "EditProductButton"), "SolberexProduct", f =>
+			{
+				keep(f);
+				Semper.While("MessageBoxForm", m => answer(m, "No"), () => Semper.Edit<RadioButton>(f, "NeverSoldRadioButton", b => b.Checked = true));
+				Assert.True(Semper.Find<RadioButton>(f, "CanBeSoldRadioButton").Checked);
+				Semper.Find<Button>(f, "SaveCloseButton").PerformClick();
+			});
+			Assert.True(SdlCache.Products.Single(p => p.Name == "Wine").CanBeSoldSmallerUnits);
 			SulProductsList list = Semper.Open("SulProductsList").Controls.OfType<SulProductsList>().Single();
 			Assert.Equal("50.00", list.Items.Cast<ListViewItem>().Single(i => i.Text == "Wine Glass").SubItems[2].Text);
 		}

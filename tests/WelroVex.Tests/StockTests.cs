@@ -297,6 +297,28 @@ namespace WelroVex.Tests
 				DataGridView grid = Semper.Find<DataGridView>(f, "RecipesDataGrid");
 				Assert.Equal(50m, Convert.ToDecimal(row(grid, "Bread", "hdrRecipeProduct").Cells["hdrRecipeCostPrice"].Value));
 			});
+
+			// Bread sold at 75.00 on the default rate: its price on the staff rate stays 30.00.
+			int bread = SdlCache.Products.Single(p => p.Name == "Bread").ProductID;
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRateNames (RateNameID, Name, IsActive) VALUES (1000, 'Staff', 1)");
+			SdlDB.DBServer.SetDataSet1("INSERT INTO SdlRates (RateNameID, ProductID, RateMonth, Price) VALUES (1000, " + bread + ", '" + DateTime.Today.ToString("yyyy-MM-01") + "', 30)");
+			ContactTests.dialog(Semper.Find<Button>(recipes, "RecipeCostingButton"), "SolberexRecipesCosting", f =>
+			{
+				DataGridView grid = Semper.Find<DataGridView>(f, "RecipesDataGrid");
+				row(grid, "Bread", "hdrRecipeProduct").Cells["hdrSellingPrice"].Value = "75.00";
+				Assert.Equal("Semper", Semper.Click(Semper.Find<Button>(f, "UpdateRateTableButton")));
+			});
+			Assert.Equal(1, SdlDB.DBServer.CountRows("SdlRates", "WHERE RateNameID = 1000 AND Price = 30"));
+			Assert.Equal(6, SdlDB.DBServer.CountRows("SdlRates", "WHERE RateNameID = " + SdlCache.ActiveVenueDefaultRateNameID + " AND ProductID = " + bread + " AND Price = 75"));
+
+			// Sugar kept by volume with no sales quantity: added by the millilitre, a unit each.
+			SdlDB.DBServer.SetDataSet1("UPDATE SdlProducts SET MeasurementTypeID = 1 WHERE Name = 'Sugar'");
+			SdlCache.Products = SdlDB.DBServer.LoadAllProducts();
+			recipes = Semper.Open("ManageRecipes");
+			tree = Semper.Find<TreeView>(recipes, "RecipeTreeView");
+			tree.SelectedNode = node(tree.Nodes, "Bread");
+			Assert.Null(addToRecipe(recipes, "Sugar", "1"));
+			Assert.Contains("60.00)", node(tree.Nodes, "Bread").Text);
 		}
 
 		// The stock list: "area: product units" of each line.

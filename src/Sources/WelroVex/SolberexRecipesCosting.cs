@@ -275,7 +275,7 @@ namespace WelroVex
 
                 lSql = "SELECT MonthRateID, RateType FROM SdMonthRates " +
                         " WHERE ProductID=" + SdlDB.SQLSetIdStr(pRecipeID) + " AND MonthVal=" + SdlDB.SQLSetIdStr(lMonth) +
-                        " AND YearVal=" + SdlDB.SQLSetIdStr(lYear);
+                        " AND YearVal=" + SdlDB.SQLSetIdStr(lYear) + " AND RateNameID=" + SdlDB.SQLSetIdStr(SdlCache.ActiveVenueDefaultRateNameID);
 
                 DataTable monthsTable = SdlDB.GetDataSetTable(SdlDB.DBServer.GetDataSet1(lSql));
 

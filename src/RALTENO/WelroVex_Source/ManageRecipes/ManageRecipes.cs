@@ -600,7 +600,7 @@ namespace WelroVex
                             if (lProduct.IsBulkProduct)
                                 lQtyBeforeAdd = lQty / 1000;
                             else
-                                lQtyBeforeAdd = lQty / lProduct.SalesQuantity;
+                                lQtyBeforeAdd = lQty / (lProduct.SalesQuantity > 0 ? lProduct.SalesQuantity : 1);
 
                             if (lQty < 1000)
                             {

@@ -1667,7 +1667,13 @@ namespace WelroVex
                             MessageBoxIcon.Warning);
 
                         if (dr == DialogResult.No)
+                        {
+                            if (mProduct.CanBeSoldSmallerUnits)
+                                CanBeSoldRadioButton.Checked = true;
+                            else if (mProduct.OnlySoldSmallerUnits)
+                                MustOnlyBeSoldRadioButton.Checked = true;
                             return false;
+                        }
 
                         if (smallProd != null && recipeLinks.Count <= 0)
                         {
