@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using ClosedXML.Excel;
 using SdlBase;
@@ -20,14 +21,41 @@ namespace WelroVex.Tests
 		protected SemperTest()
 		{
 			Program.signIn(Path.Combine(Path.GetTempPath(), "WelroVexTest-" + Guid.NewGuid().ToString("N") + ".db"));
+			// libgdiplus frees a font (or brush, image...) from the finalizer's thread unsafely against one drawn at the
+			// same time: while the test runs, that thread is held by a finalizer that waits, and what it would free is
+			// freed after the test, while no form draws.
+			mReleased.Reset();
+			hold();
+			for (int i = 0; i < 100 && !mHeld.WaitOne(0); i++)
+			{
+				GC.Collect();
+				mHeld.WaitOne(10);
+			}
+		}
+
+		private static readonly System.Threading.ManualResetEvent mHeld = new System.Threading.ManualResetEvent(false), mReleased = new System.Threading.ManualResetEvent(false);
+
+		private class Hold
+		{
+			~Hold()
+			{
+				mHeld.Set();
+				mReleased.WaitOne();
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private static void hold()
+		{
+			mHeld.Reset();
+			new Hold();
 		}
 
 		public void Dispose()
 		{
 			foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
 				form.Dispose();
-			// What the test left to the finalizer (fonts above all) is freed now, while no form draws: libgdiplus
-			// frees a font from the finalizer's thread unsafely against one drawn at the same time.
+			mReleased.Set();
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 		}
